@@ -1,0 +1,95 @@
+using UnityEngine;
+
+/// <summary>
+/// Sits on a god in the deck being edited. While editCard is 2, a tap or a long drag removes it;
+/// otherwise a tap shows it.
+/// </summary>
+public class DragDisGod : MonoBehaviour {
+	
+	void OnEnable()
+	{
+		EasyTouch.On_SimpleTap += On_SimpleTap;
+		EasyTouch.On_LongTap += On_LongTap;
+	}
+	
+	void OnDisable(){
+		UnsubscribeEvent();
+	}
+	
+	void OnDestroy(){
+		UnsubscribeEvent();
+	}
+	
+	void UnsubscribeEvent(){
+		EasyTouch.On_SimpleTap -= On_SimpleTap;
+		EasyTouch.On_LongTap -= On_LongTap;
+	}
+	
+	// Use this for initialization
+	void Start () {
+		// Stored as a local position and restored with localPosition after a short drag.
+		dragStartCard = transform.localPosition;
+	}
+	
+	private Vector3 dragStartGod;
+	private Vector3 dragStartCard;	
+	
+	void On_DragStart(Gesture gesture){
+		if (gesture.pickObject == gameObject) {
+			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
+			dragStartGod = pickWorldPoint - transform.position;
+		}
+	}
+	
+	void On_Drag(Gesture gesture){
+		if(EditDeckScreen.Instance.isDestroying) return;
+		// Dragging is allowed only when editCard is 2 and destroy mode is off.
+		if(EditDeckScreen.Instance.editCard != 2) return;
+		
+		if (gesture.pickObject == gameObject) {
+			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
+			pickWorldPoint -= dragStartGod;
+			pickWorldPoint.z = 700;
+			transform.position = pickWorldPoint;
+		}
+	}
+	
+	void On_DragEnd(Gesture gesture){
+		if(EditDeckScreen.Instance.isDestroying) return;
+		if(EditDeckScreen.Instance.editCard != 2) return;
+		
+		if (gesture.pickObject == gameObject) {
+			if(Vector2.Distance(transform.position, dragStartCard) > 100){
+				EditDeckScreen.Instance.RemoveGodInEdit(GetComponent<GodGame>());
+			}
+			else{
+				transform.localPosition = dragStartCard;
+			}
+		}
+	}
+	
+	void On_SimpleTap(Gesture gesture){
+		if(EditDeckScreen.Instance.isDestroying) return;
+		
+		if (gesture.pickObject == gameObject) {
+			// Outside editCard 2, a tap shows the god instead of removing it.
+			if(EditDeckScreen.Instance.editCard != 2){
+				GetComponent<GodGame>().ShowGod();
+			}
+			else{
+				EditDeckScreen.Instance.RemoveGodInEdit(GetComponent<GodGame>());
+			}
+		}
+	}
+	
+	void On_LongTap(Gesture gesture){
+		if (gesture.pickObject == gameObject) {
+			// Skipped while a GodView instance exists.
+			if(GodView.Instance == null){
+				GetComponent<GodGame>().ShowGod();
+			}
+		}
+	}
+	
+	
+}
