@@ -1,0 +1,81 @@
+// The start: does the engine's part and no more. It steps the frame loop at a fixed step, creates the
+// objects the game keeps across levels, loads the level named on its command line and takes typed
+// commands for a player's input: tap NAME, click NAME, frames N, show, quit.
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+    const float Step = 1f / 30f;
+
+    static int Main(string[] args)
+    {
+        string level = args.Length > 0 ? args[0] : "LoginScreen";
+        new GameObject("Log").AddComponent<Log>();
+        EngineLoop.LoadLevel(level);
+
+        BlockingCollection<string> input = new BlockingCollection<string>();
+        new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null) input.Add(line);
+            input.CompleteAdding();
+        }) { IsBackground = true }.Start();
+
+        while (!Application.isQuitting)
+        {
+            if (input.TryTake(out string line, (int)(Step * 1000)))
+            {
+                if (!Command(line.Trim())) break;
+            }
+            else if (input.IsCompleted) break;
+            else EngineLoop.Step(Step);
+        }
+        return 0;
+    }
+
+    static bool Command(string line)
+    {
+        string[] parts = line.Split(new[] { ' ' }, 2);
+        string arg = parts.Length > 1 ? parts[1].Trim() : string.Empty;
+        switch (parts[0])
+        {
+            case "": return true;
+            case "quit": return false;
+            case "frames":
+                for (int i = int.Parse(arg); i > 0; i--) EngineLoop.Step(Step);
+                return true;
+            case "show": Show(); return true;
+            case "tap":
+            case "click":
+                GameObject target = GameObject.Find(arg);
+                if (target == null) { Console.WriteLine("no object " + arg); return true; }
+                if (parts[0] == "tap")
+                    EasyTouch.RaiseSimpleTap(new Gesture { pickObject = target, position = target.transform.position });
+                else if (target.GetComponent<tk2dUIItem>() != null) target.GetComponent<tk2dUIItem>().SimulateClick();
+                else Console.WriteLine(arg + " has no UI item");
+                EngineLoop.Step(Step);
+                return true;
+            default:
+                Console.WriteLine("commands: tap NAME, click NAME, frames N, show, quit");
+                return true;
+        }
+    }
+
+    static void Show()
+    {
+        foreach (GameObject root in EngineLoop.Roots()) Show(root.transform, 0);
+        foreach (string d in GUI.drawn) Console.WriteLine("GUI " + d);
+    }
+
+    static void Show(Transform t, int depth)
+    {
+        if (!t.gameObject.activeSelf) return;
+        string texts = string.Join(" | ", t.gameObject.GetComponents<tk2dTextMesh>().Select(m => m.text));
+        Console.WriteLine(new string(' ', depth * 2) + t.name + (texts.Length > 0 ? ": " + texts : string.Empty));
+        foreach (Transform c in t) Show(c, depth + 1);
+    }
+}

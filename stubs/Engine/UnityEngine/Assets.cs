@@ -1,0 +1,338 @@
+// Stand-in for the Unity engine's assets and services: Debug, GUI, Resources (read from src/Resources,
+// copied beside the program), TextAsset, Texture2D (its PNG's size), Sprite, Material, renderers,
+// audio, colliders, Animation, AssetBundle (a zip of named entries), WWW (file:// and http://),
+// Caching, PlayerPrefs (in memory), Application and Input. Nothing is drawn or played.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        /// <summary>Every line logged, newest last (the host prints them as they come).</summary>
+        public static readonly List<string> lines = new List<string>();
+        public static bool echo = true;
+        static void Write(string s) { lock (lines) lines.Add(s); if (echo) Console.WriteLine(s); }
+        public static void Log(object message) { Write(message + string.Empty); }
+        public static void Log(object message, Object context) { Log(message); }
+        public static void LogWarning(object message) { Write("Warning: " + message); }
+        public static void LogError(object message) { Write("Error: " + message); }
+        public static void LogException(Exception e) { Write("Exception: " + e); }
+    }
+
+    public static class GUI
+    {
+        /// <summary>What OnGUI drew in the last frame.</summary>
+        public static readonly List<string> drawn = new List<string>();
+        public static void Box(Rect r, string text) { drawn.Add("Box " + text); }
+        public static void Label(Rect r, string text) { drawn.Add("Label " + text); }
+        public static bool Button(Rect r, string text) { drawn.Add("Button " + text); return false; }
+    }
+
+    public class TextAsset : Object
+    {
+        public string text = string.Empty;
+        public byte[] bytes = new byte[0];
+    }
+
+    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum TextureFormat { ARGB32, RGBA32, RGB24 }
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+    public class Texture : Object
+    {
+        public int width, height, anisoLevel;
+        public FilterMode filterMode = FilterMode.Bilinear;
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        /// <summary>Takes the size from PNG bytes.</summary>
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null || data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G') return false;
+            width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+            height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+            return true;
+        }
+        public void Apply() { }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture;
+        public Rect rect;
+        public Vector2 pivot;
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
+        {
+            return new Sprite { texture = texture, rect = rect, pivot = pivot, objectName = texture?.name ?? string.Empty };
+        }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { objectName = name }; }
+    }
+
+    public class Material : Object
+    {
+        [SerializeField] Dictionary<string, Color> colors = new Dictionary<string, Color>();
+        public Texture mainTexture;
+        public Vector2 mainTextureScale = Vector2.one;
+        public Vector2 mainTextureOffset;
+        public Shader shader;
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source)
+        {
+            colors = new Dictionary<string, Color>(source.colors);
+            mainTexture = source.mainTexture;
+            mainTextureScale = source.mainTextureScale;
+            mainTextureOffset = source.mainTextureOffset;
+            shader = source.shader;
+            objectName = source.objectName;
+        }
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
+        public void SetColor(string property, Color c) { colors[property] = c; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material sharedMaterial = new Material((Shader)null);
+        bool own;
+        /// <summary>As in Unity, the first read gives this renderer its own copy of the shared material.</summary>
+        public Material material
+        {
+            get { if (!own) { sharedMaterial = new Material(sharedMaterial); own = true; } return sharedMaterial; }
+            set { sharedMaterial = value; own = true; }
+        }
+        public int sortingOrder;
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+    }
+
+    public class Collider : Component { public bool enabled = true; }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one;
+        public Vector3 center;
+    }
+
+    public class AudioClip : Object { }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public bool loop, mute, isPlaying;
+        /// <summary>The clips played, newest last.</summary>
+        public readonly List<AudioClip> played = new List<AudioClip>();
+        public void Play() { isPlaying = true; played.Add(clip); }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip c) { played.Add(c); }
+        public void PlayOneShot(AudioClip c, float volume) { played.Add(c); }
+    }
+
+    public class Animation : Behaviour
+    {
+        public string playing;
+        public bool isPlaying { get { return playing != null; } }
+        public bool Play() { playing = string.Empty; return true; }
+        public bool Play(string name) { playing = name; return true; }
+        public void Stop() { playing = null; }
+    }
+
+    public class Camera : Behaviour
+    {
+        public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
+    }
+
+    /// <summary>Data and prefabs under src/Resources; a path whose last part names a component gives a prefab holding it.</summary>
+    public static class Resources
+    {
+        public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type type)
+        {
+            string key = path + "|" + type.Name;
+            if (loaded.TryGetValue(key, out Object cached)) return cached;
+            Object result = null;
+            string dir = Path.GetDirectoryName(Path.Combine(root, path));
+            string file = Directory.Exists(dir)
+                ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").Concat(Directory.GetFiles(dir, Path.GetFileName(path))).FirstOrDefault()
+                : null;
+            if (file != null)
+            {
+                byte[] data = File.ReadAllBytes(file);
+                if (typeof(Texture).IsAssignableFrom(type) || file.EndsWith(".png"))
+                {
+                    Texture2D t = new Texture2D(1, 1) { objectName = Path.GetFileName(path) };
+                    t.LoadImage(data);
+                    result = t;
+                }
+                else result = new TextAsset { text = File.ReadAllText(file), bytes = data, objectName = Path.GetFileName(path) };
+            }
+            else
+            {
+                Type component = typeof(Component).IsAssignableFrom(type) && type != typeof(Component) ? type
+                    : EngineLoop.FindType(Path.GetFileName(path));
+                if (component != null) result = Prefab(Path.GetFileName(path), component);
+            }
+            if (result != null && !type.IsInstanceOfType(result))
+                result = result is GameObject g ? g.GetComponent(type) : null;
+            return loaded[key] = result;
+        }
+
+        static GameObject Prefab(string name, Type component)
+        {
+            EngineLoop.creatingAsset = true;
+            try
+            {
+                GameObject go = new GameObject(name);
+                EngineLoop.FillFields(go.AddComponent(component), go.transform);
+                return go;
+            }
+            finally { EngineLoop.creatingAsset = false; }
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+    }
+
+    /// <summary>A zip of named entries; an entry is loaded as a texture (PNG) or a text asset.</summary>
+    public class AssetBundle : Object
+    {
+        readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
+        public bool unloaded;
+
+        public static AssetBundle CreateFromMemoryImmediate(byte[] zip)
+        {
+            AssetBundle b = new AssetBundle();
+            using (ZipArchive archive = new ZipArchive(new MemoryStream(zip), ZipArchiveMode.Read))
+                foreach (ZipArchiveEntry e in archive.Entries)
+                {
+                    using (MemoryStream m = new MemoryStream())
+                    {
+                        e.Open().CopyTo(m);
+                        b.entries[Path.GetFileNameWithoutExtension(e.FullName)] = m.ToArray();
+                    }
+                }
+            return b;
+        }
+
+        public bool Contains(string name) { return entries.ContainsKey(name); }
+        public Object Load(string name) { return Load(name, typeof(Object)); }
+        public Object Load(string name, Type type)
+        {
+            if (unloaded || !entries.TryGetValue(name, out byte[] data)) return null;
+            Texture2D t = new Texture2D(0, 0) { objectName = name };
+            if ((type == typeof(Texture2D) || type == typeof(Texture)) && t.LoadImage(data)) return t;
+            if (type == typeof(AudioClip)) return new AudioClip { objectName = name };
+            return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset { text = System.Text.Encoding.UTF8.GetString(data), bytes = data, objectName = name } : null;
+        }
+        public void Unload(bool unloadAllLoadedObjects) { unloaded = true; }
+    }
+
+    /// <summary>Fetches a file:// or http:// address in the background; isDone tells when it has ended.</summary>
+    public class WWW : IDisposable
+    {
+        static readonly HttpClient http = new HttpClient();
+        readonly Task<byte[]> task;
+        AssetBundle bundle;
+        public readonly string url;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            task = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath)) : http.GetByteArrayAsync(url);
+        }
+
+        public bool isDone { get { return task.IsCompleted; } }
+        public string error
+        {
+            get { return !task.IsCompleted ? null : task.IsFaulted ? task.Exception.InnerException.Message : null; }
+        }
+        public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : new byte[0]; } }
+        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (bundle == null && task.IsCompletedSuccessfully)
+                {
+                    try { bundle = AssetBundle.CreateFromMemoryImmediate(task.Result); }
+                    catch (InvalidDataException) { Debug.LogError("The file at " + url + " is not an asset bundle"); }
+                }
+                return bundle;
+            }
+        }
+        public Texture2D texture { get { Texture2D t = new Texture2D(0, 0); t.LoadImage(bytes); return t; } }
+        public void Dispose() { }
+    }
+
+    public static class Caching
+    {
+        /// <summary>The downloaded bundles are not cached here, so there is nothing to clean.</summary>
+        public static bool CleanCache() { return true; }
+    }
+
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        public static bool HasKey(string key) { return values.ContainsKey(key); }
+        public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+        public static void SetInt(string key, int value) { values[key] = value; }
+        public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
+        public static void SetFloat(string key, float value) { values[key] = value; }
+        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+        public static void SetString(string key, string value) { values[key] = value; }
+        public static void DeleteKey(string key) { values.Remove(key); }
+        public static void DeleteAll() { values.Clear(); }
+        public static void Save() { }
+    }
+
+    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+        public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "game-data");
+        public static bool isQuitting;
+        /// <summary>The last address opened (no browser here).</summary>
+        public static string openedURL;
+        public static string loadedLevelName { get { return EngineLoop.loadedLevel; } }
+        public static void LoadLevel(string name) { EngineLoop.LoadLevel(name); }
+        public static AsyncOperation LoadLevelAsync(string name) { EngineLoop.LoadLevel(name); return new AsyncOperation(); }
+        public static void Quit() { isQuitting = true; Debug.Log("Application.Quit"); }
+        public static void OpenURL(string url) { openedURL = url; Debug.Log("OpenURL " + url); }
+    }
+
+    public enum KeyCode { None, Escape, Return, Space, Backspace }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        /// <summary>Presses a key for the next frame (host and tests).</summary>
+        public static void PressKey(KeyCode key) { down.Add(key); }
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+        internal static void EndFrame() { down.Clear(); }
+    }
+}

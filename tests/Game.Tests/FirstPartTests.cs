@@ -1,0 +1,93 @@
+using System.Diagnostics;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class FirstPartTests : Frame
+{
+    [Fact]
+    public void AutoDestroyFadesTheFirstChildThenEndsTheObject()
+    {
+        GameObject go = new GameObject("fx");
+        Child<MeshRenderer>(go, "sprite").material.SetColor("_Color", new Color(1, 1, 1, 1));
+        go.AddComponent<AutoDestroy>().destroyTime = 2f;
+        Run(1f);
+        Assert.InRange(go.transform.GetChild(0).renderer.material.GetColor("_Color").a, 0.45f, 0.55f);
+        Run(1.1f);
+        Assert.True(go == null);
+    }
+
+    [Fact]
+    public void LogIsKeptAcrossLevelsAndASecondOneEndsItself()
+    {
+        Log first = new GameObject("Log").AddComponent<Log>();
+        first.text = "hello";
+        EngineLoop.LoadLevel("Level1");
+        GameObject second = new GameObject("Log2");
+        second.AddComponent<Log>();
+        EngineLoop.Step(0.02f);
+        Assert.Same(first, Log.Instance);
+        Assert.True(second == null);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "Box Log", "Label hello" }, GUI.drawn);
+    }
+
+    [Fact]
+    public void LocalizeReadsThePropertiesFileShippedWithTheGame()
+    {
+        Assert.Equal("Card Battle", Localize.getString("app.title"));
+        Assert.Equal("Welcome, commander", Localize.getString("welcome"));
+        Assert.Equal("Xin ch\u00e0o", Localize.getString("greeting"));
+        Assert.Equal("???", Localize.getString("# Strings that Localize.getString reads (a properties file)."));
+        Assert.Equal("???", Localize.getString("no.such.key"));
+    }
+
+    [Fact]
+    public void GodViewEvaluatesOneOperator()
+    {
+        Assert.Equal("7", GodView.Evaluate("{x+y}", 3, 4));
+        Assert.Equal("-1", GodView.Evaluate("{x-y}", 3, 4));
+        Assert.Equal("12", GodView.Evaluate("{x*y}", 3, 4));
+        Assert.Equal("3 and 4", GodView.Evaluate("{x and y}", 3, 4));
+    }
+
+    [Fact]
+    public void GodViewClosesOnATapOnItselfAndGivesWayToANewOne()
+    {
+        GameObject first = new GameObject("GodView");
+        first.AddComponent<GodView>();
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = new GameObject("elsewhere") });
+        EngineLoop.Step(0.02f);
+        Assert.False(first == null);
+        GameObject second = new GameObject("GodView2");
+        second.AddComponent<GodView>();
+        EngineLoop.Step(0.02f);
+        Assert.True(first == null);
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = second });
+        EngineLoop.Step(0.02f);
+        Assert.True(second == null);
+    }
+
+    [Fact]
+    public void TheStartShowsTheObjectsAndQuits()
+    {
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", "host.dll GodView")
+        {
+            WorkingDirectory = System.AppContext.BaseDirectory,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        using (Process host = Process.Start(start))
+        {
+            host.StandardInput.WriteLine("frames 1");
+            host.StandardInput.WriteLine("show");
+            host.StandardInput.WriteLine("quit");
+            string output = host.StandardOutput.ReadToEnd();
+            host.WaitForExit();
+            Assert.Equal(0, host.ExitCode);
+            Assert.Contains("GodView", output);
+            Assert.Contains("  nameLabel", output);
+            Assert.Contains("GUI Box Log", output);
+        }
+    }
+}
