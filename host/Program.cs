@@ -1,21 +1,26 @@
 // The start: does the engine's part and no more. It steps the frame loop at a fixed step, creates the
-// objects the game keeps across levels, loads the level named on its command line and takes typed
-// commands for a player's input: tap NAME, click NAME, frames N, show, quit.
+// objects the game keeps across levels, connects to the server address in its settings
+// (src/Resources/settings), loads the level named on its command line and takes typed commands for
+// a player's input: tap NAME, click NAME, frames N, show, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
     const float Step = 1f / 30f;
+
+    /// <summary>The objects the game keeps across levels, as its first scene holds them.</summary>
+    public static readonly string[] Kept = { "Log", "ThreadControl", "AppController", "LockScene", "ThongBao", "LoadAssetFromAssetBundle", "SGNSDK" };
 
     static int Main(string[] args)
     {
         string level = args.Length > 0 ? args[0] : "LoginScreen";
-        new GameObject("Log").AddComponent<Log>();
-        EngineLoop.LoadLevel(level);
+        foreach (string kept in Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
+        AppController.Instance.login();
+        LockScene.Instance.LoadLevel(level);
 
         BlockingCollection<string> input = new BlockingCollection<string>();
         new Thread(() =>

@@ -2,15 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Sfs2X;
-using Sfs2X.Util;
-using Sfs2X.Core;
-using Sfs2X.Entities;
-using Sfs2X.Logging;
-using Sfs2X.Requests;
-using Sfs2X.Entities.Data;
-using Sfs2X.Requests.Buddylist;
-using Sfs2X.Entities.Variables;
 
 
 /// <summary>

@@ -25,3 +25,55 @@ public abstract class Frame
 
     protected static bool Alive(string name) { return EngineLoop.AllObjects().Any(o => o.name == name); }
 }
+
+/// <summary>Tests against the server stand-in, with the objects the start keeps, connected as the start connects.</summary>
+public abstract class Online : Frame, System.IDisposable
+{
+    protected readonly GameServer server;
+
+    protected Online()
+    {
+        int http = FreePort();
+        server = new GameServer(0, http);
+        AppController.setSetting("server", "127.0.0.1:" + server.port);
+        RoomData.gameconfigChallengeJson = "http://127.0.0.1:" + http + "/";
+        foreach (string kept in Program.Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
+        A.k.yt = 0;
+    }
+
+    public void Dispose()
+    {
+        AppController.Instance?._socketClient?.Close();
+        server.Stop();
+    }
+
+    static int FreePort()
+    {
+        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>Steps frames until the condition holds (5 s at most).</summary>
+    protected static void Until(System.Func<bool> condition)
+    {
+        System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
+            EngineLoop.Step(0.02f);
+            System.Threading.Thread.Sleep(2);
+        }
+    }
+
+    /// <summary>The next request the server stand-in received.</summary>
+    protected A.el Request()
+    {
+        Assert.True(server.requests.TryTake(out A.el pack, 5000), "no request reached the server");
+        return pack;
+    }
+
+    protected static System.IO.BinaryReader Body(A.el pack) { return new System.IO.BinaryReader(new System.IO.MemoryStream(pack.getBody())); }
+}

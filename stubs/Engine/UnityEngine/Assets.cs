@@ -216,7 +216,10 @@ namespace UnityEngine
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
-    /// <summary>A zip of named entries; an entry is loaded as a texture (PNG) or a text asset.</summary>
+    /// <summary>
+    /// A zip of named entries; an entry is loaded as a texture (PNG) or a text asset. The game's art is
+    /// missing: a bundle holding only the blank "placeholder" entry answers every texture name with it.
+    /// </summary>
     public class AssetBundle : Object
     {
         readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
@@ -241,7 +244,8 @@ namespace UnityEngine
         public Object Load(string name) { return Load(name, typeof(Object)); }
         public Object Load(string name, Type type)
         {
-            if (unloaded || !entries.TryGetValue(name, out byte[] data)) return null;
+            if (unloaded) return null;
+            if (!entries.TryGetValue(name, out byte[] data) && !(entries.Count == 1 && entries.TryGetValue("placeholder", out data))) return null;
             Texture2D t = new Texture2D(0, 0) { objectName = name };
             if ((type == typeof(Texture2D) || type == typeof(Texture)) && t.LoadImage(data)) return t;
             if (type == typeof(AudioClip)) return new AudioClip { objectName = name };
@@ -314,7 +318,7 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-        public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "game-data");
+        public static string persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName;
         public static bool isQuitting;
         /// <summary>The last address opened (no browser here).</summary>
         public static string openedURL;

@@ -461,14 +461,24 @@ namespace UnityEngine
             pendingDestroys.RemoveAll(o => o.destroyed);
             loadedLevel = name;
             Time.timeSinceLevelLoad = 0f;
-            GameObject level = new GameObject(name);
-            level.activeSelfFlag = false;
-            Type screen = FindType(name);
-            if (screen != null && typeof(MonoBehaviour).IsAssignableFrom(screen))
-                FillFields(AddComponent(level, screen), level.transform);
-            SetActive(level, true);
-            return level;
+            return Spawn(name, FindType(name));
         }
+
+        /// <summary>
+        /// An object built as a scene holds it: named, carrying the component (when given), whose unset
+        /// public fields get their child objects before it wakes.
+        /// </summary>
+        public static GameObject Spawn(string name, Type component)
+        {
+            GameObject go = new GameObject(name);
+            go.activeSelfFlag = false;
+            if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component))
+                FillFields(AddComponent(go, component), go.transform);
+            SetActive(go, true);
+            return go;
+        }
+
+        public static T Spawn<T>() where T : Component { return Spawn(typeof(T).Name, typeof(T)).GetComponent<T>(); }
 
         /// <summary>Gives each unset public field that holds one GameObject or component a child object named after the field.</summary>
         public static void FillFields(Component screen, Transform parent)
@@ -494,6 +504,7 @@ namespace UnityEngine
             timedDestroys.Clear();
             invokes.Clear();
             Errors.Clear();
+            lock (Debug.lines) Debug.lines.Clear();
             GUI.drawn.Clear();
             PlayerPrefs.DeleteAll();
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0f;

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// The lock shown over the screens while the game waits for the server, and the screen loader: it
+/// knows the current screen by name. The object is kept across levels.
+/// </summary>
+public class LockScene : MonoBehaviour {
+	static LockScene instance;
+	public static LockScene Instance { get { return instance; } }
+
+	public static string currentScreen = string.Empty;
+	public static string lastScreen = string.Empty;
+	public static GameObject currentScreenObject;
+
+	void Awake(){
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	/// <summary>Leaves the current screen for the level of that name.</summary>
+	public void LoadLevel(string levelName){
+		lastScreen = currentScreen;
+		currentScreen = levelName;
+		Application.LoadLevel(levelName);
+		currentScreenObject = GameObject.Find(levelName);
+	}
+}

@@ -1,0 +1,9 @@
+using A;
+
+/// <summary>Requests sent from the chat and shop screens.</summary>
+public class NetworkManager {
+	/// <summary>Asks the hero of that name to be a friend; the server answers with packet 912.</summary>
+	public static void SendRequestFriend(string heroName){
+		AppController.send(new el(912, heroName));
+	}
+}

@@ -1,0 +1,36 @@
+// Stand-in for the publisher's SDK (payment and sharing). There is no store here: a payment always
+// answers unpaid, unless a test's own call to SetPaidForTest says otherwise.
+using UnityEngine;
+
+public class SGNSDK : MonoBehaviour
+{
+    static SGNSDK instance;
+    public static SGNSDK Instance { get { return instance; } }
+
+    /// <summary>The event's time and message, as the server sent them.</summary>
+    public static string timeEvent = string.Empty, messageEvent = string.Empty;
+    /// <summary>The text that goes with a shared picture.</summary>
+    public string sharePhotoMessage = string.Empty;
+
+    static bool paidForTest;
+    /// <summary>The payments asked for, and the last answer.</summary>
+    public int payments;
+    public bool lastPaymentPaid;
+
+    void Awake() { instance = this; DontDestroyOnLoad(gameObject); }
+
+    public static void SetPaidForTest(bool paid) { paidForTest = paid; }
+
+    public void payment()
+    {
+        payments++;
+        lastPaymentPaid = paidForTest;
+        Debug.Log("SGNSDK payment: " + (lastPaymentPaid ? "paid" : "not paid"));
+    }
+
+    /// <summary>Asks again for the payment that was asked for last.</summary>
+    public void retry()
+    {
+        if (payments > 0) payment();
+    }
+}

@@ -1,0 +1,115 @@
+// Stand-in for the game's server: a console program on 127.0.0.1 at the port it is given. It accepts
+// the client, sends "server connected" (packet 10) with a session id, answers the login request with
+// packet 30 (result 1 and the user record built from the name sent), and prints each other request
+// (type and body) without answering. On the next port it serves the asset bundles over http: the
+// art is missing, so every bundle is the one blank placeholder in bundles/.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using A;
+
+public sealed class GameServer
+{
+    readonly TcpListener listener;
+    readonly HttpListener http = new HttpListener();
+    int sessions;
+
+    /// <summary>Each request other than the login, as it came.</summary>
+    public readonly BlockingCollection<el> requests = new BlockingCollection<el>();
+    /// <summary>The clients that have connected so far.</summary>
+    public int connections;
+    public readonly int port;
+
+    public GameServer(int port, int httpPort)
+    {
+        listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        this.port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        http.Prefixes.Add("http://127.0.0.1:" + httpPort + "/");
+        http.Start();
+        new Thread(Accept) { IsBackground = true }.Start();
+        new Thread(ServeFiles) { IsBackground = true }.Start();
+    }
+
+    public static int Main(string[] args)
+    {
+        int port = args.Length > 0 ? int.Parse(args[0]) : 7000;
+        new GameServer(port, args.Length > 1 ? int.Parse(args[1]) : port + 1);
+        Console.WriteLine("game server on 127.0.0.1:" + port + ", bundles on http://127.0.0.1:" + (args.Length > 1 ? args[1] : (port + 1).ToString()) + "/");
+        Thread.Sleep(Timeout.Infinite);
+        return 0;
+    }
+
+    public void Stop()
+    {
+        listener.Stop();
+        http.Close();
+    }
+
+    void Accept()
+    {
+        try
+        {
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                Interlocked.Increment(ref connections);
+                new Thread(() => Serve(client)) { IsBackground = true }.Start();
+            }
+        }
+        catch (SocketException) { }
+        catch (ObjectDisposedException) { }
+    }
+
+    void Serve(TcpClient client)
+    {
+        int session = Interlocked.Increment(ref sessions);
+        try
+        {
+            using (client)
+            {
+                NetworkStream stream = client.GetStream();
+                new el(10) { sessionId = session }.write(stream);
+                el pack;
+                while ((pack = el.read(stream)) != null)
+                {
+                    if (pack.type == 30)
+                    {
+                        BinaryReader body = new BinaryReader(new MemoryStream(pack.getBody()));
+                        ec user = new ec { etl = session, etm = eh.izj(body) };
+                        Console.WriteLine("login " + user.etm);
+                        new el(30, 1, user) { sessionId = session }.write(stream);
+                        continue;
+                    }
+                    Console.WriteLine("request " + pack.type + " " + BitConverter.ToString(pack.getBody()));
+                    requests.Add(pack);
+                }
+            }
+        }
+        catch (IOException) { }
+        catch (ObjectDisposedException) { }
+    }
+
+    void ServeFiles()
+    {
+        string bundle = Path.Combine(AppContext.BaseDirectory, "bundles", "placeholder.bundle");
+        try
+        {
+            while (true)
+            {
+                HttpListenerContext context = http.GetContext();
+                string path = context.Request.Url.AbsolutePath;
+                bool served = path.StartsWith("/BundleImg/") || path.StartsWith("/BundleSound/") || path.StartsWith("/Bosstexture/");
+                byte[] data = served ? File.ReadAllBytes(bundle) : new byte[0];
+                context.Response.StatusCode = served ? 200 : 404;
+                context.Response.OutputStream.Write(data, 0, data.Length);
+                context.Response.Close();
+            }
+        }
+        catch (HttpListenerException) { }
+        catch (ObjectDisposedException) { }
+    }
+}

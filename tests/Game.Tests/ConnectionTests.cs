@@ -1,0 +1,174 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ConnectionTests : Online
+{
+    static ThongBao Box { get { return ThongBao.Instance; } }
+
+    void Connect()
+    {
+        AppController.Instance.login();
+        Assert.True(AppController.Instance.isConnected);
+    }
+
+    [Fact]
+    public void ThongBaoShowsEachPromptAndItsButtonsReachTheirMethods()
+    {
+        Box.ShowInfo("saved");
+        EngineLoop.Step(0.02f);
+        Assert.True(Box.gameObject.activeSelf);
+        Assert.Equal("saved", Box.label.text);
+        Assert.Equal("Accept", Box.labelButton1.text);
+        Assert.False(Box.button2.gameObject.activeSelf);
+        Box.button1.SimulateClick();
+        Assert.False(Box.gameObject.activeSelf);
+
+        Box.ShowInfoBuyVip("no gold");
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "Add coins", "Cancel" }, new[] { Box.labelButton1.text, Box.labelButton2.text });
+        Box.button1.SimulateClick();
+        Assert.Equal(1, SGNSDK.Instance.payments);
+        Assert.False(SGNSDK.Instance.lastPaymentPaid);
+        Assert.False(Box.gameObject.activeSelf);
+
+        Box.ShowRetry("payment failed");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(2, SGNSDK.Instance.payments);
+        Assert.True(Box.gameObject.activeSelf);
+
+        Box.ShowPopupExit();
+        Box.button2.SimulateClick();
+        Assert.False(Box.gameObject.activeSelf);
+        Box.ShowPopupExit();
+        Box.button1.SimulateClick();
+        Assert.True(Application.isQuitting);
+        Application.isQuitting = false;
+        Box.ShowExit("bye");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.True(Application.isQuitting);
+        Application.isQuitting = false;
+    }
+
+    [Fact]
+    public void ThongBaoPurchasesSendTheirRequests()
+    {
+        Connect();
+        Box.ShowInfoBuyEnergy("energy?", "Buy", "Cancel");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(60, Request().type);
+        Assert.False(Box.gameObject.activeSelf);
+        Box.ShowBuyExplore("explore?");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(135, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Box.ShowBuyRankMatch("rank?");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(507, Request().type);
+        Box.ShowBuyChallengeMatch("challenge?");
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(508, Request().type);
+    }
+
+    [Fact]
+    public void ReconnectClosesTheSocketAndGoToLoginConnectsAgain()
+    {
+        Connect();
+        LockScene.Instance.LoadLevel("LoginScreen");
+        Box.ShowInfoReconnect("lost", "Again", "Exit");
+        Assert.False(AppController.Instance._socketClient.Connected);
+        Until(() => !AppController.Instance.isConnected);
+        Box.button1.SimulateClick();
+        Until(() => server.connections == 2 && LoginScreen.Instance != null);
+        Assert.Equal("LoginScreen", LockScene.currentScreen);
+
+        LockScene.Instance.LoadLevel("MainMenuScreen");
+        Box.ShowInfoReconnect("lost", "Again", "Exit");
+        Box.button1.SimulateClick();
+        Until(() => server.connections == 3);
+        Assert.Equal(2, LoginScreen.loginSeq);
+        Assert.False(Box.gameObject.activeSelf);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        LoginScreen.loginSeq = 0;
+    }
+
+    [Fact]
+    public void CloseStopsAPendingAutoHide()
+    {
+        Box.ShowInfoAutoClose("wait");
+        EngineLoop.Step(0.02f);
+        Run(5.1f);
+        Assert.False(Box.gameObject.activeSelf);
+        Box.ShowInfoAutoClose("wait");
+        EngineLoop.Step(0.02f);
+        Box.Close();
+        Box.ShowInfo("stays");
+        Run(6f);
+        Assert.True(Box.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BundlesAreFetchedFromTheBundleAddress()
+    {
+        var loader = LoadAssetFromAssetBundle.Instance;
+        string[] coroutines = { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadDialogImg", "SetDownloadSound", "SetDownloadItemImg", "SetDownloadSkillImg" };
+        foreach (string c in coroutines) loader.StartCoroutine(c);
+        Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleDialog != null && loader.bundleSound != null && loader.bundleItem != null && loader.bundleSkill != null);
+        Assert.Equal(100, ((Texture2D)loader.bundle.Load("12", typeof(Texture2D))).width);
+
+        AssetBundle earlier = loader.bundle;
+        RoomData.gameconfigChallengeJson += "missing/";
+        loader.StartCoroutine("SetDownloadCardImg");
+        Until(() => Box.gameObject.activeSelf);
+        Assert.Equal("The connection to the server was lost.", Box.label.text);
+        Assert.Same(earlier, loader.bundle);
+    }
+
+    [Fact]
+    public void ItemGameShowsTheItemTextureOfItsId()
+    {
+        var loader = LoadAssetFromAssetBundle.Instance;
+        loader.StartCoroutine("SetDownloadItemImg");
+        Until(() => loader.bundleItem != null);
+        GameObject item = new GameObject("item");
+        SpriteRenderer sprite = item.AddComponent<SpriteRenderer>();
+        item.AddComponent<ItemGame>().SetItemGame(7);
+        Assert.Equal("7", sprite.sprite.texture.name);
+        Assert.Equal(100, sprite.sprite.rect.width);
+    }
+
+    [Fact]
+    public void HeroNamesInChatOpenThePopupAndRequestFriendship()
+    {
+        Connect();
+        A.k.ze.heroName = "Me";
+        EngineLoop.Spawn("MainMenuScreen", typeof(MainMenuScreen));
+        GameObject prefab = EngineLoop.Spawn("popup", typeof(HeroNameChatTapScript));
+        GameObject other = new GameObject("Ann(Creator 3)");
+        other.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
+        GameObject mine = new GameObject("Me(Creator 1)");
+        mine.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
+
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = mine });
+        Assert.Null(GameObject.Find("popup(Clone)"));
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = other });
+        HeroNameChatTapScript popup = EngineLoop.AllObjects().First(o => o.name == "popup(Clone)").GetComponent<HeroNameChatTapScript>();
+        popup.touchRequestFriend();
+        Assert.Equal("Ann", eh(Request()));
+        EngineLoop.Step(0.02f);
+        Assert.True(Box.gameObject.activeSelf);
+
+        popup.setName("Ann(Creator 3)");
+        popup.touchRequestChatToFriend();
+        Assert.True(MainMenuScreen.Instance.isChatFriend);
+        Assert.Equal("Ann(Creator 3)", MainMenuScreen.Instance.chatFriendName);
+    }
+
+    static string eh(A.el pack) { return A.eh.izj(Body(pack)); }
+}
