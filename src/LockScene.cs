@@ -24,4 +24,12 @@ public class LockScene : MonoBehaviour {
 		Application.LoadLevel(levelName);
 		currentScreenObject = GameObject.Find(levelName);
 	}
+
+	//@part A
+
+	//@part B1
+
+	//@part B2
+
+	//@part C
 }

@@ -14,4 +14,8 @@ public class LoginScreen : MonoBehaviour {
 	void Awake(){
 		instance = this;
 	}
+
+	//@part A
+
+	//@part C
 }

@@ -8,4 +8,8 @@ public class MailScreen : MonoBehaviour {
 	void Awake(){
 		instance = this;
 	}
+
+	//@part B2
+
+	//@part C
 }

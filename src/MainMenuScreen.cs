@@ -17,4 +17,12 @@ public class MainMenuScreen : MonoBehaviour {
 		isChatFriend = open;
 		chatFriendName = heroName;
 	}
+
+	//@part A
+
+	//@part B1
+
+	//@part B2
+
+	//@part C
 }

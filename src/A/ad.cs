@@ -5,5 +5,13 @@ namespace A {
         public static void aij(string user, string password) {
             AppController.send(new el(30, user, password));
         }
+
+        //@part A
+
+        //@part B1
+
+        //@part B2
+
+        //@part C
     }
 }

@@ -15,5 +15,13 @@ namespace A {
         public static string[] aar, aas;
         public static int chapter;
         public static Color headColor;
+
+        //@part A
+
+        //@part B1
+
+        //@part B2
+
+        //@part C
     }
 }

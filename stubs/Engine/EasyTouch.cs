@@ -2,7 +2,7 @@
 // pickObject is the object under the finger.
 using UnityEngine;
 
-public class Gesture
+public partial class Gesture
 {
     public GameObject pickObject;
     public Vector2 position;
@@ -15,7 +15,7 @@ public class Gesture
     public Vector3 GetTouchToWordlPoint(float z) { return new Vector3(position.x, position.y, z); }
 }
 
-public class EasyTouch : MonoBehaviour
+public partial class EasyTouch : MonoBehaviour
 {
     public enum SwipeType { None, Left, Right, Up, Down, Other }
     public delegate void TouchHandler(Gesture gesture);

@@ -2,7 +2,7 @@
 // answers unpaid, unless a test's own call to SetPaidForTest says otherwise.
 using UnityEngine;
 
-public class SGNSDK : MonoBehaviour
+public partial class SGNSDK : MonoBehaviour
 {
     static SGNSDK instance;
     public static SGNSDK Instance { get { return instance; } }

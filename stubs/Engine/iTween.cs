@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public class iTween
+public partial class iTween
 {
     public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeOutQuint, easeInOutSine, spring, punch }
     public enum LoopType { none, loop, pingPong }

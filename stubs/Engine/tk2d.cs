@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public class tk2dSpriteCollectionData : UnityEngine.Object
+public partial class tk2dSpriteCollectionData : MonoBehaviour
 {
     public Texture texture;
     public Rect region;
@@ -15,7 +15,7 @@ public class tk2dSpriteCollectionData : UnityEngine.Object
     public tk2dSpriteCollectionSize size;
 }
 
-public class tk2dSpriteCollectionSize
+public partial class tk2dSpriteCollectionSize
 {
     public float pixelsPerMeter = 1f;
     public static tk2dSpriteCollectionSize ForTk2dCamera() { return new tk2dSpriteCollectionSize(); }
@@ -23,17 +23,22 @@ public class tk2dSpriteCollectionSize
 
 namespace tk2dRuntime
 {
-    public static class SpriteCollectionGenerator
+    public static partial class SpriteCollectionGenerator
     {
         /// <summary>A collection of one sprite: the region of the texture, anchored at the given point.</summary>
         public static tk2dSpriteCollectionData CreateFromTexture(Texture texture, tk2dSpriteCollectionSize size, Rect region, Vector2 anchor)
         {
-            return new tk2dSpriteCollectionData { texture = texture, region = region, anchor = anchor, size = size, name = texture?.name ?? string.Empty };
+            tk2dSpriteCollectionData data = new GameObject(texture?.name ?? "SpriteCollection").AddComponent<tk2dSpriteCollectionData>();
+            data.texture = texture;
+            data.region = region;
+            data.anchor = anchor;
+            data.size = size;
+            return data;
         }
     }
 }
 
-public class tk2dBaseSprite : MonoBehaviour
+public partial class tk2dBaseSprite : MonoBehaviour
 {
     public string spriteName = string.Empty;
     public int spriteId;
@@ -53,11 +58,11 @@ public class tk2dBaseSprite : MonoBehaviour
     public void SetSprite(tk2dSpriteCollectionData collection, string name) { Collection = collection; spriteName = name; }
 }
 
-public class tk2dSprite : tk2dBaseSprite { }
-public class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
-public class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect = new Rect(0, 0, 1, 1); }
+public partial class tk2dSprite : tk2dBaseSprite { }
+public partial class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
+public partial class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect = new Rect(0, 0, 1, 1); }
 
-public class tk2dSpriteAnimator : MonoBehaviour
+public partial class tk2dSpriteAnimator : MonoBehaviour
 {
     public string playing;
     public int frame;
@@ -69,7 +74,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public void Stop() { playing = null; }
 }
 
-public class tk2dTextMesh : MonoBehaviour
+public partial class tk2dTextMesh : MonoBehaviour
 {
     public string text = string.Empty;
     public Color color = Color.white;
@@ -80,7 +85,7 @@ public class tk2dTextMesh : MonoBehaviour
     public void ForceBuild() { }
 }
 
-public class tk2dUIItem : MonoBehaviour
+public partial class tk2dUIItem : MonoBehaviour
 {
     public GameObject sendMessageTarget;
     public string SendMessageOnClickMethodName = string.Empty;
@@ -97,7 +102,7 @@ public class tk2dUIItem : MonoBehaviour
     }
 }
 
-public class tk2dUIToggleButton : MonoBehaviour
+public partial class tk2dUIToggleButton : MonoBehaviour
 {
     public GameObject onStateGO, offStateGO;
     public GameObject SendMessageTarget;
@@ -129,7 +134,7 @@ public class tk2dUIToggleButton : MonoBehaviour
     void Clicked() { IsOn = isInToggleGroup || !IsOn; }
 }
 
-public class tk2dUIToggleButtonGroup : MonoBehaviour
+public partial class tk2dUIToggleButtonGroup : MonoBehaviour
 {
     [SerializeField] tk2dUIToggleButton[] toggleBtns = new tk2dUIToggleButton[0];
     [SerializeField] int selectedIndex;
@@ -176,22 +181,22 @@ public class tk2dUIToggleButtonGroup : MonoBehaviour
     }
 }
 
-public class tk2dUITextInput : MonoBehaviour
+public partial class tk2dUITextInput : MonoBehaviour
 {
     public string text = string.Empty;
     public int maxCharacterLength = 30;
     public string Text { get { return text; } set { text = value ?? string.Empty; } }
 }
 
-public class tk2dUILayoutItem
+public partial class tk2dUILayoutItem
 {
     public tk2dUILayout layout;
     public static tk2dUILayoutItem FixedSizeLayoutItem() { return new tk2dUILayoutItem(); }
 }
 
-public class tk2dUILayout : MonoBehaviour { }
+public partial class tk2dUILayout : MonoBehaviour { }
 
-public class tk2dUILayoutContainer : tk2dUILayout
+public partial class tk2dUILayoutContainer : tk2dUILayout
 {
     public List<tk2dUILayoutItem> layoutItems = new List<tk2dUILayoutItem>();
     public int ItemCount { get { return layoutItems.Count; } }
@@ -205,9 +210,9 @@ public class tk2dUILayoutContainer : tk2dUILayout
     }
 }
 
-public class tk2dUILayoutContainerSizer : tk2dUILayoutContainer { public float spacing; }
+public partial class tk2dUILayoutContainerSizer : tk2dUILayoutContainer { public float spacing; }
 
-public class tk2dUIScrollableArea : MonoBehaviour
+public partial class tk2dUIScrollableArea : MonoBehaviour
 {
     public GameObject contentContainer;
     public tk2dUILayoutContainer ContentLayoutContainer;

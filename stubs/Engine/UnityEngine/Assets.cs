@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public static class Debug
+    public static partial class Debug
     {
         /// <summary>Every line logged, newest last (the host prints them as they come).</summary>
         public static readonly List<string> lines = new List<string>();
@@ -26,7 +26,7 @@ namespace UnityEngine
         public static void LogException(Exception e) { Write("Exception: " + e); }
     }
 
-    public static class GUI
+    public static partial class GUI
     {
         /// <summary>What OnGUI drew in the last frame.</summary>
         public static readonly List<string> drawn = new List<string>();
@@ -35,7 +35,7 @@ namespace UnityEngine
         public static bool Button(Rect r, string text) { drawn.Add("Button " + text); return false; }
     }
 
-    public class TextAsset : Object
+    public partial class TextAsset : Object
     {
         public string text = string.Empty;
         public byte[] bytes = new byte[0];
@@ -45,13 +45,13 @@ namespace UnityEngine
     public enum TextureFormat { ARGB32, RGBA32, RGB24 }
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-    public class Texture : Object
+    public partial class Texture : Object
     {
         public int width, height, anisoLevel;
         public FilterMode filterMode = FilterMode.Bilinear;
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
@@ -66,7 +66,7 @@ namespace UnityEngine
         public void Apply() { }
     }
 
-    public class Sprite : Object
+    public partial class Sprite : Object
     {
         public Texture2D texture;
         public Rect rect;
@@ -77,12 +77,12 @@ namespace UnityEngine
         }
     }
 
-    public class Shader : Object
+    public partial class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { objectName = name }; }
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         [SerializeField] Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Texture mainTexture;
@@ -104,7 +104,7 @@ namespace UnityEngine
         public void SetColor(string property, Color c) { colors[property] = c; }
     }
 
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         public bool enabled = true;
         public Material sharedMaterial = new Material((Shader)null);
@@ -118,24 +118,24 @@ namespace UnityEngine
         public int sortingOrder;
     }
 
-    public class MeshRenderer : Renderer { }
+    public partial class MeshRenderer : Renderer { }
 
-    public class SpriteRenderer : Renderer
+    public partial class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
     }
 
-    public class Collider : Component { public bool enabled = true; }
-    public class BoxCollider : Collider
+    public partial class Collider : Component { public bool enabled = true; }
+    public partial class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
         public Vector3 center;
     }
 
-    public class AudioClip : Object { }
+    public partial class AudioClip : Object { }
 
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
@@ -148,8 +148,15 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float volume) { played.Add(c); }
     }
 
-    public class Animation : Behaviour
+    public partial class AnimationState
     {
+        public float speed = 1f;
+    }
+
+    public partial class Animation : Behaviour
+    {
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        public AnimationState this[string name] { get { if (!states.ContainsKey(name)) states[name] = new AnimationState(); return states[name]; } }
         public string playing;
         public bool isPlaying { get { return playing != null; } }
         public bool Play() { playing = string.Empty; return true; }
@@ -157,13 +164,13 @@ namespace UnityEngine
         public void Stop() { playing = null; }
     }
 
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
     }
 
     /// <summary>Data and prefabs under src/Resources; a path whose last part names a component gives a prefab holding it.</summary>
-    public static class Resources
+    public static partial class Resources
     {
         public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
@@ -220,7 +227,7 @@ namespace UnityEngine
     /// A zip of named entries; an entry is loaded as a texture (PNG) or a text asset. The game's art is
     /// missing: a bundle holding only the blank "placeholder" entry answers every texture name with it.
     /// </summary>
-    public class AssetBundle : Object
+    public partial class AssetBundle : Object
     {
         readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
         public bool unloaded;
@@ -255,7 +262,7 @@ namespace UnityEngine
     }
 
     /// <summary>Fetches a file:// or http:// address in the background; isDone tells when it has ended.</summary>
-    public class WWW : IDisposable
+    public partial class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient();
         readonly Task<byte[]> task;
@@ -292,13 +299,13 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    public static class Caching
+    public static partial class Caching
     {
         /// <summary>The downloaded bundles are not cached here, so there is nothing to clean.</summary>
         public static bool CleanCache() { return true; }
     }
 
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static bool HasKey(string key) { return values.ContainsKey(key); }
@@ -315,7 +322,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
 
-    public static class Application
+    public static partial class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName;
@@ -331,7 +338,7 @@ namespace UnityEngine
 
     public enum KeyCode { None, Escape, Return, Space, Backspace }
 
-    public static class Input
+    public static partial class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         /// <summary>Presses a key for the next frame (host and tests).</summary>

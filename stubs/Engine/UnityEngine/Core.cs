@@ -12,7 +12,7 @@ namespace UnityEngine
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum HideFlags { None }
 
-    public class Object
+    public partial class Object
     {
         internal bool destroyed;
         internal string objectName = string.Empty;
@@ -58,7 +58,7 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
     }
 
-    public sealed class GameObject : Object
+    public sealed partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfFlag = true;
@@ -145,7 +145,7 @@ namespace UnityEngine
         }
     }
 
-    public class Component : Object
+    public partial class Component : Object
     {
         internal GameObject owner;
         public GameObject gameObject { get { return owner; } internal set { owner = value; } }
@@ -171,7 +171,7 @@ namespace UnityEngine
         public bool CompareTag(string t) { return owner.CompareTag(t); }
     }
 
-    public class Behaviour : Component
+    public partial class Behaviour : Component
     {
         internal bool enabledFlag = true;
         public bool enabled
@@ -181,9 +181,9 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
+    public partial class YieldInstruction { }
 
-    public class MonoBehaviour : Behaviour
+    public partial class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
         internal readonly List<Coroutine> routines = new List<Coroutine>();
@@ -209,7 +209,7 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
     }
 
-    public class Transform : Component, IEnumerable
+    public partial class Transform : Component, IEnumerable
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();

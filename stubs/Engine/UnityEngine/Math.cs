@@ -138,7 +138,7 @@ namespace UnityEngine
         public override string ToString() { return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")"; }
     }
 
-    public static class Mathf
+    public static partial class Mathf
     {
         public const float PI = (float)Math.PI;
         public static float Sin(float f) { return (float)Math.Sin(f); }
@@ -158,7 +158,7 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
-    public static class Random
+    public static partial class Random
     {
         static readonly System.Random rng = new System.Random();
         /// <summary>An int from min to max, max excluded.</summary>

@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+public class PvpScreen : MonoBehaviour {
+	static PvpScreen instance;
+	public static PvpScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	//@part A
+
+	//@part B1
+}
