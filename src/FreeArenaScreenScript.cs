@@ -1,11 +1,8 @@
-using EasyMobile;
 using I2.Loc;
-using ItemScroller;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 /// <summary>
 /// Screen controller for the 32-room arena lobby. It receives server callbacks for room states and
 /// knockout rounds, and it also listens for room taps and chat input.

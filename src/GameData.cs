@@ -7,5 +7,16 @@ using A;
 public class GameData {
 	//@part B1
 
+	/// <summary>The logged-in hero.</summary>
+	public static Hero playerInfo { get { return UserManager.INSTANCE.MY_HERO; } }
+	public static int soundOn = 1;
+	/// <summary>The replay the server sent last (packet 418), and the match of it being watched.</summary>
+	public static object replayData;
+	public static int watchedMatch;
+
+	public static string FormatDuration(int seconds, bool withHours){
+		return Utilities.formatDHMS(seconds, withHours);
+	}
+
 	//@part B2
 }

@@ -8,4 +8,16 @@ public class Intro : MonoBehaviour {
 	//@part A
 
 	//@part B1
+
+	public tk2dTextMesh label;
+
+	/// <summary>Shows the text of a screen's help.</summary>
+	public void showIntro(string text){
+		label.text = text;
+		gameObject.SetActive(true);
+	}
+
+	public void close(){
+		Destroy(gameObject);
+	}
 }

@@ -29,6 +29,12 @@ public class LockScene : MonoBehaviour {
 
 	//@part B1
 
+	/// <summary>Leaves the current screen for the level of that name, with backScreen as the screen to go back to.</summary>
+	public void LoadLevel(string levelName, string backScreen){
+		LoadLevel(levelName);
+		lastScreen = backScreen;
+	}
+
 	//@part B2
 
 	//@part C

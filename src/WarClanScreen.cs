@@ -829,4 +829,38 @@ public class WarClanScreen : MonoBehaviour {
 		NetworkAPI.Instance.requestChat(GameData.playerInfo.name + ": " + this.inputChat.Text, camID, WarClanScreen.attdef);
 		this.inputChat.Text = string.Empty;
 	}
+	
+	/// <summary>The fighters of the top lane: attacker front, defender front and the names by slot, for the war camID.</summary>
+	public void ShowPosition(int _attPosition, int _defPosition, string[] _listPlayerNameLane, int _camID) {
+		this.attPosition1 = _attPosition;
+		this.defPosition1 = _defPosition;
+		ShowStage(_attPosition, _defPosition, _listPlayerNameLane, 0, _camID);
+	}
+	
+	public void ShowPositionTower(int _attPosition, int _defPosition, string[] _listPlayerNameLane, int _camID) {
+		this.attPosition2 = _attPosition;
+		this.defPosition2 = _defPosition;
+		ShowStage(_attPosition, _defPosition, _listPlayerNameLane, 1, _camID);
+	}
+	
+	public void ShowPositionCity(int _attPosition, int _defPosition, string[] _listPlayerNameLane, int _camID) {
+		this.attPosition3 = _attPosition;
+		this.defPosition3 = _defPosition;
+		ShowStage(_attPosition, _defPosition, _listPlayerNameLane, 2, _camID);
+	}
+	
+	/// <summary>The seconds before the player may move into a lane again; lane choice opens when they run out.</summary>
+	public void ShowPositionMove(int moveTime) {
+		this.countDown = moveTime;
+		this.timeLanes.text = GameData.FormatDuration(this.countDown, false);
+		this.timeLanes.gameObject.SetActive(true);
+		CancelInvoke("Countdown");
+		InvokeRepeating("Countdown", 1.0f, 1.0f);
+	}
+	
+	/// <summary>The hour and minute the war starts at.</summary>
+	public void ShowStartTour(string startHours, int startMinute) {
+		LockScene.Instance.gameObject.SetActive(false);
+		ThongBao.Instance.ShowInfo(LanguageManager.GetText("WarClanScreenLabel35") + " " + startHours + ":" + startMinute.ToString("00"));
+	}
 }

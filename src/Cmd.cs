@@ -1,0 +1,28 @@
+using A;
+
+/// <summary>Requests sent from the free arena screen.</summary>
+public class Cmd {
+	/// <summary>Asks where the arena stands in its day: the server answers with the phase and its time.</summary>
+	public static void GetServerTime(){
+		AppController.send(new el(5103));
+	}
+
+	/// <summary>Enters the arena room and its chat; the server answers with packet 752.</summary>
+	public static void OPEN_FIGHTING_ROOM(int roomId){
+		AppController.send(new el(752, roomId));
+	}
+
+	public static void CLOSE_FIGHTING_ROOM(){
+		AppController.send(new el(5104));
+	}
+
+	/// <summary>Sits in the arena room of that number (1 to 32).</summary>
+	public static void FIGHTING_JOIN(int roomId){
+		AppController.send(new el(5105, roomId));
+	}
+
+	/// <summary>Says something in the chat room; the server answers with packet 420.</summary>
+	public static void SendChatMessage(int roomId, string message){
+		AppController.send(new el(420, roomId, message));
+	}
+}
