@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WarClanTests : Online
+{
+    /// <summary>The clan war screen as its scene holds it, entered from PvP, the player's hero named Me.</summary>
+    WarClanScreen Screen()
+    {
+        AppController.Instance.login();
+        A.k.ze.heroName = "Me";
+        LockScene.lastScreen = "PvpScreen";
+        GameData.soundOn = 0;
+        EngineLoop.Spawn("EnergyCount", typeof(EnergyCount));
+        WarClanScreen war = EngineLoop.Spawn<WarClanScreen>();
+        war.listButtonLanes = new[] { new GameObject("Top"), new GameObject("Mid"), new GameObject("Bot") };
+        war.spawnATT = new[] { Child<tk2dSpriteAnimator>(war.gameObject, "spawnATT") };
+        war.spawnDEF = new[] { Child<tk2dSpriteAnimator>(war.gameObject, "spawnDEF") };
+        war.listLogs = new List<string>();
+        Child<tk2dTextMesh>(war.attPrefab.gameObject, "name");
+        Child<tk2dTextMesh>(war.defPrefab.gameObject, "name");
+        EngineLoop.Step(0.02f);
+        return war;
+    }
+
+    /// <summary>The next request of that type the server got, skipping others.</summary>
+    System.IO.BinaryReader Next(int type)
+    {
+        A.el pack;
+        while ((pack = Request()).type != type) { }
+        return Body(pack);
+    }
+
+    static void Click(WarClanScreen war, string method)
+    {
+        tk2dUIItem button = new GameObject(method).AddComponent<tk2dUIItem>();
+        button.sendMessageTarget = war.gameObject;
+        button.SendMessageOnClickMethodName = method;
+        button.SimulateClick();
+    }
+
+    [Fact]
+    public void JoiningTheWarTakesASideAndALaneAndTheCountdownsRun()
+    {
+        WarClanScreen war = Screen();
+        System.IO.BinaryReader join = Next(5000);
+        Assert.Equal(new[] { 1, 0 }, new[] { join.ReadInt32(), join.ReadInt32() });
+
+        war.ShowLoriaSeq(2, 7, 1, 3, 1, 5, 0, 3, 0, 2, 4, 10, 10);
+        EngineLoop.Step(0.02f);
+        Assert.True(war.popupChoice.activeSelf);
+        Assert.Equal(new[] { "2/10", "Score[5]", "Score", "3", "00:02" },
+            new[] { war.labelTeam1.text, war.scoreATT.text, war.scoreDEF.text, war.killedLabel.text, war.timeLabel1.text });
+        Assert.True(war.listButtonLanes.All(b => b.activeSelf));
+        Run(3f);
+        Assert.Equal(string.Empty, war.timeLabel1.text);
+        Assert.False(war.covu.gameObject.activeSelf);
+
+        Click(war, "ChoiceLienMinh");
+        System.IO.BinaryReader side = Next(5001);
+        Assert.Equal(new[] { 7, 1 }, new[] { side.ReadInt32(), side.ReadInt32() });
+        war.ShowChoiceLoria(1, 3, 4, 0);
+        EngineLoop.Step(0.02f);
+        Assert.False(war.popupChoice.activeSelf);
+        Assert.Equal("3/", war.labelTeam1.text);
+
+        war.Bot();
+        Assert.Equal(3, Next(307).ReadInt32());
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+
+        war.ShowDie(5);
+        Run(1.1f);
+        Assert.False(war.listButtonLanes[0].activeSelf);
+        Assert.Equal("00:05", war.timeLanes.text);
+        Run(5f);
+        Assert.True(war.listButtonLanes[0].activeSelf);
+
+        war.ShowPositionMove(4);
+        Assert.Equal("00:04", war.timeLanes.text);
+        war.ShowStartTour("20", 5);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("The clan war starts at 20:05", ThongBao.Instance.label.text);
+    }
+
+    [Fact]
+    public void StagesOfTheWarShowTheFightersAndCreditTheKill()
+    {
+        WarClanScreen war = Screen();
+        WarClanScreen.camID = 7;
+        string[] lane = Enumerable.Repeat(string.Empty, 12).ToArray();
+        lane[1] = "Ann";
+        lane[2] = "Me";
+        war.ShowStage(1, 2, lane, 0, 7);
+        EngineLoop.Step(0.02f);
+        Assert.True(Alive("Ann"));
+        Assert.Equal(Color.green, war.listDef["Me"].transform.FindChild("name").GetComponent<tk2dTextMesh>().color);
+
+        string[] after = Enumerable.Repeat(string.Empty, 12).ToArray();
+        after[2] = "Me";
+        war.ShowPosition(-1, 2, after, 7);
+        Run(0.5f);
+        Assert.False(Alive("Ann"));
+        Assert.Equal("1", war.killedLabel.text);
+
+        string[] elsewhere = Enumerable.Repeat(string.Empty, 12).ToArray();
+        elsewhere[1] = "Bob";
+        war.ShowPositionTower(1, 12, elsewhere, 8);
+        EngineLoop.Step(0.02f);
+        Assert.False(Alive("Bob"));
+
+        war.ShowMultiKill("Me", 3);
+        war.ShowSlain("Bob", "Me");
+        war.ShowScore(4, 2);
+        Assert.Equal("^C7fff00ffMe^Cffffffffslew^Cff0000ffBob^Cffffffff.\n^C7fff00ffMe^Cffffffffhas slain3in a row!\n", war.logWar.text);
+        Assert.Equal(new[] { "Score[4]", "Score[2]" }, new[] { war.scoreATT.text, war.scoreDEF.text });
+    }
+
+    [Fact]
+    public void CheerRankReplayAndChatSendTheirRequests()
+    {
+        WarClanScreen war = Screen();
+        WarClanScreen.camID = 7;
+        Click(war, "SendLoriaEncourage");
+        Assert.Equal(7, Next(5003).ReadInt32());
+
+        Click(war, "ShowListRank");
+        Assert.True(war.listRank.activeSelf);
+        Assert.Equal(7, Next(5004).ReadInt32());
+        war.ShowRankItem(new[] { new NetworkAPI.ListRankItem { clanName = "Wolves", clanLevel = 3, mProficiency = 40, canAttack = 1 }, null });
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "^Cc70000ffWolves\n\n", "3\n\n", "40\n\n" }, new[] { war.listName.text, war.listLevel.text, war.listChienCong.text });
+
+        war.ShowMatch("Ann beat Bob#M42");
+        Run(1.1f);
+        Assert.Equal("Ann beat Bob", war.chienBaoLabel.text);
+        Click(war, "PlayMatch");
+        System.IO.BinaryReader replay = Next(418);
+        Assert.Equal(2, replay.ReadInt32());
+        Assert.Equal("M42", replay.ReadString());
+
+        war.inputChat.Text = "hold mid";
+        Click(war, "Chat");
+        System.IO.BinaryReader chat = Next(5009);
+        Assert.Equal("Me: hold mid", chat.ReadString());
+        Assert.Equal(7, chat.ReadInt32());
+        Assert.Equal(string.Empty, war.inputChat.Text);
+    }
+}
