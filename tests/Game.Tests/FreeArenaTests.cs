@@ -1,0 +1,164 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FreeArenaTests : Online
+{
+    public FreeArenaTests()
+    {
+        AppController.Instance.login();
+        A.k.ze.heroName = "Me";
+        MessageLogs.logFreeArenas.Clear();
+        MessageLogs.logFreeArenaChampions.Clear();
+    }
+
+    /// <summary>A component on a child object, its own fields filled as a scene holds them.</summary>
+    static T Part<T>(GameObject parent) where T : Component
+    {
+        T part = Child<T>(parent, typeof(T).Name);
+        EngineLoop.FillFields(part, part.transform);
+        return part;
+    }
+
+    System.IO.BinaryReader Next(int type)
+    {
+        A.el pack;
+        while ((pack = Request()).type != type) { }
+        return Body(pack);
+    }
+
+    static void Tap(Component item)
+    {
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = item.gameObject });
+        EngineLoop.Step(0.02f);
+    }
+
+    static string Notice { get { return ThongBao.Instance.label.text; } }
+
+    FreeArenaScreenScript Arena()
+    {
+        FreeArenaScreenScript arena = EngineLoop.Spawn("FreeArenaScreen", typeof(FreeArenaScreenScript)).GetComponent<FreeArenaScreenScript>();
+        arena.itemFreeArenaPrefab = (GameObject)Resources.Load("ItemFreeArenaScript");
+        arena.popUpNext = Part<PopupNextScript>(arena.gameObject).gameObject;
+        arena.popupShowMatch = Part<PopUpShowMatch>(arena.gameObject).gameObject;
+        EngineLoop.FillFields(arena.infoChats, arena.infoChats.transform);
+        EngineLoop.Step(0.02f);
+        return arena;
+    }
+
+    static ItemFreeArenaScript Room(FreeArenaScreenScript arena, int index) { return arena.freeArenaObjects[index].GetComponent<ItemFreeArenaScript>(); }
+
+    [Fact]
+    public void RoomsShowTheirStateATapJoinsAndAFightAndALossShowTheirPopups()
+    {
+        FreeArenaScreenScript arena = Arena();
+        Assert.Equal(2, Next(752).ReadInt32());
+        Next(5103);
+        arena.listRoomStatus(new[] { 1 }, new[] { 2 }, new[] { 3 });
+        Assert.Equal(new[] { "Empty", "Waiting", "Fighting", "Trống." }, Enumerable.Range(0, 4).Select(i => Room(arena, i).txtStatus.text));
+
+        Tap(Room(arena, 4));
+        Assert.Equal("Bạn không thể tham gia phòng.", Notice);
+        arena.myjoinFightingRoom(0, 0);
+        Tap(Room(arena, 4));
+        Assert.Equal(5, Next(5105).ReadInt32());
+
+        arena.fighting_room_fighting(5, "Me", "Bob");
+        PopUpShowMatch match = arena.popupShowMatch.GetComponent<PopUpShowMatch>();
+        Assert.True(match.gameObject.activeSelf);
+        Assert.Equal(new[] { "Me", "Bob", "VS" }, new[] { match.txtName1.text, match.txtName2.text, match.txtResult.text });
+        Assert.Equal("my-fighting", Room(arena, 4).bg.spriteName);
+        Tap(Room(arena, 6));
+        Assert.Equal("Bạn đang ở phòng khác.", Notice);
+
+        arena.fighting_room_loser(5, 3);
+        Assert.Equal("You lose.", match.txtResult.text);
+        Assert.Equal("NOT IN ROOM.", arena.txtStatus.text);
+        Tap(Room(arena, 6));
+        Assert.Equal("Chờ thêm thời gian để tiếp tục.", Notice);
+        Run(3.1f);
+        Assert.Equal("0", arena.txtCount.text);
+        Tap(Room(arena, 6));
+        Assert.Equal(7, Next(5105).ReadInt32());
+
+        arena.ShowPopupNextRound(2);
+        Assert.Equal("00:02", arena.popUpNext.GetComponent<PopupNextScript>().txtTime.text);
+        Run(2.1f);
+        Assert.False(arena.popUpNext.activeSelf);
+    }
+
+    [Fact]
+    public void TheLobbyCountdownEndsByAskingTheServerTimeAndTheChatSendsAndReceives()
+    {
+        FreeArenaScreenScript arena = Arena();
+        Next(5103);
+        arena.joinFightingRoom(2);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "Next round in:", "00:00:02" }, new[] { arena.lbTime.text, arena.txtTime.text });
+        Run(2.5f);
+        Assert.Equal("00:00:00", arena.txtTime.text);
+        Next(5103);
+
+        arena.infoChats.inputChat.Text = "hi all";
+        arena.infoChats.Send();
+        System.IO.BinaryReader chat = Next(420);
+        Assert.Equal(2, chat.ReadInt32());
+        Assert.Equal("hi all", chat.ReadString());
+        Assert.Equal("Me : hi all", MessageLogs.logFreeArenas.Last().log);
+        arena.ChatReceiveMessage("Bob : yo", "ff0000ff");
+        Assert.Equal("^Cff0000ffBob : yo\n", arena.infoChats.txtChat.text);
+        Assert.Equal(2, MessageLogs.logFreeArenas.Count);
+    }
+
+    FreeArenaChampionScript Champion()
+    {
+        FreeArenaChampionScript champion = EngineLoop.Spawn("FreeArenaChampionScreen", typeof(FreeArenaChampionScript)).GetComponent<FreeArenaChampionScript>();
+        GameObject go = champion.gameObject;
+        champion.itemRace_18 = Enumerable.Range(0, 8).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
+        champion.itemRace_14 = Enumerable.Range(0, 4).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
+        champion.itemRace_12 = Enumerable.Range(0, 2).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
+        EngineLoop.FillFields(champion.itemRaceWin, champion.itemRaceWin.transform);
+        EngineLoop.FillFields(champion.popupBet, champion.popupBet.transform);
+        EngineLoop.FillFields(champion.infoChats, champion.infoChats.transform);
+        champion.popupShowMatch = Part<PopUpShowMatch>(go).gameObject;
+        EngineLoop.Step(0.02f);
+        return champion;
+    }
+
+    [Fact]
+    public void TheChampionShowsItsFightersTakesABetAndPlaysTheFinalRounds()
+    {
+        FreeArenaChampionScript.nameMyBet = string.Empty;
+        FreeArenaChampionScript champion = Champion();
+        Next(5100);
+        Hero[] fighters = Enumerable.Range(0, 8).Select(i => new Hero { heroID = 100 + i, nickName = i == 0 ? "Me" : "N" + i, heroName = i == 0 ? "Me" : "H" + i, heroRace = i % 3 + 1, level = 10 + i }).ToArray();
+        champion.FightingTour2(FreeArenaChampionScript.TYPE_BET, fighters, string.Empty);
+        Assert.Equal(new[] { "H1", "11", "Elf" }, new[] { champion.itemRace_18[4].txtName.text, champion.itemRace_18[4].txtLevel.text, champion.itemRace_18[4].txtRace.text });
+        Assert.True(champion.itemRace_18[0].bgSelected.gameObject.activeSelf);
+
+        Tap(champion.itemRace_18[1]);
+        Assert.Equal("N2", champion.popupBet.txtName.text);
+        champion.popupBet.Confirm();
+        Assert.Equal(102, Next(5102).ReadInt32());
+        champion.Fighting_Betting(true);
+        Assert.Equal("N2", champion.txtDatcuoc.text);
+        Assert.True(champion.itemRace_18[1].bgSelected.gameObject.activeSelf);
+
+        champion.FightingTour8Result(new[] { 0, 2, 5, 7 }, new[] { 2, 7 }, 2, 0, "ffffffff", new[] { "m14" }, new[] { "m12" }, new[] { "m11" });
+        Tap(champion.itemRace_18[2]);
+        champion.popupBet.Confirm();
+        EngineLoop.Step(0.02f);
+        Assert.Equal("Bets are closed: the fights have started.", Notice);
+
+        PopUpShowMatch match = champion.popupShowMatch.GetComponent<PopUpShowMatch>();
+        EngineLoop.Run(14.5f, 0.1f);
+        Assert.Equal("You win!", match.txtResult.text);
+        EngineLoop.Run(32f, 0.1f);
+        Assert.Equal("nhandt", champion.itemRace_18[4].bg.spriteName);
+        Assert.Equal("You lose.", match.txtResult.text);
+        Assert.Same(fighters[2], champion.itemRaceWin.fighter);
+        Assert.True(champion.itemRaceWin.bgSelected.gameObject.activeSelf);
+        Assert.Equal("Champion", champion.lbType.text);
+        Assert.Equal("^Cffffffffm14\n^Cffffffffm12\n^Cffffffffm11\n", champion.infoChats.txtChat.text);
+    }
+}
