@@ -108,6 +108,13 @@ public class FreeArenaTests : Online
         arena.ChatReceiveMessage("Bob : yo", "ff0000ff");
         Assert.Equal("^Cff0000ffBob : yo\n", arena.infoChats.txtChat.text);
         Assert.Equal(2, MessageLogs.logFreeArenas.Count);
+
+        FreeArenaMatch line = new GameObject("line").AddComponent<FreeArenaMatch>();
+        line.setMatch("Ann beat Bob M42 2");
+        Tap(line);
+        System.IO.BinaryReader replay = Next(418);
+        Assert.Equal(2, replay.ReadInt32());
+        Assert.Equal("M42", replay.ReadString());
     }
 
     FreeArenaChampionScript Champion()
@@ -149,6 +156,12 @@ public class FreeArenaTests : Online
         champion.popupBet.Confirm();
         EngineLoop.Step(0.02f);
         Assert.Equal("Bets are closed: the fights have started.", Notice);
+        Assert.Equal("00:00:15", champion.txtTime.text);
+        champion.infoChats.inputChat.Text = "go N2";
+        champion.infoChats.Send();
+        System.IO.BinaryReader chat = Next(420);
+        Assert.Equal(new object[] { 2, "go N2" }, new object[] { chat.ReadInt32(), chat.ReadString() });
+        Assert.Equal("Me : go N2", MessageLogs.logFreeArenaChampions.Last().log);
 
         PopUpShowMatch match = champion.popupShowMatch.GetComponent<PopUpShowMatch>();
         EngineLoop.Run(14.5f, 0.1f);
