@@ -7,10 +7,10 @@ public class NetworkAPI {
 
 	/// <summary>A clan in the war's rank list.</summary>
 	public class ListRankItem {
+		public int canAttack;
 		public string clanName = string.Empty;
 		public int clanLevel;
 		public int mProficiency;
-		public int canAttack;
 	}
 
 	/// <summary>Enters the war from PvP (1) or World (2); the server answers with packet 5000.</summary>
