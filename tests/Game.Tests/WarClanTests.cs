@@ -112,7 +112,7 @@ public class WarClanTests : Online
         war.ShowMultiKill("Me", 3);
         war.ShowSlain("Bob", "Me");
         war.ShowScore(4, 2);
-        Assert.Equal("^C7fff00ffMe^Cffffffffslew^Cff0000ffBob^Cffffffff.\n^C7fff00ffMe^Cffffffffhas slain3in a row!\n", war.logWar.text);
+        Assert.Equal("^C7fff00ffMe^Cffffffff's victim:^Cff0000ffBob^Cffffffff.\n^C7fff00ffMe^Cffffffff's kill streak: x3!\n", war.logWar.text);
         Assert.Equal(new[] { "Score[4]", "Score[2]" }, new[] { war.scoreATT.text, war.scoreDEF.text });
     }
 
