@@ -14,5 +14,16 @@ public class AssassinScreen : MonoBehaviour {
 
 	//@part B2
 
+	/// <summary>True while the tower list scrolls; the tiles ignore drags then.</summary>
+	public bool isScroll;
+	/// <summary>The souls the hero has gathered.</summary>
+	public int countRecruits;
+
+	/// <summary>Claims the reward of the level; the server answers with packet 857.</summary>
+	public void Nhan(int level){
+		LockScene.Instance.gameObject.SetActive(true);
+		AppController.send(new el(857, level));
+	}
+
 	//@part C
 }

@@ -14,5 +14,16 @@ public class ClanScreen : MonoBehaviour {
 
 	//@part B2
 
+	/// <summary>The page of clan items shown; DragItemClan turns it.</summary>
+	public int itemPage;
+
+	public void NextItemPage(){
+		itemPage++;
+	}
+
+	public void PreviewItemPage(){
+		if(itemPage > 0) itemPage--;
+	}
+
 	//@part C
 }

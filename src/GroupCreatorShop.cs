@@ -216,7 +216,19 @@ public partial class GroupCreatorShop : MonoBehaviour {
 		index = -1;
 	}
 
+	/// <summary>Empties the reward list of the popup.</summary>
+	public void clear(){
+		for (int i = 0; i < list.ContentLayoutContainer.transform.childCount; i++) {
+			Destroy(list.ContentLayoutContainer.transform.GetChild(i).gameObject);
+		}
+		list.ContentLayoutContainer.layoutItems.Clear();
+	}
 
-
-
+	/// <summary>Empties the list of packs.</summary>
+	public void ClearListShop(){
+		for (int i = 0; i < listCreator.ContentLayoutContainer.transform.childCount; i++) {
+			Destroy(listCreator.ContentLayoutContainer.transform.GetChild(i).gameObject);
+		}
+		listCreator.ContentLayoutContainer.layoutItems.Clear();
+	}
 }

@@ -8,4 +8,6 @@ public class KingdomScreen : MonoBehaviour {
 	//@part A
 
 	//@part B2
+
+	public static GameStore gstore = new GameStore();
 }

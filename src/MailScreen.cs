@@ -11,5 +11,19 @@ public class MailScreen : MonoBehaviour {
 
 	//@part B2
 
+	/// <summary>The mail opened, shown in the content popup with its sender's avatar.</summary>
+	public Invitation currentMail;
+	public GameObject contentPopup;
+	public tk2dTextMesh contentTitle, contentText;
+	public tk2dSprite contentAvatar;
+
+	public void showMailContent(tk2dSpriteCollectionData avatar, Invitation mail){
+		currentMail = mail;
+		contentTitle.text = mail.getInvitationTitle();
+		contentText.text = mail.getInvitationContent();
+		if(avatar != null) contentAvatar.SetSprite(avatar, 0);
+		contentPopup.SetActive(true);
+	}
+
 	//@part C
 }

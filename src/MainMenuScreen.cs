@@ -24,5 +24,11 @@ public class MainMenuScreen : MonoBehaviour {
 
 	//@part B2
 
+	public EventGroup eventGroup;
+
+	public void hideEventGroup(){
+		eventGroup.gameObject.SetActive(false);
+	}
+
 	//@part C
 }

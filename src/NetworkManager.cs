@@ -6,4 +6,9 @@ public class NetworkManager {
 	public static void SendRequestFriend(string heroName){
 		AppController.send(new el(912, heroName));
 	}
+
+	/// <summary>Buys the creator pack; the server answers with packet 205 (shop type 12).</summary>
+	public static void SendRequestBuyCreator(int idPack){
+		AppController.send(new el(205, idPack));
+	}
 }

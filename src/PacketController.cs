@@ -8,4 +8,44 @@ public class PacketController {
 	//@part A
 
 	//@part B2
+	/// <summary>The events' requests. The lucky box's answer is packet 256; the others answer with their own numbers.</summary>
+	public static void Event_Gift_Show(){
+		AppController.send(new el(260));
+	}
+
+	public static void Event_Gift_Exchange(int exchangeId){
+		AppController.send(new el(261, exchangeId));
+	}
+
+	public static void Event_Checkin_Show(){
+		AppController.send(new el(262));
+	}
+
+	public static void Event_Checkin_Receive(int day){
+		AppController.send(new el(263, day));
+	}
+
+	public static void Event_Profecy_Show(){
+		AppController.send(new el(264));
+	}
+
+	public static void Event_BoxLucky_Show(){
+		AppController.send(new el(256));
+	}
+
+	public static void Event_BoxLucky_Submit(){
+		AppController.send(new el(257));
+	}
+
+	public static void Event_BoxLucky_Buy(){
+		AppController.send(new el(259));
+	}
+
+	public static void Event_GetSecretShopData(){
+		AppController.send(new el(265));
+	}
+
+	public static void Event_SecretShop_Buy(int secretShopItemId){
+		AppController.send(new el(266, secretShopItemId));
+	}
 }

@@ -8,4 +8,7 @@ public class TempData {
 	//@part A
 
 	//@part B2
+
+	/// <summary>The notices the server sent, shown in the events' notice tab.</summary>
+	public static List<string> listThongBao = new List<string>();
 }

@@ -1,0 +1,71 @@
+using System.IO;
+using A;
+using UnityEngine;
+
+/// <summary>
+/// The lucky box: the keys the hero holds and the price of one, opening a box, the reward it gave,
+/// and the rank of the luckiest heroes. It reads the server's answers 256 to 259.
+/// </summary>
+public class BoxLuckyScript : MonoBehaviour {
+	public tk2dTextMesh keyLabel;
+	public tk2dTextMesh priceLabel;
+	public tk2dTextMesh rankLabel;
+	public tk2dTextMesh rewardLabel;
+	public GameObject reward;
+	public int keys;
+	public int price;
+	public int rewardBg;
+
+	/// <summary>256: the keys, the price of a key.</summary>
+	public void EventBoxLuckyShow(byte[] packetbody){
+		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
+		setKeys(eh.izh(reader));
+		price = eh.izh(reader);
+		priceLabel.text = "" + price;
+	}
+
+	/// <summary>257: the keys left, then the item the box gave, its amount and its background.</summary>
+	public void EventBoxLuckySubmit(byte[] packetbody){
+		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
+		setKeys(eh.izh(reader));
+		setShowItemBoxLucky(eh.izh(reader), eh.izh(reader), eh.izh(reader));
+	}
+
+	/// <summary>258: the names of the ranked heroes, best first.</summary>
+	public void EventBoxLuckyRank(byte[] packetbody){
+		string[] names = eh.izg(new BinaryReader(new MemoryStream(packetbody)));
+		rankLabel.text = string.Join("\n", names);
+	}
+
+	/// <summary>259: the keys after buying.</summary>
+	public void EventLuckyBuy(byte[] packetbody){
+		setKeys(eh.izh(new BinaryReader(new MemoryStream(packetbody))));
+	}
+
+	void setKeys(int keys){
+		this.keys = keys;
+		keyLabel.text = "" + keys;
+	}
+
+	public void setShowItemBoxLucky(int itemId, int amount, int indexbg){
+		rewardBg = indexbg;
+		rewardLabel.text = LanguageManager.GetText("textItem") + " " + itemId + " x" + amount;
+		reward.SetActive(true);
+	}
+
+	public void setShowCardBoxLucky(int baseId){
+		Card card = KingdomScreen.gstore.isCardById(baseId);
+		rewardLabel.text = card != null ? card.Name() : LanguageManager.GetText("textCard") + " " + baseId;
+		reward.SetActive(true);
+	}
+
+	void Open(){
+		LockScene.Instance.gameObject.SetActive(true);
+		PacketController.Event_BoxLucky_Submit();
+	}
+
+	void Buy(){
+		LockScene.Instance.gameObject.SetActive(true);
+		PacketController.Event_BoxLucky_Buy();
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+/// <summary>The events window's sound effects.</summary>
+public class EventSoundEffect : MonoBehaviour {
+}

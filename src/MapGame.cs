@@ -1,0 +1,12 @@
+using A;
+using UnityEngine;
+
+/// <summary>A map on the campaign screen; a tap asks the server for its campaigns (answer 131).</summary>
+public class MapGame : MonoBehaviour {
+	public int ID;
+
+	public void GoToCampaign(){
+		LockScene.Instance.gameObject.SetActive(true);
+		AppController.send(new el(131, ID));
+	}
+}
