@@ -1,0 +1,414 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class B2Tests : Online, IDisposable
+{
+    void Connect()
+    {
+        AppController.Instance.login();
+        Assert.True(AppController.Instance.isConnected);
+    }
+
+    public new void Dispose()
+    {
+        base.Dispose();
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    /// <summary>A screen as its scene holds it: the fields filled and set up before it wakes.</summary>
+    static T Build<T>(Action<T> setup = null) where T : MonoBehaviour
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T screen = go.AddComponent<T>();
+        EngineLoop.FillFields(screen, go.transform);
+        setup?.Invoke(screen);
+        go.SetActive(true);
+        return screen;
+    }
+
+    /// <summary>Puts the component on the object, with its fields filled, as a prefab holds it.</summary>
+    static T Add<T>(Component on) where T : MonoBehaviour
+    {
+        T c = on.gameObject.AddComponent<T>();
+        EngineLoop.FillFields(c, on.transform);
+        return c;
+    }
+
+    /// <summary>A button on the object that sends the method to the target when clicked.</summary>
+    static void Button(GameObject on, Component target, string method)
+    {
+        tk2dUIItem item = on.AddComponent<tk2dUIItem>();
+        item.sendMessageTarget = target.gameObject;
+        item.SendMessageOnClickMethodName = method;
+    }
+
+    static void Click(GameObject button) { button.GetComponent<tk2dUIItem>().SimulateClick(); }
+
+    static T[] Items<T>(tk2dUIScrollableArea list)
+    {
+        EngineLoop.Step(0.02f);
+        return list.ContentLayoutContainer.GetComponentsInChildren<T>(true);
+    }
+
+    static void Drag(GameObject picked, float fromX, float toX)
+    {
+        EasyTouch.RaiseDragStart(new Gesture { pickObject = picked, position = new Vector2(fromX, 0) });
+        EasyTouch.RaiseDrag(new Gesture { pickObject = picked, position = new Vector2(toX, 0) });
+        EasyTouch.RaiseDragEnd(new Gesture { pickObject = picked, position = new Vector2(toX, 0) });
+    }
+
+    static void Tap(GameObject picked) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = picked }); }
+
+    static AssetBundle Placeholder()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
+        return AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(dir.FullName, "stubs/GameServer/bundles/placeholder.bundle")));
+    }
+
+    static EventGroup Events()
+    {
+        return Build<EventGroup>(g =>
+        {
+            g.tabs = Enumerable.Range(1, 7).Select(i =>
+            {
+                EventTab tab = Child<EventTab>(g.gameObject, "tab" + i);
+                tab.tabIndex = i;
+                tab.eventGroup = g;
+                EngineLoop.FillFields(tab, tab.transform);
+                return tab;
+            }).ToArray();
+            Button(Add<EventGiftExchangeItem>(g.eventGiftExchangeItem).buttonExchange, g.eventGiftExchangeItem, "Exchange");
+            Button(Add<EventCheckinGiftItem>(g.eventCheckinGiftItem).buttonReceive, g.eventCheckinGiftItem, "Receive");
+            Add<EventThongBao>(g.eventThongBao);
+            Add<BoxLuckyScript>(g.tabLucky);
+            EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
+            EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
+        });
+    }
+
+    [Fact]
+    public void EventsOpenOnTheNoticesAndTheListTabsAskOnceThenExchangeAndCheckIn()
+    {
+        Connect();
+        TempData.listThongBao.Clear();
+        TempData.listThongBao.Add("Double gold this weekend");
+        EventGroup g = Events();
+        Assert.Equal(5, g.currentTab);
+        Assert.True(g.tabs[4].selectIcon.activeSelf);
+        Assert.False(g.tabs[0].selectIcon.activeSelf);
+        Assert.Equal("Double gold this weekend", Items<EventThongBao>(g.list).Single().content.text);
+
+        g.tabs[0].SendMessage("On_Click");
+        Assert.Equal(260, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        g.getListEventGiftExchange(new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2 } });
+        EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
+        Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
+        Click(gifts[1].buttonExchange);
+        A.el exchange = Request();
+        Assert.Equal(261, exchange.type);
+        Assert.Equal(8, Body(exchange).ReadInt32());
+        g.getExchangeItem(8);
+        Assert.True(gifts[1].exchanged.activeSelf);
+        Assert.False(gifts[1].buttonExchange.activeSelf);
+        Assert.False(gifts[0].exchanged.activeSelf);
+
+        g.setTab(2);
+        Assert.Equal(262, Request().type);
+        Assert.Equal(35f, g.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing);
+        g.getListEventCheckin(3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2 } });
+        Assert.Equal("Checked in for 3 days", g.textCheckin.text);
+        EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
+        Assert.Equal(2, days.Length);
+        Assert.True(days[0].received.activeSelf);
+        Click(days[1].buttonReceive);
+        A.el checkin = Request();
+        Assert.Equal(263, checkin.type);
+        Assert.Equal(2, Body(checkin).ReadInt32());
+        g.getReceiveCheckinGift(2);
+        Assert.True(days[1].received.activeSelf);
+
+        g.setTab(1);
+        Assert.Equal(new[] { "Sword x1", "Shield x2" }, Items<EventGiftExchangeItem>(g.list).Select(x => x.nameLabel.text));
+        g.refreshCurrentTab();
+        Assert.Equal(260, Request().type);
+        Assert.False(server.requests.TryTake(out _, 200));
+    }
+
+    [Fact]
+    public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerAndShowTheAnswers()
+    {
+        Connect();
+        EventGroup g = Events();
+        g.setTab(3);
+        Assert.Equal(264, Request().type);
+        Assert.True(g.tabProphet.gameObject.activeSelf);
+        Assert.False(g.list.gameObject.activeSelf);
+        g.getProphetShow(1, "12:00", 30, 1, 3);
+        Assert.Equal("12:00", g.tabProphet.timeLabel.text);
+        Assert.True(g.tabProphet.buttonReceive.activeSelf);
+        g.getProphetEnergy(100);
+        Assert.False(g.tabProphet.buttonReceive.activeSelf);
+
+        g.setTab(4);
+        Assert.Equal(256, Request().type);
+        Assert.True(g.tabLucky.gameObject.activeSelf);
+        Assert.False(g.tabProphet.gameObject.activeSelf);
+        BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
+        g.receiveEventBoxLuckyShow(A.eh.write(3, 50));
+        Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
+        box.SendMessage("Open");
+        Assert.Equal(257, Request().type);
+        g.receiveEventBoxLuckySubmit(A.eh.write(2, 2020, 500, 1));
+        Assert.Equal("2", box.keyLabel.text);
+        Assert.Equal("Item 2020 x500", box.rewardLabel.text);
+        g.receiveEventBoxLuckyRank(A.eh.write((object)new[] { "Ann", "Bo" }));
+        Assert.Equal("Ann\nBo", box.rankLabel.text);
+
+        g.setTab(6);
+        Assert.Equal(265, Request().type);
+        g.getListShop(60, new[] { new SecretShopData { id = 5, name = "Elixir", price = 9 } });
+        g.tabSecretShop.Buy(5);
+        A.el buy = Request();
+        Assert.Equal(266, buy.type);
+        Assert.Equal(5, Body(buy).ReadInt32());
+        g.buySecretShopSuccess(5);
+        Assert.Equal("Elixir 9 ✓\n", g.tabSecretShop.shopList.text);
+
+        g.setTab(7);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("Coming in a later version.", ThongBao.Instance.label.text);
+    }
+
+    [Fact]
+    public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
+    {
+        Connect();
+        GroupCreatorShop shop = Build<GroupCreatorShop>(s =>
+        {
+            ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
+            Button(item.buttonBuy, item, "Buy");
+            Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
+            Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
+            foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
+        });
+        MessageData.ItemDesc[] rewards = {
+            new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
+            new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
+            new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
+        };
+        MessageData.VipPackage[] packs = Enumerable.Range(1, 3).Select(i => new MessageData.VipPackage { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        shop.setVipPack(packs, "20");
+        shop.setVipPack(packs, "");
+        ItemCreatorShop[] items = Items<ItemCreatorShop>(shop.listCreator);
+        Assert.Equal(new[] { "P1", "P2", "P3" }, items.Select(i => i.nameLabel.text));
+        Assert.Equal(new[] { true, false, true }, items.Select(i => i.canBuy));
+        Assert.True(items[1].bought.activeSelf);
+
+        Click(items[2].buttonBuy);
+        A.el buy = Request();
+        Assert.Equal(205, buy.type);
+        Assert.Equal(30, Body(buy).ReadInt32());
+        shop.buyCreatorSuccess();
+        Assert.True(items[2].bought.activeSelf);
+        Assert.Equal(-1, shop.index);
+
+        items[0].SendMessage("ShowInfo");
+        items[0].SendMessage("ShowInfo");
+        Assert.True(shop.popupReward.gameObject.activeSelf);
+        Assert.True(shop.buttonReceive.activeSelf);
+        Assert.Equal("Pack P1", shop.textHeader.text);
+        RewardInfoItem[] shown = Items<RewardInfoItem>(shop.list);
+        Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, shown.Select(r => r.nameLabel.text));
+        Assert.False(shown[3].gameObject.activeSelf);
+        shop.BuyShopCreatorPopup();
+        Assert.Equal(10, Body(Request()).ReadInt32());
+        Assert.False(shop.popupReward.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ClanSlotsShowFourMembersColouredByPostAndHideTheRest()
+    {
+        GroupThanhVien group = Build<GroupThanhVien>(g => g.listThanhVien = Enumerable.Range(0, 4).Select(i =>
+        {
+            ThanhVienGame slot = Child<ThanhVienGame>(g.gameObject, "slot" + i);
+            EngineLoop.FillFields(slot, slot.transform);
+            return slot;
+        }).ToArray());
+        group.SetListThanhVien(new[] { new ClanMember { name = "Lead", post = 1 }, new ClanMember { name = "Vice", post = 2 }, new ClanMember { name = "Elder", post = 3 }, new ClanMember { name = "Man", post = 0 }, new ClanMember { name = "Fifth" } });
+        Assert.Equal(new[] { "Lead", "Vice", "Elder", "Man" }, group.listThanhVien.Select(s => s.nameLabel.text));
+        Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, group.listThanhVien.Select(s => s.nameLabel.color));
+        group.SetListThanhVien(new[] { new ClanApplicant { name = "New" } });
+        Assert.Equal("New", group.listThanhVien[0].nameLabel.text);
+        Assert.Equal(new[] { true, false, false, false }, group.listThanhVien.Select(s => s.gameObject.activeSelf));
+    }
+
+    [Fact]
+    public void DragsTurnClanPagesMapsAndCampaignPagesPastTheirBoundsAndTapsOpenTheMap()
+    {
+        Connect();
+        ClanScreen clan = EngineLoop.Spawn<ClanScreen>();
+        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
+        GameObject clanItem = Child<DragItemClan>(new GameObject("items"), "item").gameObject;
+        clanItem.AddComponent<MapGame>().ID = 4;
+        Drag(clanItem, 0, -150);
+        Assert.Equal(0, clan.itemPage);
+        Drag(clanItem, 0, -250);
+        Drag(clanItem, 0, -250);
+        Drag(clanItem, 0, 250);
+        Assert.Equal(1, clan.itemPage);
+        Assert.Equal(new Vector3(0, 5, 0), clanItem.transform.parent.localPosition);
+        Tap(clanItem);
+        A.el open = Request();
+        Assert.Equal(131, open.type);
+        Assert.Equal(4, Body(open).ReadInt32());
+
+        GameObject map = Child<DragMap>(new GameObject("maps"), "map").gameObject;
+        GameData.k.stopTouch = true;
+        Drag(map, 0, -250);
+        Assert.Equal(0, campaign.mapIndex);
+        GameData.k.stopTouch = false;
+        Drag(map, 0, -250);
+        Assert.Equal(1, campaign.mapIndex);
+        Assert.Equal(new Vector3(0, 45, 0), map.transform.parent.localPosition);
+
+        GameObject page = Child<DragPage>(campaign.listPage.gameObject, "page").gameObject;
+        page.AddComponent<MapGame>().ID = 2;
+        Drag(page, 0, -120);
+        Assert.Equal(1, campaign.page);
+        Assert.Equal(-400f, campaign.listPage.localPosition.x);
+        Drag(page, 0, 80);
+        Assert.Equal(1, campaign.page);
+        Assert.Equal(-400f, campaign.listPage.localPosition.x);
+        GameData.k.stopTouch = true;
+        Tap(page);
+        GameData.k.stopTouch = false;
+        Assert.Equal(2, Body(Request()).ReadInt32());
+    }
+
+    sealed class Listener : HonGameInterface
+    {
+        public string log = string.Empty;
+        public void On_DragStart() { log += "start "; }
+        public void On_Drag(float moveX) { log += "drag " + moveX + " "; }
+        public void On_DragEnd(float moveX) { log += "end " + moveX + " "; }
+        public void On_DoubleTap(TowerRecruit t) { log += "double " + t.level + " "; }
+        public void On_SimpleTap(int id) { log += "tap " + id; }
+    }
+
+    [Fact]
+    public void TowerSoulTileShowsItsRecruitForwardsTouchesAndKeepsItsClaimedMark()
+    {
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
+        tower.countRecruits = 50;
+        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        KingdomScreen.gstore.listCard.Add(new A.bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
+        HonGame tile = Build<HonGame>(h => h.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(h.gameObject, "star" + i)).ToList());
+        foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
+        Listener listener = new Listener();
+        tile.setListener(listener);
+        tile.SetID(2);
+        tile.setDaNhan(false);
+        tile.setHonGame(new TowerRecruit { level = 7, number_recruits = 40, isLock = 901 });
+        Assert.Equal(new[] { "40 Hồn", "Tầng 7", "Tiger" }, new[] { tile.soluongHon.text, tile.levelHon.text, tile.txtName.text });
+        Assert.Equal(new[] { true, true, false, false, false }, tile.stars.Select(s => s.gameObject.activeSelf));
+        Assert.Equal(new Color(11 / 255f, 135 / 255f, 15 / 255f), tile.soluongHon.color);
+        Assert.Equal(106f / 99.9f, tile.avatar.scale.x, 3);
+
+        tower.isScroll = true;
+        Drag(tile.gameObject, 0, 30);
+        tower.isScroll = false;
+        Drag(tile.gameObject, 0, 30);
+        EasyTouch.RaiseDoubleTap(new Gesture { pickObject = tile.gameObject });
+        Tap(tile.gameObject);
+        Assert.Equal("start drag 30 end 30 double 7 tap 2", listener.log);
+        Assert.True(tile.choice.gameObject.activeSelf);
+        tile.setNotTap(2);
+        Assert.False(tile.choice.gameObject.activeSelf);
+
+        tile.setDaNhan(true, 3);
+        Assert.False(tile.daNhan.gameObject.activeSelf);
+        tile.setDaNhan(true, 2);
+        Assert.True(tile.daNhan.gameObject.activeSelf);
+        Assert.Equal(Color.black, tile.levelHon.color);
+        Tap(tile.gameObject);
+        Assert.Equal("start drag 30 end 30 double 7 tap 2", listener.log);
+        Assert.False(tile.choice.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void OnlyAClaimableUnclaimedTowerLevelSendsTheClaim()
+    {
+        Connect();
+        EngineLoop.Spawn<AssassinScreen>();
+        ItemAssassinGame level = Build<ItemAssassinGame>(i => { i.level = 5; i.button.sendMessageTarget = i.gameObject; i.button.SendMessageOnClickMethodName = "On_Click"; });
+        level.Show(true, true);
+        Assert.False(level.button.enabled);
+        Assert.True(level.daNhan.activeSelf);
+        level.button.SimulateClick();
+        level.Show(false, false);
+        Assert.Equal(Color.gray, level.icon.color);
+        level.button.SimulateClick();
+        Assert.False(server.requests.TryTake(out _, 200));
+        level.Show(false, true);
+        Assert.Equal(Color.white, level.icon.color);
+        level.button.SimulateClick();
+        A.el claim = Request();
+        Assert.Equal(857, claim.type);
+        Assert.Equal(5, Body(claim).ReadInt32());
+    }
+
+    [Fact]
+    public void MailRowShowsItsMailSelectsAloneTogglesDeleteAndOpens()
+    {
+        MailScreen screen = EngineLoop.Spawn<MailScreen>();
+        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        CardHeroManager.listAvatarUser.Add(new AvatarUser { id = 3, positionX = 30, positionY = 10, width = 25, height = 20 });
+        MailItemScripts first = MailRow(), row = MailRow();
+        EngineLoop.Step(0.02f);
+        long date = (long)(new DateTime(2026, 3, 4, 5, 6, 7, DateTimeKind.Local).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+        Invitation mail = new Invitation { title = "Friend", content = "\n\n" + new string('a', 120) + "\nsecond", dateTime = date, senderAvatar = 3 };
+        row.setItem(mail);
+        Assert.Equal("Friend  04-03-2026 5:06:07", row.title.text);
+        Assert.Equal(new string('a', 114) + " ...", row.content.text);
+        Assert.True(row.newMail.activeSelf);
+        Assert.Equal(83f / (25 * 3.33f), row.avatar.transform.localScale.x, 3);
+        Assert.Equal(99.9f, ((tk2dSpriteCollectionData)row.avatar.Collection).region.x, 3);
+
+        first.setSelect();
+        row.setSelect();
+        Assert.Same(row, MailItemScripts.currentSelect);
+        row.selectDelete();
+        Assert.False(row.isSelectDelete);
+        row.setSelectDelete(true);
+        row.selectDelete();
+        Assert.True(row.isSelectDelete);
+        Assert.Equal("chon", row.iconDelete.spriteName);
+        row.setSelectDelete(false);
+        Assert.False(row.isSelectDelete);
+        Assert.Equal("kochon", row.iconDelete.spriteName);
+
+        row.showContent();
+        Assert.Equal(1, mail.state);
+        Assert.False(row.newMail.activeSelf);
+        Assert.Same(mail, screen.currentMail);
+        Assert.True(screen.contentPopup.activeSelf);
+        Assert.Same(row.avatar.Collection, screen.contentAvatar.Collection);
+    }
+
+    static MailItemScripts MailRow()
+    {
+        return Build<MailItemScripts>(m =>
+        {
+            GameObject toggle = new GameObject("toggle");
+            toggle.transform.parent = m.transform;
+            toggle.AddComponent<BoxCollider>();
+            m.iconDelete.transform.parent = toggle.transform;
+        });
+    }
+}
