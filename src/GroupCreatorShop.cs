@@ -216,6 +216,9 @@ public partial class GroupCreatorShop : MonoBehaviour {
 		index = -1;
 	}
 
+
+
+
 	/// <summary>Empties the reward list of the popup.</summary>
 	public void clear(){
 		for (int i = 0; i < list.ContentLayoutContainer.transform.childCount; i++) {

@@ -8,7 +8,7 @@ public class PacketController {
 	//@part A
 
 	//@part B2
-	/// <summary>The events' requests. The lucky box's answer is packet 256; the others answer with their own numbers.</summary>
+
 	public static void Event_Gift_Show(){
 		AppController.send(new el(260));
 	}

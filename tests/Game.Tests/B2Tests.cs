@@ -183,6 +183,15 @@ public class B2Tests : Online, IDisposable
         g.setTab(7);
         EngineLoop.Step(0.02f);
         Assert.Equal("Coming in a later version.", ThongBao.Instance.label.text);
+
+        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = g;
+        g.hideEventGroup();
+        Assert.False(g.gameObject.activeSelf);
+        g.clear();
+        g.gameObject.SetActive(true);
+        Assert.Equal(5, g.currentTab);
+        Assert.True(g.list.gameObject.activeSelf);
+        Assert.False(g.tabSecretShop.gameObject.activeSelf);
     }
 
     [Fact]
