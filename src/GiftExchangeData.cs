@@ -2,7 +2,6 @@
 public class GiftExchangeData {
 	public int id;
 	public string name;
-	public int itemId;
 	public int amount;
 	public int isExchange;
 }

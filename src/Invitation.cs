@@ -1,8 +1,6 @@
 /// <summary>A mail in the inbox: state 0 is unread, 1 read.</summary>
 public class Invitation {
-	public int id;
 	public string title;
-	public string sender;
 	public string content;
 	public long dateTime;
 	public int senderAvatar;
