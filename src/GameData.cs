@@ -19,4 +19,8 @@ public class GameData {
 	}
 
 	//@part B2
+
+	/// <summary>The game's running state; stopTouch blocks the map and page drags.</summary>
+	public static GameData k = new GameData();
+	public bool stopTouch;
 }
