@@ -15,4 +15,25 @@ public class AssassinScreen : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>The tower's shop, the level passed and killed, and the answer to buying a ticket.</summary>
+	public be[] shopItems = new be[0];
+	public int lastTimePass, passLevel, killedLevel;
+	public byte[] ticketBought;
+
+	public void initListShop(be[] items){
+		shopItems = items;
+	}
+
+	public void showPass(int lastTimePass, int level){
+		this.lastTimePass = lastTimePass;
+		passLevel = level;
+	}
+
+	public void towerKilled(int level){
+		killedLevel = level;
+	}
+
+	public void TowerBuyTicket(byte[] body){
+		ticketBought = body;
+	}
 }

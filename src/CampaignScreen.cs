@@ -17,4 +17,50 @@ public class CampaignScreen : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>The maps of the campaign, of the Rua and of the dungeon with the value sent with each, and the replays.</summary>
+	public List<bh> maps = new List<bh>();
+	public List<bl> mapsRua = new List<bl>();
+	public int[] dungeons = new int[0];
+	public int mapValue, mapRuaValue, dungeonValue, replayValue;
+	public string[] replayIds = new string[0], replayNames = new string[0];
+	public bool explored;
+
+	public void ShowListCampaign(List<bh> maps, int value){
+		this.maps = maps;
+		mapValue = value;
+	}
+
+	public void ShowListCampaignRua(List<bl> maps, int value){
+		mapsRua = maps;
+		mapRuaValue = value;
+	}
+
+	public void ShowListCampaignDungeon(int[] dungeons, int value){
+		this.dungeons = dungeons;
+		dungeonValue = value;
+	}
+
+	public void ShowListReplay(string[] replayIds, string[] replayNames){
+		this.replayIds = replayIds;
+		this.replayNames = replayNames;
+	}
+
+	public void CampaignExplore(){
+		explored = true;
+	}
+
+	/// <summary>Plays the match in A.k.yx.</summary>
+	public void ShowNextScreenVsBot(){
+		LockScene.Instance.LoadLevel("WarScreen");
+	}
+
+	/// <summary>Plays the replay in A.k.yx.</summary>
+	public void ShowNextScreenReplay(int replayValue){
+		this.replayValue = replayValue;
+		LockScene.Instance.LoadLevel("WarScreen");
+	}
+
+	public void DisableLockScreen(){
+		LockScene.Instance.gameObject.SetActive(false);
+	}
 }

@@ -15,4 +15,13 @@ public class ClanScreen : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>A member was promoted: asks for the clan's members again (packet 317).</summary>
+	public void UpdateThangCap(){
+		AppController.send(new el(317));
+	}
+
+	/// <summary>A member was demoted: asks for the clan's members again (packet 317).</summary>
+	public void UpdateHaCap(){
+		AppController.send(new el(317));
+	}
 }

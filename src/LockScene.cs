@@ -32,4 +32,14 @@ public class LockScene : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>The popup that says the ticket is bought.</summary>
+	public GameObject popupBuyTicketSuccess;
+
+	public void BackChoiceWarClanScreen(){
+		LoadLevel("ChooseClanWarScreen");
+	}
+
+	public void ShowPopupBuyTickerSuccess(){
+		popupBuyTicketSuccess.SetActive(true);
+	}
 }

@@ -18,4 +18,118 @@ public class LoginScreen : MonoBehaviour {
 	//@part A
 
 	//@part C
+	/// <summary>The versions the server sent, the game servers, and the data the server sends at login, each as sent.</summary>
+	public int versionData, versionImage;
+	public A.eo[] servers = new A.eo[0];
+	public string heroId = string.Empty;
+	public int resetConfigResult;
+	public byte[] conditionData, campaignData, cityPageData, cityData, mineData, baseCardData, skillData, bundleLinkData, itemData, materialData, deckData, skillImageData, godData, imageEventData;
+	public A.el runeData;
+
+	/// <summary>Asks for the versions; the server answers with packet 10005.</summary>
+	public void GetVersion(){
+		AppController.send(new A.el(10005));
+	}
+
+	/// <summary>Keeps the versions and logs in with the saved account.</summary>
+	public void SaveVersion(int versionData, int versionImage){
+		this.versionData = versionData;
+		this.versionImage = versionImage;
+		A.ad.aij(A.k.aaq, A.k.aap);
+	}
+
+	public void getListServer(A.eo[] servers){
+		this.servers = servers;
+	}
+
+	/// <summary>Saves the account and connects again, to the game server chosen, with the version check first.</summary>
+	public void ConnectToServerChoice(){
+		A.k.aaq = usernameLabel.Text;
+		A.k.aap = passwordLabel.Text;
+		loginSeq = 1;
+		AppController.Instance._socketClient.Close();
+		AppController.Instance.login();
+	}
+
+	/// <summary>Asks for the game's data for the hero; the server answers with packets 1000 and on.</summary>
+	public void DataConfig(string heroId){
+		this.heroId = heroId;
+		AppController.send(new A.el(1000, heroId));
+	}
+
+	/// <summary>Asks to reset the hero's configuration; the server answers with packet 10013.</summary>
+	public void ResetConfigHero(){
+		AppController.send(new A.el(10013));
+	}
+
+	/// <summary>Keeps the result and goes to the main menu.</summary>
+	public void SetResetConfigHero(int result){
+		resetConfigResult = result;
+		LockScene.Instance.LoadLevel("MainMenuScreen");
+	}
+
+	/// <summary>The server refused: shows its message.</summary>
+	public void CancelConnect(int errorCode, string message){
+		ThongBao.Instance.ShowInfo(message);
+	}
+
+	public void SaveDataCondition(byte[] body){
+		conditionData = body;
+	}
+
+	public void SaveDataCampaign(byte[] body){
+		campaignData = body;
+	}
+
+	public void SaveDataCityPage(byte[] body){
+		cityPageData = body;
+	}
+
+	public void SaveDataCity(byte[] body){
+		cityData = body;
+	}
+
+	public void SaveDataMine(byte[] body){
+		mineData = body;
+	}
+
+	public void SaveDataBaseCard(byte[] body){
+		baseCardData = body;
+	}
+
+	public void SaveDataSkill(byte[] body){
+		skillData = body;
+	}
+
+	public void SaveBundleLink(byte[] body){
+		bundleLinkData = body;
+	}
+
+	public void SaveDataItem(byte[] body){
+		itemData = body;
+	}
+
+	public void SaveDataMaterial(byte[] body){
+		materialData = body;
+	}
+
+	public void SaveDataDeck(byte[] body){
+		deckData = body;
+	}
+
+	public void SaveDataRuneDatas(A.el pack){
+		runeData = pack;
+	}
+
+	public void SaveSkillImage(byte[] body){
+		skillImageData = body;
+	}
+
+	public void SaveDataGod(byte[] body){
+		godData = body;
+	}
+
+	public void SaveImageEvent(byte[] body){
+		imageEventData = body;
+	}
 }

@@ -12,4 +12,45 @@ public class MailScreen : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>The mails, the value sent with them, and the friend accepted last.</summary>
+	public A.ei[] mails = new A.ei[0];
+	public int mailValue;
+	public string friendName = string.Empty;
+
+	/// <summary>Asks for the mails; the server answers with packet 780.</summary>
+	void requestMails(){
+		AppController.send(new A.el(780));
+	}
+
+	public void getMail(int mailValue, A.ei[] mails){
+		this.mailValue = mailValue;
+		this.mails = mails;
+	}
+
+	public void deleteMailSuccess(){
+		requestMails();
+	}
+
+	public void acceptFriendSuccess(string friendName){
+		this.friendName = friendName;
+		requestMails();
+	}
+
+	public void rejectFriendSuccess(){
+		requestMails();
+	}
+
+	public void receiveSuccess(){
+		requestMails();
+	}
+
+	/// <summary>Plays the replay in A.k.yx.</summary>
+	public void replayMatch(){
+		LockScene.Instance.LoadLevel("WarScreen");
+	}
+
+	/// <summary>Fights back: the match comes from the server.</summary>
+	public void revenge(){
+		LockScene.Instance.LoadLevel("WarScreen");
+	}
 }

@@ -25,4 +25,76 @@ public class MainMenuScreen : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>The hero shown, the level's progress, the time of the event, the packs bought, and the bodies of the event and shop lists the server sends.</summary>
+	public A.dm hero;
+	public int percentLevel, timeTakePlace;
+	public string creatorCurrentBuy = string.Empty;
+	public A.ei[] boughtItems = new A.ei[0];
+	public int shopType;
+	public byte[] eventBoxLuckyShow, eventBoxLuckySubmit, eventBoxLuckyRank, eventLuckyBuy, notice, heroBoxShopSpecial, heroBoxShopSpecialBuy, heroBoxShopSpecialNotify, heroBoxOnlineNotify, boxOnline;
+
+	public void UpdateHero(){
+		hero = A.k.yv;
+	}
+
+	public void UpdatePercentLevel(int percent){
+		percentLevel = percent;
+	}
+
+	public void ShowTime(int timeTakePlace){
+		this.timeTakePlace = timeTakePlace;
+	}
+
+	public void setCreatorCurrentBuy(string currentBuy){
+		creatorCurrentBuy = currentBuy;
+	}
+
+	public void BuyItemListSuccess(A.ei[] items, int shopType){
+		boughtItems = items;
+		this.shopType = shopType;
+	}
+
+	public void BuyItemListSuccess(int shopType){
+		BuyItemListSuccess(new A.ei[0], shopType);
+	}
+
+	public void receiveEventBoxLuckyShow(byte[] body){
+		eventBoxLuckyShow = body;
+	}
+
+	public void receiveEventBoxLuckySubmit(byte[] body){
+		eventBoxLuckySubmit = body;
+	}
+
+	public void receiveEventBoxLuckyRank(byte[] body){
+		eventBoxLuckyRank = body;
+	}
+
+	public void receiveEventLuckyBuy(byte[] body){
+		eventLuckyBuy = body;
+	}
+
+	public void receiveNotice(byte[] body){
+		notice = body;
+	}
+
+	public void HeroBoxShopSpecial(byte[] body){
+		heroBoxShopSpecial = body;
+	}
+
+	public void HeroBoxShopSpecialBuy(byte[] body){
+		heroBoxShopSpecialBuy = body;
+	}
+
+	public void HeroBoxShopSpecialNotify(byte[] body){
+		heroBoxShopSpecialNotify = body;
+	}
+
+	public void HeroBoxOnlineNotify(byte[] body){
+		heroBoxOnlineNotify = body;
+	}
+
+	public void Re_BoxOnline(byte[] body){
+		boxOnline = body;
+	}
 }

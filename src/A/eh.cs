@@ -36,14 +36,14 @@ namespace A {
         }
 
         /// <summary>An array of records of the type: a count, then each record.</summary>
-        public static object[] izc(BinaryReader reader, Type type) {
-            var values = new object[reader.ReadInt32()];
-            for (var i = 0; i < values.Length; i++) values[i] = euv(reader, type);
+        public static ei[] izc(BinaryReader reader, Type type) {
+            var values = new ei[reader.ReadInt32()];
+            for (var i = 0; i < values.Length; i++) values[i] = (ei)euv(reader, type);
             return values;
         }
 
         /// <summary>A whole body that is one array of records.</summary>
-        public static object[] izb(byte[] body, Type type) {
+        public static ei[] izb(byte[] body, Type type) {
             return izc(new BinaryReader(new MemoryStream(body)), type);
         }
 

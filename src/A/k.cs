@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace A {
@@ -23,5 +24,60 @@ namespace A {
         //@part B2
 
         //@part C
+        /// <summary>The hero in play, and its level before the last update.</summary>
+        public static dm yv;
+        public static int yw;
+        /// <summary>The match to play, and the card drawn before it starts (yz: 0 while it has not started).</summary>
+        public static dc yx;
+        public static bq yy;
+        public static int yz;
+        /// <summary>The game server chosen.</summary>
+        public static int zf;
+        /// <summary>The account's balance.</summary>
+        public static dn aae;
+        /// <summary>The demon boss's hp, and the values sent with the boss match.</summary>
+        public static int aah, aai, aaj, aak;
+        public static int aao;
+        /// <summary>The VIP level, its points and offers.</summary>
+        public static int aav, aaw;
+        public static du[] aax;
+        public static List<ek> aay = new List<ek>();
+        public static List<int> aaz = new List<int>();
+        /// <summary>The level's progress in percent.</summary>
+        public static int aba;
+        /// <summary>Whether the hero went up a level.</summary>
+        public static bool abi;
+        public static List<ee> abl = new List<ee>();
+        /// <summary>The hero's cards and skill cards, as the server adds and removes them, and the last values sent with them.</summary>
+        public static List<bq> cards = new List<bq>();
+        public static List<bw> skills = new List<bw>();
+        public static int cardValue, skillValue;
+
+        public static void abp(bq card, int value) {
+            abp(new[] { card }, value);
+        }
+
+        public static void abp(bq[] added, int value) {
+            cards.AddRange(added);
+            cardValue = value;
+        }
+
+        public static void abp(bw skill, int value) {
+            abp(new[] { skill }, value);
+        }
+
+        public static void abp(bw[] added, int value) {
+            skills.AddRange(added);
+            skillValue = value;
+        }
+
+        public static void abu(int skillId, int value, int extra) {
+            abu(new[] { skillId }, value, extra);
+        }
+
+        public static void abu(int[] skillIds, int value, int extra) {
+            skills.RemoveAll(skill => System.Array.IndexOf(skillIds, skill.id) >= 0);
+            skillValue = value;
+        }
     }
 }

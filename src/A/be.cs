@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>An item of the tower's shop.</summary>
+    public class be : ei {
+    }
+}

@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A campaign map.</summary>
+    public class bh : ei {
+    }
+}

@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A map of the campaign against the turtle (Rua).</summary>
+    public class bl : ei {
+    }
+}

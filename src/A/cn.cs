@@ -1,0 +1,6 @@
+namespace A {
+    /// <summary>A clan.</summary>
+    public class cn : ei {
+        public int eia;
+    }
+}

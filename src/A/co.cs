@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A clan member.</summary>
+    public class co : ei {
+    }
+}

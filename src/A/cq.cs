@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>An item of the clan shop.</summary>
+    public class cq : ei {
+    }
+}

@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A request to join the clan.</summary>
+    public class cs : ei {
+    }
+}

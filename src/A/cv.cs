@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>An item of the shop.</summary>
+    public class cv : ei {
+    }
+}

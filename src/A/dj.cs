@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>An announcement.</summary>
+    public class dj : ei {
+    }
+}

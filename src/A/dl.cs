@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A quest's reward.</summary>
+    public class dl : ei {
+    }
+}

@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A quest.</summary>
+    public class dq : ei {
+    }
+}

@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A level reward.</summary>
+    public class ds : ei {
+    }
+}

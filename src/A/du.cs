@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A VIP level's offer.</summary>
+    public class du : ei {
+    }
+}

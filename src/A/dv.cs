@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A mail.</summary>
+    public class dv : ei {
+    }
+}

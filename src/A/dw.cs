@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A gift for topping up.</summary>
+    public class dw : ei {
+    }
+}

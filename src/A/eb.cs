@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>An item bought in the shop.</summary>
+    public class eb : ei {
+    }
+}

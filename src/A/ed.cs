@@ -1,0 +1,5 @@
+namespace A {
+    /// <summary>A VIP or creator pack bought.</summary>
+    public class ed : ei {
+    }
+}

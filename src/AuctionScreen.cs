@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The auction market: the tab shown and the items traded in it.</summary>
+public class AuctionScreen : MonoBehaviour {
+	static AuctionScreen instance;
+	public static AuctionScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	/// <summary>The tab shown, and a toggle button a tab.</summary>
+	public int tabType;
+	public tk2dUIToggleButton[] tabButtons = new tk2dUIToggleButton[0];
+	public ei[] items = new ei[0];
+
+	/// <summary>Asks for the items of the tab; the server answers with packet 222.</summary>
+	public void reloadData(){
+		AppController.send(new el(222, tabType));
+	}
+
+	public void setStateBtnTab(){
+		for(int i = 0; i < tabButtons.Length; i++) tabButtons[i].IsOn = i == tabType;
+	}
+
+	public void refreshList(){
+		reloadData();
+	}
+
+	public void getMarketTradingItem(System.IO.BinaryReader reader){
+		items = eh.izc(reader, typeof(cv));
+	}
+}

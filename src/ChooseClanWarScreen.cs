@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The clan war's rooms: the seats taken, the seat chosen (1 Giao, 2 Chinh, 3 Trach) and the fighters offered.</summary>
+public class ChooseClanWarScreen : MonoBehaviour {
+	static ChooseClanWarScreen instance;
+	public static ChooseClanWarScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	public int[] positionRoom1 = new int[0], positionRoom2 = new int[0], positionRoom3 = new int[0];
+	public int position;
+	public int roomId, typePlayerRoom, raceId;
+	public string[] names = new string[0], messages = new string[0];
+	public int[] raceIds = new int[0];
+
+	public void UpdatePositionRoom(int[] room1, int[] room2, int[] room3){
+		positionRoom1 = room1;
+		positionRoom2 = room2;
+		positionRoom3 = room3;
+	}
+
+	public void initGiao(){
+		position = 1;
+	}
+
+	public void initChinh(){
+		position = 2;
+	}
+
+	public void initTrach(){
+		position = 3;
+	}
+
+	public void ShowChoice(int roomId, int typePlayerRoom, string[] listName, int[] listRaceId){
+		this.roomId = roomId;
+		this.typePlayerRoom = typePlayerRoom;
+		names = listName;
+		raceIds = listRaceId;
+	}
+
+	public void Oke_Dau(string[] messages, int raceId){
+		this.messages = messages;
+		this.raceId = raceId;
+	}
+
+	/// <summary>Goes to the fight of the room.</summary>
+	public void goToClanWar(){
+		LockScene.Instance.LoadLevel("BestJoinScreen");
+	}
+
+	/// <summary>Opens the address of the new version of the game.</summary>
+	public void InstallWars(string url){
+		Application.OpenURL(url);
+	}
+}

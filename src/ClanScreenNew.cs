@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The clans: the list, the hero's clan, its members, requests and shop, and the clan tournament's rounds.</summary>
+public class ClanScreenNew : MonoBehaviour {
+	static ClanScreenNew instance;
+	public static ClanScreenNew Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	public cn[] clans = new cn[0];
+	public cn myClan;
+	public co[] members = new co[0];
+	public cs[] requests = new cs[0];
+	public ei[] shopItems = new ei[0];
+	public bool applied;
+	/// <summary>The last result of a buy or a bet.</summary>
+	public int buyResult, bettingResult;
+	/// <summary>The tournament: the round shown (32, 16, 3, 2, or 0 at the end), the rooms, the fighters, the totals, the winner and the matches.</summary>
+	public int tour;
+	public int room1, room2;
+	public bc[] fighters = new bc[0];
+	public int[] sumTotal1 = new int[0], sumTotal2 = new int[0];
+	public int winRace, winPoint, currentClanId;
+	public string idIcon = string.Empty, nameMemberWin = string.Empty, messRoundResult = string.Empty;
+	public string[][] matches = new string[0][];
+
+	public void getClanSuccess(cn[] clans, cn myClan){
+		this.clans = clans;
+		this.myClan = myClan;
+	}
+
+	public void createClanSuccess(cn clan){
+		myClan = clan;
+	}
+
+	public void upgradeSuccess(cn clan){
+		myClan = clan;
+	}
+
+	public void changeLeaderSuccess(cn clan){
+		myClan = clan;
+	}
+
+	public void outClanSuccess(){
+		myClan = null;
+		members = new co[0];
+	}
+
+	public void applyClanSuccess(){
+		applied = true;
+	}
+
+	public void setListMember(co[] members){
+		this.members = members;
+	}
+
+	public void setListRequest(cs[] requests){
+		this.requests = requests;
+	}
+
+	public void setListShopClanItem(ei[] items){
+		shopItems = items;
+	}
+
+	/// <summary>Asks for the clan's members again; the server answers with packet 317.</summary>
+	public void kickMemberSuccess(){
+		AppController.send(new el(317));
+	}
+
+	/// <summary>Asks for the requests to join again; the server answers with packet 318.</summary>
+	public void acceptSuccess(){
+		AppController.send(new el(318));
+	}
+
+	public void rejectSuccess(){
+		AppController.send(new el(318));
+	}
+
+	/// <summary>Asks for the clans again; the server answers with packet 315.</summary>
+	public void changeSloganSuccess(){
+		AppController.send(new el(315));
+	}
+
+	public void donateSuccess(){
+		AppController.send(new el(315));
+	}
+
+	public void buyItemSuccess(int result){
+		buyResult = result;
+	}
+
+	/// <summary>Asks for the clan shop again; the server answers with packet 329.</summary>
+	public void resetCDBuySuccess(){
+		AppController.send(new el(329));
+	}
+
+	public void successBetting(int result){
+		bettingResult = result;
+	}
+
+	public void Tour32(){
+		tour = 32;
+	}
+
+	public void Battle_Tour32(int room1, int room2){
+		tour = 32;
+		this.room1 = room1;
+		this.room2 = room2;
+	}
+
+	public void result32(int[] sumTotal, int winPoint, int idIcon, string nameMemberWin, string[] messMatchs){
+		tour = 32;
+		roundResult(sumTotal, winPoint, idIcon, nameMemberWin, messMatchs);
+	}
+
+	public void result16(int[] sumTotal, int winPoint, int idIcon, string nameMemberWin, string[] messMatchs){
+		tour = 16;
+		roundResult(sumTotal, winPoint, idIcon, nameMemberWin, messMatchs);
+	}
+
+	void roundResult(int[] sumTotal, int winPoint, int idIcon, string nameMemberWin, string[] messMatchs){
+		sumTotal1 = sumTotal;
+		this.winPoint = winPoint;
+		this.idIcon = idIcon.ToString();
+		this.nameMemberWin = nameMemberWin;
+		matches = new[]{ messMatchs };
+	}
+
+	public void Tour2(){
+		tour = 2;
+	}
+
+	public void result(int winPoint, bc[] fighters, string messRoundResult){
+		this.winPoint = winPoint;
+		this.fighters = fighters;
+		this.messRoundResult = messRoundResult;
+	}
+
+	public void isTour3(int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string[] match14, string[] match12, string[] match11, string idIcon){
+		tour = 3;
+		final(sumTotal1, sumTotal2, winRace, winPoint, idIcon, new[]{ match14, match12, match11 });
+	}
+
+	public void resultTour2(bc[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] match14, string[] match12, string[] match11, int currentClanId){
+		this.fighters = fighters;
+		this.currentClanId = currentClanId;
+		final(sumTotal1, sumTotal2, winRace, winPoint, idIcon, new[]{ match14, match12, match11 });
+	}
+
+	public void resultEnd(bc[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] matchEnds, int currentClanId){
+		tour = 0;
+		this.fighters = fighters;
+		this.currentClanId = currentClanId;
+		final(sumTotal1, sumTotal2, winRace, winPoint, idIcon, new[]{ matchEnds });
+	}
+
+	void final(int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[][] matches){
+		this.sumTotal1 = sumTotal1;
+		this.sumTotal2 = sumTotal2;
+		this.winRace = winRace;
+		this.winPoint = winPoint;
+		this.idIcon = idIcon;
+		this.matches = matches;
+	}
+}

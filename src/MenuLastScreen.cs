@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The last menu, shown when the server says so (A.k.aao).</summary>
+public class MenuLastScreen : MonoBehaviour {
+	static MenuLastScreen instance;
+	public static MenuLastScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	public GameObject menuLast;
+
+	public void showMenuLast(){
+		menuLast.SetActive(true);
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The war against the boss.</summary>
+public class WarBossScreen : MonoBehaviour {
+	static WarBossScreen instance;
+	public static WarBossScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	/// <summary>Plays the match in A.k.yx.</summary>
+	public void goToMatch(){
+		LockScene.Instance.LoadLevel("WarScreen");
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+/// <summary>The entry of the clan war: the rooms and the fighters shown at the top and the bottom.</summary>
+public class WarClanAccessScreen : MonoBehaviour {
+	static WarClanAccessScreen instance;
+	public static WarClanAccessScreen Instance { get { return instance; } }
+
+	void Awake(){
+		instance = this;
+	}
+
+	public int[] rooms = new int[0];
+	public List<GameObject> TopList = new List<GameObject>();
+	public List<GameObject> BotList = new List<GameObject>();
+
+	public void UpdateRoom(int[] rooms){
+		this.rooms = rooms;
+	}
+}
