@@ -1,7 +1,8 @@
 // The start: does the engine's part and no more. It steps the frame loop at a fixed step, creates the
 // objects the game keeps across levels, connects to the server address in its settings
-// (src/Resources/settings), loads the level named on its command line and takes typed commands for
-// a player's input: tap NAME, click NAME, frames N, show, quit.
+// (src/Resources/settings), loads the level named on its command line, types the account of its settings
+// into the login screen's fields, and takes typed commands for a player's input: tap NAME, click NAME,
+// frames N, show, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -21,6 +22,11 @@ public static class Program
         foreach (string kept in Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
         AppController.Instance.login();
         LockScene.Instance.LoadLevel(level);
+        if (LoginScreen.Instance != null)
+        {
+            LoginScreen.Instance.usernameLabel.Text = AppController.setting("user");
+            LoginScreen.Instance.passwordLabel.Text = AppController.setting("password");
+        }
 
         BlockingCollection<string> input = new BlockingCollection<string>();
         new Thread(() =>

@@ -1,7 +1,10 @@
 // Stand-in for the game's server: a console program on 127.0.0.1 at the port it is given. It accepts
 // the client, sends "server connected" (packet 10) with a session id, answers the login request with
 // packet 30 (result 1 and the user record built from the name sent), and prints each other request
-// (type and body) without answering. On the next port it serves the asset bundles over http: the
+// (type and body). It answers the rest of the login flow with a hero named after the user: the hero
+// asked for (53), the versions (10005), the game's data (missing here: the hero, 53, follows), entering
+// the game (50, tutorial finished), choosing the hero (51) and the reset of its configuration (10013);
+// the other requests get no answer. On the next port it serves the asset bundles over http: the
 // art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
@@ -73,6 +76,7 @@ public sealed class GameServer
             {
                 NetworkStream stream = client.GetStream();
                 new el(10) { sessionId = session }.write(stream);
+                dm hero = new dm { eoj = session, eom = string.Empty, eoo = 1 };
                 el pack;
                 while ((pack = el.read(stream)) != null)
                 {
@@ -81,16 +85,37 @@ public sealed class GameServer
                         BinaryReader body = new BinaryReader(new MemoryStream(pack.getBody()));
                         ec user = new ec { etl = session, etm = eh.izj(body) };
                         Console.WriteLine("login " + user.etm);
+                        hero.eom = user.etm;
                         new el(30, 1, user) { sessionId = session }.write(stream);
                         continue;
                     }
                     Console.WriteLine("request " + pack.type + " " + BitConverter.ToString(pack.getBody()));
                     requests.Add(pack);
+                    el answer = Answer(pack.type, hero);
+                    if (answer != null)
+                    {
+                        answer.sessionId = session;
+                        answer.write(stream);
+                    }
                 }
             }
         }
         catch (IOException) { }
         catch (ObjectDisposedException) { }
+    }
+
+    static el Answer(int type, dm hero)
+    {
+        switch (type)
+        {
+            case 53:
+            case 1000: return new el(53, hero);
+            case 10005: return new el(10005, 1, 1);
+            case 50: return new el(50, hero, 1);
+            case 51: return new el(51, hero);
+            case 10013: return new el(10013, 1);
+            default: return null;
+        }
     }
 
     void ServeFiles()
