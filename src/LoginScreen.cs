@@ -31,24 +31,22 @@ public class LoginScreen : MonoBehaviour {
 		AppController.send(new A.el(10005));
 	}
 
-	/// <summary>Keeps the versions and logs in with the saved account.</summary>
+	/// <summary>Keeps the versions and logs in with the fields.</summary>
 	public void SaveVersion(int versionData, int versionImage){
 		this.versionData = versionData;
 		this.versionImage = versionImage;
-		A.ad.aij(A.k.aaq, A.k.aap);
+		A.ad.aij(usernameLabel.Text, passwordLabel.Text);
 	}
 
 	public void getListServer(A.eo[] servers){
 		this.servers = servers;
 	}
 
-	/// <summary>Saves the account and connects again, to the game server chosen, with the version check first.</summary>
+	/// <summary>Saves the account the hero logged in with and asks for the game servers to choose from; the server answers with packet 45.</summary>
 	public void ConnectToServerChoice(){
 		A.k.aaq = usernameLabel.Text;
 		A.k.aap = passwordLabel.Text;
-		loginSeq = 1;
-		AppController.Instance._socketClient.Close();
-		AppController.Instance.login();
+		AppController.send(new A.el(45));
 	}
 
 	/// <summary>Asks for the game's data for the hero; the server answers with packets 1000 and on.</summary>

@@ -2,10 +2,10 @@
 // the client, sends "server connected" (packet 10) with a session id, answers the login request with
 // packet 30 (result 1 and the user record built from the name sent), and prints each other request
 // (type and body). It answers the rest of the login flow with a hero named after the user: the hero
-// asked for (53), the versions (10005), the game's data (missing here: the hero, 53, follows), entering
-// the game (50, tutorial finished), choosing the hero (51) and the reset of its configuration (10013);
-// the other requests get no answer. On the next port it serves the asset bundles over http: the
-// art is missing, so every bundle is the one blank placeholder in bundles/.
+// asked for (53), the game servers (45, one), the versions (10005), the game's data (missing here: the
+// hero, 53, follows), entering the game (50, tutorial finished), choosing the hero (51) and the reset of
+// its configuration (10013); the other requests get no answer. On the next port it serves the asset
+// bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -110,6 +110,7 @@ public sealed class GameServer
         {
             case 53:
             case 1000: return new el(53, hero);
+            case 45: return new el(45, (object)new[] { new eo { evg = 1, evh = "Server 1" } });
             case 10005: return new el(10005, 1, 1);
             case 50: return new el(50, hero, 1);
             case 51: return new el(51, hero);
