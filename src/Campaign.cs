@@ -6,6 +6,13 @@ using A;
 
 public class Campaign {
 	//@part A
+	public int id;
+	public int mapId;
+	public int Level;
+	public string NameInChapter = string.Empty;
+	public string VietnameseName = string.Empty;
+	public int NumberOfStars;
+	public int star;
 
 	//@part B2
 }

@@ -13,6 +13,38 @@ public class CampaignScreen : MonoBehaviour {
 	}
 
 	//@part A
+	public static List<Campaign> listCampaigns = new List<Campaign>();
+	public static List<CampaignRua> listCampaignRuas = new List<CampaignRua>();
+	public static List<CampaignMap> listMaps = new List<CampaignMap>();
+	public static int[] listCampaignDungeonAvatarIDs = new int[0];
+	public static int currentCampaign;
+	public static int unlockMap;
+	public static int dungeonUnlock;
+	public tk2dTextMesh energyLabel;
+	public GameObject infoCard;
+
+	public void setEN(int energy){
+		energyLabel.text = energy + "";
+	}
+
+	public void setCloseInfoCard(){
+		infoCard = null;
+	}
+
+	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){
+		currentCampaign = campaign.id;
+		AppController.send(new el(100, campaign.id, canExploreMatch ? 1 : 0));
+	}
+
+	public void GoToCampaignRua(CampaignRua campaignRua, GameObject avatar){
+		currentCampaign = campaignRua.id;
+		AppController.send(new el(100, campaignRua.id, WarScreen.VSRUA));
+	}
+
+	public void GoToCampaignDungeon(int dungeonId){
+		currentCampaign = dungeonId;
+		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
+	}
 
 	//@part B2
 

@@ -6,6 +6,13 @@ using A;
 
 public class CardHeroManager {
 	//@part A
+	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
+
+	public static HeroES getHero(int heroTypeId){
+		HeroES hero;
+		heroes.TryGetValue(heroTypeId, out hero);
+		return hero;
+	}
 
 	//@part B2
 }

@@ -13,6 +13,16 @@ public class DemonScreen : MonoBehaviour {
 	}
 
 	//@part A
+	public tk2dTextMesh timeBossLabel;
+	public tk2dTextMesh timeCDLabel;
+
+	public void setTimeBoss(string time){
+		timeBossLabel.text = time;
+	}
+
+	public void setTimeCD(string time){
+		timeCDLabel.text = time;
+	}
 
 	//@part C
 }

@@ -386,4 +386,40 @@ public partial class EnergyCount : MonoBehaviour
 		// currentScreen is set last, so lastScreen above still holds the screen being left.
 		LockScene.currentScreen = levelName;
 	}
+
+	private void applyEnergy(int currentEnergy, int firstTime, int amout)
+	{
+		this.currentEnergy = currentEnergy;
+		this.energyTiming = (float)firstTime;
+		this.energyCountTime = 0f;
+		this.energyAmount = amout;
+		if (LockScene.currentScreen.Equals("MainMenuScreen"))
+		{
+			MainMenuScreen.Instance.setEN(this.currentEnergy);
+		}
+		else if (LockScene.currentScreen.Equals("CampaignScreen"))
+		{
+			CampaignScreen.Instance.setEN(this.currentEnergy);
+		}
+		else if (LockScene.currentScreen.Equals("WorldScreen"))
+		{
+			WorldScreen.Instance.setEN(this.currentEnergy);
+		}
+		else if (LockScene.currentScreen.Equals("Tuantra"))
+		{
+			Tuantra.Instance.setEN(this.currentEnergy.ToString());
+		}
+	}
+
+	private void applyTimeMine(int time, int page)
+	{
+		this.timeMineCount = (float)time;
+		this.setTextTimeMine();
+	}
+
+	private void applyTimeLoria(int time)
+	{
+		this.timeLoria = (float)time;
+		this.setTextTimeLoria();
+	}
 }

@@ -121,4 +121,20 @@ public class GodView : MonoBehaviour
 
         return value + "";
     }
+
+    public void SetGodView(int godId, int level)
+    {
+        GodInfo god = GameLogic.GameController.GetGod(godId);
+        nameLabel.text = god.getName();
+        name1Label.text = god.getName();
+        levelLabel.text = level + "";
+        Skill skill = GameLogic.GameController.GetSkill(god.skillId);
+        infoLabel.text = skill != null ? skill.getTarget() : string.Empty;
+        for (int i = 0; i < stars.Length; i++)
+        {
+            stars[i].SetActive(i < god.star);
+        }
+        spriteBg1 = LoadAssetFromAssetBundle.Instance.bundleGod.Load(godId + "3", typeof(Texture2D)) as Texture2D;
+        open.sprite = Sprite.Create(spriteBg1, new Rect(0, 0, spriteBg1.width, spriteBg1.height), new Vector2(0.5f, 0.5f), 1f);
+    }
 }

@@ -6,6 +6,12 @@ using A;
 
 public class Intro : MonoBehaviour {
 	//@part A
+	public tk2dTextMesh introLabel;
+
+	public void showIntro(string text){
+		introLabel.text = text;
+		gameObject.SetActive(true);
+	}
 
 	//@part B1
 }

@@ -13,6 +13,7 @@ public class InventorScreenScript : MonoBehaviour {
 	}
 
 	//@part A
+	public static bool moTabTrangBi;
 
 	//@part C
 }

@@ -6,6 +6,7 @@ using A;
 
 public class KingdomScreen : MonoBehaviour {
 	//@part A
+	public static CardStore gstore = new CardStore();
 
 	//@part B2
 }

@@ -26,6 +26,20 @@ public class LockScene : MonoBehaviour {
 	}
 
 	//@part A
+	public static int indexCardShare;
+	public GameObject gray;
+
+	public void SetGray(){
+		gray.SetActive(true);
+	}
+
+	public void SetTransparent(){
+		gray.SetActive(false);
+	}
+
+	public void LoadLevelBack(){
+		LoadLevel(lastScreen);
+	}
 
 	//@part B1
 

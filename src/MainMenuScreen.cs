@@ -19,6 +19,44 @@ public class MainMenuScreen : MonoBehaviour {
 	}
 
 	//@part A
+	public tk2dTextMesh energyLabel;
+	public tk2dTextMesh energyTimeLabel;
+	public tk2dTextMesh timeBossLabel;
+	public tk2dTextMesh timeMineLabel;
+	public GameObject timeMine;
+	public GameObject timeLoria;
+
+	public void setEN(int energy){
+		energyLabel.text = energy + "";
+	}
+
+	public void setEnergyTime(string time){
+		energyTimeLabel.text = time;
+	}
+
+	public void setTimeBoss(string time){
+		timeBossLabel.text = time;
+	}
+
+	public void setTimeMine(string time){
+		timeMineLabel.text = time;
+	}
+
+	public void setTimeMineEnable(){
+		timeMine.SetActive(true);
+	}
+
+	public void setTimeMineDisable(){
+		timeMine.SetActive(false);
+	}
+
+	public void setTimeLoriaEnable(){
+		timeLoria.SetActive(true);
+	}
+
+	public void setTimeLoriaDisable(){
+		timeLoria.SetActive(false);
+	}
 
 	//@part B1
 

@@ -13,6 +13,11 @@ public class PvpScreen : MonoBehaviour {
 	}
 
 	//@part A
+	public tk2dTextMesh timeLoriaLabel;
+
+	public void setTimeLoria(string time){
+		timeLoriaLabel.text = time;
+	}
 
 	//@part B1
 }

@@ -6,6 +6,32 @@ using A;
 
 public class TempData {
 	//@part A
+	public static int maxEnergys = 100;
+	public static int storeIndex;
+	public static Dictionary<int, CardData> cards = new Dictionary<int, CardData>();
+	public static Dictionary<int, GodCardData> godCards = new Dictionary<int, GodCardData>();
+
+	public static CardData getCard(int baseCardId){
+		CardData card;
+		cards.TryGetValue(baseCardId, out card);
+		return card;
+	}
+
+	public static GodCardData getGodCard(int baseCardId){
+		GodCardData god;
+		godCards.TryGetValue(baseCardId, out god);
+		return god;
+	}
+
+	/// <summary>Seconds as h:mm:ss when withHours, else mm:ss.</summary>
+	public static string convertTimeToString(float seconds, bool withHours){
+		int time = (int)seconds;
+		if (withHours)
+		{
+			return time / 3600 + ":" + (time % 3600 / 60).ToString("00") + ":" + (time % 60).ToString("00");
+		}
+		return (time / 60).ToString("00") + ":" + (time % 60).ToString("00");
+	}
 
 	//@part B2
 }

@@ -13,6 +13,11 @@ public class Tuantra : MonoBehaviour {
 	}
 
 	//@part A
+	public tk2dTextMesh energyLabel;
+
+	public void setEN(string energy){
+		energyLabel.text = energy;
+	}
 
 	//@part C
 }

@@ -1820,4 +1820,64 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         amuontBua.text = temp + (string.Empty);
         goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
     }
+
+    private void ClearList(Transform list)
+    {
+        for (var i = list.childCount - 1; i >= 0; i--) Destroy(list.GetChild(i).gameObject);
+        list.localPosition = new Vector3(0, 0, -300);
+    }
+
+    public void ShowListAllCard()
+    {
+        ClearList(listCard1Transform);
+        ClearList(listCard2Transform);
+        ClearList(listCard3Transform);
+        pageCard = 0;
+        for (var i = 0; i < listCardOrder.Count; i++)
+        {
+            var card = listCardOrder[i];
+            var cardGO = Instantiate(cardPrefab) as GameObject;
+            cardGO.name = card.code + string.Empty;
+            cardGO.transform.parent = listCard1Transform;
+            cardGO.transform.localPosition = new Vector3(-200 + i % 4 * 135 + i / 4 * 541, 0, 0);
+            var cg = cardGO.GetComponent<CardGame>();
+            cg.SetCardGameShowInEditScene1(card, A.k.imn(card.id));
+            cardGO.AddComponent<DragCardPage>();
+        }
+        LockScene.Instance.gameObject.SetActive(false);
+    }
+
+    public void ShowListAllGod()
+    {
+        ClearList(listCard1Transform);
+        ClearList(listCard2Transform);
+        ClearList(listCard3Transform);
+        pageCard = 0;
+        for (var i = 0; i < listGodOrder.Count; i++)
+        {
+            var godGO = Instantiate(godPrefab) as GameObject;
+            godGO.name = listGodOrder[i].idTeThan + string.Empty;
+            godGO.transform.parent = listCard1Transform;
+            godGO.transform.localPosition = new Vector3(-200 + i % 4 * 135 + i / 4 * 541, 0, 0);
+            godGO.GetComponent<GodGame>().SetDeckGod(listGodOrder[i]);
+            godGO.AddComponent<DragGodPage>();
+        }
+        LockScene.Instance.gameObject.SetActive(false);
+    }
+
+    public void ShowListAllItem()
+    {
+        ClearList(listItem1Transform);
+        ClearList(listItem2Transform);
+        ClearList(listItem3Transform);
+        pageItem = 0;
+        for (var i = 0; i < listItem.Count; i++)
+        {
+            var item = Instantiate(itemPrefab) as ItemUpgrade;
+            item.transform.parent = listItem1Transform;
+            item.transform.localPosition = new Vector3(-216 + i % 5 * 108 + i / 10 * 541, i % 10 < 5 ? 60 : -60, 0);
+            item.SetItem(listItem[i]);
+        }
+        LockScene.Instance.gameObject.SetActive(false);
+    }
 }

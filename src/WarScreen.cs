@@ -1875,4 +1875,107 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 	{
 		yield return new WaitForSeconds(1f);
 	}
+
+	IEnumerator SetBattle (TurnData turn)
+	{
+		if (turn == null || turn.listBattles == null)
+		{
+			yield break;
+		}
+		foreach (BattleData battle in turn.listBattles)
+		{
+			bool playerSide = battle.userId == oldGodId;
+			CardGame actor = null;
+			if (battle.index < 0)
+			{
+				yield return StartCoroutine(SetSkillGod(battle.skillId));
+			}
+			else
+			{
+				actor = (playerSide ? listCardOnTablePlayer : listCardOnTableEnemy)[battle.index];
+				yield return StartCoroutine(battle.skillId == 5 ? actor.CardAttack() : actor.CardCast());
+			}
+			bool targetPlayerSide = battle.targetUserId == oldGodId;
+			if (battle.targetIndex < 0)
+			{
+				if (battle.value >= 0)
+				{
+					yield return StartCoroutine(targetPlayerSide ? PlayerBeHit(battle.skillId, battle.value) : EnemyBeHit(battle.skillId, battle.value));
+				}
+				else
+				{
+					yield return StartCoroutine(targetPlayerSide ? ShowUpHealthPlayer(-battle.value) : ShowUpHealthEnemy(-battle.value));
+				}
+			}
+			else
+			{
+				CardGame target = (targetPlayerSide ? listCardOnTablePlayer : listCardOnTableEnemy)[battle.targetIndex];
+				if (battle.value < 0)
+				{
+					yield return StartCoroutine(target.showHealthUp(-battle.value));
+				}
+				else if (battle.skillId == 5)
+				{
+					yield return StartCoroutine(target.Hited(battle.value));
+				}
+				else
+				{
+					yield return StartCoroutine(target.Skill(hitPrefab, battle.skillId, battle.value));
+					yield return StartCoroutine(target.showHealthDam(battle.value));
+				}
+				if (target.STATUS == CardGame.CARD_ON_TABLE && target.card.dxo <= 0)
+				{
+					yield return StartCoroutine(target.MoveCardToGrave());
+				}
+			}
+			if (actor != null)
+			{
+				yield return StartCoroutine(battle.skillId == 5 ? actor.CardAttackEnd() : actor.CardCastEnd());
+			}
+		}
+	}
+
+	IEnumerator SetCast (int[] cardIndexs, bool playerSide)
+	{
+		if (cardIndexs == null)
+		{
+			yield break;
+		}
+		List<CardGame> hand = playerSide ? listCardOnHandPlayer : listCardOnHandEnemy;
+		List<CardGame> cast = new List<CardGame>();
+		foreach (int index in cardIndexs)
+		{
+			cast.Add(hand[index]);
+		}
+		foreach (CardGame c in cast)
+		{
+			yield return StartCoroutine(playerSide ? c.MoveCardToTablePlayerAuto() : c.MoveCardToTable());
+		}
+	}
+
+	IEnumerator SetShowAuto (TurnData[] listTurns)
+	{
+		foreach (TurnData turn in listTurns)
+		{
+			bool playerSide = turn.userId == oldGodId;
+			yield return StartCoroutine(SetDrawCard(turn.card, playerSide));
+			yield return StartCoroutine(SetCast(turn.cardIndexs, playerSide));
+			yield return StartCoroutine(SetBattle(turn));
+		}
+		ShowEndingVSSeq1();
+	}
+
+	IEnumerator ShowGodTrailer ()
+	{
+		godAnimation.gameObject.SetActive(true);
+		textureGod = LoadAssetFromAssetBundle.Instance.bundleGod.Load(oldGodTrailerId + "2", typeof(Texture2D)) as Texture2D;
+		god.sprite = Sprite.Create(textureGod, new Rect(0, 0, textureGod.width, textureGod.height), new Vector2(0.5f, 0.5f), 1f);
+		GodInfo godInfo = GameController.GetGod(oldGodTrailerId);
+		nameGodLabel.text = godInfo.name + " - " + GameController.GetSkill(godInfo.skillId).getTarget();
+		SetColorGodName(oldGodTrailerId);
+		iTween.MoveTo(god.gameObject, iTween.Hash("x", 640f - textureGod.width/2, "time", 1.1f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo(nameGod.gameObject, iTween.Hash("x", 0f, "time", 1.1f, "easetype", iTween.EaseType.linear));
+		yield return new WaitForSeconds (3);
+		yield return StartCoroutine(Finish_tut6());
+	}
 }

@@ -13,6 +13,16 @@ public class WorldScreen : MonoBehaviour {
 	}
 
 	//@part A
+	public tk2dTextMesh energyLabel;
+	public tk2dTextMesh energyTimeLabel;
+
+	public void setEN(int energy){
+		energyLabel.text = energy + "";
+	}
+
+	public void setEnergyTime(string time){
+		energyTimeLabel.text = time;
+	}
 
 	//@part B1
 

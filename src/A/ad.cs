@@ -7,6 +7,10 @@ namespace A {
         }
 
         //@part A
+        /// <summary>Asks for the boss card's details; the server answers with packet 659.</summary>
+        public static void alt(int cardId) {
+            AppController.send(new el(659, cardId));
+        }
 
         //@part B1
 

@@ -4,6 +4,11 @@ using System.Collections.Generic;
 namespace A {
     public class bk {
         //@part A
+        public int winnerId;
+        public int star;
+        public int exp;
+        public int silver;
+        public int failCondition;
 
         //@part C
     }

@@ -4,6 +4,33 @@ using System.Collections.Generic;
 namespace A {
     public class bq {
         //@part A
+        public int dxm;
+        public int dxl;
+        public int dxn;
+        public int dxo;
+        public int dxq;
+        public int dxr;
+        public int dxs;
+        public int dxu;
+        public int targetType;
+        public int code;
+        public int star;
+        public int type;
+        public int hpMax;
+        public int def;
+        public int isUsed;
+        public int isCreate;
+        public int uncreate;
+        public int id { get { return dxm; } set { dxm = value; } }
+        public int baseId { get { return dxl; } set { dxl = value; } }
+        public int skillId { get { return dxl; } set { dxl = value; } }
+        public int att { get { return dxn; } set { dxn = value; } }
+        public int attact { get { return dxn; } set { dxn = value; } }
+        public int atk { get { return dxn; } set { dxn = value; } }
+        public int health { get { return dxo; } set { dxo = value; } }
+        public int level { get { return dxq; } set { dxq = value; } }
+        public int costTurn { get { return dxs; } set { dxs = value; } }
+        public int unCost { get { return dxu; } set { dxu = value; } }
 
         //@part C
     }

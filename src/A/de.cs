@@ -4,6 +4,10 @@ using System.Collections.Generic;
 namespace A {
     public class de {
         //@part A
+        public int userId;
+        public bq card;
+        public int[] cardIndexs;
+        public List<BattleData> listBattles;
 
         //@part C
     }

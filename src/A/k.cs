@@ -17,6 +17,22 @@ namespace A {
         public static Color headColor;
 
         //@part A
+        public static int aam;
+        public static dc yx;
+        public static System.Collections.Generic.Dictionary<int, cb> cardSkills = new System.Collections.Generic.Dictionary<int, cb>();
+        public static System.Collections.Generic.Dictionary<int, bo> cardBases = new System.Collections.Generic.Dictionary<int, bo>();
+
+        public static cb imm(int skillId) {
+            cb skill;
+            cardSkills.TryGetValue(skillId, out skill);
+            return skill;
+        }
+
+        public static bo imn(int baseId) {
+            bo card;
+            cardBases.TryGetValue(baseId, out card);
+            return card;
+        }
 
         //@part B1
 

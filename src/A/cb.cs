@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace A {
+    public class cb {
+        public int eae;
+        public string eaf;
+
+        public string eag() {
+            return eaf;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>A campaign of the Rua series.</summary>
+public class CampaignRua {
+	public int id;
+	public int Level;
+	public string Name = string.Empty;
+	public int NumberOfStars;
+	public int star;
+}

@@ -1,0 +1,2 @@
+global using CardBase = A.bo;
+global using CardSkill = A.bo;

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using A;
+
+/// <summary>The hero's collection as the deck screen reads it: decks, owned cards and gods, and the base data they refer to.</summary>
+public class Game {
+	public static HeroData currentHero = new HeroData();
+	public static List<DeckSever> listDecks = new List<DeckSever>();
+	public static List<CardSever> inventoryCards = new List<CardSever>();
+	public static List<GodSever> inventoryGods = new List<GodSever>();
+	public static Dictionary<int, CardBase> ICards = A.k.cardBases;
+	public static Dictionary<int, GodBase> IGods = new Dictionary<int, GodBase>();
+	public static int slotCard = -1;
+	public static bool hasTutorial;
+
+	public static List<CardSever> GetInventoryCard(){
+		return new List<CardSever>(inventoryCards);
+	}
+
+	public static List<GodSever> GetInventoryGod(){
+		return new List<GodSever>(inventoryGods);
+	}
+}

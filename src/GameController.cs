@@ -1,0 +1,45 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using A;
+
+namespace GameLogic {
+	/// <summary>The match being played: its data, the turns waiting to be shown and the match settings.</summary>
+	public class GameController {
+		public static MatchData match;
+		public static MatchPlayer currentUser;
+		public static Card firstCard;
+		public static int turnCount;
+		public static TurnData playerDrawTurn;
+		public static TurnData enemyDrawTurn;
+		public static TurnData castTurn;
+		public static TurnData battleTurn;
+		public static int countCasual;
+		public static bool isTutorial;
+		public static int soundEffect = 1;
+		public static Language language = Language.Vietnamese;
+		public static string conditionInfo = string.Empty;
+		public static int bossExp;
+		public static int bossSilver;
+		public static int bossSoul;
+		public static Dictionary<int, GodInfo> gods = new Dictionary<int, GodInfo>();
+		public static Dictionary<int, Skill> skills = new Dictionary<int, Skill>();
+
+		public static CardSkill GetCardSkill(int skillId){
+			return A.k.imn(skillId);
+		}
+
+		public static GodInfo GetGod(int godId){
+			GodInfo god;
+			gods.TryGetValue(godId, out god);
+			return god;
+		}
+
+		public static Skill GetSkill(int skillId){
+			Skill skill;
+			skills.TryGetValue(skillId, out skill);
+			return skill;
+		}
+	}
+}

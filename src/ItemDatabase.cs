@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+/// <summary>The upgrade materials, found by id.</summary>
+public class ItemDatabase {
+	public static Dictionary<int, MainMaterial> materials = new Dictionary<int, MainMaterial>();
+
+	public static MainMaterial GetMainMaterialById(int id){
+		MainMaterial material;
+		materials.TryGetValue(id, out material);
+		return material;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using System.IO;
+
+/// <summary>Reads one record from a reply.</summary>
+public class ResponseHandle {
+	public static object GetObjectAtBigDataOption(BinaryReader reader, Type type){
+		return A.eh.euv(reader, type);
+	}
+}

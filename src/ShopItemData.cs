@@ -1,0 +1,5 @@
+/// <summary>An item the shop sells, at its price in gold.</summary>
+public class ShopItemData {
+	public int id;
+	public int golds;
+}

@@ -1,0 +1,4 @@
+/// <summary>The tutorial being shown.</summary>
+public class TutorialData {
+	public static int typeTutorial;
+}
