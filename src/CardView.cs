@@ -13,12 +13,36 @@ public class CardView : MonoBehaviour {
 	}
 
 	//@part A
+	public A.bq card;
+	public bool showLock;
+	public int atAdd;
+	public int hpAdd;
+	public int raceAttAdd;
+	public int raceHpAdd;
+	public tk2dTextMesh atLabel;
+	public tk2dTextMesh hpLabel;
+	public GameObject lockObject;
+
+	public void SetCardView(A.bq _card, bool _showLock){
+		SetCardView(_card, 0, 0, 0, 0, _showLock);
+	}
+
+	public void SetCardView(A.bq _card, int _atAdd, int _hpAdd, int _raceAttAdd, int _raceHpAdd, bool _showLock){
+		card = _card;
+		atAdd = _atAdd;
+		hpAdd = _hpAdd;
+		raceAttAdd = _raceAttAdd;
+		raceHpAdd = _raceHpAdd;
+		showLock = _showLock;
+		atLabel.text = "AT " + (card.dxn + atAdd);
+		hpLabel.text = "HP " + (card.dxo + hpAdd);
+		lockObject.SetActive(showLock);
+	}
 
 	//@part C
 	/// <summary>The boss's values and the skill at level 15, as the server sent them.</summary>
 	public int[] bossInfo = new int[0];
 	public int skillValue1, skillValue2;
-	public GameObject lockObject;
 
 	public void UpdateBossInfo(int bossValue1, int bossValue2, int bossValue3, int bossValue4){
 		bossInfo = new[]{ bossValue1, bossValue2, bossValue3, bossValue4 };
