@@ -90,7 +90,7 @@ public class AppController : MonoBehaviour {
 			el pack;
 			while((pack = el.read(stream)) != null){
 				var received = pack;
-				ThreadControl.QueueOnMainThread(() => packetListened(received));
+				ThreadControl.QueueOnMainThread(() => ae.packetListened(received));
 			}
 		}catch(Exception e){
 			if(!(e is IOException || e is ObjectDisposedException || e is InvalidOperationException || e is SocketException)) throw;
@@ -98,10 +98,6 @@ public class AppController : MonoBehaviour {
 		ThreadControl.QueueOnMainThread(() => {
 			if(_socketClient == client) isConnected = false;
 		});
-	}
-
-	static void packetListened(el pack){
-		Debug.Log("Read <<<<<<< " + pack.type);
 	}
 
 	/// <summary>Sends a request on the connection, in the session the server gave.</summary>

@@ -52,6 +52,12 @@ public class LockScene : MonoBehaviour {
 	//@part B2
 
 	//@part C
+	/// <summary>Opens the share panel for a card (or god) the player got; index counts the panels opened.</summary>
+	public void showFbCardShare(int cardId, int baseCardId, bool isGod, int index){
+		indexCardShare = index;
+		var share = Instantiate(Resources.Load("FbShareCard", typeof(FbShareCard))) as FbShareCard;
+		share.setCard(cardId, baseCardId, isGod);
+	}
 	/// <summary>The popup that says the ticket is bought.</summary>
 	public GameObject popupBuyTicketSuccess;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class bk {
+    public class bk : ei {
         //@part A
         public int winnerId;
         public int star;

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class bo {
+    public class bo : ei {
         //@part A
-        public int dwm;
+        public int dwi;
         public string dwo;
         public int dwn;
         public int dwp;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class bq {
+    public class bq : ei {
         //@part A
         public int dxm;
         public int dxl;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class cb {
+    public class cb : ei {
         public int eae;
         public string eaf;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class cu {
+    public class cu : ei {
         //@part A
         public int inventoryId;
         public int masterId;
@@ -12,5 +12,8 @@ namespace A {
         public int idItem { get { return inventoryId; } set { inventoryId = value; } }
 
         //@part C
+        public int ejw;
+        public int ejs { get { return inventoryId; } set { inventoryId = value; } }
+        public int ejv { get { return level; } set { level = value; } }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class de {
+    public class de : ei {
         //@part A
         public int userId;
         public bq card;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace A {
-    public class dt {
+    public class dt : ei {
         //@part A
 
         //@part C

@@ -86,6 +86,15 @@ namespace A {
             skillValue = value;
         }
 
+        public static void abr(int cardId, int value, int extra) {
+            abr(new[] { cardId }, value, extra);
+        }
+
+        public static void abr(int[] cardIds, int value, int extra) {
+            cards.RemoveAll(card => System.Array.IndexOf(cardIds, card.id) >= 0);
+            cardValue = value;
+        }
+
         public static void abu(int skillId, int value, int extra) {
             abu(new[] { skillId }, value, extra);
         }

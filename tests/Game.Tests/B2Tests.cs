@@ -6,11 +6,6 @@ using Xunit;
 
 public class B2Tests : Online, IDisposable
 {
-    void Connect()
-    {
-        AppController.Instance.login();
-        Assert.True(AppController.Instance.isConnected);
-    }
 
     public new void Dispose()
     {

@@ -6,11 +6,6 @@ public class ConnectionTests : Online
 {
     static ThongBao Box { get { return ThongBao.Instance; } }
 
-    void Connect()
-    {
-        AppController.Instance.login();
-        Assert.True(AppController.Instance.isConnected);
-    }
 
     [Fact]
     public void ThongBaoShowsEachPromptAndItsButtonsReachTheirMethods()

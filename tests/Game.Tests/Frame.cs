@@ -44,6 +44,8 @@ public abstract class Online : Frame, System.IDisposable
     public void Dispose()
     {
         AppController.Instance?._socketClient?.Close();
+        AppController.Instance?.app?.Join(2000);
+        EngineLoop.Step(0.02f);
         server.Stop();
     }
 
@@ -66,6 +68,17 @@ public abstract class Online : Frame, System.IDisposable
             EngineLoop.Step(0.02f);
             System.Threading.Thread.Sleep(2);
         }
+    }
+
+    /// <summary>Connects and logs in with the login screen's fields, as a player does, then forgets the login's requests.</summary>
+    protected void Connect(string user = "Me")
+    {
+        LoginScreen.loginSeq = 0;
+        LoginScreen login = EngineLoop.Spawn<LoginScreen>();
+        login.usernameLabel.Text = user;
+        AppController.Instance.login();
+        Until(() => login.servers.Length > 0);
+        while (server.requests.TryTake(out A.el _)) { }
     }
 
     /// <summary>The next request the server stand-in received.</summary>

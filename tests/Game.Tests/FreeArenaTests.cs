@@ -6,8 +6,7 @@ public class FreeArenaTests : Online
 {
     public FreeArenaTests()
     {
-        AppController.Instance.login();
-        A.k.ze.heroName = "Me";
+        Connect();
         MessageLogs.logFreeArenas.Clear();
         MessageLogs.logFreeArenaChampions.Clear();
     }

@@ -8,8 +8,7 @@ public class WarClanTests : Online
     /// <summary>The clan war screen as its scene holds it, entered from PvP, the player's hero named Me.</summary>
     WarClanScreen Screen()
     {
-        AppController.Instance.login();
-        A.k.ze.heroName = "Me";
+        Connect();
         LockScene.lastScreen = "PvpScreen";
         GameData.soundOn = 0;
         EngineLoop.Spawn("EnergyCount", typeof(EnergyCount));
