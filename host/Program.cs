@@ -57,7 +57,11 @@ public static class Program
             case "": return true;
             case "quit": return false;
             case "frames":
-                for (int i = int.Parse(arg); i > 0; i--) EngineLoop.Step(Step);
+                for (int i = int.Parse(arg); i > 0; i--)
+                {
+                    EngineLoop.Step(Step);
+                    Thread.Sleep((int)(Step * 1000));
+                }
                 return true;
             case "show": Show(); return true;
             case "tap":
