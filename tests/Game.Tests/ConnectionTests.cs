@@ -79,14 +79,16 @@ public class ConnectionTests : Online
         Box.ShowInfoReconnect("lost", "Again", "Exit");
         Assert.False(AppController.Instance._socketClient.Connected);
         Until(() => !AppController.Instance.isConnected);
+        A.k.yu = null;
         Box.button1.SimulateClick();
-        Until(() => server.connections == 2 && LoginScreen.Instance != null);
+        Until(() => server.connections == 2 && A.k.yu != null);
         Assert.Equal("LoginScreen", LockScene.currentScreen);
 
         LockScene.Instance.LoadLevel("MainMenuScreen");
         Box.ShowInfoReconnect("lost", "Again", "Exit");
+        A.k.yu = null;
         Box.button1.SimulateClick();
-        Until(() => server.connections == 3);
+        Until(() => server.connections == 3 && A.k.yu != null);
         Assert.Equal(2, LoginScreen.loginSeq);
         Assert.False(Box.gameObject.activeSelf);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
