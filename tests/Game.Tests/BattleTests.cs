@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Scene pieces the part-A screens need: bundles, base data and the card prefab.</summary>
+static class Scene
+{
+    public static void Bundles()
+    {
+        AssetBundle b = AssetBundle.CreateFromMemoryImmediate(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.AppContext.BaseDirectory, "bundles", "placeholder.bundle")));
+        var l = LoadAssetFromAssetBundle.Instance;
+        l.bundle = l.bundleGod = l.bundleItem = l.bundleSound = l.bundleSkill = b;
+        DataGameLogic.Instance.items[24] = new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 };
+    }
+
+    public static A.bo Base(int id, int cost = 1)
+    {
+        A.bo b = new A.bo { dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        A.k.cardBases[id] = b;
+        return b;
+    }
+
+    public static GameObject CardPrefab()
+    {
+        CardGame c = Resources.Load<CardGame>("CardGame");
+        if (c.stars == null)
+        {
+            c.gameObject.AddComponent<BoxCollider>();
+            c.stars = Enumerable.Range(0, 5).Select(i => new GameObject("star")).ToArray();
+            c.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
+            c.preCard = null;
+        }
+        return c.gameObject;
+    }
+
+    public static GodGame GodPrefab()
+    {
+        GodGame g = Resources.Load<GodGame>("GodGame");
+        if (g.stars == null) { g.gameObject.AddComponent<BoxCollider>(); g.stars = new[] { new GameObject("star") }; }
+        return g;
+    }
+
+    public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }
+}
+
+public class BattleTests : Online
+{
+    WarScreen war;
+
+    void Open(int type, params A.de[] turns)
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        Scene.Base(7);
+        Scene.Base(8);
+        EngineLoop.Spawn<SoundManager>();
+        GameController.soundEffect = 0;
+        GameController.turnCount = 0;
+        GameController.currentUser = new MatchPlayer { userId = 1 };
+        GameController.match = new MatchData
+        {
+            type = type, winnerId = 1, listTurns = turns.ToList(),
+            player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },
+            player2 = new MatchPlayer { userId = 2, username = "foe", healthPoints = 20 },
+            deckGodPlayer1 = new[] { new GodDeck { godId = 3 } },
+        };
+        GameController.firstCard = Scene.Card(7, 3, 5);
+        GameObject go = new GameObject("WarScreen");
+        go.SetActive(false);
+        war = go.AddComponent<WarScreen>();
+        war.listCardOnHandPlayer = new List<CardGame>();
+        war.listCardOnHandEnemy = new List<CardGame>();
+        war.listCardOnTablePlayer = new List<CardGame>();
+        war.listCardOnTableEnemy = new List<CardGame>();
+        war.cardPrefab = Scene.CardPrefab();
+        war.godPrefab = Scene.GodPrefab();
+        war.hitPrefab = Resources.Load<SkillGame>("SkillGame");
+        war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
+        war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
+        EngineLoop.FillFields(war, go.transform);
+        war.rewardGroup.AddComponent<tk2dSlicedSprite>();
+        war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
+        war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
+        war.turnLabel.text = "0";
+        war.groupEnding.SetActive(false);
+        go.SetActive(true);
+    }
+
+    static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
+    {
+        return new A.de { userId = user, card = card, cardIndexs = cast, listBattles = battles.ToList() };
+    }
+
+    static BattleData Hit(int user, int index, int skill, int targetUser, int target, int value)
+    {
+        return new BattleData { userId = user, index = index, skillId = skill, targetUserId = targetUser, targetIndex = target, value = value };
+    }
+
+    [Fact]
+    public void AReplayPlaysItsTurnsToTheEnding()
+    {
+        Open(WarScreen.REPLAY,
+            Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
+            Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
+            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)));
+        Run(60);
+        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Assert.True(war.groupEnding.activeSelf);
+        CardGame mine = war.listCardOnTablePlayer[0];
+        Assert.Equal(4, mine.card.dxo);
+        Assert.Equal(CardGame.CARD_ON_TABLE, mine.STATUS);
+        Assert.Equal(new[] { 8 }, war.listCardDieEnemy.Select(c => c.card.dxm));
+        Assert.Equal(0, war.listCardDieEnemy[0].card.dxo);
+        Assert.Equal(19, war.healthPlayer);
+        Assert.Equal("19/20", war.healthPlayerLabel.text);
+        Assert.Equal("3", war.turnLabel.text);
+        Assert.True(war.groupEndingWin.activeSelf);
+        Assert.Equal("Bạn đã chiến thắng trước foe", war.labelEndingInfo.text);
+    }
+}
