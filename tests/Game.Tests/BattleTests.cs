@@ -84,6 +84,7 @@ public class BattleTests : Online
         war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
         war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
         war.turnLabel.text = "0";
+        war.lockTutorial = null;
         war.groupEnding.SetActive(false);
         go.SetActive(true);
     }
@@ -118,5 +119,59 @@ public class BattleTests : Online
         Assert.Equal("3", war.turnLabel.text);
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal("Bạn đã chiến thắng trước foe", war.labelEndingInfo.text);
+    }
+
+    [Fact]
+    public void AMultiplayerMatchBuffersTurnsByParityAndSendsTheMoves()
+    {
+        Open(WarScreen.MULTI);
+        Run(1);
+        CardGame first = war.listCardOnHandPlayer.Single();
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = first.gameObject });
+        Run(1);
+        war.Attack();
+        A.el attack = Request();
+        Assert.Equal(103, attack.type);
+        Assert.Equal(new[] { 0 }, A.eh.izd(attack.getBody()));
+        Assert.Empty(war.listCardOnHandPlayer);
+
+        war.Battle(Turn(1, null, null));
+        Assert.Equal(1, GameController.turnCount);
+        war.DrawCard(Scene.Card(8, 4, 6));
+        war.Cast(new[] { 0 });
+        war.Battle(Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4)));
+        Run(1);
+        Assert.Single(war.listCardOnHandEnemy);
+        Assert.Empty(war.listCardOnTableEnemy);
+        war.DrawCard(Scene.Card(7, 3, 5));
+        Run(5);
+        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Assert.Equal(8, war.listCardOnTableEnemy.Single().card.dxm);
+        Assert.Equal("16/20", war.healthPlayerLabel.text);
+        Assert.Single(war.listCardOnHandPlayer);
+        Assert.Null(GameController.castTurn);
+
+        war.Auto();
+        Assert.Equal(109, Request().type);
+        Assert.True(war.auto);
+    }
+
+    [Fact]
+    public void FinishShowsTheRewardAndAddsTheCampaignStars()
+    {
+        var campaign = new Campaign { id = 9, mapId = 2, star = 1 };
+        var map = new CampaignMap { id = 2, star = 4 };
+        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
+        CampaignScreen.listMaps = new List<CampaignMap> { map };
+        CampaignScreen.currentCampaign = 9;
+        Open(WarScreen.VSBOT);
+        Run(1);
+        war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Run(1);
+        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Assert.Equal(3, campaign.star);
+        Assert.Equal(6, map.star);
+        Assert.True(war.groupEndingWin.activeSelf);
+        Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
     }
 }
