@@ -15,7 +15,6 @@ namespace A {
         public int targetType;
         public int code;
         public int star;
-        public int type;
         public int hpMax;
         public int def;
         public int isUsed;
@@ -31,6 +30,7 @@ namespace A {
         public int level { get { return dxq; } set { dxq = value; } }
         public int costTurn { get { return dxs; } set { dxs = value; } }
         public int unCost { get { return dxu; } set { dxu = value; } }
+        public int type { get { return dxr; } set { dxr = value; } }
 
         //@part C
     }

@@ -25,10 +25,10 @@ static class Scene
     public static GameObject CardPrefab()
     {
         CardGame c = Resources.Load<CardGame>("CardGame");
-        if (c.stars == null)
+        if (c.GetComponent<BoxCollider>() == null)
         {
             c.gameObject.AddComponent<BoxCollider>();
-            c.stars = Enumerable.Range(0, 5).Select(i => new GameObject("star")).ToArray();
+            c.stars = Enumerable.Range(0, 5).Select(i => Asset<tk2dSprite>(c, "star").gameObject).ToArray();
             c.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
             c.preCard = null;
         }
@@ -38,8 +38,16 @@ static class Scene
     public static GodGame GodPrefab()
     {
         GodGame g = Resources.Load<GodGame>("GodGame");
-        if (g.stars == null) { g.gameObject.AddComponent<BoxCollider>(); g.stars = new[] { new GameObject("star") }; }
+        if (g.GetComponent<BoxCollider>() == null) { g.gameObject.AddComponent<BoxCollider>(); g.stars = new[] { Asset<tk2dSprite>(g, "star").gameObject }; }
         return g;
+    }
+
+    /// <summary>A part of a prefab, kept with it from test to test.</summary>
+    static T Asset<T>(Component prefab, string name) where T : Component
+    {
+        T part = new GameObject(name).AddComponent<T>();
+        part.transform.parent = prefab.transform;
+        return part;
     }
 
     public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }

@@ -1,0 +1,183 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DeckTests : Online
+{
+    EditDeckScreen deck;
+
+    static A.bq Owned(int id, int baseId) { return new A.bq { dxm = id, dxl = baseId, dxn = 2, hpMax = 5, dxo = 5 }; }
+
+    void Open()
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        Scene.Base(1, 2);
+        Scene.Base(2, 3);
+        Scene.Base(3, 4);
+        GodDatabase.gods[5] = new God { id = 5, star = 1 };
+        GodDatabase.gods[6] = new God { id = 6, star = 1 };
+        Game.inventoryCards = new List<A.bq> { Owned(11, 1), Owned(12, 2), Owned(13, 3) };
+        Game.inventoryGods = new List<God> { new God { id = 5 }, new God { id = 6 } };
+        Game.listDecks = new List<DeckSever>
+        {
+            new DeckSever { id = 1, listCard = { Game.inventoryCards[0] }, listGod = { new GodDeck { godId = 5 } } },
+            new DeckSever { id = 2 },
+        };
+        Game.slotCard = -1;
+        EditDeckScreen.deckId = 1;
+        EditDeckScreen.deckLimit = 6;
+        EditDeckScreen.godLimit = 2;
+        EditDeckScreen.limitCost = 5;
+        LockScene.currentScreen = "EditDeckScreen";
+        GameObject go = new GameObject("EditDeckScreen");
+        go.SetActive(false);
+        deck = go.AddComponent<EditDeckScreen>();
+        deck.cardPrefab = Scene.CardPrefab();
+        deck.godPrefab = Scene.GodPrefab().gameObject;
+        deck.radio = Resources.Load<tk2dUIToggleButton>("tk2dUIToggleButton");
+        deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Frame_Child(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
+        deck.listTapCardEditsPart2 = Enumerable.Range(0, 12).Select(i => EngineLoop.Spawn<TapCardEdit>()).ToArray();
+        deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
+        EngineLoop.FillFields(deck, go.transform);
+        deck.lockTutorial = null;
+        deck.avatar.gameObject.AddComponent<tk2dSprite>();
+        deck.deckGroup.AddNewToggleButtons(new[] { EngineLoop.Spawn<tk2dUIToggleButton>(), EngineLoop.Spawn<tk2dUIToggleButton>() });
+        deck.deckGroup.sendMessageTarget = go;
+        deck.deckGroup.SendMessageOnChangeMethodName = "ChoiceDeck";
+        go.SetActive(true);
+        EngineLoop.Step(0.02f);
+    }
+
+    static tk2dSprite Frame_Child(tk2dSprite slot)
+    {
+        new GameObject("lock").transform.parent = slot.transform;
+        return slot;
+    }
+
+    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+
+    CardGame Page(int id) { return deck.listCard1Transform.FindChild(id + "").GetComponent<CardGame>(); }
+
+    [Fact]
+    public void CardsGoInAndOutOfTheDeckWithinTheCostLimitAndTheSaveRebuildsIt()
+    {
+        Open();
+        Assert.Equal("2/5", deck.currentCostLabel.text);
+        deck.GoToEditDeck();
+        EngineLoop.Step(0.02f);
+        Assert.True(Page(11).isGray);
+        Tap(Page(12));
+        Assert.Equal("5/5", deck.currentCostLabel.text);
+        Tap(Page(13));
+        Assert.Equal("9/5", deck.currentCostLabel.text);
+        Assert.Equal(Color.red, deck.currentCostLabel.color);
+        deck.EditCard();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel46"), ThongBao.Instance.label.text);
+
+        Tap(deck.listCardGameInCurrentDeckPart2[2]);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("5/5", deck.currentCostLabel.text);
+        Assert.False(Page(13).isGray);
+        deck.EditCard();
+        A.el save = Request();
+        Assert.Equal(1007, save.type);
+        var body = Body(save);
+        Assert.Equal(1, body.ReadInt32());
+        Assert.Equal(new[] { 11, 12 }, A.eh.izf(body));
+
+        deck.SetResultUpdateCard(1);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { 11, 12 }, Game.listDecks[0].listCard.Select(c => c.id));
+        Assert.True(deck.editDeckPart1.activeSelf);
+        Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
+    }
+
+    [Fact]
+    public void GodsGoIntoTheDeckAndTheSaveRebuildsItsGods()
+    {
+        Open();
+        deck.GoToEditGod();
+        EngineLoop.Step(0.02f);
+        Tap(deck.listCard1Transform.FindChild("6").GetComponent<GodGame>());
+        deck.EditCard();
+        A.el save = Request();
+        Assert.Equal(708, save.type);
+        var body = Body(save);
+        Assert.Equal(1, body.ReadInt32());
+        Assert.Equal(new[] { 5, 6 }, A.eh.izf(body));
+        deck.SetResultUpdateGod(1);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { 5, 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
+    }
+
+    [Fact]
+    public void TheServersDecksReplaceTheShownOnesAndAnotherDeckIsChosenThroughTheServer()
+    {
+        Open();
+        var other = new DeckSever { id = 2, listCard = { Owned(13, 3), Owned(14, 1) } };
+        byte[] reply = A.eh.write(1, 8, 7, 2, 2, new List<DeckSever> { Game.listDecks[0], other }, 0, 35, 0, 0);
+        deck.CheckUnlockSlotCard(reply);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(7, EditDeckScreen.deckLimit);
+        Assert.Equal(new[] { 14, 13 }, Game.listDecks[1].listCard.Select(c => c.id));
+        Assert.Equal((3, 5), (EditDeckScreen.raceAttAdd, EditDeckScreen.raceHpAdd));
+        Assert.Equal("2/8", deck.currentCostLabel.text);
+        Run(1);
+        Assert.Equal(7, Game.slotCard);
+        Assert.NotEqual("lock", deck.listSlotCardEditsPart1[6].transform.GetChild(0).name);
+
+        deck.deckGroup.SelectedIndex = 1;
+        Assert.Equal("6/8", deck.currentCostLabel.text);
+        deck.GoToEditDeck();
+        EngineLoop.Step(0.02f);
+        ThongBao.Instance.button1.SimulateClick();
+        A.el select = Request();
+        Assert.Equal(1025, select.type);
+        Assert.Equal(2, Body(select).ReadInt32());
+        deck.ResultSelectDeck();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(2, EditDeckScreen.deckId);
+        Assert.True(deck.editDeckPart2.activeSelf);
+    }
+
+    [Fact]
+    public void ChosenCardsAreDiscardedInBatches()
+    {
+        Open();
+        deck.GoToEditDeck();
+        for (int id = 1; id <= 2500; id++) deck.ChoiceCardOrGodToDestroy(id, true);
+        deck.TeCardProcess();
+        Assert.Equal(1000, A.eh.izd(Request().getBody()).Length);
+        deck.TeCardProcessContinues(1000);
+        EngineLoop.Step(0.02f);
+        int[] second = A.eh.izd(Request().getBody());
+        Assert.Equal((1000, 1001), (second.Length, second[0]));
+        Assert.Equal("1000/2500", deck.processText.text);
+        deck.TeCardProcessContinues(1000);
+        EngineLoop.Step(0.02f);
+        int[] third = A.eh.izd(Request().getBody());
+        Assert.Equal((500, 2001), (third.Length, third[0]));
+        deck.TeCardProcessContinues(500);
+        Run(0.1f);
+        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Assert.Contains("2500", ThongBao.Instance.label.text);
+        Assert.False(deck.processGroup.activeSelf);
+    }
+
+    [Fact]
+    public void NextAndPreviousPageMoveThroughTheCards()
+    {
+        Open();
+        Game.inventoryCards = Enumerable.Range(20, 12).Select(i => Owned(i, 1)).ToList();
+        deck.GoToEditDeck();
+        deck.SendMessage("NextPageCard");
+        Run(0.5f);
+        Assert.Equal(1, deck.pageCard);
+        deck.SendMessage("PrePageCard");
+        Run(0.5f);
+        Assert.Equal(0, deck.pageCard);
+    }
+}
