@@ -50,6 +50,8 @@ static class Scene
         return part;
     }
 
+    public static void NoErrors() { Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors)); }
+
     public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }
 }
 
@@ -115,7 +117,7 @@ public class BattleTests : Online
             Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
             Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)));
         Run(60);
-        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Scene.NoErrors();
         Assert.True(war.groupEnding.activeSelf);
         CardGame mine = war.listCardOnTablePlayer[0];
         Assert.Equal(4, mine.card.dxo);
@@ -153,7 +155,7 @@ public class BattleTests : Online
         Assert.Empty(war.listCardOnTableEnemy);
         war.DrawCard(Scene.Card(7, 3, 5));
         Run(5);
-        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Scene.NoErrors();
         Assert.Equal(8, war.listCardOnTableEnemy.Single().card.dxm);
         Assert.Equal("16/20", war.healthPlayerLabel.text);
         Assert.Single(war.listCardOnHandPlayer);
@@ -176,7 +178,7 @@ public class BattleTests : Online
         Run(1);
         war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
         Run(1);
-        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Scene.NoErrors();
         Assert.Equal(3, campaign.star);
         Assert.Equal(6, map.star);
         Assert.True(war.groupEndingWin.activeSelf);

@@ -93,6 +93,7 @@ public class DeckTests : Online
         Assert.Equal(new[] { 11, 12 }, Game.listDecks[0].listCard.Select(c => c.id));
         Assert.True(deck.editDeckPart1.activeSelf);
         Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
+        Scene.NoErrors();
     }
 
     [Fact]
@@ -111,6 +112,7 @@ public class DeckTests : Online
         deck.SetResultUpdateGod(1);
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { 5, 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
+        Scene.NoErrors();
     }
 
     [Fact]
@@ -141,6 +143,7 @@ public class DeckTests : Online
         EngineLoop.Step(0.02f);
         Assert.Equal(2, EditDeckScreen.deckId);
         Assert.True(deck.editDeckPart2.activeSelf);
+        Scene.NoErrors();
     }
 
     [Fact]
@@ -162,9 +165,10 @@ public class DeckTests : Online
         Assert.Equal((500, 2001), (third.Length, third[0]));
         deck.TeCardProcessContinues(500);
         Run(0.1f);
-        Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors));
+        Scene.NoErrors();
         Assert.Contains("2500", ThongBao.Instance.label.text);
         Assert.False(deck.processGroup.activeSelf);
+        Scene.NoErrors();
     }
 
     [Fact]
@@ -179,5 +183,6 @@ public class DeckTests : Online
         deck.SendMessage("PrePageCard");
         Run(0.5f);
         Assert.Equal(0, deck.pageCard);
+        Scene.NoErrors();
     }
 }
