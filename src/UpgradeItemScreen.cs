@@ -1841,7 +1841,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             cardGO.transform.parent = listCard1Transform;
             cardGO.transform.localPosition = new Vector3(-200 + i % 4 * 135 + i / 4 * 541, 0, 0);
             var cg = cardGO.GetComponent<CardGame>();
-            cg.SetCardGameShowInEditScene1(card, A.k.imn(card.id));
+            cg.SetCardGameShowInEditScene1(card, A.k.imn(card.baseId));
             cardGO.AddComponent<DragCardPage>();
         }
         LockScene.Instance.gameObject.SetActive(false);

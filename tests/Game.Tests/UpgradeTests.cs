@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class UpgradeTests : Online
+{
+    UpgradeItemScreen up;
+
+    static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
+
+    void Open()
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        Scene.Base(7);
+        GodDatabase.gods[5] = new God { id = 5, star = 1 };
+        ItemDatabase.materials[40] = new MainMaterial { id = 40 };
+        DataMaster.instance.tutorialSteps[0] = 1;
+        DataDeck.instance.cards = new List<A.bq>
+        {
+            new A.bq { dxm = 7, dxl = 7, code = 71, dxq = 3 },
+            new A.bq { dxm = 7, dxl = 7, code = 72, dxq = 15 },
+        };
+        DataDeck.instance.gods = new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } };
+        GodDatabase.gods[6] = GodDatabase.gods[8] = GodDatabase.gods[5];
+        LockScene.currentScreen = "UpgradeItemScreen";
+        GameObject go = new GameObject("UpgradeItemScreen");
+        go.SetActive(false);
+        up = go.AddComponent<UpgradeItemScreen>();
+        up.cardPrefab = Scene.CardPrefab();
+        up.godPrefab = Scene.GodPrefab().gameObject;
+        up.itemPrefab = Resources.Load<ItemUpgrade>("ItemUpgrade");
+        up.statusUpgradePrefab = Resources.Load<StatusUpgrade>("StatusUpgrade");
+        up.listBtCuongHoa = new[] { new GameObject("b0"), new GameObject("b1"), new GameObject("b2") };
+        up.nguyenLieuLabel = Many<tk2dTextMesh>(3);
+        up.nguyenLieu1Label = Many<tk2dTextMesh>(3);
+        up.nguyenLieuBg = Many<tk2dSprite>(3);
+        up.listLevelItemLabel = Many<tk2dTextMesh>(6);
+        up.listLevelItemBG = Many<tk2dSprite>(6);
+        EngineLoop.FillFields(up, go.transform);
+        up.godChoice1 = up.godChoice2 = up.godChoice3 = up.godCurrent1 = up.godCurrent2 = up.godCurrent3 = null;
+        up.cardChoice1 = up.cardChoice2 = up.cardCurrent1 = up.cardCurrent2 = null;
+        up.itemChoice = up.itemCurrent = null;
+        up.tabGroup.AddNewToggleButtons(Many<tk2dUIToggleButton>(4));
+        go.SetActive(true);
+        EngineLoop.Step(0.02f);
+        Scene.NoErrors();
+        Assert.Equal(2, Body(Request()).ReadInt32());
+    }
+
+    void Tab(int tab)
+    {
+        up.tabGroup.SelectedIndex = tab;
+        up.ChoiceTab();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(tab + 1, Body(Request()).ReadInt32());
+    }
+
+    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+
+    T Listed<T>(string name) where T : Component { return up.listCard1Transform.FindChild(name).GetComponent<T>(); }
+
+    [Fact]
+    public void ACardIsLevelledUpWithItsMaterialAndTheCapIsRefused()
+    {
+        Open();
+        up.ShowNguyenThach(10);
+        EngineLoop.Step(0.02f);
+        Tap(Listed<CardGame>("72"));
+        EngineLoop.Step(0.02f);
+        Assert.Equal("Bài quá giới hạn nâng cấp", ThongBao.Instance.label.text);
+
+        Tap(Listed<CardGame>("71"));
+        A.el require = Request();
+        Assert.Equal((705, 71), (require.type, Body(require).ReadInt32()));
+        up.ShowNguyenThachToUpgrade(4, 300);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("10/4", up.nguyenThachLabel.text);
+        Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 300, up.costLabel.text);
+        up.SendMessage("UpgradeCard");
+        A.el upgrade = Request();
+        Assert.Equal((702, 71), (upgrade.type, Body(upgrade).ReadInt32()));
+        up.UpgradeCardSuccess(1);
+        Run(1);
+        Scene.NoErrors();
+        Assert.Equal(4, DataDeck.instance.cards[0].level);
+        Assert.Equal("6", up.nguyenLieuLabel[0].text);
+    }
+
+    [Fact]
+    public void ThreeGodsAreMergedIntoTheFirst()
+    {
+        Open();
+        Tab(3);
+        foreach (string god in new[] { "5", "6", "8" })
+        {
+            Tap(Listed<GodGame>(god));
+            EngineLoop.Step(0.02f);
+        }
+        Assert.True(up.listBtCuongHoa[2].activeSelf);
+        up.SendMessage("CreatCard");
+        var body = Body(Request());
+        Assert.Equal(new[] { 5, 6, 8 }, new[] { body.ReadInt32(), body.ReadInt32(), body.ReadInt32() });
+        up.UpgradeGodSuccess(1);
+        Run(1.5f);
+        Scene.NoErrors();
+        Assert.Equal(2, up.listGod.Single().level);
+        Assert.Equal(1, up.listCard1Transform.childCount);
+    }
+
+    [Fact]
+    public void AnItemIsPricedUpgradedAndHammersAreBought()
+    {
+        Open();
+        Tab(0);
+        var item = new A.cu { inventoryId = 30, main_material_item_id = 40, level = 5 };
+        up.ShowListAllItem(new List<A.cu> { item }, new Dictionary<int, int> { { 0, 9 }, { 1, 9 }, { 2, 1 } }, 2);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("2/4", up.missLabel.text);
+        Tap(up.listItem1Transform.GetChild(0).GetComponent<ItemUpgrade>());
+        A.el price = Request();
+        Assert.Equal((711, 30), (price.type, Body(price).ReadInt32()));
+        up.ShowPriceUpdateItem(2, 3, 1, 500);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
+        Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 500, up.costLabel.text);
+
+        up.SendMessage("UpgradeItem");
+        var body = Body(Request());
+        Assert.Equal(new[] { 30, 0 }, new[] { body.ReadInt32(), body.ReadInt32() });
+        up.UpgradeItemSuccess(-1);
+        EngineLoop.Step(0.02f);
+        Assert.Equal(4, item.level);
+        Assert.Equal("3/4", up.missLabel.text);
+        Assert.Equal(-1, Object.FindObjectOfType<StatusUpgrade>().status);
+        Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
+        Assert.Equal(711, Request().type);
+
+        up.amuontBua.text = "2";
+        up.SendMessage("BuyBua");
+        A.el buy = Request();
+        Assert.Equal((712, 2), (buy.type, Body(buy).ReadInt32()));
+        up.BuyBuaSuccess(1);
+        Assert.Equal("3", up.nguyenLieuLabel[2].text);
+        Scene.NoErrors();
+    }
+}
