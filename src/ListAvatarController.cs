@@ -10,7 +10,7 @@ public class ListAvatarController : MonoBehaviour {
 	public List<int> listCardId = new List<int>();
 	public int pageAvatar;
 	public int type;
-	public DragAvatar choice;
+	public DragAvatar choice { get; private set; }
 
 	public void ChoiceAvatar(DragAvatar avatar){
 		if (choice != null && choice != avatar)

@@ -1,0 +1,198 @@
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+
+public class WidgetTests : Online
+{
+    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+
+    static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
+
+    [Fact]
+    public void ACampaignEntryShowsItsCampaignAndATapAsksForItsMatch()
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        DataGameLogic.Instance.items[161] = new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 };
+        EngineLoop.Spawn<CampaignScreen>();
+        CampaignGame entry = EngineLoop.Spawn<CampaignGame>();
+        entry.stars = Many<tk2dSprite>(3);
+        entry.SetCampaign(new Campaign { id = 4, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", NumberOfStars = 2 }, true, false, 9);
+        Assert.Equal("Ai.Rung", entry.nameLabel.text);
+        Assert.Equal("2", entry.gameObject.name);
+        Tap(entry);
+        A.el ask = Request();
+        Assert.Equal((100, 4), (ask.type, Body(ask).ReadInt32()));
+        Assert.Equal(4, CampaignScreen.currentCampaign);
+
+        CampaignGame locked = EngineLoop.Spawn<CampaignGame>();
+        locked.stars = entry.stars;
+        locked.grayMaterial = entry.avatar.material;
+        locked.SetCampaignRua(new CampaignRua { id = 5, Name = "Rua" }, false, 9);
+        locked.GoToMatch();
+        CampaignScreen.listCampaignDungeonAvatarIDs = new[] { 161 };
+        CampaignGame dungeon = EngineLoop.Spawn<CampaignGame>();
+        dungeon.stars = entry.stars;
+        dungeon.SetCampaignDungeon("Hang", 0);
+        dungeon.GoToMatch();
+        var body = Body(Request());
+        Assert.Equal(new[] { 0, WarScreen.VSDUNGEON }, new[] { body.ReadInt32(), body.ReadInt32() });
+        Assert.Equal("Hang", dungeon.nameLabel.text);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void ATappedGodIconOpensItsViewWhichATapCloses()
+    {
+        Scene.Bundles();
+        GameController.gods[3] = new GodInfo { id = 3, name = "Than", star = 2, skillId = 8 };
+        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        GodView view = Resources.Load<GodView>("GodView");
+        view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
+        GodGame god = EngineLoop.Spawn<GodGame>();
+        god.gameObject.AddComponent<BoxCollider>();
+        god.godViewPrefab = view;
+        god.SetDeckGodIcon(new GodDeck { godId = 3, level = 4 });
+        Tap(god);
+        GodView shown = GodView.Instance;
+        Assert.Equal(new[] { "Than", "4", "all" }, new[] { shown.nameLabel.text, shown.levelLabel.text, shown.infoLabel.text });
+        Assert.Equal(new[] { true, true, false }, shown.stars.Select(s => s.activeSelf));
+        Tap(shown);
+        EngineLoop.Step(0.02f);
+        Assert.Null(GodView.Instance);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void ASharedCardGoesToThePublisherAndItsMissionIsSent()
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        TempData.cards[3] = new CardData { name = "Kiem", star = 2, rectWidth = 50, rectHeight = 50 };
+        TempData.godCards[6] = new GodCardData { name = "Than", star = 1 };
+        FbShareCard share = EngineLoop.Spawn<FbShareCard>();
+        share.stars = Many<tk2dSprite>(5);
+        foreach (var s in share.stars) s.gameObject.SetActive(false);
+        share.setCard(12, 3, false);
+        Assert.EndsWith("Kiem", share.fbDes1.text);
+        Assert.Equal(2, share.stars.Count(s => s.gameObject.activeSelf));
+        share.textInput.Text = "look";
+        share.fbShare();
+        Assert.Equal("look", SGNSDK.Instance.sharePhotoMessage);
+        var action = Body(Request());
+        Assert.Equal(new[] { 12, 1 }, new[] { action.ReadInt32(), action.ReadInt32() });
+        A.el mission = Request();
+        Assert.Equal((1034, 12), (mission.type, Body(mission).ReadInt32()));
+
+        FbShareCard god = EngineLoop.Spawn<FbShareCard>();
+        god.stars = share.stars;
+        god.setCard(13, 6, true);
+        Assert.EndsWith("Than", god.fbDes1.text);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void AnAvatarIsChosenByTapAndTheListPagesByDrag()
+    {
+        Scene.Bundles();
+        ListAvatarController list = EngineLoop.Spawn<ListAvatarController>();
+        list.type = 1;
+        list.listCardId = Enumerable.Range(0, 20).ToList();
+        DragAvatar a = EngineLoop.Spawn<DragAvatar>();
+        DragAvatar b = EngineLoop.Spawn<DragAvatar>();
+        foreach (DragAvatar d in new[] { a, b })
+        {
+            d.avatar.gameObject.AddComponent<tk2dSprite>();
+            d.SetAvatar(24, list);
+            d.khungChoice.SetActive(false);
+        }
+        Tap(a);
+        Tap(b);
+        Assert.Same(b, list.choice);
+        Assert.True(b.khungChoice.activeSelf);
+        Assert.False(a.khungChoice.activeSelf);
+
+        var g = new Gesture { pickObject = a.gameObject, position = new Vector2(500, 0) };
+        EasyTouch.RaiseDragStart(g);
+        g.position = new Vector2(300, 0);
+        EasyTouch.RaiseDrag(g);
+        EasyTouch.RaiseDragEnd(g);
+        Run(0.5f);
+        Assert.Equal(1, list.pageAvatar);
+        Assert.Equal(-720f, list.listAvatar1Transform.position.x, 1);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void BaseCardsAndGodsShowTheirInfoAndStars()
+    {
+        Scene.Bundles();
+        CardBasic card = EngineLoop.Spawn<CardBasic>();
+        card.stars = Many<tk2dSprite>(5);
+        card.setBaseCard(new baseCard { name = "Kiem", atk = 3, hp = 9, star = 7 });
+        Assert.Equal(new[] { "Kiem", "AT 3", "HP 9" }, new[] { card.name.text, card.atk.text, card.hp.text });
+        Assert.Equal(5, card.stars.Count(s => s.gameObject.activeSelf));
+        card.setGodInfo(new GodInfo { name = "Than", star = 2, avatarID = 3 });
+        Assert.Equal(2, card.stars.Count(s => s.gameObject.activeSelf));
+        Assert.False(card.atk.gameObject.activeSelf);
+
+        AvatarGame avatar = EngineLoop.Spawn<AvatarGame>();
+        tk2dSprite sprite = avatar.gameObject.AddComponent<tk2dSprite>();
+        DataGameLogic.Instance.items[30] = new ItemData { itemID = 30, textureWidth = 10, textureHeight = 20 };
+        avatar.SetAvatarGame(30);
+        Assert.Equal(156f / 33.3f, sprite.scale.x, 3);
+        avatar.SetAvatarGame(31);
+        Assert.Equal(156f / (50 * 3.33f), sprite.scale.x, 3);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void InfoCardHintsWalkThroughTheirParts()
+    {
+        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
+        InfoCardScript info = EngineLoop.Spawn<InfoCardScript>();
+        foreach (GameObject part in new[] { info.star, info.thelenh, info.mau, info.satthuong }) part.SetActive(false);
+        info.showInfo();
+        Assert.True(info.star.activeSelf);
+        Run(0.5f);
+        Assert.True(info.hstar.gameObject.activeSelf);
+        info.showInfo();
+        Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
+        info.showInfo();
+        info.showInfo();
+        info.showInfo();
+        EngineLoop.Step(0.02f);
+        Assert.False(Alive("InfoCardScript"));
+        Assert.Equal(0, InfoCardScript.indexInfoCard);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void AHeroItemPopupShowsTheItemAndItsStats()
+    {
+        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 1, info = "tough" };
+        PopupInfoMyItemHero popup = EngineLoop.Spawn<PopupInfoMyItemHero>();
+        EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+        var item = new A.cu { heroTypeId = 2, level = 6 };
+        popup.setHeroItem(item);
+        popup.setHeroEquipmentItemInfo(new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, casterCriticalPercent = 7, hp = 40 });
+        Assert.Equal(new[] { "Giap", "6", "Lv20", "tough" }, new[] { popup.name.text, popup.txtLevel.text, popup.txtLevelHero.text, popup.txtInfo.text });
+        Assert.Equal(new[] { "+7%", "+40" }, new[] { popup.txtHpCardBonus.text, popup.txtHpHeroBonus.text });
+        Assert.Equal(LanguageManager.GetText("InventorScreenLabel101"), popup.txtRace.text);
+        Assert.Same(item, popup.getHeroItem());
+        Assert.False(popup.heroItem.amount.activeSelf);
+        Assert.Equal("6", popup.heroItem.levelLabel.text);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void TheAuctionCountdownRuns()
+    {
+        EventDauGiaScreen auction = EngineLoop.Spawn<EventDauGiaScreen>();
+        auction.listCardGame = new CardGame[3];
+        Run(1);
+        Assert.Equal("Time countdown 2:46:39", auction.timeLabel.text);
+        Scene.NoErrors();
+    }
+}
