@@ -22,6 +22,7 @@ public class CampaignScreen : MonoBehaviour {
 	public static int dungeonUnlock;
 	public tk2dTextMesh energyLabel;
 	public GameObject infoCard;
+	public bool canExplore;
 
 	public void setEN(int energy){
 		energyLabel.text = energy + "";
@@ -33,7 +34,8 @@ public class CampaignScreen : MonoBehaviour {
 
 	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){
 		currentCampaign = campaign.id;
-		AppController.send(new el(100, campaign.id, canExploreMatch ? 1 : 0));
+		canExplore = canExploreMatch;
+		AppController.send(new el(100, campaign.id, WarScreen.VSBOT));
 	}
 
 	public void GoToCampaignRua(CampaignRua campaignRua, GameObject avatar){

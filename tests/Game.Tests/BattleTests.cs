@@ -167,7 +167,7 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void FinishShowsTheRewardAndAddsTheCampaignStars()
+    public void AnAutoMatchPlaysTheServersTurnsAndFinishShowsTheRewardAndStars()
     {
         var campaign = new Campaign { id = 9, mapId = 2, star = 1 };
         var map = new CampaignMap { id = 2, star = 4 };
@@ -176,9 +176,15 @@ public class BattleTests : Online
         CampaignScreen.currentCampaign = 9;
         Open(WarScreen.VSBOT);
         Run(1);
+        war.Auto();
+        Assert.Equal(109, Request().type);
+        war.ShowAuto(new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
         war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
-        Run(1);
+        Run(10);
         Scene.NoErrors();
+        Assert.Equal("13/20", war.healthEnemyLabel.text);
+        Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.dxm));
+        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
         Assert.Equal(3, campaign.star);
         Assert.Equal(6, map.star);
         Assert.True(war.groupEndingWin.activeSelf);
