@@ -68,6 +68,7 @@ public class BattleTests : Online
         EngineLoop.Spawn<SoundManager>();
         GameController.soundEffect = 0;
         GameController.turnCount = 0;
+        GameController.isTutorial = false;
         GameController.currentUser = new MatchPlayer { userId = 1 };
         GameController.match = new MatchData
         {
@@ -87,6 +88,7 @@ public class BattleTests : Online
         war.cardPrefab = Scene.CardPrefab();
         war.godPrefab = Scene.GodPrefab();
         war.hitPrefab = Resources.Load<SkillGame>("SkillGame");
+        war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
         war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
         war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
         EngineLoop.FillFields(war, go.transform);
@@ -126,6 +128,7 @@ public class BattleTests : Online
         Assert.Equal(0, war.listCardDieEnemy[0].card.dxo);
         Assert.Equal(19, war.healthPlayer);
         Assert.Equal("19/20", war.healthPlayerLabel.text);
+        Assert.InRange(war.healthPlayerSprite.ClipRect.width, 0.9f, 0.96f);
         Assert.Equal("3", war.turnLabel.text);
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal("Bạn đã chiến thắng trước foe", war.labelEndingInfo.text);
@@ -189,5 +192,24 @@ public class BattleTests : Online
         Assert.Equal(6, map.star);
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
+    }
+
+    [Fact]
+    public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
+    {
+        GameController.gods[3] = new GodInfo { id = 3, name = "Than", skillId = 8 };
+        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
+        GameController.isTutorial = true;
+        PlayerSettings.tutorial = 6;
+        Run(2);
+        DialogController dialog = Object.FindObjectOfType<DialogController>();
+        Assert.Equal("tut_6", dialog.key);
+        dialog.Close();
+        Run(1);
+        Assert.Equal("Than - all", war.nameGodLabel.text);
+        Run(10);
+        Scene.NoErrors();
+        Assert.Equal("DaoPhucSinhScreen", EngineLoop.loadedLevel);
     }
 }
