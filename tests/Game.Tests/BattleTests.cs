@@ -50,6 +50,10 @@ static class Scene
         return part;
     }
 
+    public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+
+    public static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
+
     public static void NoErrors() { Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors)); }
 
     public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class DeckTests : Online
 {
@@ -37,7 +38,7 @@ public class DeckTests : Online
         deck.cardPrefab = Scene.CardPrefab();
         deck.godPrefab = Scene.GodPrefab().gameObject;
         deck.radio = Resources.Load<tk2dUIToggleButton>("tk2dUIToggleButton");
-        deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Frame_Child(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
+        deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Locked(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
         deck.listTapCardEditsPart2 = Enumerable.Range(0, 12).Select(i => EngineLoop.Spawn<TapCardEdit>()).ToArray();
         deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
         EngineLoop.FillFields(deck, go.transform);
@@ -50,13 +51,11 @@ public class DeckTests : Online
         EngineLoop.Step(0.02f);
     }
 
-    static tk2dSprite Frame_Child(tk2dSprite slot)
+    static tk2dSprite Locked(tk2dSprite slot)
     {
         new GameObject("lock").transform.parent = slot.transform;
         return slot;
     }
-
-    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
 
     CardGame Page(int id) { return deck.listCard1Transform.FindChild(id + "").GetComponent<CardGame>(); }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class EnergyTests : Online
 {
@@ -32,7 +33,10 @@ public class EnergyTests : Online
         Assert.True(energy.quitObject.activeSelf);
         Scene.NoErrors();
     }
+}
 
+public class CountdownTests : Offline
+{
     [Fact]
     public void BossCooldownMineAndLoriaCountdownsReachZero()
     {

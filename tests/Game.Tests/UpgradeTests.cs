@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class UpgradeTests : Online
 {
     UpgradeItemScreen up;
-
-    static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
 
     void Open()
     {
@@ -56,8 +55,6 @@ public class UpgradeTests : Online
         EngineLoop.Step(0.02f);
         Assert.Equal(tab + 1, Body(Request()).ReadInt32());
     }
-
-    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
 
     T Listed<T>(string name) where T : Component { return up.listCard1Transform.FindChild(name).GetComponent<T>(); }
 

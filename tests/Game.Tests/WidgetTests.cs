@@ -2,13 +2,19 @@ using System.Linq;
 using GameLogic;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class WidgetTests : Online
+/// <summary>The objects the start keeps, without the server stand-in.</summary>
+public abstract class Offline : Frame
 {
-    static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+    protected Offline()
+    {
+        foreach (string kept in Program.Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
+    }
+}
 
-    static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
-
+public class WidgetRequestTests : Online
+{
     [Fact]
     public void ACampaignEntryShowsItsCampaignAndATapAsksForItsMatch()
     {
@@ -43,29 +49,6 @@ public class WidgetTests : Online
     }
 
     [Fact]
-    public void ATappedGodIconOpensItsViewWhichATapCloses()
-    {
-        Scene.Bundles();
-        GameController.gods[3] = new GodInfo { id = 3, name = "Than", star = 2, skillId = 8 };
-        GameController.skills[8] = new Skill { id = 8, target = "all" };
-        LockScene.currentScreen = "WarScreen";
-        GodView view = Resources.Load<GodView>("GodView");
-        view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
-        GodGame god = EngineLoop.Spawn<GodGame>();
-        god.gameObject.AddComponent<BoxCollider>();
-        god.godViewPrefab = view;
-        god.SetDeckGodIcon(new GodDeck { godId = 3, level = 4 });
-        Tap(god);
-        GodView shown = GodView.Instance;
-        Assert.Equal(new[] { "Than", "4", "all" }, new[] { shown.nameLabel.text, shown.levelLabel.text, shown.infoLabel.text });
-        Assert.Equal(new[] { true, true, false }, shown.stars.Select(s => s.activeSelf));
-        Tap(shown);
-        EngineLoop.Step(0.02f);
-        Assert.Null(GodView.Instance);
-        Scene.NoErrors();
-    }
-
-    [Fact]
     public void ASharedCardGoesToThePublisherAndItsMissionIsSent()
     {
         AppController.Instance.login();
@@ -90,6 +73,32 @@ public class WidgetTests : Online
         god.stars = share.stars;
         god.setCard(13, 6, true);
         Assert.EndsWith("Than", god.fbDes1.text);
+        Scene.NoErrors();
+    }
+}
+
+public class WidgetTests : Offline
+{
+    [Fact]
+    public void ATappedGodIconOpensItsViewWhichATapCloses()
+    {
+        Scene.Bundles();
+        GameController.gods[3] = new GodInfo { id = 3, name = "Than", star = 2, skillId = 8 };
+        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        LockScene.currentScreen = "WarScreen";
+        GodView view = Resources.Load<GodView>("GodView");
+        view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
+        GodGame god = EngineLoop.Spawn<GodGame>();
+        god.gameObject.AddComponent<BoxCollider>();
+        god.godViewPrefab = view;
+        god.SetDeckGodIcon(new GodDeck { godId = 3, level = 4 });
+        Tap(god);
+        GodView shown = GodView.Instance;
+        Assert.Equal(new[] { "Than", "4", "all" }, new[] { shown.nameLabel.text, shown.levelLabel.text, shown.infoLabel.text });
+        Assert.Equal(new[] { true, true, false }, shown.stars.Select(s => s.activeSelf));
+        Tap(shown);
+        EngineLoop.Step(0.02f);
+        Assert.Null(GodView.Instance);
         Scene.NoErrors();
     }
 
