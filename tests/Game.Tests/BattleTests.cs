@@ -1,0 +1,219 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Scene pieces the part-A screens need: bundles, base data and the card prefab.</summary>
+static class Scene
+{
+    public static void Bundles()
+    {
+        AssetBundle b = AssetBundle.CreateFromMemoryImmediate(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.AppContext.BaseDirectory, "bundles", "placeholder.bundle")));
+        var l = LoadAssetFromAssetBundle.Instance;
+        l.bundle = l.bundleGod = l.bundleItem = l.bundleSound = l.bundleSkill = b;
+        DataGameLogic.Instance.items[24] = new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 };
+    }
+
+    public static A.bo Base(int id, int cost = 1)
+    {
+        A.bo b = new A.bo { dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        A.k.cardBases[id] = b;
+        return b;
+    }
+
+    public static GameObject CardPrefab()
+    {
+        CardGame c = Resources.Load<CardGame>("CardGame");
+        if (c.GetComponent<BoxCollider>() == null)
+        {
+            c.gameObject.AddComponent<BoxCollider>();
+            c.stars = Enumerable.Range(0, 5).Select(i => Asset<tk2dSprite>(c, "star").gameObject).ToArray();
+            c.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
+            c.preCard = null;
+        }
+        return c.gameObject;
+    }
+
+    public static GodGame GodPrefab()
+    {
+        GodGame g = Resources.Load<GodGame>("GodGame");
+        if (g.GetComponent<BoxCollider>() == null) { g.gameObject.AddComponent<BoxCollider>(); g.stars = new[] { Asset<tk2dSprite>(g, "star").gameObject }; }
+        return g;
+    }
+
+    /// <summary>A part of a prefab, kept with it from test to test.</summary>
+    static T Asset<T>(Component prefab, string name) where T : Component
+    {
+        T part = new GameObject(name).AddComponent<T>();
+        part.transform.parent = prefab.transform;
+        return part;
+    }
+
+    public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
+
+    public static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
+
+    public static void NoErrors() { Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors)); }
+
+    public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }
+}
+
+public class BattleTests : Online
+{
+    WarScreen war;
+
+    void Open(int type, params A.de[] turns)
+    {
+        AppController.Instance.login();
+        Scene.Bundles();
+        Scene.Base(7);
+        Scene.Base(8);
+        EngineLoop.Spawn<SoundManager>();
+        GameController.soundEffect = 0;
+        GameController.turnCount = 0;
+        GameController.isTutorial = false;
+        GameController.currentUser = new MatchPlayer { userId = 1 };
+        GameController.match = new MatchData
+        {
+            type = type, winnerId = 1, listTurns = turns.ToList(),
+            player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },
+            player2 = new MatchPlayer { userId = 2, username = "foe", healthPoints = 20 },
+            deckGodPlayer1 = new[] { new GodDeck { godId = 3 } },
+        };
+        GameController.firstCard = Scene.Card(7, 3, 5);
+        GameObject go = new GameObject("WarScreen");
+        go.SetActive(false);
+        war = go.AddComponent<WarScreen>();
+        war.listCardOnHandPlayer = new List<CardGame>();
+        war.listCardOnHandEnemy = new List<CardGame>();
+        war.listCardOnTablePlayer = new List<CardGame>();
+        war.listCardOnTableEnemy = new List<CardGame>();
+        war.cardPrefab = Scene.CardPrefab();
+        war.godPrefab = Scene.GodPrefab();
+        war.hitPrefab = Resources.Load<SkillGame>("SkillGame");
+        war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
+        war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
+        war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
+        EngineLoop.FillFields(war, go.transform);
+        war.rewardGroup.AddComponent<tk2dSlicedSprite>();
+        war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
+        war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
+        war.turnLabel.text = "0";
+        war.lockTutorial = null;
+        war.groupEnding.SetActive(false);
+        go.SetActive(true);
+    }
+
+    static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
+    {
+        return new A.de { userId = user, card = card, cardIndexs = cast, listBattles = battles.ToList() };
+    }
+
+    static BattleData Hit(int user, int index, int skill, int targetUser, int target, int value)
+    {
+        return new BattleData { userId = user, index = index, skillId = skill, targetUserId = targetUser, targetIndex = target, value = value };
+    }
+
+    [Fact]
+    public void AReplayPlaysItsTurnsToTheEnding()
+    {
+        Open(WarScreen.REPLAY,
+            Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
+            Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
+            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)));
+        Run(60);
+        Scene.NoErrors();
+        Assert.True(war.groupEnding.activeSelf);
+        CardGame mine = war.listCardOnTablePlayer[0];
+        Assert.Equal(4, mine.card.dxo);
+        Assert.Equal(CardGame.CARD_ON_TABLE, mine.STATUS);
+        Assert.Equal(new[] { 8 }, war.listCardDieEnemy.Select(c => c.card.dxm));
+        Assert.Equal(0, war.listCardDieEnemy[0].card.dxo);
+        Assert.Equal(19, war.healthPlayer);
+        Assert.Equal("19/20", war.healthPlayerLabel.text);
+        Assert.InRange(war.healthPlayerSprite.ClipRect.width, 0.9f, 0.96f);
+        Assert.Equal("3", war.turnLabel.text);
+        Assert.True(war.groupEndingWin.activeSelf);
+        Assert.Equal("Bạn đã chiến thắng trước foe", war.labelEndingInfo.text);
+    }
+
+    [Fact]
+    public void AMultiplayerMatchBuffersTurnsByParityAndSendsTheMoves()
+    {
+        Open(WarScreen.MULTI);
+        Run(1);
+        CardGame first = war.listCardOnHandPlayer.Single();
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = first.gameObject });
+        Run(1);
+        war.Attack();
+        A.el attack = Request();
+        Assert.Equal(103, attack.type);
+        Assert.Equal(new[] { 0 }, A.eh.izd(attack.getBody()));
+        Assert.Empty(war.listCardOnHandPlayer);
+
+        war.Battle(Turn(1, null, null));
+        Assert.Equal(1, GameController.turnCount);
+        war.DrawCard(Scene.Card(8, 4, 6));
+        war.Cast(new[] { 0 });
+        war.Battle(Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4)));
+        Run(1);
+        Assert.Single(war.listCardOnHandEnemy);
+        Assert.Empty(war.listCardOnTableEnemy);
+        war.DrawCard(Scene.Card(7, 3, 5));
+        Run(5);
+        Scene.NoErrors();
+        Assert.Equal(8, war.listCardOnTableEnemy.Single().card.dxm);
+        Assert.Equal("16/20", war.healthPlayerLabel.text);
+        Assert.Single(war.listCardOnHandPlayer);
+        Assert.Null(GameController.castTurn);
+
+        war.Auto();
+        Assert.Equal(109, Request().type);
+        Assert.True(war.auto);
+    }
+
+    [Fact]
+    public void AnAutoMatchPlaysTheServersTurnsAndFinishShowsTheRewardAndStars()
+    {
+        var campaign = new Campaign { id = 9, mapId = 2, star = 1 };
+        var map = new CampaignMap { id = 2, star = 4 };
+        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
+        CampaignScreen.listMaps = new List<CampaignMap> { map };
+        CampaignScreen.currentCampaign = 9;
+        Open(WarScreen.VSBOT);
+        Run(1);
+        war.Auto();
+        Assert.Equal(109, Request().type);
+        war.ShowAuto(new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
+        war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Run(10);
+        Scene.NoErrors();
+        Assert.Equal("13/20", war.healthEnemyLabel.text);
+        Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.dxm));
+        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
+        Assert.Equal(3, campaign.star);
+        Assert.Equal(6, map.star);
+        Assert.True(war.groupEndingWin.activeSelf);
+        Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
+    }
+
+    [Fact]
+    public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
+    {
+        GameController.gods[3] = new GodInfo { id = 3, name = "Than", skillId = 8 };
+        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
+        GameController.isTutorial = true;
+        PlayerSettings.tutorial = 6;
+        Run(2);
+        DialogController dialog = Object.FindObjectOfType<DialogController>();
+        Assert.Equal("tut_6", dialog.key);
+        dialog.Close();
+        Run(1);
+        Assert.Equal("Than - all", war.nameGodLabel.text);
+        Run(10);
+        Scene.NoErrors();
+        Assert.Equal("DaoPhucSinhScreen", EngineLoop.loadedLevel);
+    }
+}
