@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 /// <summary>A record read from a reply, field by field.</summary>
-public class BaseClassSerializer {
+public class BaseClassSerializer : A.ei {
 	public static int DeserializeInt(BinaryReader reader){
 		return A.eh.izh(reader);
 	}

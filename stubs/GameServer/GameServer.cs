@@ -65,6 +65,7 @@ public sealed class GameServer
         }
         catch (SocketException) { }
         catch (ObjectDisposedException) { }
+        catch (InvalidOperationException) { }
     }
 
     void Serve(TcpClient client)

@@ -65,13 +65,14 @@ public class BattleTests : Online
 
     void Open(int type, params A.de[] turns)
     {
-        AppController.Instance.login();
+        Connect();
         Scene.Bundles();
         Scene.Base(7);
         Scene.Base(8);
         EngineLoop.Spawn<SoundManager>();
         GameController.soundEffect = 0;
         GameController.turnCount = 0;
+        GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
         GameController.currentUser = new MatchPlayer { userId = 1 };
         GameController.match = new MatchData

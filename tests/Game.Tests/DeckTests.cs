@@ -12,7 +12,7 @@ public class DeckTests : Online
 
     void Open()
     {
-        AppController.Instance.login();
+        Connect();
         Scene.Bundles();
         Scene.Base(1, 2);
         Scene.Base(2, 3);

@@ -7,8 +7,8 @@ public class EnergyTests : Online
     [Fact]
     public void EnergyRisesEachIntervalUpToTheMaximumOnTheOpenScreen()
     {
-        AppController.Instance.login();
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
+        Connect();
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
         LockScene.currentScreen = "MainMenuScreen";
         TempData.maxEnergys = 12;
         EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
@@ -40,7 +40,7 @@ public class CountdownTests : Offline
     [Fact]
     public void BossCooldownMineAndLoriaCountdownsReachZero()
     {
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
         DemonScreen demon = EngineLoop.Spawn<DemonScreen>();
         PvpScreen pvp = EngineLoop.Spawn<PvpScreen>();
         TempData.storeIndex = 1;

@@ -10,7 +10,7 @@ public class UpgradeTests : Online
 
     void Open()
     {
-        AppController.Instance.login();
+        Connect();
         Scene.Bundles();
         Scene.Base(7);
         GodDatabase.gods[5] = new God { id = 5, star = 1 };

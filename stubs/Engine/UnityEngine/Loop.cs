@@ -480,6 +480,18 @@ namespace UnityEngine
 
         public static T Spawn<T>() where T : Component { return Spawn(typeof(T).Name, typeof(T)).GetComponent<T>(); }
 
+        /// <summary>Spawn, with what the scene sets on the screen (arrays, prefabs, inactive parts) done before it wakes.</summary>
+        public static T Spawn<T>(Action<T> scene) where T : Component
+        {
+            GameObject go = new GameObject(typeof(T).Name);
+            go.activeSelfFlag = false;
+            T screen = (T)AddComponent(go, typeof(T));
+            FillFields(screen, go.transform);
+            scene(screen);
+            SetActive(go, true);
+            return screen;
+        }
+
         /// <summary>Gives each unset public field that holds one GameObject or component a child object named after the field.</summary>
         public static void FillFields(Component screen, Transform parent)
         {
