@@ -4,12 +4,12 @@ using UnityEngine;
 using Xunit;
 using static Scene;
 
-/// <summary>The objects the start keeps, without the server stand-in.</summary>
+/// <summary>The objects the start keeps, without the server stand-in (the game's types named directly, as its assembly may not be loaded yet).</summary>
 public abstract class Offline : Frame
 {
     protected Offline()
     {
-        foreach (string kept in Program.Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
+        foreach (string kept in Program.Kept) EngineLoop.Spawn(kept, typeof(AppController).Assembly.GetType(kept) ?? EngineLoop.FindType(kept));
     }
 }
 
