@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using A;
 
 /// <summary>The hero's collection as the deck screen reads it: decks, owned cards and gods, and the base data they refer to.</summary>
 public class Game {
