@@ -96,21 +96,28 @@ public class DeckTests : Online
     }
 
     [Fact]
-    public void GodsGoIntoTheDeckAndTheSaveRebuildsItsGods()
+    public void AGodIsDraggedOutOfTheDeckAnotherTappedInAndTheSaveRebuildsItsGods()
     {
         Open();
         deck.GoToEditGod();
         EngineLoop.Step(0.02f);
+        GodGame inDeck = deck.listGodGameInCurrentDeckPart1[0];
+        var drag = new Gesture { pickObject = inDeck.gameObject, position = inDeck.transform.position };
+        EasyTouch.RaiseDragStart(drag);
+        drag.position += new Vector2(300, 0);
+        EasyTouch.RaiseDrag(drag);
+        EasyTouch.RaiseDragEnd(drag);
+        Assert.Null(deck.listGodGameInCurrentDeckPart1[0]);
         Tap(deck.listCard1Transform.FindChild("6").GetComponent<GodGame>());
         deck.EditCard();
         A.el save = Request();
         Assert.Equal(708, save.type);
         var body = Body(save);
         Assert.Equal(1, body.ReadInt32());
-        Assert.Equal(new[] { 5, 6 }, A.eh.izf(body));
+        Assert.Equal(new[] { 6 }, A.eh.izf(body));
         deck.SetResultUpdateGod(1);
         EngineLoop.Step(0.02f);
-        Assert.Equal(new[] { 5, 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
+        Assert.Equal(new[] { 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
         Scene.NoErrors();
     }
 
