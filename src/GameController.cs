@@ -9,7 +9,7 @@ namespace GameLogic {
 	public class GameController {
 		public static MatchData match;
 		public static MatchPlayer currentUser;
-		public static Card firstCard;
+		public static Card firstCard { get { return A.k.yy; } set { A.k.yy = value; } }
 		public static int turnCount;
 		public static TurnData playerDrawTurn;
 		public static TurnData enemyDrawTurn;

@@ -19,6 +19,8 @@ namespace A {
         //@part A
         public static int aam;
         public static dc yx;
+        /// <summary>The first card of a match, drawn before the match screen is up.</summary>
+        public static bq yy;
         public static System.Collections.Generic.Dictionary<int, cb> cardSkills = new System.Collections.Generic.Dictionary<int, cb>();
         public static System.Collections.Generic.Dictionary<int, bo> cardBases = new System.Collections.Generic.Dictionary<int, bo>();
 
