@@ -66,6 +66,12 @@ public class BattleTests : Online
     void Open(int type, params A.de[] turns)
     {
         Connect();
+        war = Match(type, turns);
+    }
+
+    /// <summary>The match screen as its scene holds it, for a match of that type with those turns.</summary>
+    internal static WarScreen Match(int type, params A.de[] turns)
+    {
         Scene.Bundles();
         Scene.Base(7);
         Scene.Base(8);
@@ -85,7 +91,7 @@ public class BattleTests : Online
         GameController.firstCard = Scene.Card(7, 3, 5);
         GameObject go = new GameObject("WarScreen");
         go.SetActive(false);
-        war = go.AddComponent<WarScreen>();
+        WarScreen war = go.AddComponent<WarScreen>();
         war.listCardOnHandPlayer = new List<CardGame>();
         war.listCardOnHandEnemy = new List<CardGame>();
         war.listCardOnTablePlayer = new List<CardGame>();
@@ -104,14 +110,15 @@ public class BattleTests : Online
         war.lockTutorial = null;
         war.groupEnding.SetActive(false);
         go.SetActive(true);
+        return war;
     }
 
-    static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
+    internal static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
     {
         return new A.de { userId = user, card = card, cardIndexs = cast, listBattles = battles.ToList() };
     }
 
-    static BattleData Hit(int user, int index, int skill, int targetUser, int target, int value)
+    internal static BattleData Hit(int user, int index, int skill, int targetUser, int target, int value)
     {
         return new BattleData { userId = user, index = index, skillId = skill, targetUserId = targetUser, targetIndex = target, value = value };
     }

@@ -8,11 +8,17 @@ public class DeckTests : Online
 {
     EditDeckScreen deck;
 
-    static A.bq Owned(int id, int baseId) { return new A.bq { dxm = id, dxl = baseId, dxn = 2, hpMax = 5, dxo = 5 }; }
+    internal static A.bq Owned(int id, int baseId) { return new A.bq { dxm = id, dxl = baseId, dxn = 2, hpMax = 5, dxo = 5 }; }
 
     void Open()
     {
         Connect();
+        deck = Screen();
+    }
+
+    /// <summary>The deck screen as its scene holds it, on deck 1 of two, with three cards and two gods owned.</summary>
+    internal static EditDeckScreen Screen()
+    {
         Scene.Bundles();
         Scene.Base(1, 2);
         Scene.Base(2, 3);
@@ -34,7 +40,7 @@ public class DeckTests : Online
         LockScene.currentScreen = "EditDeckScreen";
         GameObject go = new GameObject("EditDeckScreen");
         go.SetActive(false);
-        deck = go.AddComponent<EditDeckScreen>();
+        EditDeckScreen deck = go.AddComponent<EditDeckScreen>();
         deck.cardPrefab = Scene.CardPrefab();
         deck.godPrefab = Scene.GodPrefab().gameObject;
         deck.radio = Resources.Load<tk2dUIToggleButton>("tk2dUIToggleButton");
@@ -49,6 +55,7 @@ public class DeckTests : Online
         deck.deckGroup.SendMessageOnChangeMethodName = "ChoiceDeck";
         go.SetActive(true);
         EngineLoop.Step(0.02f);
+        return deck;
     }
 
     static tk2dSprite Locked(tk2dSprite slot)

@@ -34,7 +34,7 @@ public class FreeArenaTests : Online
 
     static string Notice { get { return ThongBao.Instance.label.text; } }
 
-    FreeArenaScreenScript Arena()
+    internal static FreeArenaScreenScript Arena()
     {
         FreeArenaScreenScript arena = EngineLoop.Spawn("FreeArenaScreen", typeof(FreeArenaScreenScript)).GetComponent<FreeArenaScreenScript>();
         arena.itemFreeArenaPrefab = (GameObject)Resources.Load("ItemFreeArenaScript");
@@ -116,7 +116,7 @@ public class FreeArenaTests : Online
         Assert.Equal("M42", replay.ReadString());
     }
 
-    FreeArenaChampionScript Champion()
+    internal static FreeArenaChampionScript Champion()
     {
         FreeArenaChampionScript champion = EngineLoop.Spawn("FreeArenaChampionScreen", typeof(FreeArenaChampionScript)).GetComponent<FreeArenaChampionScript>();
         GameObject go = champion.gameObject;

@@ -1,4 +1,5 @@
 // Issue 6: the server's packets handed to the screens by A.ae.packetListened, and the login from the start.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -190,19 +191,6 @@ public class PacketTests : Frame
     }
 
     [Fact]
-    public void FirstCommitScreensGetTheirPackets()
-    {
-        Screen<EnergyCount>();
-        Send(60, 7, 10, 300);
-        Assert.Equal(7, EnergyCount.Instance.getEnergy());
-
-        Screen<WarScreen>();
-        GameLogic.GameController.turnCount = 1;
-        ae.packetListened(new el(103, new[] { 4, 5 }));
-        Assert.Equal(new[] { 4, 5 }, GameLogic.GameController.castTurn.cardIndexs);
-    }
-
-    [Fact]
     public void ANullPacketIsLoggedAndACutShortBodyIsCaughtWhereTheHandlerCatchesIt()
     {
         ae.packetListened(null);
@@ -218,5 +206,218 @@ public class PacketTests : Frame
         Assert.Contains(Debug.lines, l => l.StartsWith("Error: ") && l.Contains("EndOfStreamException"));
 
         Assert.Throws<System.IO.EndOfStreamException>(() => ae.packetListened(new el(60, new byte[] { 1 })));
+    }
+}
+
+/// <summary>The first commit's screens, built as their own tests build them, each handed its packets by A.ae.</summary>
+public class FirstCommitPacketTests : Offline
+{
+    static void Send(int type, params object[] values)
+    {
+        ae.packetListened(new el(type, values));
+        Run(0.04f);
+    }
+
+    static string Notice { get { return ThongBao.Instance.label.text; } }
+
+    static string[] Lane(int slot, string name)
+    {
+        string[] lane = Enumerable.Repeat(string.Empty, 12).ToArray();
+        lane[slot] = name;
+        return lane;
+    }
+
+    [Fact]
+    public void EnergyAndTheMineTimeReachEnergyCount()
+    {
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        LockScene.currentScreen = "MainMenuScreen";
+        EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
+        Send(60, 7, 10, 300);
+        Assert.Equal(7, energy.getEnergy());
+        Assert.Equal("7", menu.energyLabel.text);
+        Send(2009, 4, 1);
+        Assert.Equal("00:03", menu.timeMineLabel.text);
+    }
+
+    [Fact]
+    public void ShareResultsQueueTheCardsOfMoreThanThreeStarsOnTheInventory()
+    {
+        FbShareCard.lshareCards.Clear();
+        Scene.Base(7).dwn = 4;
+        Scene.Base(8);
+        LockScene.currentScreen = "InventorScreen";
+        Send(1011, new[] { Scene.Card(7, 3, 5), Scene.Card(8, 4, 6) }, 2);
+        Assert.Equal(7, FbShareCard.lshareCards.Single().dxm);
+    }
+
+    [Fact]
+    public void TheMatchAndItsTurnsReachWarScreen()
+    {
+        Campaign campaign = new Campaign { id = 9, mapId = 2, star = 1 };
+        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
+        CampaignScreen.listMaps = new List<CampaignMap> { new CampaignMap { id = 2 } };
+        CampaignScreen.currentCampaign = 9;
+        WarScreen war = BattleTests.Match(WarScreen.VSBOT);
+        Run(1);
+        war.Auto();
+        Send(109, (object)new[] { BattleTests.Turn(1, Scene.Card(7, 3, 5), new[] { 0 }), BattleTests.Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, BattleTests.Hit(1, 0, 5, 2, -1, 7)) });
+        Send(101, new bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Run(10);
+        Scene.NoErrors();
+        Assert.Equal("13/20", war.healthEnemyLabel.text);
+        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
+        Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
+        Assert.Equal(3, campaign.star);
+
+        k.yz = 1;
+        ae.packetListened(new el(104, BattleTests.Turn(1, Scene.Card(7, 3, 5), new int[0], BattleTests.Hit(1, 0, 5, 2, -1, 7))));
+        ae.packetListened(new el(102, Scene.Card(8, 4, 6)));
+        ae.packetListened(new el(103, new[] { 4, 5 }));
+        k.yz = 0;
+        Assert.Equal(7, GameLogic.GameController.battleTurn.listBattles.Single().value);
+        Assert.Equal(4, GameLogic.GameController.enemyDrawTurn.card.dxn);
+        Assert.Equal(new[] { 4, 5 }, GameLogic.GameController.castTurn.cardIndexs);
+    }
+
+    [Fact]
+    public void DeckResultsReachEditDeckScreen()
+    {
+        EditDeckScreen deck = DeckTests.Screen();
+        DeckSever other = new DeckSever { id = 2, listCard = { DeckTests.Owned(13, 3) } };
+        Send(1006, 1, 8, 7, 2, 2, new List<DeckSever> { Game.listDecks[0], other }, 0, 35, 0, 0);
+        Assert.Equal((8, 7, 13), (EditDeckScreen.limitCost, EditDeckScreen.deckLimit, Game.listDecks[1].listCard.Single().id));
+
+        deck.GoToEditDeck();
+        EngineLoop.Step(0.02f);
+        deck.EditCard();
+        Game.listDecks[0].listCard.Clear();
+        Send(1007, 1);
+        Assert.Equal(11, Game.listDecks[0].listCard.Single().id);
+        deck.GoToEditGod();
+        EngineLoop.Step(0.02f);
+        deck.EditCard();
+        Game.listDecks[0].listGod.Clear();
+        Send(708, 1);
+        Assert.Equal(5, Game.listDecks[0].listGod.Single().godId);
+
+        k.yv = new dm { eoo = 3 };
+        k.abi = false;
+        deck.infoLabel.text = string.Empty;
+        Send(71, new dm { eoo = 4 });
+        Assert.True(k.abi);
+        Assert.Contains(LanguageManager.GetText("EditDeckScreenLabel58") + ": 2", deck.infoLabel.text);
+
+        Send(709, 40);
+        Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel47") + 40 + LanguageManager.GetText("EditDeckScreenLabel44"), Notice);
+        deck.ChoiceCardOrGodToDestroy(11, true);
+        deck.TeCardProcess();
+        Send(706, 1);
+        Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel43") + 1 + LanguageManager.GetText("EditDeckScreenLabel44"), Notice);
+        deck.deckGroup.SelectedIndex = 1;
+        deck.GoToEditDeck();
+        Send(1025, 1);
+        Assert.Equal(2, EditDeckScreen.deckId);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void UpgradeResultsReachUpgradeItemScreen()
+    {
+        UpgradeItemScreen up = UpgradeTests.Screen();
+        Send(700, 3, 6);
+        Assert.Equal(("6", "38"), (up.nguyenLieuLabel[0].text, up.nguyenThachIcon.spriteName));
+        Send(700, 2, 10);
+        Assert.Equal("10", up.nguyenLieuLabel[0].text);
+        Scene.Tap(up.listCard1Transform.FindChild("71"));
+        Send(705, 4, 300);
+        Assert.Equal("10/4", up.nguyenThachLabel.text);
+        up.SendMessage("UpgradeCard");
+        Send(702, 1);
+        Run(1);
+        Assert.Equal(4, DataDeck.instance.cards[0].level);
+        Send(710, 5, 200);
+        Assert.Equal("6/5", up.dungHopKhoangLabel.text);
+        Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 200, up.costLabel.text);
+
+        up.tabGroup.SelectedIndex = 0;
+        up.ChoiceTab();
+        Send(700, 1, new[] { new cu { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
+        Assert.Equal("2/4", up.missLabel.text);
+        Scene.Tap(up.listItem1Transform.GetChild(0));
+        Send(711, 3, 2, 1, 500);
+        Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
+        Send(701, -1);
+        Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
+
+        up.tabGroup.SelectedIndex = 3;
+        up.ChoiceTab();
+        EngineLoop.Step(0.02f);
+        foreach (string god in new[] { "5", "6", "8" })
+        {
+            Scene.Tap(up.listCard1Transform.FindChild(god));
+            EngineLoop.Step(0.02f);
+        }
+        Send(707, 1);
+        Run(1.5f);
+        Assert.Equal(2, up.listGod.Single().level);
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void ClanWarPacketsReachWarClanScreenInTheirOrder()
+    {
+        WarClanScreen war = WarClanTests.Build();
+        LockScene.currentScreen = "WarClanScreen";
+        Send(5000, 2, 7, 3, 0, 1, 3, 1, 5, 0, 2, 4, 10, 10);
+        Assert.Equal(new[] { "2/10", "Score[5]", "3", "00:02" }, new[] { war.labelTeam1.text, war.scoreATT.text, war.killedLabel.text, war.timeLabel1.text });
+        Send(5001, 1, 3, 4, 0);
+        Assert.Equal("3/", war.labelTeam1.text);
+        Send(5003, 4, 9);
+        Assert.EndsWith(" 4/9", war.covu.text);
+
+        Send(301, 1, 2, Lane(1, "Ann"), 7);
+        Assert.True(Alive("Ann"));
+        Send(302, 3, 11, Lane(3, "Bob"), 8);
+        Send(303, 4, 10, Lane(4, "Cid"), 8);
+        Assert.Equal(new[] { 1, 3, 10 }, new[] { war.attPosition1, war.attPosition2, war.defPosition3 });
+        Send(305, 4000);
+        Assert.Equal("00:04", war.timeLanes.text);
+        Send(307, -6, 9);
+        Run(1.1f);
+        Assert.False(war.listButtonLanes[0].activeSelf);
+        Assert.Equal("00:08", war.timeLanes.text);
+        Send(307, -4);
+        Assert.True(war.listButtonLanes[0].activeSelf);
+        Send(308, "20", 5);
+        Assert.Equal("The clan war starts at 20:05", Notice);
+
+        Send(5004, (object)new[] { new bd { clanName = "Wolves", clanLevel = 3, mProficiency = 40, canAttack = 1 } });
+        Assert.Equal("3\n", war.listLevel.text);
+        Send(5009, 7, 1, "hold mid");
+        Assert.Equal("hold mid\n", war.infoChat.text);
+        Send(5006, 1, 0, 0, 0);
+        Assert.Equal(LanguageManager.GetText("WarClanScreenLabel28"), war.endLabel.text);
+        Send(5005, "Ann beat Bob#M42");
+        Run(1.1f);
+        Assert.Equal("Ann beat Bob", war.chienBaoLabel.text);
+        Send(418, 0, new dc());
+        Assert.Equal(LanguageManager.GetText("WarClanScreenLabel26"), Notice);
+    }
+
+    [Fact]
+    public void ArenaReplaysReachTheArenaScreenShown()
+    {
+        FreeArenaChampionScript.nameMyBet = string.Empty;
+        FreeArenaTests.Champion();
+        LockScene.currentScreen = "FreeArenaChampionScreen";
+        Send(418, 0, new dc());
+        Assert.Equal(LanguageManager.GetText("FreeArenaChampionScreenLabel28"), Notice);
+
+        FreeArenaTests.Arena();
+        LockScene.currentScreen = "FreeArenaScreen";
+        Send(418, 1, new dc { elx = 3 });
+        Assert.Equal((-1, 3), (k.yx.elu, k.yx.elx));
+        Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 }

@@ -11,6 +11,13 @@ public class UpgradeTests : Online
     void Open()
     {
         Connect();
+        up = Screen();
+        Assert.Equal(2, Body(Request()).ReadInt32());
+    }
+
+    /// <summary>The upgrade screen as its scene holds it, on the card tab, with two cards and three gods owned.</summary>
+    internal static UpgradeItemScreen Screen()
+    {
         Scene.Bundles();
         Scene.Base(7);
         GodDatabase.gods[5] = new God { id = 5, star = 1 };
@@ -26,7 +33,7 @@ public class UpgradeTests : Online
         LockScene.currentScreen = "UpgradeItemScreen";
         GameObject go = new GameObject("UpgradeItemScreen");
         go.SetActive(false);
-        up = go.AddComponent<UpgradeItemScreen>();
+        UpgradeItemScreen up = go.AddComponent<UpgradeItemScreen>();
         up.cardPrefab = Scene.CardPrefab();
         up.godPrefab = Scene.GodPrefab().gameObject;
         up.itemPrefab = Resources.Load<ItemUpgrade>("ItemUpgrade");
@@ -45,7 +52,7 @@ public class UpgradeTests : Online
         go.SetActive(true);
         EngineLoop.Step(0.02f);
         Scene.NoErrors();
-        Assert.Equal(2, Body(Request()).ReadInt32());
+        return up;
     }
 
     void Tab(int tab)

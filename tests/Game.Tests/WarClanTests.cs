@@ -9,6 +9,11 @@ public class WarClanTests : Online
     WarClanScreen Screen()
     {
         Connect();
+        return Build();
+    }
+
+    internal static WarClanScreen Build()
+    {
         LockScene.lastScreen = "PvpScreen";
         GameData.soundOn = 0;
         EngineLoop.Spawn("EnergyCount", typeof(EnergyCount));
