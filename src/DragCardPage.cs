@@ -213,7 +213,7 @@ public class DragCardPage : MonoBehaviour {
 					}
 					else{
 						// Tapping the card in slot 1 clears both slots.
-						if(UpgradeItemScreen.Instance.cardCurrent1.card.id == card.card.id){
+						if(UpgradeItemScreen.Instance.cardCurrent1.card.code == card.card.code){
 							UpgradeItemScreen.Instance.UndoChoice1();
 							if(UpgradeItemScreen.Instance.cardChoice2 != null){
 								UpgradeItemScreen.Instance.UndoChoice2();
@@ -226,7 +226,7 @@ public class DragCardPage : MonoBehaviour {
 							else{
 								// Tapping the slot 2 card again clears it, and any other card
 								// replaces it.
-								if(UpgradeItemScreen.Instance.cardCurrent2.card.id == card.card.id){
+								if(UpgradeItemScreen.Instance.cardCurrent2.card.code == card.card.code){
 									UpgradeItemScreen.Instance.UndoChoice2();
 								}
 								else{

@@ -340,6 +340,19 @@ public class FirstCommitPacketTests : Offline
         Assert.Equal("6/5", up.dungHopKhoangLabel.text);
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 200, up.costLabel.text);
 
+        CardView view = Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab;
+        EngineLoop.FillFields(view, view.transform);
+        up.tabGroup.SelectedIndex = 2;
+        up.ChoiceTab();
+        EngineLoop.Step(0.02f);
+        Scene.Tap(up.listCard1Transform.FindChild("72"));
+        EngineLoop.Step(0.02f);
+        Scene.Tap(up.listCard1Transform.FindChild("71"));
+        up.SendMessage("CreatCard");
+        Send(703, 5);
+        Run(1);
+        Assert.Equal((72, 5), (DataDeck.instance.cards.Single().code, DataDeck.instance.cards.Single().uncreate));
+
         up.tabGroup.SelectedIndex = 0;
         up.ChoiceTab();
         Send(700, 1, new[] { new cu { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
@@ -349,6 +362,15 @@ public class FirstCommitPacketTests : Offline
         Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
         Send(701, -1);
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
+        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2 };
+        PopupInfoItemHeroScript popup = up.popupInfoItemHeroScript;
+        EngineLoop.FillFields(popup, popup.transform);
+        EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+        popup.gameObject.SetActive(false);
+        up.ShowItem(new cu { heroTypeId = 2, level = 6 });
+        Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40 });
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(40, popup.heroEquipmentItemInfo.hp);
 
         up.tabGroup.SelectedIndex = 3;
         up.ChoiceTab();
@@ -389,6 +411,10 @@ public class FirstCommitPacketTests : Offline
         Assert.Equal("00:08", war.timeLanes.text);
         Send(307, -4);
         Assert.True(war.listButtonLanes[0].activeSelf);
+        new GameObject("left").transform.parent = war.startShowOject.transform;
+        new GameObject("right").transform.parent = war.startShowOject.transform;
+        Send(5002, 7, 30);
+        Assert.Equal("00:29", war.timeLabel2.text);
         Send(308, "20", 5);
         Assert.Equal("The clan war starts at 20:05", Notice);
 
