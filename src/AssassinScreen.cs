@@ -35,9 +35,13 @@ public class AssassinScreen : MonoBehaviour {
 		shopItems = items;
 	}
 
+	/// <summary>Marks the tower's reward levels: claimed up to lastTimePass, claimable up to level.</summary>
 	public void showPass(int lastTimePass, int level){
 		this.lastTimePass = lastTimePass;
 		passLevel = level;
+		foreach(ItemAssassinGame item in GetComponentsInChildren<ItemAssassinGame>(true)){
+			item.Show(item.level <= lastTimePass, item.level <= level);
+		}
 	}
 
 	public void towerKilled(int level){

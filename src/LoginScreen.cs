@@ -93,10 +93,16 @@ public class LoginScreen : MonoBehaviour {
 
 	public void SaveDataBaseCard(byte[] body){
 		baseCardData = body;
+		foreach(A.bo card in A.eh.izb(body, typeof(A.bo))){
+			A.k.cardBases[card.dwi] = card;
+		}
 	}
 
 	public void SaveDataSkill(byte[] body){
 		skillData = body;
+		foreach(A.cb skill in A.eh.izb(body, typeof(A.cb))){
+			A.k.cardSkills[skill.eae] = skill;
+		}
 	}
 
 	public void SaveBundleLink(byte[] body){

@@ -26,10 +26,12 @@ public class MailScreen : MonoBehaviour {
 	}
 
 	//@part C
-	/// <summary>The mails, the value sent with them, and the friend accepted last.</summary>
+	/// <summary>The mails, the value sent with them, the friend accepted last, and the rows that show the mails.</summary>
 	public A.ei[] mails = new A.ei[0];
 	public int mailValue;
 	public string friendName = string.Empty;
+	public GameObject mailRow;
+	public Transform mailList;
 
 	/// <summary>Asks for the mails; the server answers with packet 780.</summary>
 	void requestMails(){
@@ -39,6 +41,15 @@ public class MailScreen : MonoBehaviour {
 	public void getMail(int mailValue, A.ei[] mails){
 		this.mailValue = mailValue;
 		this.mails = mails;
+		for(int i = 0; i < mailList.childCount; i++){
+			Destroy(mailList.GetChild(i).gameObject);
+		}
+		foreach(A.ei mail in mails){
+			GameObject row = (GameObject)Instantiate(mailRow);
+			row.transform.parent = mailList;
+			row.GetComponent<MailItemScripts>().setItem((Invitation)mail);
+			row.SetActive(true);
+		}
 	}
 
 	public void deleteMailSuccess(){

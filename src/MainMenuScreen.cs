@@ -69,13 +69,13 @@ public class MainMenuScreen : MonoBehaviour {
 	}
 
 	//@part C
-	/// <summary>The hero shown, the level's progress, the time of the event, the packs bought, and the bodies of the event and shop lists the server sends.</summary>
+	/// <summary>The hero shown, the level's progress, the time of the event, the packs bought, and the bodies of the shop lists the server sends.</summary>
 	public A.dm hero;
 	public int percentLevel, timeTakePlace;
 	public string creatorCurrentBuy = string.Empty;
 	public A.ei[] boughtItems = new A.ei[0];
 	public int shopType;
-	public byte[] eventBoxLuckyShow, eventBoxLuckySubmit, eventBoxLuckyRank, eventLuckyBuy, notice, heroBoxShopSpecial, heroBoxShopSpecialBuy, heroBoxShopSpecialNotify, heroBoxOnlineNotify, boxOnline;
+	public byte[] heroBoxShopSpecial, heroBoxShopSpecialBuy, heroBoxShopSpecialNotify, heroBoxOnlineNotify, boxOnline;
 
 	public void UpdateHero(){
 		hero = A.k.yv;
@@ -96,6 +96,8 @@ public class MainMenuScreen : MonoBehaviour {
 	public void BuyItemListSuccess(A.ei[] items, int shopType){
 		boughtItems = items;
 		this.shopType = shopType;
+		GroupCreatorShop.Instance.setVipPack(System.Array.ConvertAll(items, item => (MessageData.VipPackage)item), creatorCurrentBuy);
+		GroupCreatorShop.Instance.buyCreatorSuccess();
 	}
 
 	public void BuyItemListSuccess(int shopType){
@@ -103,23 +105,24 @@ public class MainMenuScreen : MonoBehaviour {
 	}
 
 	public void receiveEventBoxLuckyShow(byte[] body){
-		eventBoxLuckyShow = body;
+		eventGroup.receiveEventBoxLuckyShow(body);
 	}
 
 	public void receiveEventBoxLuckySubmit(byte[] body){
-		eventBoxLuckySubmit = body;
+		eventGroup.receiveEventBoxLuckySubmit(body);
 	}
 
 	public void receiveEventBoxLuckyRank(byte[] body){
-		eventBoxLuckyRank = body;
+		eventGroup.receiveEventBoxLuckyRank(body);
 	}
 
 	public void receiveEventLuckyBuy(byte[] body){
-		eventLuckyBuy = body;
+		eventGroup.receiveEventBoxLuckyBuy(body);
 	}
 
+	/// <summary>One notice, kept for the events' notice tab.</summary>
 	public void receiveNotice(byte[] body){
-		notice = body;
+		TempData.listThongBao.Add(A.eh.izj(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
 	}
 
 	public void HeroBoxShopSpecial(byte[] body){

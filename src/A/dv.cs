@@ -1,5 +1,5 @@
 namespace A {
     /// <summary>A mail.</summary>
-    public class dv : ei {
+    public class dv : Invitation, ei {
     }
 }

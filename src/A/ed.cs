@@ -1,5 +1,5 @@
 namespace A {
     /// <summary>A VIP or creator pack bought.</summary>
-    public class ed : ei {
+    public class ed : MessageData.VipPackage, ei {
     }
 }

@@ -1,0 +1,110 @@
+// Part E: what ae.cs hands to a screen reaches the widget that shows it or the table the game reads.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using A;
+
+public class WiringTests : Frame
+{
+    public WiringTests()
+    {
+        EngineLoop.Spawn("ThreadControl", typeof(ThreadControl));
+    }
+
+    static void Send(int type, params object[] values)
+    {
+        ae.packetListened(new el(type, values));
+        EngineLoop.Step(0.02f);
+    }
+
+    /// <summary>The component on a new object, its fields filled, inactive as a template or hidden tab is.</summary>
+    static T Part<T>(GameObject parent) where T : MonoBehaviour
+    {
+        T c = Child<T>(parent, typeof(T).Name);
+        c.gameObject.SetActive(false);
+        EngineLoop.FillFields(c, c.transform);
+        return c;
+    }
+
+    /// <summary>The main menu with its event window closed, the lucky box on the window's lucky tab.</summary>
+    static MainMenuScreen Menu()
+    {
+        return EngineLoop.Spawn<MainMenuScreen>(m =>
+        {
+            m.eventGroup.gameObject.SetActive(false);
+            EngineLoop.FillFields(m.eventGroup, m.eventGroup.transform);
+            EngineLoop.FillFields(m.eventGroup.tabLucky.gameObject.AddComponent<BoxLuckyScript>(), m.eventGroup.tabLucky.transform);
+        });
+    }
+
+    [Fact]
+    public void LuckyBoxAnswersAndNoticesReachTheEventWindow()
+    {
+        MainMenuScreen menu = Menu();
+        BoxLuckyScript box = menu.eventGroup.tabLucky.GetComponent<BoxLuckyScript>();
+        Send(256, 3, 50);
+        Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
+        Send(259, 9);
+        Assert.Equal("9", box.keyLabel.text);
+        LockScene.currentScreen = "MainMenuScreen";
+        TempData.listThongBao.Clear();
+        Send(4001, "Maintenance at 5");
+        Assert.Equal(new[] { "Maintenance at 5" }, TempData.listThongBao);
+    }
+
+    [Fact]
+    public void CreatorPacksListWithTheBoughtOnesMarked()
+    {
+        Menu();
+        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s => EngineLoop.FillFields(s.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), s.ItemCreatorPrefab.transform));
+        Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
+        ItemCreatorShop[] packs = shop.listCreator.ContentLayoutContainer.GetComponentsInChildren<ItemCreatorShop>(true);
+        Assert.Equal(new[] { "Fire", "Ice" }, packs.Select(p => p.nameLabel.text));
+        Assert.Equal(new[] { false, true }, packs.Select(p => p.canBuy));
+        Assert.Equal("90", packs[1].costLabel.text);
+    }
+
+    [Fact]
+    public void TowerLevelsAreClaimedUpToThePassAndClaimableUpToTheLevel()
+    {
+        AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
+        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
+        {
+            ItemAssassinGame level = Part<ItemAssassinGame>(screen.gameObject);
+            level.level = i;
+            return level;
+        }).ToArray();
+        screen.showPass(1, 2);
+        Assert.Equal(new[] { true, false, false }, levels.Select(l => l._daNhan));
+        Assert.Equal(new[] { true, true, false }, levels.Select(l => l._isReceiveAvaiable));
+        Assert.Equal(Color.gray, levels[2].icon.color);
+    }
+
+    [Fact]
+    public void MailsBecomeRowsThatReplaceTheOldOnes()
+    {
+        MailScreen screen = EngineLoop.Spawn<MailScreen>(m =>
+        {
+            m.mailRow.SetActive(false);
+            MailItemScripts row = m.mailRow.AddComponent<MailItemScripts>();
+            EngineLoop.FillFields(row, m.mailRow.transform);
+            row.iconDelete.transform.parent = Child<BoxCollider>(m.mailRow, "toggle").transform;
+        });
+        Send(780, 2, new[] { new dv { title = "Hi", content = "one" }, new dv { title = "Yo", content = "\ntwo", state = 1 } });
+        MailItemScripts[] rows = screen.mailList.GetComponentsInChildren<MailItemScripts>();
+        Assert.Equal(new[] { "one", "two" }, rows.Select(r => r.content.text));
+        Assert.Equal(new[] { true, false }, rows.Select(r => r.newMail.activeSelf));
+        Send(780, 1, new[] { new dv { title = "Ok", content = "three" } });
+        Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void LoginDataFillsTheCardAndSkillTables()
+    {
+        EngineLoop.Spawn<LoginScreen>();
+        Send(1002, (object)new[] { new bo { dwi = 7, dwo = "Fire", dwn = 4 } });
+        Send(1003, (object)new[] { new cb { eae = 9, eaf = "all" } });
+        Assert.Equal(new object[] { "Fire", 4, "all" }, new object[] { k.imn(7).name, k.imn(7).star, k.imm(9).eag() });
+    }
+}
