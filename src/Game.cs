@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class Game {
 	public static HeroData currentHero = new HeroData();
 	public static List<DeckSever> listDecks = new List<DeckSever>();
-	public static List<CardSever> inventoryCards = new List<CardSever>();
+	public static List<CardSever> inventoryCards { get { return A.k.cards; } set { A.k.cards = value; } }
 	public static List<GodSever> inventoryGods = new List<GodSever>();
 	public static Dictionary<int, CardBase> ICards = A.k.cardBases;
 	public static Dictionary<int, GodBase> IGods = new Dictionary<int, GodBase>();

@@ -107,4 +107,14 @@ public class WiringTests : Frame
         Send(1003, (object)new[] { new cb { eae = 9, eaf = "all" } });
         Assert.Equal(new object[] { "Fire", 4, "all" }, new object[] { k.imn(7).name, k.imn(7).star, k.imm(9).eag() });
     }
+
+    [Fact]
+    public void TheHeroCardsTheServerAddsAndRemovesAreTheInventory()
+    {
+        Game.inventoryCards = new System.Collections.Generic.List<bq>();
+        Send(1009, new bq { id = 1 });
+        Send(1009, new bq { id = 2 });
+        Send(1012, 1, 0, 0);
+        Assert.Equal(new[] { 2 }, Game.GetInventoryCard().Select(c => c.id));
+    }
 }
