@@ -100,8 +100,10 @@ public class MainMenuScreen : MonoBehaviour {
 		GroupCreatorShop.Instance.buyCreatorSuccess();
 	}
 
+	/// <summary>A shop list with no packs (the rental shop): nothing for the creator shop.</summary>
 	public void BuyItemListSuccess(int shopType){
-		BuyItemListSuccess(new A.ei[0], shopType);
+		boughtItems = new A.ei[0];
+		this.shopType = shopType;
 	}
 
 	public void receiveEventBoxLuckyShow(byte[] body){

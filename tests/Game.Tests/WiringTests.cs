@@ -53,14 +53,16 @@ public class WiringTests : Frame
     }
 
     [Fact]
-    public void CreatorPacksListWithTheBoughtOnesMarked()
+    public void CreatorPacksListWithTheBoughtOnesAndTheOneJustBoughtMarked()
     {
         Menu();
         GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s => EngineLoop.FillFields(s.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), s.ItemCreatorPrefab.transform));
+        shop.index = 2;
         Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
         ItemCreatorShop[] packs = shop.listCreator.ContentLayoutContainer.GetComponentsInChildren<ItemCreatorShop>(true);
         Assert.Equal(new[] { "Fire", "Ice" }, packs.Select(p => p.nameLabel.text));
-        Assert.Equal(new[] { false, true }, packs.Select(p => p.canBuy));
+        Assert.Equal(new[] { false, false }, packs.Select(p => p.canBuy));
+        Assert.Equal(-1, shop.index);
         Assert.Equal("90", packs[1].costLabel.text);
     }
 
@@ -75,7 +77,7 @@ public class WiringTests : Frame
             return level;
         }).ToArray();
         screen.showPass(1, 2);
-        Assert.Equal(new[] { true, false, false }, levels.Select(l => l._daNhan));
+        Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
         Assert.Equal(new[] { true, true, false }, levels.Select(l => l._isReceiveAvaiable));
         Assert.Equal(Color.gray, levels[2].icon.color);
     }
