@@ -12,8 +12,6 @@ public class AssassinScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part B2
-
 	/// <summary>True while the tower list scrolls; the tiles ignore drags then.</summary>
 	public bool isScroll;
 	/// <summary>The souls the hero has gathered.</summary>
@@ -25,7 +23,6 @@ public class AssassinScreen : MonoBehaviour {
 		AppController.send(new el(857, level));
 	}
 
-	//@part C
 	/// <summary>The tower's shop, the level passed and killed, and the answer to buying a ticket.</summary>
 	public be[] shopItems = new be[0];
 	public int lastTimePass, passLevel, killedLevel;

@@ -5,7 +5,6 @@ using UnityEngine;
 using A;
 
 public class Campaign {
-	//@part A
 	public int id;
 	public int mapId;
 	public int Level;
@@ -13,6 +12,4 @@ public class Campaign {
 	public string VietnameseName = string.Empty;
 	public int NumberOfStars;
 	public int star;
-
-	//@part B2
 }

@@ -12,7 +12,6 @@ public class CampaignScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public static List<Campaign> listCampaigns = new List<Campaign>();
 	public static List<CampaignRua> listCampaignRuas = new List<CampaignRua>();
 	public static List<CampaignMap> listMaps = new List<CampaignMap>();
@@ -48,8 +47,6 @@ public class CampaignScreen : MonoBehaviour {
 		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
 	}
 
-	//@part B2
-
 	/// <summary>The map shown (DragMap turns it) and the page of campaigns, whose list DragPage drags.</summary>
 	public int mapIndex;
 	public int page;
@@ -79,7 +76,6 @@ public class CampaignScreen : MonoBehaviour {
 		listPage.localPosition = new Vector3(-page * pageWidth, listPage.localPosition.y, listPage.localPosition.z);
 	}
 
-	//@part C
 	/// <summary>The maps of the campaign, of the Rua and of the dungeon with the value sent with each, and the replays.</summary>
 	public List<bh> maps = new List<bh>();
 	public List<bl> mapsRua = new List<bl>();

@@ -5,7 +5,6 @@ using UnityEngine;
 using A;
 
 public class CardHeroManager {
-	//@part A
 	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
 
 	public static HeroES getHero(int heroTypeId){
@@ -13,8 +12,6 @@ public class CardHeroManager {
 		heroes.TryGetValue(heroTypeId, out hero);
 		return hero;
 	}
-
-	//@part B2
 
 	/// <summary>Where each user avatar sits in its texture.</summary>
 	public static List<AvatarUser> listAvatarUser = new List<AvatarUser>();

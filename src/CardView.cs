@@ -12,7 +12,6 @@ public class CardView : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public A.bq card;
 	public bool showLock;
 	public int atAdd;
@@ -39,7 +38,6 @@ public class CardView : MonoBehaviour {
 		lockObject.SetActive(showLock);
 	}
 
-	//@part C
 	/// <summary>The boss's values and the skill at level 15, as the server sent them.</summary>
 	public int[] bossInfo = new int[0];
 	public int skillValue1, skillValue2;

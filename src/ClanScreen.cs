@@ -12,8 +12,6 @@ public class ClanScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part B2
-
 	/// <summary>The page of clan items shown; DragItemClan turns it.</summary>
 	public int itemPage;
 
@@ -25,7 +23,6 @@ public class ClanScreen : MonoBehaviour {
 		if(itemPage > 0) itemPage--;
 	}
 
-	//@part C
 	/// <summary>A member was promoted: asks for the clan's members again (packet 317).</summary>
 	public void UpdateThangCap(){
 		AppController.send(new el(317));

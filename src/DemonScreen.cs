@@ -12,7 +12,6 @@ public class DemonScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public tk2dTextMesh timeBossLabel;
 	public tk2dTextMesh timeCDLabel;
 
@@ -24,7 +23,6 @@ public class DemonScreen : MonoBehaviour {
 		timeCDLabel.text = time;
 	}
 
-	//@part C
 	/// <summary>The demon boss: its info, the hero's attack, fights, revivals (hoi), refreshes, ranks and gifts, as the server sent them.</summary>
 	public int[] bossInfo = new int[0];
 	public string bossText = string.Empty;

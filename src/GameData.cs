@@ -5,8 +5,6 @@ using UnityEngine;
 using A;
 
 public class GameData {
-	//@part B1
-
 	/// <summary>The logged-in hero.</summary>
 	public static Hero playerInfo { get { return UserManager.INSTANCE.MY_HERO; } }
 	public static int soundOn = 1;
@@ -17,8 +15,6 @@ public class GameData {
 	public static string FormatDuration(int seconds, bool withHours){
 		return Utilities.formatDHMS(seconds, withHours);
 	}
-
-	//@part B2
 
 	/// <summary>The game's running state; stopTouch blocks the map and page drags.</summary>
 	public static GameData k = new GameData();

@@ -5,10 +5,6 @@ using UnityEngine;
 using A;
 
 public class Intro : MonoBehaviour {
-	//@part A
-
-	//@part B1
-
 	public tk2dTextMesh label;
 
 	/// <summary>Shows the text of a screen's help.</summary>

@@ -12,10 +12,8 @@ public class InventorScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public static bool moTabTrangBi;
 
-	//@part C
 	/// <summary>The equipment the server sent last, and the bodies of the inventory answers.</summary>
 	public cu[] equipments = new cu[0];
 	public byte[] inventory, openBox, openNewBox, pieceCard, openPackCard, explodeEquipment, equipmentRemove, itemDelete, equipmentInfo;

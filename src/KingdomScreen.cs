@@ -5,9 +5,5 @@ using UnityEngine;
 using A;
 
 public class KingdomScreen : MonoBehaviour {
-	//@part A
-
-	//@part B2
-
 	public static GameStore gstore = new GameStore();
 }

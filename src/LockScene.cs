@@ -25,7 +25,6 @@ public class LockScene : MonoBehaviour {
 		currentScreenObject = GameObject.Find(levelName);
 	}
 
-	//@part A
 	public static int indexCardShare;
 	public GameObject gray;
 
@@ -41,17 +40,12 @@ public class LockScene : MonoBehaviour {
 		LoadLevel(lastScreen);
 	}
 
-	//@part B1
-
 	/// <summary>Leaves the current screen for the level of that name, with backScreen as the screen to go back to.</summary>
 	public void LoadLevel(string levelName, string backScreen){
 		LoadLevel(levelName);
 		lastScreen = backScreen;
 	}
 
-	//@part B2
-
-	//@part C
 	/// <summary>Opens the share panel for a card (or god) the player got; index counts the panels opened.</summary>
 	public void showFbCardShare(int cardId, int baseCardId, bool isGod, int index){
 		indexCardShare = index;

@@ -15,9 +15,6 @@ public class LoginScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
-
-	//@part C
 	/// <summary>The versions the server sent, the game servers, and the data the server sends at login, each as sent.</summary>
 	public int versionData, versionImage;
 	public A.eo[] servers = new A.eo[0];

@@ -9,8 +9,6 @@ public class MailScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part B2
-
 	/// <summary>The mail opened, shown in the content popup with its sender's avatar.</summary>
 	public Invitation currentMail;
 	public GameObject contentPopup;
@@ -25,7 +23,6 @@ public class MailScreen : MonoBehaviour {
 		contentPopup.SetActive(true);
 	}
 
-	//@part C
 	/// <summary>The mails, the value sent with them, the friend accepted last, and the rows that show the mails.</summary>
 	public A.ei[] mails = new A.ei[0];
 	public int mailValue;

@@ -18,7 +18,6 @@ public class MainMenuScreen : MonoBehaviour {
 		chatFriendName = heroName;
 	}
 
-	//@part A
 	public tk2dTextMesh energyLabel;
 	public tk2dTextMesh energyTimeLabel;
 	public tk2dTextMesh timeBossLabel;
@@ -58,17 +57,12 @@ public class MainMenuScreen : MonoBehaviour {
 		timeLoria.SetActive(false);
 	}
 
-	//@part B1
-
-	//@part B2
-
 	public EventGroup eventGroup;
 
 	public void hideEventGroup(){
 		eventGroup.gameObject.SetActive(false);
 	}
 
-	//@part C
 	/// <summary>The hero shown, the level's progress, the time of the event, the packs bought, and the bodies of the shop lists the server sends.</summary>
 	public A.dm hero;
 	public int percentLevel, timeTakePlace;

@@ -5,13 +5,10 @@ using UnityEngine;
 using A;
 
 public class MessageLogs {
-	//@part B1
-
 	/// <summary>The chat lines of the free arena and of the arena champion, kept while their screens are left.</summary>
 	public static List<MessageLog> logFreeArenas = new List<MessageLog>();
 	public static List<MessageLog> logFreeArenaChampions = new List<MessageLog>();
 
-	//@part C
 	/// <summary>The chat rooms' ids, and the messages of each.</summary>
 	public static int roomGlobalId, roomPrivateId, roomRaceId, roomLienDau;
 	public static List<df> logGlobals = new List<df>();

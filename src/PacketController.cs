@@ -5,7 +5,6 @@ using UnityEngine;
 using A;
 
 public class PacketController {
-	//@part A
 	public static void Query_Energy_Update(){
 		AppController.send(new el(60));
 	}
@@ -17,8 +16,6 @@ public class PacketController {
 	public static void Event_Share_AddMission(int cardId){
 		AppController.send(new el(1034, cardId));
 	}
-
-	//@part B2
 
 	public static void Event_Gift_Show(){
 		AppController.send(new el(260));

@@ -6,6 +6,5 @@ public class PlayerData {
 	/// <summary>The name of the logged-in hero, as the server addressed it.</summary>
 	public string heroofUserName { get { return A.k.ze.heroName; } }
 
-	//@part A
 	public static int level;
 }

@@ -12,12 +12,9 @@ public class PvpScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public tk2dTextMesh timeLoriaLabel;
 
 	public void setTimeLoria(string time){
 		timeLoriaLabel.text = time;
 	}
-
-	//@part B1
 }

@@ -12,11 +12,6 @@ public class ShopItemScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
-
-	//@part B1
-
-	//@part C
 	/// <summary>The shop types the server's lists are for.</summary>
 	public static int VIP = 6;
 	public static int SHOP_CREATOR = 12;

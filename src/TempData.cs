@@ -5,7 +5,6 @@ using UnityEngine;
 using A;
 
 public class TempData {
-	//@part A
 	public static int maxEnergys = 100;
 	public static int storeIndex;
 	public static Dictionary<int, CardData> cards = new Dictionary<int, CardData>();
@@ -32,8 +31,6 @@ public class TempData {
 		}
 		return (time / 60).ToString("00") + ":" + (time % 60).ToString("00");
 	}
-
-	//@part B2
 
 	/// <summary>The notices the server sent, shown in the events' notice tab.</summary>
 	public static List<string> listThongBao = new List<string>();

@@ -5,12 +5,8 @@ using UnityEngine;
 using A;
 
 public class TowerRecruit {
-	//@part B2
-
 	/// <summary>The tower level of the reward, the souls it needs and the card it gives.</summary>
 	public int level;
 	public int number_recruits;
 	public int isLock;
-
-	//@part C
 }

@@ -12,14 +12,12 @@ public class Tuantra : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public tk2dTextMesh energyLabel;
 
 	public void setEN(string energy){
 		energyLabel.text = energy;
 	}
 
-	//@part C
 	/// <summary>The patrols offered, the value sent with them, their rewards and the last exchange's result.</summary>
 	public string[] patrols = new string[0];
 	public int patrolValue, exchangeResult;

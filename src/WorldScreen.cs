@@ -12,7 +12,6 @@ public class WorldScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	//@part A
 	public tk2dTextMesh energyLabel;
 	public tk2dTextMesh energyTimeLabel;
 
@@ -24,9 +23,6 @@ public class WorldScreen : MonoBehaviour {
 		energyTimeLabel.text = time;
 	}
 
-	//@part B1
-
-	//@part C
 	/// <summary>The hero shown, the level's progress, the cities (all, and the hero's) and the city chosen.</summary>
 	public dm hero;
 	public int percentLevel;

@@ -6,17 +6,11 @@ namespace A {
             AppController.send(new el(30, user, password));
         }
 
-        //@part A
         /// <summary>Asks for the boss card's details; the server answers with packet 659.</summary>
         public static void alt(int cardId) {
             AppController.send(new el(659, cardId));
         }
 
-        //@part B1
-
-        //@part B2
-
-        //@part C
         /// <summary>Answers the server's check (packet 1) with the body it sent.</summary>
         public static void aij(byte[] body) {
             AppController.send(new el(1, body));

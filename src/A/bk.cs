@@ -3,13 +3,10 @@ using System.Collections.Generic;
 
 namespace A {
     public class bk : ei {
-        //@part A
         public int winnerId;
         public int star;
         public int exp;
         public int silver;
         public int failCondition;
-
-        //@part C
     }
 }

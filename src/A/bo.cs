@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace A {
     public class bo : ei {
-        //@part A
         public int dwi;
         public string dwo;
         public int dwn;
@@ -34,7 +33,5 @@ namespace A {
         public string GetItemName() {
             return dwo;
         }
-
-        //@part C
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace A {
     public class bq : ei {
-        //@part A
         public int dxm;
         public int dxl;
         public int dxn;
@@ -32,7 +31,6 @@ namespace A {
         public int unCost { get { return dxu; } set { dxu = value; } }
         public int type { get { return dxr; } set { dxr = value; } }
 
-        //@part B2
         public string name;
         public int card_star;
         public float x0, y0, width, height;
@@ -40,7 +38,5 @@ namespace A {
         public string Name() {
             return name;
         }
-
-        //@part C
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace A {
     public class cu : ei {
-        //@part A
         public int inventoryId;
         public int masterId;
         public int level;
@@ -11,7 +10,6 @@ namespace A {
         public int main_material_item_id;
         public int idItem { get { return inventoryId; } set { inventoryId = value; } }
 
-        //@part C
         public int ejw;
         public int ejs { get { return inventoryId; } set { inventoryId = value; } }
         public int ejv { get { return level; } set { level = value; } }

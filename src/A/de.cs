@@ -3,12 +3,9 @@ using System.Collections.Generic;
 
 namespace A {
     public class de : ei {
-        //@part A
         public int userId;
         public bq card;
         public int[] cardIndexs;
         public List<BattleData> listBattles;
-
-        //@part C
     }
 }

@@ -3,8 +3,5 @@ using System.Collections.Generic;
 
 namespace A {
     public class dt : ei {
-        //@part A
-
-        //@part C
     }
 }

@@ -17,7 +17,6 @@ namespace A {
         public static int chapter;
         public static Color headColor;
 
-        //@part A
         public static int aam;
         public static System.Collections.Generic.Dictionary<int, cb> cardSkills = new System.Collections.Generic.Dictionary<int, cb>();
         public static System.Collections.Generic.Dictionary<int, bo> cardBases = new System.Collections.Generic.Dictionary<int, bo>();
@@ -34,11 +33,6 @@ namespace A {
             return card;
         }
 
-        //@part B1
-
-        //@part B2
-
-        //@part C
         /// <summary>The hero in play, and its level before the last update.</summary>
         public static dm yv;
         public static int yw;

@@ -18,7 +18,7 @@ public class WidgetRequestTests : Online
     [Fact]
     public void ACampaignEntryShowsItsCampaignAndATapAsksForItsMatch()
     {
-        AppController.Instance.login();
+        Connect();
         Scene.Bundles();
         DataGameLogic.Instance.items[161] = new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 };
         EngineLoop.Spawn<CampaignScreen>();
@@ -51,7 +51,7 @@ public class WidgetRequestTests : Online
     [Fact]
     public void ASharedCardGoesToThePublisherAndItsMissionIsSent()
     {
-        AppController.Instance.login();
+        Connect();
         Scene.Bundles();
         TempData.cards[3] = new CardData { name = "Kiem", star = 2, rectWidth = 50, rectHeight = 50 };
         TempData.godCards[6] = new GodCardData { name = "Than", star = 1 };
