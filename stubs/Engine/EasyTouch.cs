@@ -6,9 +6,6 @@ public partial class Gesture
 {
     public GameObject pickObject;
     public Vector2 position;
-    public Vector2 deltaPosition;
-    public Vector2 startPosition;
-    public float actionTime;
     public EasyTouch.SwipeType swipe;
 
     /// <summary>The touch's screen position as a world point at depth z (the cameras here map one to one).</summary>
@@ -17,14 +14,13 @@ public partial class Gesture
 
 public partial class EasyTouch : MonoBehaviour
 {
-    public enum SwipeType { None, Left, Right, Up, Down, Other }
+    public enum SwipeType { None }
     public delegate void TouchHandler(Gesture gesture);
 
     public static event TouchHandler On_SimpleTap, On_DoubleTap, On_LongTap, On_DragStart, On_Drag, On_DragEnd;
 
     public static void RaiseSimpleTap(Gesture g) { On_SimpleTap?.Invoke(g); }
     public static void RaiseDoubleTap(Gesture g) { On_DoubleTap?.Invoke(g); }
-    public static void RaiseLongTap(Gesture g) { On_LongTap?.Invoke(g); }
     public static void RaiseDragStart(Gesture g) { On_DragStart?.Invoke(g); }
     public static void RaiseDrag(Gesture g) { On_Drag?.Invoke(g); }
     public static void RaiseDragEnd(Gesture g) { On_DragEnd?.Invoke(g); }

@@ -1,5 +1,5 @@
 // Stand-in for the publisher's SDK (payment and sharing). There is no store here: a payment always
-// answers unpaid, unless a test's own call to SetPaidForTest says otherwise.
+// answers unpaid.
 using UnityEngine;
 
 public partial class SGNSDK : MonoBehaviour
@@ -12,19 +12,16 @@ public partial class SGNSDK : MonoBehaviour
     /// <summary>The text that goes with a shared picture.</summary>
     public string sharePhotoMessage = string.Empty;
 
-    static bool paidForTest;
     /// <summary>The payments asked for, and the last answer.</summary>
     public int payments;
     public bool lastPaymentPaid;
 
     void Awake() { instance = this; DontDestroyOnLoad(gameObject); }
 
-    public static void SetPaidForTest(bool paid) { paidForTest = paid; }
-
     public void payment()
     {
         payments++;
-        lastPaymentPaid = paidForTest;
+        lastPaymentPaid = false;
         Debug.Log("SGNSDK payment: " + (lastPaymentPaid ? "paid" : "not paid"));
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for iTween: MoveTo, MoveBy, RotateTo, ScaleTo, ValueTo and ShakePosition run over time in the
+// Stand-in for iTween: MoveTo, MoveBy, RotateTo, ValueTo and ShakePosition run over time in the
 // engine stand-in's frame loop (linear, whatever the ease), with loops, delay, onupdate and oncomplete
 // sent by name.
 using System;
@@ -9,7 +9,7 @@ using UnityEngine;
 
 public partial class iTween
 {
-    public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeOutQuint, easeInOutSine, spring, punch }
+    public enum EaseType { linear, easeOutQuint }
     public enum LoopType { none, loop, pingPong }
 
     static readonly List<iTween> running = new List<iTween>();
@@ -57,10 +57,8 @@ public partial class iTween
     public static void MoveTo(GameObject target, Hashtable args) { Start(target, args, "move"); }
     public static void MoveBy(GameObject target, Hashtable args) { Start(target, args, "moveby"); }
     public static void RotateTo(GameObject target, Hashtable args) { Start(target, args, "rotate"); }
-    public static void ScaleTo(GameObject target, Hashtable args) { Start(target, args, "scale"); }
     public static void ValueTo(GameObject target, Hashtable args) { Start(target, args, "value"); }
     public static void ShakePosition(GameObject target, Hashtable args) { Start(target, args, "shake"); }
-    public static void Stop(GameObject target) { StopAll(target); }
     internal static void StopAll(GameObject target) { running.RemoveAll(t => t.target == (object)target); }
 
     void Begin()
@@ -72,7 +70,6 @@ public partial class iTween
             case "move": from = position; to = Axes(position, "position"); break;
             case "moveby": from = position; to = position + new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)); break;
             case "rotate": from = tr.localEulerAngles; to = Axes(from, "rotation"); break;
-            case "scale": from = tr.localScale; to = Axes(from, "scale"); break;
             case "value": from = new Vector3(Number("from", 0), 0, 0); to = new Vector3(Number("to", 0), 0, 0); break;
             case "shake": from = position; to = new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)); break;
         }
@@ -89,7 +86,6 @@ public partial class iTween
                 if (local) tr.localPosition = v; else tr.position = v;
                 break;
             case "rotate": tr.localEulerAngles = v; break;
-            case "scale": tr.localScale = v; break;
             case "value": Send("onupdate", v.x); break;
             case "shake":
                 Vector3 shake = p >= 1f ? Vector3.zero : Vector3.Scale(to, new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f))) * (1f - p);

@@ -9,10 +9,7 @@ using UnityEngine;
 
 public partial class tk2dSpriteCollectionData : MonoBehaviour
 {
-    public Texture texture;
     public Rect region;
-    public Vector2 anchor;
-    public tk2dSpriteCollectionSize size;
 }
 
 public partial class tk2dSpriteCollectionSize
@@ -29,10 +26,7 @@ namespace tk2dRuntime
         public static tk2dSpriteCollectionData CreateFromTexture(Texture texture, tk2dSpriteCollectionSize size, Rect region, Vector2 anchor)
         {
             tk2dSpriteCollectionData data = new GameObject(texture?.name ?? "SpriteCollection").AddComponent<tk2dSpriteCollectionData>();
-            data.texture = texture;
             data.region = region;
-            data.anchor = anchor;
-            data.size = size;
             return data;
         }
     }
@@ -41,21 +35,17 @@ namespace tk2dRuntime
 public partial class tk2dBaseSprite : MonoBehaviour
 {
     public string spriteName = string.Empty;
-    public int spriteId;
     public tk2dSpriteCollectionData Collection;
     public Color color = Color.white;
     public Vector3 scale = Vector3.one;
 
     /// <summary>Shows the sprite of that name (the collections' names are not known here, so any name is taken).</summary>
     public bool SetSprite(string name) { spriteName = name; return true; }
-    public void SetSprite(int id) { spriteId = id; }
     public void SetSprite(tk2dSpriteCollectionData collection, int id)
     {
         Collection = collection;
-        spriteId = id;
         spriteName = collection?.name ?? string.Empty;
     }
-    public void SetSprite(tk2dSpriteCollectionData collection, string name) { Collection = collection; spriteName = name; }
 }
 
 public partial class tk2dSprite : tk2dBaseSprite { }
@@ -64,14 +54,8 @@ public partial class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect =
 
 public partial class tk2dSpriteAnimator : MonoBehaviour
 {
-    public string playing;
-    public int frame;
-    public bool Playing { get { return playing != null; } }
-    public bool IsPlaying(string clip) { return playing == clip; }
-    public void Play() { playing = playing ?? string.Empty; frame = 0; }
-    public void Play(string clip) { playing = clip; frame = 0; }
-    public void PlayFromFrame(int f) { playing = playing ?? string.Empty; frame = f; }
-    public void Stop() { playing = null; }
+    public void Play(string clip) { }
+    public void PlayFromFrame(int f) { }
 }
 
 public partial class tk2dTextMesh : MonoBehaviour
@@ -80,9 +64,6 @@ public partial class tk2dTextMesh : MonoBehaviour
     public Color color = Color.white;
     public Vector3 scale = Vector3.one;
     public TextAnchor anchor = TextAnchor.MiddleCenter;
-    public int maxChars = 16;
-    public void Commit() { }
-    public void ForceBuild() { }
 }
 
 public partial class tk2dUIItem : MonoBehaviour
@@ -90,13 +71,11 @@ public partial class tk2dUIItem : MonoBehaviour
     public GameObject sendMessageTarget;
     public string SendMessageOnClickMethodName = string.Empty;
     public event Action OnClick;
-    public event Action<tk2dUIItem> OnClickUIItem;
 
     /// <summary>A click: raises OnClick and sends the method name to the target.</summary>
     public void SimulateClick()
     {
         OnClick?.Invoke();
-        OnClickUIItem?.Invoke(this);
         if (sendMessageTarget != null && !string.IsNullOrEmpty(SendMessageOnClickMethodName))
             sendMessageTarget.SendMessage(SendMessageOnClickMethodName, this, SendMessageOptions.RequireReceiver);
     }
@@ -140,7 +119,6 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
     [SerializeField] int selectedIndex;
     public GameObject sendMessageTarget;
     public string SendMessageOnChangeMethodName = string.Empty;
-    public event Action<tk2dUIToggleButtonGroup> OnChange;
 
     public tk2dUIToggleButton[] ToggleBtns { get { return toggleBtns; } }
 
@@ -160,7 +138,6 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
             if (selectedIndex == value) return;
             selectedIndex = value;
             Show();
-            OnChange?.Invoke(this);
             if (sendMessageTarget != null && !string.IsNullOrEmpty(SendMessageOnChangeMethodName))
                 sendMessageTarget.SendMessage(SendMessageOnChangeMethodName, this, SendMessageOptions.RequireReceiver);
         }
@@ -184,13 +161,11 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
 public partial class tk2dUITextInput : MonoBehaviour
 {
     public string text = string.Empty;
-    public int maxCharacterLength = 30;
     public string Text { get { return text; } set { text = value ?? string.Empty; } }
 }
 
 public partial class tk2dUILayoutItem
 {
-    public tk2dUILayout layout;
     public static tk2dUILayoutItem FixedSizeLayoutItem() { return new tk2dUILayoutItem(); }
 }
 
@@ -204,7 +179,6 @@ public partial class tk2dUILayoutContainer : tk2dUILayout
     /// <summary>Puts the layout in this container at the index.</summary>
     public void AddLayoutAtIndex(tk2dUILayout layout, tk2dUILayoutItem item, int index)
     {
-        item.layout = layout;
         layoutItems.Insert(index, item);
         layout.transform.parent = transform;
     }
@@ -217,7 +191,7 @@ public partial class tk2dUIScrollableArea : MonoBehaviour
     public GameObject contentContainer;
     public tk2dUILayoutContainer ContentLayoutContainer;
     public bool allowSwipeScrolling = true;
-    public float ContentLength, VisibleAreaLength = 1f;
+    public float ContentLength;
     [SerializeField] float value;
     public float Value { get { return value; } set { this.value = Mathf.Clamp01(value); } }
 

@@ -20,8 +20,6 @@ namespace UnityEngine
         public static bool echo = true;
         static void Write(string s) { lock (lines) lines.Add(s); if (echo) Console.WriteLine(s); }
         public static void Log(object message) { Write(message + string.Empty); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Write("Warning: " + message); }
         public static void LogError(object message) { Write("Error: " + message); }
         public static void LogException(Exception e) { Write("Exception: " + e); }
     }
@@ -32,18 +30,15 @@ namespace UnityEngine
         public static readonly List<string> drawn = new List<string>();
         public static void Box(Rect r, string text) { drawn.Add("Box " + text); }
         public static void Label(Rect r, string text) { drawn.Add("Label " + text); }
-        public static bool Button(Rect r, string text) { drawn.Add("Button " + text); return false; }
     }
 
     public partial class TextAsset : Object
     {
         public string text = string.Empty;
-        public byte[] bytes = new byte[0];
     }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureFormat { ARGB32, RGBA32, RGB24 }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum FilterMode { Bilinear, Trilinear }
+    public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
     public partial class Texture : Object
     {
@@ -54,7 +49,6 @@ namespace UnityEngine
     public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         /// <summary>Takes the size from PNG bytes.</summary>
         public bool LoadImage(byte[] data)
         {
@@ -63,23 +57,20 @@ namespace UnityEngine
             height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
             return true;
         }
-        public void Apply() { }
     }
 
     public partial class Sprite : Object
     {
         public Texture2D texture;
         public Rect rect;
-        public Vector2 pivot;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
         {
-            return new Sprite { texture = texture, rect = rect, pivot = pivot, objectName = texture?.name ?? string.Empty };
+            return new Sprite { texture = texture, rect = rect, objectName = texture?.name ?? string.Empty };
         }
     }
 
     public partial class Shader : Object
     {
-        public static Shader Find(string name) { return new Shader { objectName = name }; }
     }
 
     public partial class Material : Object
@@ -88,25 +79,21 @@ namespace UnityEngine
         public Texture mainTexture;
         public Vector2 mainTextureScale = Vector2.one;
         public Vector2 mainTextureOffset;
-        public Shader shader;
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
         public Material(Material source)
         {
             colors = new Dictionary<string, Color>(source.colors);
             mainTexture = source.mainTexture;
             mainTextureScale = source.mainTextureScale;
             mainTextureOffset = source.mainTextureOffset;
-            shader = source.shader;
             objectName = source.objectName;
         }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
         public void SetColor(string property, Color c) { colors[property] = c; }
     }
 
     public partial class Renderer : Component
     {
-        public bool enabled = true;
         public Material sharedMaterial = new Material((Shader)null);
         bool own;
         /// <summary>As in Unity, the first read gives this renderer its own copy of the shared material.</summary>
@@ -115,7 +102,6 @@ namespace UnityEngine
             get { if (!own) { sharedMaterial = new Material(sharedMaterial); own = true; } return sharedMaterial; }
             set { sharedMaterial = value; own = true; }
         }
-        public int sortingOrder;
     }
 
     public partial class MeshRenderer : Renderer { }
@@ -123,29 +109,19 @@ namespace UnityEngine
     public partial class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public partial class Collider : Component { public bool enabled = true; }
     public partial class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
-        public Vector3 center;
     }
 
     public partial class AudioClip : Object { }
 
     public partial class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1f;
-        public bool loop, mute, isPlaying;
-        /// <summary>The clips played, newest last.</summary>
-        public readonly List<AudioClip> played = new List<AudioClip>();
-        public void Play() { isPlaying = true; played.Add(clip); }
-        public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { played.Add(c); }
-        public void PlayOneShot(AudioClip c, float volume) { played.Add(c); }
+        public void PlayOneShot(AudioClip c) { }
     }
 
     public partial class AnimationState
@@ -157,16 +133,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationState this[string name] { get { if (!states.ContainsKey(name)) states[name] = new AnimationState(); return states[name]; } }
-        public string playing;
-        public bool isPlaying { get { return playing != null; } }
-        public bool Play() { playing = string.Empty; return true; }
-        public bool Play(string name) { playing = name; return true; }
-        public void Stop() { playing = null; }
-    }
-
-    public partial class Camera : Behaviour
-    {
-        public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
+        public bool Play(string name) { return true; }
     }
 
     /// <summary>Data and prefabs under src/Resources; a path whose last part names a component gives a prefab holding it.</summary>
@@ -195,7 +162,7 @@ namespace UnityEngine
                     t.LoadImage(data);
                     result = t;
                 }
-                else result = new TextAsset { text = File.ReadAllText(file), bytes = data, objectName = Path.GetFileName(path) };
+                else result = new TextAsset { text = File.ReadAllText(file), objectName = Path.GetFileName(path) };
             }
             else
             {
@@ -247,7 +214,6 @@ namespace UnityEngine
             return b;
         }
 
-        public bool Contains(string name) { return entries.ContainsKey(name); }
         public Object Load(string name) { return Load(name, typeof(Object)); }
         public Object Load(string name, Type type)
         {
@@ -256,7 +222,7 @@ namespace UnityEngine
             Texture2D t = new Texture2D(0, 0) { objectName = name };
             if ((type == typeof(Texture2D) || type == typeof(Texture)) && t.LoadImage(data)) return t;
             if (type == typeof(AudioClip)) return new AudioClip { objectName = name };
-            return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset { text = System.Text.Encoding.UTF8.GetString(data), bytes = data, objectName = name } : null;
+            return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset { text = System.Text.Encoding.UTF8.GetString(data), objectName = name } : null;
         }
         public void Unload(bool unloadAllLoadedObjects) { unloaded = true; }
     }
@@ -280,9 +246,6 @@ namespace UnityEngine
         {
             get { return !task.IsCompleted ? null : task.IsFaulted ? task.Exception.InnerException.Message : null; }
         }
-        public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : new byte[0]; } }
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public AssetBundle assetBundle
         {
             get
@@ -295,7 +258,6 @@ namespace UnityEngine
                 return bundle;
             }
         }
-        public Texture2D texture { get { Texture2D t = new Texture2D(0, 0); t.LoadImage(bytes); return t; } }
         public void Dispose() { }
     }
 
@@ -311,16 +273,10 @@ namespace UnityEngine
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { OSXEditor, WindowsPlayer, WindowsEditor, IPhonePlayer, LinuxPlayer }
 
     public static partial class Application
     {
@@ -329,14 +285,12 @@ namespace UnityEngine
         public static bool isQuitting;
         /// <summary>The last address opened (no browser here).</summary>
         public static string openedURL;
-        public static string loadedLevelName { get { return EngineLoop.loadedLevel; } }
         public static void LoadLevel(string name) { EngineLoop.LoadLevel(name); }
-        public static AsyncOperation LoadLevelAsync(string name) { EngineLoop.LoadLevel(name); return new AsyncOperation(); }
         public static void Quit() { isQuitting = true; Debug.Log("Application.Quit"); }
         public static void OpenURL(string url) { openedURL = url; Debug.Log("OpenURL " + url); }
     }
 
-    public enum KeyCode { None, Escape, Return, Space, Backspace }
+    public enum KeyCode { Escape }
 
     public static partial class Input
     {

@@ -16,7 +16,6 @@ namespace UnityEngine
         internal float resumeAt;
         internal bool done;
         internal string methodName;
-        internal bool Holds(IEnumerator e) { bool h = stack.Contains(e); if (h) done = true; return h; }
     }
 
     public partial class WaitForSeconds : YieldInstruction
@@ -26,21 +25,17 @@ namespace UnityEngine
     }
 
     public sealed partial class WaitForEndOfFrame : YieldInstruction { }
-    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
 
     public partial class AsyncOperation : YieldInstruction
     {
         public bool isDone = true;
-        public float progress = 1f;
-        public bool allowSceneActivation = true;
     }
 
     public static partial class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad;
+        public static float time, deltaTime;
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
-        public static int frameCount;
     }
 
     /// <summary>The frame loop: the host and the tests call Step, Run and LoadLevel.</summary>
@@ -256,11 +251,6 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.target == (object)mb && (method == null || i.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return invokes.Any(i => i.target == (object)mb && (method == null || i.method == method));
-        }
-
         static void StepInvokes()
         {
             foreach (Invocation i in invokes.Where(i => i.at <= Time.time).ToList())
@@ -283,12 +273,8 @@ namespace UnityEngine
         /// <summary>Runs one frame of dt seconds.</summary>
         public static void Step(float dt)
         {
-            Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
-            Time.realtimeSinceStartup += dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.timeSinceLevelLoad += Time.deltaTime;
             foreach (MonoBehaviour mb in Running())
                 if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in Running())
@@ -390,7 +376,6 @@ namespace UnityEngine
             {
                 GameObject g = new GameObject(t == src.transform ? src.name + "(Clone)" : t.name);
                 g.activeSelfFlag = t.gameObject.activeSelfFlag;
-                g.tag = t.gameObject.tag;
                 map[t.gameObject] = g;
                 map[t] = g.transform;
                 if (t != src.transform) g.transform.parent = (Transform)map[t.parent];
@@ -460,7 +445,6 @@ namespace UnityEngine
             foreach (GameObject root in Roots().Where(r => !r.kept).ToList()) DestroyNow(root);
             pendingDestroys.RemoveAll(o => o.destroyed);
             loadedLevel = name;
-            Time.timeSinceLevelLoad = 0f;
             return Spawn(name, FindType(name));
         }
 
@@ -519,9 +503,8 @@ namespace UnityEngine
             lock (Debug.lines) Debug.lines.Clear();
             GUI.drawn.Clear();
             PlayerPrefs.DeleteAll();
-            Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0f;
+            Time.time = Time.deltaTime = 0f;
             Time.timeScale = 1f;
-            Time.frameCount = 0;
             loadedLevel = string.Empty;
         }
     }
@@ -530,14 +513,4 @@ namespace UnityEngine
     public sealed partial class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)]
     public sealed partial class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed partial class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed partial class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed partial class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed partial class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed partial class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
 }
