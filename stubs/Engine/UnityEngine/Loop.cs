@@ -452,28 +452,28 @@ namespace UnityEngine
         /// An object built as a scene holds it: named, carrying the component (when given), whose unset
         /// public fields get their child objects before it wakes.
         /// </summary>
-        public static GameObject Spawn(string name, Type component)
-        {
-            GameObject go = new GameObject(name);
-            go.activeSelfFlag = false;
-            if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component))
-                FillFields(AddComponent(go, component), go.transform);
-            SetActive(go, true);
-            return go;
-        }
+        public static GameObject Spawn(string name, Type component) { return Spawn(name, component, null); }
 
         public static T Spawn<T>() where T : Component { return Spawn(typeof(T).Name, typeof(T)).GetComponent<T>(); }
 
         /// <summary>Spawn, with what the scene sets on the screen (arrays, prefabs, inactive parts) done before it wakes.</summary>
         public static T Spawn<T>(Action<T> scene) where T : Component
         {
-            GameObject go = new GameObject(typeof(T).Name);
+            return Spawn(typeof(T).Name, typeof(T), c => scene((T)c)).GetComponent<T>();
+        }
+
+        static GameObject Spawn(string name, Type component, Action<Component> scene)
+        {
+            GameObject go = new GameObject(name);
             go.activeSelfFlag = false;
-            T screen = (T)AddComponent(go, typeof(T));
-            FillFields(screen, go.transform);
-            scene(screen);
+            if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component))
+            {
+                Component screen = AddComponent(go, component);
+                FillFields(screen, go.transform);
+                scene?.Invoke(screen);
+            }
             SetActive(go, true);
-            return screen;
+            return go;
         }
 
         /// <summary>Gives each unset public field that holds one GameObject or component a child object named after the field.</summary>
