@@ -147,7 +147,14 @@ namespace UnityEngine
             MethodInfo m = EngineLoop.FindMethod(GetType(), methodName, value == null ? 0 : 1);
             return EngineLoop.StartCoroutine(this, (IEnumerator)m.Invoke(this, value == null ? null : new[] { value }), methodName);
         }
-        public void StopCoroutine(string methodName) { routines.RemoveAll(c => c.methodName == methodName && (c.done = true)); }
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in routines.Where(c => c.methodName == methodName).ToList())
+            {
+                c.done = true;
+                routines.Remove(c);
+            }
+        }
         public void StopAllCoroutines() { foreach (Coroutine c in routines) c.done = true; routines.Clear(); }
 
         public void Invoke(string methodName, float time) { EngineLoop.Invoke(this, methodName, time, -1f); }
