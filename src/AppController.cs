@@ -120,7 +120,7 @@ public class AppController : MonoBehaviour {
 	}
 
 	public void getEnergy(){
-		send(new el(60));
+		PacketController.Query_Energy_Update();
 	}
 
 	public void buyRefreshExplore(){

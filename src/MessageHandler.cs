@@ -2,9 +2,8 @@ using A;
 
 /// <summary>Requests sent from the arena screens.</summary>
 public class MessageHandler {
-	/// <summary>Asks for the replay of an arena match; the server answers with packet 418.</summary>
 	public static void Free_Arena_New_Replay_Send(int type, string matchCode){
-		AppController.send(new el(418, type, matchCode));
+		NetworkAPI.Instance.requestReplay(type, matchCode);
 	}
 
 	/// <summary>Asks for the arena champion's fighters and rounds.</summary>
@@ -22,8 +21,7 @@ public class MessageHandler {
 		AppController.send(new el(5102, heroID));
 	}
 
-	/// <summary>Says something in the chat room; the server answers with packet 420.</summary>
 	public static void SendMessageToChatOnline(int roomId, string message){
-		AppController.send(new el(420, roomId, message));
+		Cmd.SendChatMessage(roomId, message);
 	}
 }
