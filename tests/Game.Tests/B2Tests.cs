@@ -13,18 +13,6 @@ public class B2Tests : Online, IDisposable
         Assert.Empty(EngineLoop.Errors);
     }
 
-    /// <summary>A screen as its scene holds it: the fields filled and set up before it wakes.</summary>
-    static T Build<T>(Action<T> setup = null) where T : MonoBehaviour
-    {
-        GameObject go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        T screen = go.AddComponent<T>();
-        EngineLoop.FillFields(screen, go.transform);
-        setup?.Invoke(screen);
-        go.SetActive(true);
-        return screen;
-    }
-
     /// <summary>Puts the component on the object, with its fields filled, as a prefab holds it.</summary>
     static T Add<T>(Component on) where T : MonoBehaviour
     {
@@ -67,7 +55,7 @@ public class B2Tests : Online, IDisposable
 
     static EventGroup Events()
     {
-        return Build<EventGroup>(g =>
+        return EngineLoop.Spawn<EventGroup>(g =>
         {
             g.tabs = Enumerable.Range(1, 7).Select(i =>
             {
@@ -193,7 +181,7 @@ public class B2Tests : Online, IDisposable
     public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
     {
         Connect();
-        GroupCreatorShop shop = Build<GroupCreatorShop>(s =>
+        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s =>
         {
             ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
             Button(item.buttonBuy, item, "Buy");
@@ -238,7 +226,7 @@ public class B2Tests : Online, IDisposable
     [Fact]
     public void ClanSlotsShowFourMembersColouredByPostAndHideTheRest()
     {
-        GroupThanhVien group = Build<GroupThanhVien>(g => g.listThanhVien = Enumerable.Range(0, 4).Select(i =>
+        GroupThanhVien group = EngineLoop.Spawn<GroupThanhVien>(g => g.listThanhVien = Enumerable.Range(0, 4).Select(i =>
         {
             ThanhVienGame slot = Child<ThanhVienGame>(g.gameObject, "slot" + i);
             EngineLoop.FillFields(slot, slot.transform);
@@ -312,7 +300,7 @@ public class B2Tests : Online, IDisposable
         tower.countRecruits = 50;
         LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
         KingdomScreen.gstore.listCard.Add(new A.bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
-        HonGame tile = Build<HonGame>(h => h.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(h.gameObject, "star" + i)).ToList());
+        HonGame tile = EngineLoop.Spawn<HonGame>(h => h.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(h.gameObject, "star" + i)).ToList());
         foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
         Listener listener = new Listener();
         tile.setListener(listener);
@@ -350,7 +338,7 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame level = Build<ItemAssassinGame>(i => { i.level = 5; i.button.sendMessageTarget = i.gameObject; i.button.SendMessageOnClickMethodName = "On_Click"; });
+        ItemAssassinGame level = EngineLoop.Spawn<ItemAssassinGame>(i => { i.level = 5; i.button.sendMessageTarget = i.gameObject; i.button.SendMessageOnClickMethodName = "On_Click"; });
         level.Show(true, true);
         Assert.False(level.button.enabled);
         Assert.True(level.daNhan.activeSelf);
@@ -407,7 +395,7 @@ public class B2Tests : Online, IDisposable
 
     static MailItemScripts MailRow()
     {
-        return Build<MailItemScripts>(m =>
+        return EngineLoop.Spawn<MailItemScripts>(m =>
         {
             GameObject toggle = new GameObject("toggle");
             toggle.transform.parent = m.transform;

@@ -24,6 +24,13 @@ public abstract class Frame
     protected static void Run(float seconds) { EngineLoop.Run(seconds, 0.02f); }
 
     protected static bool Alive(string name) { return EngineLoop.AllObjects().Any(o => o.name == name); }
+
+    /// <summary>Hands a packet of the values to A.ae as the network reader does, then runs two frames.</summary>
+    protected static void Send(int type, params object[] values)
+    {
+        A.ae.packetListened(new A.el(type, values));
+        Run(0.04f);
+    }
 }
 
 /// <summary>Tests against the server stand-in, with the objects the start keeps, connected as the start connects.</summary>

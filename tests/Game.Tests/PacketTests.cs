@@ -76,20 +76,12 @@ public class PacketTests : Frame
         EngineLoop.Spawn("ThongBao", typeof(ThongBao));
     }
 
-    static void Send(int type, params object[] values)
-    {
-        ae.packetListened(new el(type, values));
-        EngineLoop.Step(0.02f);
-    }
-
-    static T Screen<T>() where T : Component { return EngineLoop.Spawn<T>(); }
-
     [Fact]
     public void EachScreenGetsItsPacketWithTheDecodedValues()
     {
         LockScene.currentScreen = "MainMenuScreen";
         k.yv = new dm();
-        ClanScreenNew clan = Screen<ClanScreenNew>();
+        ClanScreenNew clan = EngineLoop.Spawn<ClanScreenNew>();
         Send(315, new cn { eia = 7 }, new[] { new cn { eia = 8 }, new cn { eia = 9 } });
         Assert.Equal(new[] { 8, 9 }, clan.clans.Select(c => c.eia));
         Assert.Equal(7, clan.myClan.eia);
@@ -100,36 +92,36 @@ public class PacketTests : Frame
         Assert.Equal(new[] { new[] { "a" }, new[] { "b" }, new[] { "c" } }, clan.matches);
         Assert.Equal(5, clan.currentClanId);
 
-        WarClanListRoomScreen rooms = Screen<WarClanListRoomScreen>();
+        WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
         Send(404, 5, 12, new[] { "Ann", "Bob" }, new[] { 1, 2 }, new[] { 3, 4 }, 30);
         Assert.Equal(new[] { "Ann", "Bob" }, rooms.namePlayers);
         Assert.Equal(30, rooms.timeTour8);
 
-        BestJoinScreen fight = Screen<BestJoinScreen>();
+        BestJoinScreen fight = EngineLoop.Spawn<BestJoinScreen>();
         Send(405, 3, 2, "Ann", "won");
         Assert.Equal("Ann won", fight.namePlayerWin + " " + fight.resultFight);
 
-        TowerRecruitScreen recruit = Screen<TowerRecruitScreen>();
+        TowerRecruitScreen recruit = EngineLoop.Spawn<TowerRecruitScreen>();
         Send(855, 50, new[] { new bf { dum = 10, dun = 3 } }, new[] { 3 });
         Assert.Equal(50, recruit.soulCount);
         Assert.Equal(10, recruit.heroes[0].dum);
 
-        QuestScreenScript quests = Screen<QuestScreenScript>();
+        QuestScreenScript quests = EngineLoop.Spawn<QuestScreenScript>();
         Send(62, 15, new[] { new dq(), new dq() }, 1, new[] { 100 });
         Assert.Equal(2, quests.quests.Count);
         Assert.Equal(new[] { 100 }, quests.rewards);
 
-        PopupManager popup = Screen<PopupManager>();
+        PopupManager popup = EngineLoop.Spawn<PopupManager>();
         Send(403, 2, "http://update", "new version");
         Assert.Equal(new[] { "new version", "Install", "Close" }, new[] { popup.message, popup.okText, popup.cancelText });
         popup.okAction(popup.gameObject);
         Assert.Equal("http://update#", Application.openedURL);
 
-        HeroInfoScreenScript info = Screen<HeroInfoScreenScript>();
+        HeroInfoScreenScript info = EngineLoop.Spawn<HeroInfoScreenScript>();
         Send(1029, "code", "a\\nb");
         Assert.Equal("a\nb", info.updateMessage);
 
-        MainMenuScreen menu = Screen<MainMenuScreen>();
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         Send(10008, 42);
         Assert.Equal(42, menu.percentLevel);
 
@@ -145,7 +137,7 @@ public class PacketTests : Frame
     [Fact]
     public void BranchesReadTheirOwnValuesAndGateOnTheScreenShown()
     {
-        RankScreenScript rank = Screen<RankScreenScript>();
+        RankScreenScript rank = EngineLoop.Spawn<RankScreenScript>();
         LockScene.currentScreen = "MainMenuScreen";
         Send(505, 1);
         Assert.Empty(rank.rankChangeInfo);
@@ -153,15 +145,15 @@ public class PacketTests : Frame
         Send(505, 1);
         Assert.Equal(4, rank.rankChangeInfo.Length);
 
-        LoginScreen login = Screen<LoginScreen>();
-        CreateHeroScreen create = Screen<CreateHeroScreen>();
+        LoginScreen login = EngineLoop.Spawn<LoginScreen>();
+        CreateHeroScreen create = EngineLoop.Spawn<CreateHeroScreen>();
         LockScene.currentScreen = "CreateHeroScreen";
         Send(1006, 9);
         Assert.Null(login.deckData);
         Assert.Equal(4, create.deckData.Length);
 
-        ShopItemScreen shop = Screen<ShopItemScreen>();
-        MainMenuScreen menu = Screen<MainMenuScreen>();
+        ShopItemScreen shop = EngineLoop.Spawn<ShopItemScreen>();
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         Send(205, 6, "pack", new[] { new ed(), new ed() });
         Assert.Equal("pack", shop.vipCurrentBuy);
         Assert.Equal(2, shop.vipItems.Length);
@@ -171,9 +163,9 @@ public class PacketTests : Frame
         Send(205, 5, new[] { new eb(), new eb(), new eb() });
         Assert.Equal(3, shop.boughtItems.Length);
 
-        WarClanListRoomScreen rooms = Screen<WarClanListRoomScreen>();
-        ChooseClanWarScreen choose = Screen<ChooseClanWarScreen>();
-        WarClanAccessScreen access = Screen<WarClanAccessScreen>();
+        WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
+        ChooseClanWarScreen choose = EngineLoop.Spawn<ChooseClanWarScreen>();
+        WarClanAccessScreen access = EngineLoop.Spawn<WarClanAccessScreen>();
         Send(404, 0, 7);
         Assert.Equal(7, rooms.noRoomValue);
         Assert.False(rooms.isCountDown);
@@ -185,7 +177,7 @@ public class PacketTests : Frame
         Send(404, 4, 1, new[] { "Ann" }, new[] { 5 }, 12);
         Assert.Equal(new[] { 12, 1, 5 }, new[] { choose.roomId, choose.typePlayerRoom, choose.raceIds[0] });
 
-        MailScreen mail = Screen<MailScreen>();
+        MailScreen mail = EngineLoop.Spawn<MailScreen>();
         Send(781, 3, "Bob");
         Assert.Equal("Bob", mail.friendName);
     }
@@ -201,7 +193,7 @@ public class PacketTests : Frame
         Assert.Equal(3, k.yv.eoj);
         Assert.Contains(Debug.lines, l => l.Contains("EndOfStreamException"));
 
-        Screen<AwardScreen>();
+        EngineLoop.Spawn<AwardScreen>();
         ae.packetListened(new el(800, new byte[] { 1 }));
         Assert.Contains(Debug.lines, l => l.StartsWith("Error: ") && l.Contains("EndOfStreamException"));
 
@@ -212,12 +204,6 @@ public class PacketTests : Frame
 /// <summary>The first commit's screens, built as their own tests build them, each handed its packets by A.ae.</summary>
 public class FirstCommitPacketTests : Offline
 {
-    static void Send(int type, params object[] values)
-    {
-        ae.packetListened(new el(type, values));
-        Run(0.04f);
-    }
-
     static string Notice { get { return ThongBao.Instance.label.text; } }
 
     static string[] Lane(int slot, string name)

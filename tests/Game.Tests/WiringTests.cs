@@ -11,12 +11,6 @@ public class WiringTests : Frame
         EngineLoop.Spawn("ThreadControl", typeof(ThreadControl));
     }
 
-    static void Send(int type, params object[] values)
-    {
-        ae.packetListened(new el(type, values));
-        EngineLoop.Step(0.02f);
-    }
-
     /// <summary>The component on a new object, its fields filled, inactive as a template or hidden tab is.</summary>
     static T Part<T>(GameObject parent) where T : MonoBehaviour
     {
