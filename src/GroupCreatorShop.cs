@@ -221,17 +221,18 @@ public partial class GroupCreatorShop : MonoBehaviour {
 
 	/// <summary>Empties the reward list of the popup.</summary>
 	public void clear(){
-		for (int i = 0; i < list.ContentLayoutContainer.transform.childCount; i++) {
-			Destroy(list.ContentLayoutContainer.transform.GetChild(i).gameObject);
-		}
-		list.ContentLayoutContainer.layoutItems.Clear();
+		empty(list);
 	}
 
 	/// <summary>Empties the list of packs.</summary>
 	public void ClearListShop(){
-		for (int i = 0; i < listCreator.ContentLayoutContainer.transform.childCount; i++) {
-			Destroy(listCreator.ContentLayoutContainer.transform.GetChild(i).gameObject);
+		empty(listCreator);
+	}
+
+	static void empty(tk2dUIScrollableArea area){
+		for (int i = 0; i < area.ContentLayoutContainer.transform.childCount; i++) {
+			Destroy(area.ContentLayoutContainer.transform.GetChild(i).gameObject);
 		}
-		listCreator.ContentLayoutContainer.layoutItems.Clear();
+		area.ContentLayoutContainer.layoutItems.Clear();
 	}
 }
