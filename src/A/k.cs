@@ -18,8 +18,8 @@ namespace A {
         public static Color headColor;
 
         public static int aam;
-        public static System.Collections.Generic.Dictionary<int, cb> cardSkills = new System.Collections.Generic.Dictionary<int, cb>();
-        public static System.Collections.Generic.Dictionary<int, bo> cardBases = new System.Collections.Generic.Dictionary<int, bo>();
+        public static Dictionary<int, cb> cardSkills = new Dictionary<int, cb>();
+        public static Dictionary<int, bo> cardBases = new Dictionary<int, bo>();
 
         public static cb imm(int skillId) {
             cb skill;
