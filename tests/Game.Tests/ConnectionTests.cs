@@ -6,7 +6,6 @@ public class ConnectionTests : Online
 {
     static ThongBao Box { get { return ThongBao.Instance; } }
 
-
     [Fact]
     public void ThongBaoShowsEachPromptAndItsButtonsReachTheirMethods()
     {
@@ -157,7 +156,7 @@ public class ConnectionTests : Online
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = other });
         HeroNameChatTapScript popup = EngineLoop.AllObjects().First(o => o.name == "popup(Clone)").GetComponent<HeroNameChatTapScript>();
         popup.touchRequestFriend();
-        Assert.Equal("Ann", eh(Request()));
+        Assert.Equal("Ann", A.eh.izj(Body(Request())));
         EngineLoop.Step(0.02f);
         Assert.True(Box.gameObject.activeSelf);
 
@@ -166,6 +165,4 @@ public class ConnectionTests : Online
         Assert.True(MainMenuScreen.Instance.isChatFriend);
         Assert.Equal("Ann(Creator 3)", MainMenuScreen.Instance.chatFriendName);
     }
-
-    static string eh(A.el pack) { return A.eh.izj(Body(pack)); }
 }

@@ -23,6 +23,8 @@ public abstract class Frame
 
     protected static void Run(float seconds) { EngineLoop.Run(seconds, 0.02f); }
 
+    protected static string Notice { get { return ThongBao.Instance.label.text; } }
+
     protected static bool Alive(string name) { return EngineLoop.AllObjects().Any(o => o.name == name); }
 
     /// <summary>Hands a packet of the values to A.ae as the network reader does, then runs two frames.</summary>
@@ -93,6 +95,14 @@ public abstract class Online : Frame, System.IDisposable
     {
         Assert.True(server.requests.TryTake(out A.el pack, 5000), "no request reached the server");
         return pack;
+    }
+
+    /// <summary>The body of the next request of that type the server got, skipping others.</summary>
+    protected System.IO.BinaryReader Next(int type)
+    {
+        A.el pack;
+        while ((pack = Request()).type != type) { }
+        return Body(pack);
     }
 
     protected static System.IO.BinaryReader Body(A.el pack) { return new System.IO.BinaryReader(new System.IO.MemoryStream(pack.getBody())); }

@@ -19,20 +19,11 @@ public class FreeArenaTests : Online
         return part;
     }
 
-    System.IO.BinaryReader Next(int type)
-    {
-        A.el pack;
-        while ((pack = Request()).type != type) { }
-        return Body(pack);
-    }
-
     static void Tap(Component item)
     {
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = item.gameObject });
         EngineLoop.Step(0.02f);
     }
-
-    static string Notice { get { return ThongBao.Instance.label.text; } }
 
     internal static FreeArenaScreenScript Arena()
     {

@@ -204,8 +204,6 @@ public class PacketTests : Frame
 /// <summary>The first commit's screens, built as their own tests build them, each handed its packets by A.ae.</summary>
 public class FirstCommitPacketTests : Offline
 {
-    static string Notice { get { return ThongBao.Instance.label.text; } }
-
     static string[] Lane(int slot, string name)
     {
         string[] lane = Enumerable.Repeat(string.Empty, 12).ToArray();

@@ -28,14 +28,6 @@ public class WarClanTests : Online
         return war;
     }
 
-    /// <summary>The next request of that type the server got, skipping others.</summary>
-    System.IO.BinaryReader Next(int type)
-    {
-        A.el pack;
-        while ((pack = Request()).type != type) { }
-        return Body(pack);
-    }
-
     static void Click(WarClanScreen war, string method)
     {
         tk2dUIItem button = new GameObject(method).AddComponent<tk2dUIItem>();
