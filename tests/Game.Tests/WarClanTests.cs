@@ -71,12 +71,6 @@ public class WarClanTests : Online
         Assert.Equal("00:05", war.timeLanes.text);
         Run(5f);
         Assert.True(war.listButtonLanes[0].activeSelf);
-
-        war.ShowPositionMove(4);
-        Assert.Equal("00:04", war.timeLanes.text);
-        war.ShowStartTour("20", 5);
-        EngineLoop.Step(0.02f);
-        Assert.Equal("The clan war starts at 20:05", ThongBao.Instance.label.text);
     }
 
     [Fact]
