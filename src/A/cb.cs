@@ -1,4 +1,3 @@
-
 namespace A {
     public class cb : ei {
         public int eae;
