@@ -1,4 +1,3 @@
-using UnityEngine;
 using A;
 
 public class TowerRecruit {
