@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The fight of a clan war room: both sides' hp, the seat, the countdown and the result.</summary>
 public class BestJoinScreen : MonoBehaviour {

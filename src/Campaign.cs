@@ -1,5 +1,3 @@
-using A;
-
 public class Campaign {
 	public int id;
 	public int mapId;

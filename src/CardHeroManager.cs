@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using A;
 
 public class CardHeroManager {
 	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();

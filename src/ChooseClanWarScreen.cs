@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The clan war's rooms: the seats taken, the seat chosen (1 Giao, 2 Chinh, 3 Trach) and the fighters offered.</summary>
 public class ChooseClanWarScreen : MonoBehaviour {

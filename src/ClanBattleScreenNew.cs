@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The clan battle: the score, the last kill and the rank.</summary>
 public class ClanBattleScreenNew : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The screen that creates the hero: it keeps the decks the server sends.</summary>
 public class CreateHeroScreen : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The friends: the lists the server sends, the last result of a friend request, and the match against a friend.</summary>
 public class FriendScreen : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The gift code screen: the login days won and the total topped up.</summary>
 public class GiftCode : MonoBehaviour {

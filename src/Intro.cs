@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 public class Intro : MonoBehaviour {
 	public tk2dTextMesh label;

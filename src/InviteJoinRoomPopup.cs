@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The invitation to join a clan war room.</summary>
 public class InviteJoinRoomPopup : MonoBehaviour {

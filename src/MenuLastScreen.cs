@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The last menu, shown when the server says so (A.k.aao).</summary>
 public class MenuLastScreen : MonoBehaviour {

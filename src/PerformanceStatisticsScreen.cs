@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The hero's statistics: the cups won.</summary>
 public class PerformanceStatisticsScreen : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The popup that links the account.</summary>
 public class PopupLinkAccount : MonoBehaviour {

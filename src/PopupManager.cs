@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using A;
 
 /// <summary>The popup with a title, a message and up to two buttons, each with its action.</summary>
 public class PopupManager : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The rank match screen: the time left, and the bodies of the lists the server sends.</summary>
 public class RankScreenScript : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The tower's room: the room the hero is in and the level whose items are shown.</summary>
 public class RoomTowerScreen : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The challenge screen: the bodies of the lists the server sends.</summary>
 public class ThachDau2Screen : MonoBehaviour {

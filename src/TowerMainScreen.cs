@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The tower: its levels, the daily reward, tickets and the sort of gods and spells.</summary>
 public class TowerMainScreen : MonoBehaviour {

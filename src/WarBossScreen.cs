@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The war against the boss.</summary>
 public class WarBossScreen : MonoBehaviour {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using A;
 
 /// <summary>The entry of the clan war: the rooms and the fighters shown at the top and the bottom.</summary>
 public class WarClanAccessScreen : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using A;
 
 /// <summary>The clan war's list of rooms: the rooms, the seats, the countdown and the room of eight.</summary>
 public class WarClanListRoomScreen : MonoBehaviour {
