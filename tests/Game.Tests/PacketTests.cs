@@ -153,13 +153,9 @@ public class PacketTests : Frame
         Assert.Equal(4, create.deckData.Length);
 
         ShopItemScreen shop = EngineLoop.Spawn<ShopItemScreen>();
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         Send(205, 6, "pack", new[] { new ed(), new ed() });
         Assert.Equal("pack", shop.vipCurrentBuy);
         Assert.Equal(2, shop.vipItems.Length);
-        Send(205, 12, "creator", new[] { new ed() });
-        Assert.Equal(12, menu.shopType);
-        Assert.Single(menu.boughtItems);
         Send(205, 5, new[] { new eb(), new eb(), new eb() });
         Assert.Equal(3, shop.boughtItems.Length);
 

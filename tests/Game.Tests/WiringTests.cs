@@ -49,7 +49,7 @@ public class WiringTests : Frame
     [Fact]
     public void CreatorPacksListWithTheBoughtOnesAndTheOneJustBoughtMarked()
     {
-        Menu();
+        MainMenuScreen menu = Menu();
         GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s => EngineLoop.FillFields(s.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), s.ItemCreatorPrefab.transform));
         shop.index = 2;
         Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
@@ -58,6 +58,7 @@ public class WiringTests : Frame
         Assert.Equal(new[] { false, false }, packs.Select(p => p.canBuy));
         Assert.Equal(-1, shop.index);
         Assert.Equal("90", packs[1].costLabel.text);
+        Assert.Equal((12, 2), (menu.shopType, menu.boughtItems.Length));
     }
 
     [Fact]
