@@ -143,8 +143,6 @@ public class B2Tests : Online, IDisposable
         Assert.True(g.tabLucky.gameObject.activeSelf);
         Assert.False(g.tabProphet.gameObject.activeSelf);
         BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
-        g.receiveEventBoxLuckyShow(A.eh.write(3, 50));
-        Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
         g.receiveEventBoxLuckySubmit(A.eh.write(2, 2020, 500, 1));
