@@ -8,8 +8,4 @@ public class Intro : MonoBehaviour {
 		label.text = text;
 		gameObject.SetActive(true);
 	}
-
-	public void close(){
-		Destroy(gameObject);
-	}
 }

@@ -28,8 +28,4 @@ public class PopUpShowMatch : MonoBehaviour {
 	public void setLose(){
 		txtResult.text = LanguageManager.GetText("FreeArenaLose");
 	}
-
-	public void close(){
-		gameObject.SetActive(false);
-	}
 }

@@ -15,8 +15,4 @@ public class PopupConfirmBetScript : MonoBehaviour {
 		gameObject.SetActive(false);
 		FreeArenaChampionScript.Instance.Bet(fighter);
 	}
-
-	public void Cancel(){
-		gameObject.SetActive(false);
-	}
 }

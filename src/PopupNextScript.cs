@@ -28,8 +28,4 @@ public class PopupNextScript : MonoBehaviour {
 			gameObject.SetActive(false);
 		}
 	}
-
-	public void close(){
-		gameObject.SetActive(false);
-	}
 }

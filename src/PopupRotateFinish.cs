@@ -22,8 +22,4 @@ public class PopupRotateFinish : MonoBehaviour {
 	public void setShowCheckinRewardInfo(int itemId, int amount){
 		show(itemId, LanguageManager.GetText("textItem") + " " + itemId + " x" + amount);
 	}
-
-	void Close(){
-		gameObject.SetActive(false);
-	}
 }
