@@ -20,6 +20,6 @@ public class PopupRotateFinish : MonoBehaviour {
 	}
 
 	public void setShowCheckinRewardInfo(int itemId, int amount){
-		show(itemId, LanguageManager.GetText("textItem") + " " + itemId + " x" + amount);
+		setExchangeItemInfo(itemId, amount);
 	}
 }
