@@ -1,12 +1,3 @@
-using UnityEngine;
-
-/// <summary>A god slot of the deck; locked until the hero unlocks it.</summary>
-public class TapGodEdit : MonoBehaviour {
-	public GameObject lockObject;
-	public bool unlocked;
-
-	public void SetUnlock(){
-		unlocked = true;
-		lockObject.SetActive(false);
-	}
+/// <summary>A god slot of the deck, locked as a card slot is.</summary>
+public class TapGodEdit : TapCardEdit {
 }
