@@ -1821,17 +1821,18 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
     }
 
-    private void ClearList(Transform list)
+    private void ClearList(params Transform[] lists)
     {
-        for (var i = list.childCount - 1; i >= 0; i--) Destroy(list.GetChild(i).gameObject);
-        list.localPosition = new Vector3(0, 0, -300);
+        foreach (var list in lists)
+        {
+            for (var i = list.childCount - 1; i >= 0; i--) Destroy(list.GetChild(i).gameObject);
+            list.localPosition = new Vector3(0, 0, -300);
+        }
     }
 
     public void ShowListAllCard()
     {
-        ClearList(listCard1Transform);
-        ClearList(listCard2Transform);
-        ClearList(listCard3Transform);
+        ClearList(listCard1Transform, listCard2Transform, listCard3Transform);
         pageCard = 0;
         for (var i = 0; i < listCardOrder.Count; i++)
         {
@@ -1849,9 +1850,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
 
     public void ShowListAllGod()
     {
-        ClearList(listCard1Transform);
-        ClearList(listCard2Transform);
-        ClearList(listCard3Transform);
+        ClearList(listCard1Transform, listCard2Transform, listCard3Transform);
         pageCard = 0;
         for (var i = 0; i < listGodOrder.Count; i++)
         {
@@ -1867,9 +1866,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
 
     public void ShowListAllItem()
     {
-        ClearList(listItem1Transform);
-        ClearList(listItem2Transform);
-        ClearList(listItem3Transform);
+        ClearList(listItem1Transform, listItem2Transform, listItem3Transform);
         pageItem = 0;
         for (var i = 0; i < listItem.Count; i++)
         {
