@@ -4,7 +4,7 @@ using GameLogic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene pieces the part-A screens need: bundles, base data and the card prefab.</summary>
+/// <summary>Scene pieces the deck, upgrade and match screens need: bundles, base data and the card prefab.</summary>
 static class Scene
 {
     public static void Bundles()
@@ -151,8 +151,7 @@ public class BattleTests : Online
     {
         Open(WarScreen.MULTI);
         Run(1);
-        CardGame first = war.listCardOnHandPlayer.Single();
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = first.gameObject });
+        Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
         war.Attack();
         A.el attack = Request();
