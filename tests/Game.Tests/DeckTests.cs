@@ -178,7 +178,6 @@ public class DeckTests : Online
         Assert.Equal((500, 2001), (third.Length, third[0]));
         deck.TeCardProcessContinues(500);
         Run(0.1f);
-        Scene.NoErrors();
         Assert.Contains("2500", ThongBao.Instance.label.text);
         Assert.False(deck.processGroup.activeSelf);
         Scene.NoErrors();
