@@ -30,9 +30,9 @@ namespace A {
         public int costTurn { get { return dxs; } set { dxs = value; } }
         public int unCost { get { return dxu; } set { dxu = value; } }
         public int type { get { return dxr; } set { dxr = value; } }
+        public int card_star { get { return star; } set { star = value; } }
 
         public string name;
-        public int card_star;
         public float x0, y0, width, height;
 
         public string Name() {
