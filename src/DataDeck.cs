@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-/// <summary>The hero's decks and owned cards and gods, as the upgrade screen reads them.</summary>
+/// <summary>The hero's decks and owned cards (those of Game) and gods, as the upgrade screen reads them.</summary>
 public class DataDeck {
 	public static readonly DataDeck instance = new DataDeck();
-	public List<DeckSever> listDeck = new List<DeckSever>();
-	public List<CardDeckInfo> cards = new List<CardDeckInfo>();
+	public List<DeckSever> listDeck { get { return Game.listDecks; } }
+	public List<CardDeckInfo> cards { get { return Game.inventoryCards; } }
 	public List<DeckGod> gods = new List<DeckGod>();
 	List<CardDeckInfo> removedCards = new List<CardDeckInfo>();
 

@@ -23,11 +23,12 @@ public class UpgradeTests : Online
         GodDatabase.gods[5] = new God { id = 5, star = 1 };
         ItemDatabase.materials[40] = new MainMaterial { id = 40 };
         DataMaster.instance.tutorialSteps[0] = 1;
-        DataDeck.instance.cards = new List<A.bq>
+        Game.inventoryCards = new List<A.bq>
         {
             new A.bq { dxm = 7, dxl = 7, code = 71, dxq = 3 },
             new A.bq { dxm = 7, dxl = 7, code = 72, dxq = 15 },
         };
+        Game.listDecks = new List<DeckSever>();
         DataDeck.instance.gods = new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } };
         GodDatabase.gods[6] = GodDatabase.gods[8] = GodDatabase.gods[5];
         LockScene.currentScreen = "UpgradeItemScreen";
