@@ -6,7 +6,7 @@ public class Game {
 	public static List<DeckSever> listDecks = new List<DeckSever>();
 	public static List<CardSever> inventoryCards { get { return A.k.cards; } set { A.k.cards = value; } }
 	public static List<GodSever> inventoryGods = new List<GodSever>();
-	public static Dictionary<int, CardBase> ICards = A.k.cardBases;
+	public static Dictionary<int, CardBase> ICards { get { return A.k.cardBases; } }
 	public static Dictionary<int, GodBase> IGods = new Dictionary<int, GodBase>();
 	public static int slotCard = -1;
 	public static bool hasTutorial;
