@@ -11,5 +11,5 @@ public class Campaign {
 	public string NameInChapter = string.Empty;
 	public string VietnameseName = string.Empty;
 	public int NumberOfStars;
-	public int star;
+	public int star { get { return NumberOfStars; } set { NumberOfStars = value; } }
 }

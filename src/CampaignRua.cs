@@ -4,5 +4,5 @@ public class CampaignRua {
 	public int Level;
 	public string Name = string.Empty;
 	public int NumberOfStars;
-	public int star;
+	public int star { get { return NumberOfStars; } set { NumberOfStars = value; } }
 }
