@@ -1,6 +1,5 @@
 /// <summary>What a god is: its name, art, stars and skill.</summary>
 public class GodInfo {
-	public int id;
 	public string name = string.Empty;
 	public int avatarID;
 	public int star;

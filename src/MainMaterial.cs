@@ -1,5 +1,4 @@
 /// <summary>A kind of upgrade material.</summary>
 public class MainMaterial {
-	public int id;
 	public int main_material_type;
 }

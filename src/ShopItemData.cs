@@ -1,5 +1,4 @@
 /// <summary>An item the shop sells, at its price in gold.</summary>
 public class ShopItemData {
-	public int id;
 	public int golds;
 }

@@ -1,6 +1,5 @@
-/// <summary>A skill: its id and the text telling what it targets.</summary>
+/// <summary>A skill: the text telling what it targets.</summary>
 public class Skill {
-	public int id;
 	public string target = string.Empty;
 
 	public string getTarget(){

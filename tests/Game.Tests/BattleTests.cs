@@ -208,8 +208,8 @@ public class BattleTests : Online
     [Fact]
     public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
     {
-        GameController.gods[3] = new GodInfo { id = 3, name = "Than", skillId = 8 };
-        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
+        GameController.skills[8] = new Skill { target = "all" };
         Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;

@@ -21,7 +21,7 @@ public class UpgradeTests : Online
         Scene.Bundles();
         Scene.Base(7);
         GodDatabase.gods[5] = new God { id = 5, star = 1 };
-        ItemDatabase.materials[40] = new MainMaterial { id = 40 };
+        ItemDatabase.materials[40] = new MainMaterial();
         DataMaster.instance.tutorialSteps[0] = 1;
         Game.inventoryCards = new List<A.bq>
         {

@@ -83,8 +83,8 @@ public class WidgetTests : Offline
     public void ATappedGodIconOpensItsViewWhichATapCloses()
     {
         Scene.Bundles();
-        GameController.gods[3] = new GodInfo { id = 3, name = "Than", star = 2, skillId = 8 };
-        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        GameController.gods[3] = new GodInfo { name = "Than", star = 2, skillId = 8 };
+        GameController.skills[8] = new Skill { target = "all" };
         LockScene.currentScreen = "WarScreen";
         GodView view = Resources.Load<GodView>("GodView");
         view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
