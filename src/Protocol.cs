@@ -1,6 +1,6 @@
 using A;
 
-/// <summary>The deck requests: each answer comes back as the packet named beside it.</summary>
+/// <summary>The deck requests, each answered one sent under the packet number of its answer.</summary>
 public class Protocol {
 	public static void HeroDeckGetAll(){
 		AppController.send(new el(1006));

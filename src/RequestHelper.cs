@@ -1,6 +1,6 @@
 using A;
 
-/// <summary>The upgrade requests: each answer comes back as the packet named beside it.</summary>
+/// <summary>The upgrade requests, each answered one sent under the packet number of its answer.</summary>
 public class RequestHelper {
 	public static readonly RequestHelper instance = new RequestHelper();
 
