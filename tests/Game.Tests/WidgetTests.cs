@@ -160,7 +160,7 @@ public class WidgetTests : Offline
     [Fact]
     public void InfoCardHintsWalkThroughTheirParts()
     {
-        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
+        EngineLoop.Spawn<CampaignScreen>();
         InfoCardScript info = EngineLoop.Spawn<InfoCardScript>();
         foreach (GameObject part in new[] { info.star, info.thelenh, info.mau, info.satthuong }) part.SetActive(false);
         info.showInfo();
