@@ -1878,7 +1878,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 
 	IEnumerator SetBattle (TurnData turn)
 	{
-		if (turn == null || turn.listBattles == null)
+		if (turn.listBattles == null)
 		{
 			yield break;
 		}
