@@ -4,7 +4,7 @@ using GameLogic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene pieces the part-A screens need: bundles, base data and the card prefab.</summary>
+/// <summary>Scene pieces the deck, upgrade and match screens need: bundles, base data and the card prefab.</summary>
 static class Scene
 {
     public static void Bundles()
@@ -151,8 +151,7 @@ public class BattleTests : Online
     {
         Open(WarScreen.MULTI);
         Run(1);
-        CardGame first = war.listCardOnHandPlayer.Single();
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = first.gameObject });
+        Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
         war.Attack();
         A.el attack = Request();
@@ -209,8 +208,8 @@ public class BattleTests : Online
     [Fact]
     public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
     {
-        GameController.gods[3] = new GodInfo { id = 3, name = "Than", skillId = 8 };
-        GameController.skills[8] = new Skill { id = 8, target = "all" };
+        GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
+        GameController.skills[8] = new Skill { target = "all" };
         Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;
