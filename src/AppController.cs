@@ -19,6 +19,7 @@ public class AppController : MonoBehaviour {
 	public TcpClient _socketClient;
 	public bool isConnected;
 	public Thread app;
+	TcpClient reading;
 
 	void Awake(){
 		if(instance != null){
@@ -77,8 +78,8 @@ public class AppController : MonoBehaviour {
 
 	/// <summary>Starts reading the open connection, unless it is being read already.</summary>
 	public void onConnection(){
-		if(_socketClient == null || !_socketClient.Connected || (app != null && app.IsAlive)) return;
-		var client = _socketClient;
+		if(_socketClient == null || !_socketClient.Connected || reading == _socketClient) return;
+		var client = reading = _socketClient;
 		app = new Thread(() => read(client));
 		app.IsBackground = true;
 		app.Start();
