@@ -5,9 +5,7 @@ public class CardHeroManager {
 	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
 
 	public static HeroES getHero(int heroTypeId){
-		HeroES hero;
-		heroes.TryGetValue(heroTypeId, out hero);
-		return hero;
+		return heroes.GetValueOrDefault(heroTypeId);
 	}
 
 	/// <summary>Where each user avatar sits in its texture.</summary>

@@ -7,8 +7,6 @@ public class DataGameLogic {
 	public Dictionary<int, ItemData> items = new Dictionary<int, ItemData>();
 
 	public ItemData GetItemByItemID(int itemId){
-		ItemData item;
-		items.TryGetValue(itemId, out item);
-		return item;
+		return items.GetValueOrDefault(itemId);
 	}
 }

@@ -17,8 +17,6 @@ public class DataMaster {
 	}
 
 	public ShopItemData GetShopItemsById(int id){
-		ShopItemData item;
-		shopItems.TryGetValue(id, out item);
-		return item;
+		return shopItems.GetValueOrDefault(id);
 	}
 }

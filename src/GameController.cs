@@ -31,15 +31,11 @@ namespace GameLogic {
 		}
 
 		public static GodInfo GetGod(int godId){
-			GodInfo god;
-			gods.TryGetValue(godId, out god);
-			return god;
+			return gods.GetValueOrDefault(godId);
 		}
 
 		public static Skill GetSkill(int skillId){
-			Skill skill;
-			skills.TryGetValue(skillId, out skill);
-			return skill;
+			return skills.GetValueOrDefault(skillId);
 		}
 	}
 }

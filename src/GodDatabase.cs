@@ -5,8 +5,6 @@ public class GodDatabase {
 	public static Dictionary<int, God> gods = new Dictionary<int, God>();
 
 	public static God GetGodInfoByID(int godId){
-		God god;
-		gods.TryGetValue(godId, out god);
-		return god;
+		return gods.GetValueOrDefault(godId);
 	}
 }

@@ -5,8 +5,6 @@ public class ItemDatabase {
 	public static Dictionary<int, MainMaterial> materials = new Dictionary<int, MainMaterial>();
 
 	public static MainMaterial GetMainMaterialById(int id){
-		MainMaterial material;
-		materials.TryGetValue(id, out material);
-		return material;
+		return materials.GetValueOrDefault(id);
 	}
 }

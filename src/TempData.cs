@@ -11,15 +11,11 @@ public class TempData {
 	public static Dictionary<int, GodCardData> godCards = new Dictionary<int, GodCardData>();
 
 	public static CardData getCard(int baseCardId){
-		CardData card;
-		cards.TryGetValue(baseCardId, out card);
-		return card;
+		return cards.GetValueOrDefault(baseCardId);
 	}
 
 	public static GodCardData getGodCard(int baseCardId){
-		GodCardData god;
-		godCards.TryGetValue(baseCardId, out god);
-		return god;
+		return godCards.GetValueOrDefault(baseCardId);
 	}
 
 	/// <summary>Seconds as h:mm:ss when withHours, else mm:ss.</summary>

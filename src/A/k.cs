@@ -22,15 +22,11 @@ namespace A {
         public static Dictionary<int, bo> cardBases = new Dictionary<int, bo>();
 
         public static cb imm(int skillId) {
-            cb skill;
-            cardSkills.TryGetValue(skillId, out skill);
-            return skill;
+            return cardSkills.GetValueOrDefault(skillId);
         }
 
         public static bo imn(int baseId) {
-            bo card;
-            cardBases.TryGetValue(baseId, out card);
-            return card;
+            return cardBases.GetValueOrDefault(baseId);
         }
 
         /// <summary>The hero in play, and its level before the last update.</summary>
