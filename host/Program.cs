@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. It steps the frame loop at a fixed step, creates the
-// objects the game keeps across levels, connects to the server address in its settings
-// (src/Resources/settings), loads the level named on its command line, types the account of its settings
-// into the login screen's fields, and takes typed commands for a player's input: tap NAME, click NAME,
+// objects the game keeps across levels, loads the level named on its command line and, on the login screen,
+// types the account of its settings into the fields and connects to the server address in its settings
+// (src/Resources/settings). Then it takes typed commands for a player's input: tap NAME, click NAME,
 // frames N, show, quit.
 using System;
 using System.Collections.Concurrent;
@@ -15,17 +15,19 @@ public static class Program
 
     /// <summary>The objects the game keeps across levels, as its first scene holds them.</summary>
     public static readonly string[] Kept = { "Log", "ThreadControl", "AppController", "LockScene", "ThongBao", "LoadAssetFromAssetBundle", "SGNSDK" };
+    /// <summary>The game's own objects that keep themselves across levels: the energy timer and the one sound player.</summary>
+    public static readonly string[] KeptByTheGame = { "EnergyCount", "SoundManager" };
 
     static int Main(string[] args)
     {
         string level = args.Length > 0 ? args[0] : "LoginScreen";
-        foreach (string kept in Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
-        AppController.Instance.login();
+        foreach (string kept in Kept.Concat(KeptByTheGame)) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
         LockScene.Instance.LoadLevel(level);
         if (LoginScreen.Instance != null)
         {
             LoginScreen.Instance.usernameLabel.Text = AppController.setting("user");
             LoginScreen.Instance.passwordLabel.Text = AppController.setting("password");
+            AppController.Instance.login();
         }
 
         BlockingCollection<string> input = new BlockingCollection<string>();

@@ -54,12 +54,13 @@ public class AppController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Opens the connection to the server in the settings. The server then sends packet 10, and the
+	/// Opens the connection to the server in the settings, closing the one open before. The server then sends packet 10, and the
 	/// login that follows depends on LoginScreen.loginSeq. A failed connection shows the reconnect prompt.
 	/// </summary>
 	public void login(){
 		try{
 			var address = setting("server").Split(':');
+			if(_socketClient != null) _socketClient.Close();
 			_socketClient = new TcpClient();
 			_socketClient.Connect(address[0], int.Parse(address[1]));
 			isConnected = true;

@@ -35,8 +35,23 @@ public class LoginScreen : MonoBehaviour {
 		A.ad.aij(usernameLabel.Text, passwordLabel.Text);
 	}
 
+	/// <summary>Keeps the game servers and shows one entry per server; a click on an entry chooses it.</summary>
 	public void getListServer(A.eo[] servers){
 		this.servers = servers;
+		foreach(A.eo server in servers){
+			var entry = new GameObject("server " + server.evg);
+			entry.transform.parent = transform;
+			entry.AddComponent<tk2dTextMesh>().text = server.evh;
+			var chosen = server;
+			entry.AddComponent<tk2dUIItem>().OnClick += () => ChooseServer(chosen);
+		}
+	}
+
+	/// <summary>Keeps the server chosen and logs in to it again: the version check, the game's data, then the game.</summary>
+	public void ChooseServer(A.eo server){
+		A.k.zf = server.evg;
+		loginSeq = 1;
+		AppController.Instance.login_vfrg();
 	}
 
 	/// <summary>Saves the account the hero logged in with and asks for the game servers to choose from; the server answers with packet 45.</summary>

@@ -11,6 +11,7 @@ public class SoundManager : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void WarSound(){

@@ -4,7 +4,9 @@
 // (type and body). It answers the rest of the login flow with a hero named after the user: the hero
 // asked for (53), the game servers (45, one), the versions (10005), the game's data (missing here: the
 // hero, 53, follows), entering the game (50, tutorial finished), choosing the hero (51) and the reset of
-// its configuration (10013); the other requests get no answer. On the next port it serves the asset
+// its configuration (10013), the hero's data once it is chosen (52, answered with the hero, 71) and its energy
+// (60: full, 60 of 60, one more each 300 s); the other
+// requests get no answer. On the next port it serves the asset
 // bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
@@ -115,6 +117,8 @@ public sealed class GameServer
             case 10005: return new el(10005, 1, 1);
             case 50: return new el(50, hero, 1);
             case 51: return new el(51, hero);
+            case 52: return new el(71, hero);
+            case 60: return new el(60, 60, 60, 300);
             case 10013: return new el(10013, 1);
             default: return null;
         }

@@ -14,6 +14,7 @@ public class EnergyTests : Online
         EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
         EngineLoop.Step(0.02f);
         Assert.Equal(60, Request().type);
+        Until(() => menu.energyLabel.text == "60");
         energy.setEnergy(10, 5, 1);
         EngineLoop.Step(0.02f);
         Assert.Equal("10", menu.energyLabel.text);

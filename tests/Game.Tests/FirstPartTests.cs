@@ -69,25 +69,36 @@ public class FirstPartTests : Frame
     }
 
     [Fact]
-    public void TheStartShowsTheObjectsAndQuits()
+    public void TheStartLogsInChoosesTheServerAndShowsTheMainMenu()
     {
-        ProcessStartInfo start = new ProcessStartInfo("dotnet", "host.dll GodView")
+        string settings = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Resources", "settings"));
+        int port = int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"server=[^:]*:(\d+)").Groups[1].Value);
+        GameServer server = new GameServer(port, int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"bundles=[^:]*:[^:]*:(\d+)").Groups[1].Value));
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", "host.dll LoginScreen")
         {
             WorkingDirectory = System.AppContext.BaseDirectory,
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
         };
-        using (Process host = Process.Start(start))
+        try
         {
-            host.StandardInput.WriteLine("frames 1");
-            host.StandardInput.WriteLine("show");
-            host.StandardInput.WriteLine("quit");
-            string output = host.StandardOutput.ReadToEnd();
-            host.WaitForExit();
-            Assert.Equal(0, host.ExitCode);
-            Assert.Contains("GodView", output);
-            Assert.Contains("  nameLabel", output);
-            Assert.Contains("GUI Box Log", output);
+            using (Process host = Process.Start(start))
+            {
+                host.StandardInput.WriteLine("frames 60");
+                host.StandardInput.WriteLine("show");
+                host.StandardInput.WriteLine("click server 1");
+                host.StandardInput.WriteLine("frames 150");
+                host.StandardInput.WriteLine("show");
+                host.StandardInput.WriteLine("quit");
+                string output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+                Assert.Equal(0, host.ExitCode);
+                Assert.Contains("  server 1: Server 1", output);
+                Assert.Contains("Send >>>>>>> 10013", output);
+                Assert.Contains("MainMenuScreen\n  energyLabel", output.Replace("\r", string.Empty));
+                Assert.DoesNotContain("Exception", output);
+            }
         }
+        finally { server.Stop(); }
     }
 }

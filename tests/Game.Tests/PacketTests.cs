@@ -7,63 +7,43 @@ using A;
 
 public class LoginTests : Online
 {
-    /// <summary>Logs in from the login screen as the start does, and gives the types of the requests that follow.</summary>
-    int[] Login(int seq, int count)
+    /// <summary>The next request the server got, waiting frames for it.</summary>
+    el Waited()
     {
-        k.aaq = "Ann";
-        k.aap = "pw";
-        k.zf = 4;
-        LoginScreen.loginSeq = seq;
+        Until(() => server.requests.Count > 0);
+        return Request();
+    }
+
+    [Fact]
+    public void ChoosingAServerEntersTheGameAndAReconnectThereLogsInToTheSameServer()
+    {
+        LoginScreen.loginSeq = 0;
         LockScene.Instance.LoadLevel("LoginScreen");
         LoginScreen.Instance.usernameLabel.Text = "Ann";
         LoginScreen.Instance.passwordLabel.Text = "pw";
         AppController.Instance.login();
-        int[] types = new int[count];
-        for (int i = 0; i < count; i++)
-        {
-            Until(() => server.requests.Count > 0);
-            types[i] = Request().type;
-        }
-        Assert.Equal("Ann", k.yu.etm);
-        Assert.Equal(k.yt, k.yu.etl);
-        return types;
-    }
+        Assert.Equal(53, Waited().type);
+        Assert.Equal(45, Waited().type);
+        Until(() => GameObject.Find("server 1") != null);
+        Assert.Equal("Server 1", GameObject.Find("server 1").GetComponent<tk2dTextMesh>().text);
 
-    [Fact]
-    public void LoginWithTheFieldsAsksForTheHeroThenTheServers()
-    {
-        Assert.Equal(new[] { 53, 45 }, Login(0, 2));
-        Until(() => LoginScreen.Instance.servers.Length == 1);
-        Assert.Equal("Server 1", LoginScreen.Instance.servers[0].evh);
-        Assert.Equal("Ann", k.yv.eom);
-    }
-
-    [Fact]
-    public void LoginAfterTheVersionCheckLoadsTheDataAndReachesTheMainMenu()
-    {
-        Assert.Equal(new[] { 10005, 1000, 50, 10013 }, Login(1, 4));
+        GameObject.Find("server 1").GetComponent<tk2dUIItem>().SimulateClick();
         Until(() => LockScene.currentScreen == "MainMenuScreen");
+        Assert.Equal(new[] { 10005, 1000, 50, 10013 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Assert.Equal(1, k.zf);
         Assert.Equal(1, ab.ahm);
-    }
+        Assert.Equal("Ann", k.yv.eom);
+        Scene.NoErrors();
 
-    [Fact]
-    public void LoginAgainWithTheSavedAccountChoosesTheHeroOnTheSavedServer()
-    {
-        LockScene.currentScreen = "MainMenuScreen";
-        k.aaq = "Ann";
-        k.aap = "pw";
-        k.zf = 4;
-        LoginScreen.loginSeq = 2;
-        AppController.Instance.login();
-        Until(() => server.requests.Count > 0);
-        Assert.Equal(4, Body(Request()).ReadInt32());
-        Until(() => server.requests.Count > 0);
-        el choose = Request();
-        Assert.Equal(51, choose.type);
-        Assert.Equal(k.yv.eoj, Body(choose).ReadInt32());
-        Until(() => server.requests.Count > 0);
-        Assert.Equal(52, Request().type);
-        Assert.Equal("Ann", k.yu.etm);
+        ThongBao.Instance.ShowInfoReconnect("lost", "Again", "Exit");
+        ThongBao.Instance.button1.SimulateClick();
+        el ask = Waited();
+        Assert.Equal((53, 1), (ask.type, Body(ask).ReadInt32()));
+        el choose = Waited();
+        Assert.Equal((51, k.yv.eoj), (choose.type, Body(choose).ReadInt32()));
+        Assert.Equal(52, Waited().type);
+        Until(() => k.yv.eom == "Ann" && LoginScreen.loginSeq == 2);
+        LoginScreen.loginSeq = 0;
     }
 }
 

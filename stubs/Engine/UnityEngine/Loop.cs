@@ -437,15 +437,15 @@ namespace UnityEngine
 
         /// <summary>
         /// Ends the objects of the level (not the kept ones) and loads the level named: a root object
-        /// named after it, carrying the screen component of that name when one exists, whose unset
-        /// public fields holding one component or GameObject get child objects named after the field.
+        /// named after it, carrying the screen component of that name (or of that name with "Script" added,
+        /// or put for its "Screen") when one exists, its fields filled as FillFields fills them.
         /// </summary>
         public static GameObject LoadLevel(string name)
         {
             foreach (GameObject root in Roots().Where(r => !r.kept).ToList()) DestroyNow(root);
             pendingDestroys.RemoveAll(o => o.destroyed);
             loadedLevel = name;
-            return Spawn(name, FindType(name));
+            return Spawn(name, FindType(name) ?? FindType(name + "Script") ?? (name.EndsWith("Screen") ? FindType(name.Substring(0, name.Length - 6) + "Script") : null));
         }
 
         /// <summary>
@@ -476,19 +476,54 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Gives each unset public field that holds one GameObject or component a child object named after the field.</summary>
-        public static void FillFields(Component screen, Transform parent)
+        /// <summary>How many placeholder children an unset array field gets: enough for the fixed indices the screens use.</summary>
+        public const int ArrayPlaceholders = 8;
+
+        /// <summary>
+        /// Gives each unset public field that holds one GameObject or component a child object named after the
+        /// field, and each unset array of them placeholder children; the game's own parts get their fields filled
+        /// the same way; a part's field of a type that an object above it carries holds that one. A GameObject field
+        /// named XPrefab holds the prefab of the script named X (or XScript).
+        /// </summary>
+        public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
+
+        static void FillFields(Component screen, Transform parent, int depth)
         {
             for (Type t = screen.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    Type ft = f.FieldType;
+                    Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
                     bool one = ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
-                    if (!one || (f.GetValue(screen) as Object) != null) continue;
-                    GameObject child = new GameObject(f.Name);
-                    child.transform.parent = parent;
-                    f.SetValue(screen, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+                    object value = f.GetValue(screen);
+                    if (!one || value is Array || (value as Object) != null) continue;
+                    if (!f.FieldType.IsArray)
+                    {
+                        f.SetValue(screen, Part(f.Name, ft, parent, depth));
+                        continue;
+                    }
+                    Array parts = Array.CreateInstance(ft, ArrayPlaceholders);
+                    for (int i = 0; i < parts.Length; i++) parts.SetValue(Part(f.Name + i, ft, parent, depth), i);
+                    f.SetValue(screen, parts);
                 }
+        }
+
+        static object Part(string name, Type type, Transform parent, int depth)
+        {
+            if (type == typeof(GameObject) && name.EndsWith("Prefab") && name.Length > 6)
+            {
+                string script = char.ToUpperInvariant(name[0]) + name.Substring(1, name.Length - 7);
+                if (FindType(script) != null || FindType(script + "Script") != null)
+                    return Resources.Load(FindType(script) != null ? script : script + "Script");
+            }
+            for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
+                if (above.gameObject.GetComponent(type) != null) return above.gameObject.GetComponent(type);
+            GameObject child = new GameObject(name);
+            child.transform.parent = parent;
+            if (type == typeof(GameObject)) return child;
+            if (type == typeof(Transform)) return child.transform;
+            Component part = child.AddComponent(type);
+            if (depth < 2 && type.Assembly != typeof(GameObject).Assembly) FillFields(part, child.transform, depth + 1);
+            return part;
         }
 
         /// <summary>Ends every object, kept ones too, and resets time, input and stored values (for tests).</summary>
