@@ -6,8 +6,9 @@ using System.Reflection;
 
 namespace A {
     /// <summary>
-    /// Reads packet bodies: ints, strings, arrays and records. A record is read field by field in
-    /// the order its public fields are declared; write puts values down in the same form.
+    /// Reads packet bodies: ints, strings, arrays and records. A record is a flag that says whether it is
+    /// there (a field may be absent: null), then its fields in the order they are declared; write puts values
+    /// down in the same form.
     /// </summary>
     public sealed class eh {
         public static int izh(BinaryReader reader) {
@@ -74,6 +75,7 @@ namespace A {
                 for (var i = 0; i < count; i++) list.Add(euv(reader, type.GetGenericArguments()[0]));
                 return list;
             }
+            if (!reader.ReadBoolean()) return null;
             var record = Activator.CreateInstance(type, true);
             foreach (var field in fields(type)) field.SetValue(record, euv(reader, field.FieldType));
             return record;
@@ -111,8 +113,8 @@ namespace A {
                 writer.Write(items.Count);
                 foreach (var item in items) write(writer, item, element);
             } else {
-                var record = value ?? Activator.CreateInstance(type, true);
-                foreach (var field in fields(type)) write(writer, field.GetValue(record), field.FieldType);
+                writer.Write(value != null);
+                if (value != null) foreach (var field in fields(type)) write(writer, field.GetValue(value), field.FieldType);
             }
         }
     }
