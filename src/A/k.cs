@@ -32,8 +32,10 @@ namespace A {
         /// <summary>The hero in play, and its level before the last update.</summary>
         public static dm yv;
         public static int yw;
-        /// <summary>The match to play, and the card drawn before it starts (yz: 0 while it has not started).</summary>
-        public static dc yx;
+        /// <summary>The match to play (a new one starts its turn count yz again from 0), the card drawn before it
+        /// starts, and the turns played (0 while it has not started).</summary>
+        public static dc yx { get { return match; } set { match = value; yz = 0; } }
+        static dc match;
         public static bq yy;
         public static int yz;
         /// <summary>The game server chosen.</summary>

@@ -81,7 +81,7 @@ public class BattleTests : Online
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
         GameController.currentUser = new MatchPlayer { userId = 1 };
-        GameController.match = new MatchData
+        GameController.match = new A.dc
         {
             type = type, winnerId = 1, listTurns = turns.ToList(),
             player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },

@@ -250,11 +250,9 @@ public class FirstCommitPacketTests : Offline
         Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
         Assert.Equal(3, campaign.star);
 
-        k.yz = 1;
         ae.packetListened(new el(104, BattleTests.Turn(1, Scene.Card(7, 3, 5), new int[0], BattleTests.Hit(1, 0, 5, 2, -1, 7))));
         ae.packetListened(new el(102, Scene.Card(8, 4, 6)));
         ae.packetListened(new el(103, new[] { 4, 5 }));
-        k.yz = 0;
         Assert.Equal(7, GameLogic.GameController.battleTurn.listBattles.Single().value);
         Assert.Equal(4, GameLogic.GameController.enemyDrawTurn.card.dxn);
         Assert.Equal(new[] { 4, 5 }, GameLogic.GameController.castTurn.cardIndexs);
