@@ -33,8 +33,12 @@ public class CardView : MonoBehaviour {
 		raceAttAdd = _raceAttAdd;
 		raceHpAdd = _raceHpAdd;
 		showLock = _showLock;
-		atLabel.text = "AT " + (card.dxn + atAdd);
-		hpLabel.text = "HP " + (card.dxo + hpAdd);
+		// The buffs count as CardGame shows them: only for the race they name (9: every race), AT when positive, HP as a percent.
+		A.bo baseCard = A.k.imn(card.dxl);
+		bool atRace = baseCard.dwr == raceAttAdd || raceAttAdd == 9;
+		bool hpRace = baseCard.dwr == raceHpAdd || raceHpAdd == 9;
+		atLabel.text = "AT " + (card.dxn + (atRace && atAdd > 0 ? atAdd : 0));
+		hpLabel.text = "HP " + (card.dxo + (hpRace ? Mathf.FloorToInt((float)hpAdd * card.dxo / 100f) : 0));
 		lockObject.SetActive(showLock);
 	}
 
