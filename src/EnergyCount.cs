@@ -387,12 +387,14 @@ public partial class EnergyCount : MonoBehaviour
 		LockScene.currentScreen = levelName;
 	}
 
-	private void applyEnergy(int currentEnergy, int firstTime, int amout)
+	/// <summary>Packet 60's values as ae.cs names them: the energy, its maximum, and the seconds to the next point.</summary>
+	private void applyEnergy(int energy, int maxEnergy, int energyTime)
 	{
-		this.currentEnergy = currentEnergy;
-		this.energyTiming = (float)firstTime;
+		this.currentEnergy = energy;
+		TempData.maxEnergys = maxEnergy;
+		this.energyTiming = (float)energyTime;
 		this.energyCountTime = 0f;
-		this.energyAmount = amout;
+		this.energyAmount = 1;
 		if (LockScene.currentScreen.Equals("MainMenuScreen"))
 		{
 			MainMenuScreen.Instance.setEN(this.currentEnergy);

@@ -10,14 +10,13 @@ public class EnergyTests : Online
         Connect();
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
         LockScene.currentScreen = "MainMenuScreen";
-        TempData.maxEnergys = 12;
         EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
         EngineLoop.Step(0.02f);
         Assert.Equal(60, Request().type);
-        energy.setEnergy(10, 5, 1);
-        EngineLoop.Step(0.02f);
+        Send(60, 10, 12, 5);
         Assert.Equal("10", menu.energyLabel.text);
-        Run(6);
+        Assert.Equal("00:04", menu.energyTimeLabel.text);
+        Run(5.5f);
         Assert.Equal("11", menu.energyLabel.text);
         Assert.Equal("09:59", menu.energyTimeLabel.text);
         Run(600);
