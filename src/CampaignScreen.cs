@@ -74,27 +74,57 @@ public class CampaignScreen : MonoBehaviour {
 		listPage.localPosition = new Vector3(-page * pageWidth, listPage.localPosition.y, listPage.localPosition.z);
 	}
 
-	/// <summary>The maps of the campaign, of the Rua and of the dungeon with the value sent with each, and the replays.</summary>
-	public List<bh> maps = new List<bh>();
-	public List<bl> mapsRua = new List<bl>();
-	public int[] dungeons = new int[0];
-	public int mapValue, mapRuaValue, dungeonValue, replayValue;
+	/// <summary>The values sent with the campaigns of a map and of the Rua, and the replays.</summary>
+	public int mapValue, mapRuaValue, replayValue;
 	public string[] replayIds = new string[0], replayNames = new string[0];
 	public bool explored;
+	/// <summary>The entries shown, one a campaign the server sent.</summary>
+	public List<CampaignGame> entries = new List<CampaignGame>();
 
+	/// <summary>The campaigns of the map tapped (answer 131): an entry each, playable once the one before has a star,
+	/// explorable with all three; the lock the tap showed is lifted.</summary>
 	public void ShowListCampaign(List<bh> maps, int value){
-		this.maps = maps;
+		listCampaigns = maps.ConvertAll<Campaign>(c => c);
 		mapValue = value;
+		ClearEntries();
+		for(int i = 0; i < maps.Count; i++){
+			Entry(i).SetCampaign(maps[i], i == 0 || maps[i - 1].star > 0, maps[i].star >= 3, maps[i].avatarId);
+		}
+		DisableLockScreen();
 	}
 
 	public void ShowListCampaignRua(List<bl> maps, int value){
-		mapsRua = maps;
+		listCampaignRuas = maps.ConvertAll<CampaignRua>(c => c);
 		mapRuaValue = value;
+		ClearEntries();
+		for(int i = 0; i < maps.Count; i++){
+			Entry(i).SetCampaignRua(maps[i], i == 0 || maps[i - 1].star > 0, maps[i].avatarId);
+		}
+		DisableLockScreen();
 	}
 
+	/// <summary>The dungeons' avatars, and how many of them are open: an entry each.</summary>
 	public void ShowListCampaignDungeon(int[] dungeons, int value){
-		this.dungeons = dungeons;
-		dungeonValue = value;
+		listCampaignDungeonAvatarIDs = dungeons;
+		dungeonUnlock = value;
+		ClearEntries();
+		for(int i = 0; i < dungeons.Length && i < dungeonUnlock; i++){
+			Entry(i).SetCampaignDungeon((i + 1).ToString(), i);
+		}
+		DisableLockScreen();
+	}
+
+	void ClearEntries(){
+		foreach(CampaignGame entry in entries) Destroy(entry.gameObject);
+		entries.Clear();
+	}
+
+	CampaignGame Entry(int index){
+		CampaignGame entry = Instantiate(Resources.Load("CampaignGame", typeof(CampaignGame))) as CampaignGame;
+		entry.transform.parent = listPage;
+		entry.transform.localPosition = new Vector3(index * pageWidth / 4f, 0f, 0f);
+		entries.Add(entry);
+		return entry;
 	}
 
 	public void ShowListReplay(string[] replayIds, string[] replayNames){

@@ -72,8 +72,12 @@ public class LoginScreen : MonoBehaviour {
 		conditionData = body;
 	}
 
+	/// <summary>The campaign's maps with the stars won on each, then the index of the map to unlock next.</summary>
 	public void SaveDataCampaign(byte[] body){
 		campaignData = body;
+		System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(body));
+		CampaignScreen.listMaps = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<CampaignMap>(A.eh.izc(reader, typeof(CampaignMap))));
+		CampaignScreen.unlockMap = A.eh.izh(reader);
 	}
 
 	public void SaveDataCityPage(byte[] body){

@@ -1,5 +1,6 @@
 namespace A {
-    /// <summary>A campaign map.</summary>
-    public class bh : ei {
+    /// <summary>A campaign of a map as the server sends it (answer 131), with the item its avatar shows.</summary>
+    public class bh : Campaign, ei {
+        public int avatarId;
     }
 }

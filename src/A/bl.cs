@@ -1,5 +1,6 @@
 namespace A {
-    /// <summary>A map of the campaign against the turtle (Rua).</summary>
-    public class bl : ei {
+    /// <summary>A campaign against the turtle (Rua) as the server sends it (answer 3500), with the item its avatar shows.</summary>
+    public class bl : CampaignRua, ei {
+        public int avatarId;
     }
 }

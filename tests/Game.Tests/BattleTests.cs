@@ -35,6 +35,13 @@ static class Scene
         return c.gameObject;
     }
 
+    /// <summary>The campaign entry prefab with its three stars.</summary>
+    public static void CampaignPrefab()
+    {
+        CampaignGame c = Resources.Load<CampaignGame>("CampaignGame");
+        if (c.stars == null) c.stars = Enumerable.Range(0, 3).Select(i => Asset<tk2dSprite>(c, "star")).ToArray();
+    }
+
     public static GodGame GodPrefab()
     {
         GodGame g = Resources.Load<GodGame>("GodGame");
@@ -72,6 +79,22 @@ public class BattleTests : Online
     /// <summary>The match screen as its scene holds it, for a match of that type with those turns.</summary>
     internal static WarScreen Match(int type, params A.de[] turns)
     {
+        Prepare();
+        GameController.match = Record(type, turns);
+        GameController.firstCard = Scene.Card(7, 3, 5);
+        GameObject go = new GameObject("WarScreen");
+        go.SetActive(false);
+        WarScreen war = go.AddComponent<WarScreen>();
+        war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
+        EngineLoop.FillFields(war, go.transform);
+        Dress(war);
+        go.SetActive(true);
+        return war;
+    }
+
+    /// <summary>The data, art and sound a match needs, and the player logged in (user 1, the first the server stand-in gives).</summary>
+    internal static void Prepare()
+    {
         Scene.Bundles();
         Scene.Base(7);
         Scene.Base(8);
@@ -81,17 +104,23 @@ public class BattleTests : Online
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
         GameController.currentUser = new MatchPlayer { userId = 1 };
-        GameController.match = new A.dc
+    }
+
+    /// <summary>A match as the server sends it: me (user 1) against user 2, user 1 winning.</summary>
+    internal static A.dc Record(int type, params A.de[] turns)
+    {
+        return new A.dc
         {
             type = type, winnerId = 1, listTurns = turns.ToList(),
             player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },
             player2 = new MatchPlayer { userId = 2, username = "foe", healthPoints = 20 },
             deckGodPlayer1 = new[] { new GodDeck { godId = 3 } },
         };
-        GameController.firstCard = Scene.Card(7, 3, 5);
-        GameObject go = new GameObject("WarScreen");
-        go.SetActive(false);
-        WarScreen war = go.AddComponent<WarScreen>();
+    }
+
+    /// <summary>What the match scene sets on the screen before it starts: its prefabs, lists and parts.</summary>
+    internal static void Dress(WarScreen war)
+    {
         war.listCardOnHandPlayer = new List<CardGame>();
         war.listCardOnHandEnemy = new List<CardGame>();
         war.listCardOnTablePlayer = new List<CardGame>();
@@ -102,15 +131,12 @@ public class BattleTests : Online
         war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
         war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
         war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
-        EngineLoop.FillFields(war, go.transform);
         war.rewardGroup.AddComponent<tk2dSlicedSprite>();
         war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
         war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
         war.turnLabel.text = "0";
         war.lockTutorial = null;
         war.groupEnding.SetActive(false);
-        go.SetActive(true);
-        return war;
     }
 
     internal static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
@@ -124,14 +150,20 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void AReplayPlaysItsTurnsToTheEnding()
+    public void AReplayPacketPlaysItsTurnsToTheEnding()
     {
-        Open(WarScreen.REPLAY,
+        Connect();
+        Prepare();
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        A.ae.packetListened(new A.el(134, 5, Record(WarScreen.VSBOT,
             Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
             Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
-            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)));
+            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)))));
+        war = WarScreen.Instance;
+        Dress(war);
         Run(60);
         Scene.NoErrors();
+        Assert.Equal(WarScreen.REPLAY, war.type);
         Assert.True(war.groupEnding.activeSelf);
         CardGame mine = war.listCardOnTablePlayer[0];
         Assert.Equal(4, mine.card.dxo);
@@ -181,28 +213,46 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void AnAutoMatchPlaysTheServersTurnsAndFinishShowsTheRewardAndStars()
+    public void ACampaignTappedOnTheMapPlaysTheServersMatchToItsFinishAndRecordsTheStars()
     {
-        var campaign = new Campaign { id = 9, mapId = 2, star = 1 };
-        var map = new CampaignMap { id = 2, star = 4 };
-        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
-        CampaignScreen.listMaps = new List<CampaignMap> { map };
-        CampaignScreen.currentCampaign = 9;
-        Open(WarScreen.VSBOT);
+        Connect();
+        Prepare();
+        Send(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 0);
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        MapGame map = Child<MapGame>(CampaignScreen.Instance.gameObject, "map");
+        map.ID = 2;
+        map.gameObject.AddComponent<DragPage>();
+        Scene.Tap(map);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(2, Next(131).ReadInt32());
+        Scene.CampaignPrefab();
+        Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, avatarId = 24 } }, 0);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(new[] { "1", "2" }, CampaignScreen.Instance.entries.Select(e => e.name));
+
+        Scene.Tap(CampaignScreen.Instance.entries[1]);
+        System.IO.BinaryReader request = Next(100);
+        Assert.Equal((9, WarScreen.VSBOT), (request.ReadInt32(), request.ReadInt32()));
+        A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
+        A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
+        war = WarScreen.Instance;
+        Dress(war);
         Run(1);
+        Assert.Equal(new[] { 7 }, war.listCardOnHandPlayer.Select(c => c.card.dxm));
         war.Auto();
         Assert.Equal(109, Request().type);
-        war.ShowAuto(new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
-        war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Send(109, (object)new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
+        Send(101, new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
         Run(10);
         Scene.NoErrors();
         Assert.Equal("13/20", war.healthEnemyLabel.text);
         Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.dxm));
         Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
-        Assert.Equal(3, campaign.star);
-        Assert.Equal(6, map.star);
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
+        Assert.Equal(3, CampaignScreen.listCampaigns[1].star);
+        Assert.Equal(3, CampaignScreen.listMaps[0].star);
+        Assert.Equal(1, CampaignScreen.unlockMap);
     }
 
     [Fact]
