@@ -226,9 +226,10 @@ public class BattleTests : Online
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(2, Next(131).ReadInt32());
         Scene.CampaignPrefab();
-        Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, avatarId = 24 } }, 0);
+        Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { "1", "2" }, CampaignScreen.Instance.entries.Select(e => e.name));
+        Assert.Equal("Ai.Rung", CampaignScreen.Instance.entries[1].nameLabel.text);
 
         Scene.Tap(CampaignScreen.Instance.entries[1]);
         System.IO.BinaryReader request = Next(100);

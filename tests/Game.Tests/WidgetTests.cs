@@ -16,35 +16,32 @@ public abstract class Offline : Frame
 public class WidgetRequestTests : Online
 {
     [Fact]
-    public void ACampaignEntryShowsItsCampaignAndATapAsksForItsMatch()
+    public void RuaAndDungeonAnswersMakeTheirEntriesAndAnOpenEntryAsksForItsMatch()
     {
         Connect();
         Scene.Bundles();
         DataGameLogic.Instance.items[161] = new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 };
-        EngineLoop.Spawn<CampaignScreen>();
-        CampaignGame entry = EngineLoop.Spawn<CampaignGame>();
-        entry.stars = Many<tk2dSprite>(3);
-        entry.SetCampaign(new Campaign { id = 4, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", NumberOfStars = 2 }, true, false, 9);
-        Assert.Equal("Ai.Rung", entry.nameLabel.text);
-        Assert.Equal("2", entry.gameObject.name);
-        Tap(entry);
-        A.el ask = Request();
-        Assert.Equal((100, 4), (ask.type, Body(ask).ReadInt32()));
-        Assert.Equal(4, CampaignScreen.currentCampaign);
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        CampaignGame prefab = Resources.Load<CampaignGame>("CampaignGame");
+        Scene.CampaignPrefab();
+        prefab.grayMaterial = prefab.avatar.material;
+        LockScene.Instance.gameObject.SetActive(true);
+        Send(3500, new[] { new A.bl { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new A.bl { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(new[] { 5, 6 }, CampaignScreen.listCampaignRuas.Select(c => c.id));
+        Assert.Equal("Rua 2", CampaignScreen.Instance.entries[1].nameLabel.text);
+        Tap(CampaignScreen.Instance.entries[1]);
+        Tap(CampaignScreen.Instance.entries[0]);
+        var rua = Body(Request());
+        Assert.Equal(new[] { 5, WarScreen.VSRUA }, new[] { rua.ReadInt32(), rua.ReadInt32() });
 
-        CampaignGame locked = EngineLoop.Spawn<CampaignGame>();
-        locked.stars = entry.stars;
-        locked.grayMaterial = entry.avatar.material;
-        locked.SetCampaignRua(new CampaignRua { id = 5, Name = "Rua" }, false, 9);
-        locked.GoToMatch();
-        CampaignScreen.listCampaignDungeonAvatarIDs = new[] { 161 };
-        CampaignGame dungeon = EngineLoop.Spawn<CampaignGame>();
-        dungeon.stars = entry.stars;
-        dungeon.SetCampaignDungeon("Hang", 0);
-        dungeon.GoToMatch();
+        Send(6000, new[] { 161, 24, 24 }, 2);
+        Assert.Equal(2, CampaignScreen.dungeonUnlock);
+        Assert.Equal(new[] { "0", "1" }, CampaignScreen.Instance.entries.Select(e => e.name));
+        Tap(CampaignScreen.Instance.entries[1]);
         var body = Body(Request());
-        Assert.Equal(new[] { 0, WarScreen.VSDUNGEON }, new[] { body.ReadInt32(), body.ReadInt32() });
-        Assert.Equal("Hang", dungeon.nameLabel.text);
+        Assert.Equal(new[] { 1, WarScreen.VSDUNGEON }, new[] { body.ReadInt32(), body.ReadInt32() });
+        Assert.Equal(1, CampaignScreen.currentCampaign);
         Scene.NoErrors();
     }
 

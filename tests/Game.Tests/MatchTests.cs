@@ -1,0 +1,89 @@
+// Issue 11: the matches the server starts, played from their packets on the screens that ask for them.
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+using static BattleTests;
+
+public class MatchTests : Offline
+{
+    /// <summary>Hands the packet to A.ae as the network reader does; the match screen it loads is dressed as its scene is.</summary>
+    static WarScreen Start(int type, params object[] values)
+    {
+        A.ae.packetListened(new A.el(type, values));
+        Dress(WarScreen.Instance);
+        return WarScreen.Instance;
+    }
+
+    [Fact]
+    public void TheBossMatchEndsWithTheRewardsItsPacketSent()
+    {
+        Prepare();
+        LockScene.Instance.LoadLevel("DemonScreen");
+        WarScreen war = Start(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4))), 50, 60, 70);
+        Run(20);
+        Scene.NoErrors();
+        Assert.Equal("16/20", war.healthEnemyLabel.text);
+        Assert.True(war.rewardIconGroup.activeSelf);
+        Assert.Equal(new[] { "50", "60", "70" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text, war.labelEndingSoul.text });
+    }
+
+    [Fact]
+    public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercent()
+    {
+        Prepare();
+        Scene.Base(8).dwr = 2;
+        Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab = Resources.Load<CardView>("CardView");
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
+        (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
+        (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);
+        WarScreen war = Start(134, 0, match);
+        Run(20);
+        Scene.Tap(war.listCardOnTablePlayer.Single());
+        Assert.Equal(("AT 5", "HP 10"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
+        Scene.Tap(war.listCardOnTableEnemy.Single());
+        Run(0.1f);
+        Assert.Equal(("AT 4", "HP 9"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void ANewMatchCountsItsTurnsFromZeroSoItsFirstCardIsTheOpeningOne()
+    {
+        Prepare();
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
+        A.ae.packetListened(new A.el(104, Turn(1, null, new int[0])));
+        Assert.Equal(1, GameController.turnCount);
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        A.ae.packetListened(new A.el(133, Record(WarScreen.VSBOT)));
+        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        Assert.Equal(0, GameController.turnCount);
+        Assert.Equal(8, GameController.firstCard.dxm);
+        Assert.Null(GameController.enemyDrawTurn);
+    }
+
+    [Fact]
+    public void ARuaWinRecordsItsStarsAndADungeonWinOpensTheNextDungeon()
+    {
+        Prepare();
+        Scene.CampaignPrefab();
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        Send(3500, new[] { new A.bl { id = 5, Level = 1, NumberOfStars = 1, avatarId = 24 } }, 0);
+        CampaignScreen.Instance.GoToCampaignRua(CampaignScreen.listCampaignRuas[0], null);
+        Start(100, Record(WarScreen.VSRUA));
+        Run(1);
+        Send(101, new A.bk { winnerId = 1, star = 2 });
+        Assert.Equal(2, CampaignScreen.listCampaignRuas[0].star);
+
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        Send(6000, new[] { 24, 24, 24 }, 2);
+        CampaignScreen.Instance.GoToCampaignDungeon(1);
+        Start(100, Record(WarScreen.VSDUNGEON));
+        Run(1);
+        Send(101, new A.bk { winnerId = 1 });
+        Assert.Equal(3, CampaignScreen.dungeonUnlock);
+        Scene.NoErrors();
+    }
+}
