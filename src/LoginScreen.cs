@@ -76,7 +76,10 @@ public class LoginScreen : MonoBehaviour {
 	public void SaveDataCampaign(byte[] body){
 		campaignData = body;
 		System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(body));
-		CampaignScreen.listMaps = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<CampaignMap>(A.eh.izc(reader, typeof(CampaignMap))));
+		CampaignScreen.listMaps = new System.Collections.Generic.List<CampaignMap>();
+		foreach(CampaignMap map in A.eh.izc(reader, typeof(CampaignMap))){
+			CampaignScreen.listMaps.Add(map);
+		}
 		CampaignScreen.unlockMap = A.eh.izh(reader);
 	}
 
