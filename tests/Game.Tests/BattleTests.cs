@@ -70,26 +70,18 @@ public class BattleTests : Online
 {
     WarScreen war;
 
-    void Open(int type, params A.de[] turns)
-    {
-        Connect();
-        war = Match(type, turns);
-    }
-
-    /// <summary>The match screen as its scene holds it, for a match of that type with those turns.</summary>
-    internal static WarScreen Match(int type, params A.de[] turns)
+    /// <summary>
+    /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
+    /// dressed as its scene is and not yet started.
+    /// </summary>
+    internal static WarScreen Match(string screen, params A.el[] packets)
     {
         Prepare();
-        GameController.match = Record(type, turns);
-        GameController.firstCard = Scene.Card(7, 3, 5);
-        GameObject go = new GameObject("WarScreen");
-        go.SetActive(false);
-        WarScreen war = go.AddComponent<WarScreen>();
-        war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
-        EngineLoop.FillFields(war, go.transform);
-        Dress(war);
-        go.SetActive(true);
-        return war;
+        LockScene.Instance.LoadLevel(screen);
+        foreach (A.el pack in packets) A.ae.packetListened(pack);
+        if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
+        Dress(WarScreen.Instance);
+        return WarScreen.Instance;
     }
 
     /// <summary>The data, art and sound a match needs, and the player logged in (user 1, the first the server stand-in gives).</summary>
@@ -121,6 +113,8 @@ public class BattleTests : Online
     /// <summary>What the match scene sets on the screen before it starts: its prefabs, lists and parts.</summary>
     internal static void Dress(WarScreen war)
     {
+        foreach (Object filled in new Object[] { war.cardPrefab, war.godPrefab, war.hitPrefab, war.hoithoaiPrefab, war.damEffectPrefab })
+            Object.Destroy(filled is Component part ? part.gameObject : filled);
         war.listCardOnHandPlayer = new List<CardGame>();
         war.listCardOnHandEnemy = new List<CardGame>();
         war.listCardOnTablePlayer = new List<CardGame>();
@@ -153,14 +147,10 @@ public class BattleTests : Online
     public void AReplayPacketPlaysItsTurnsToTheEnding()
     {
         Connect();
-        Prepare();
-        LockScene.Instance.LoadLevel("CampaignScreen");
-        A.ae.packetListened(new A.el(134, 5, Record(WarScreen.VSBOT,
+        war = Match("CampaignScreen", new A.el(134, 5, Record(WarScreen.VSBOT,
             Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
             Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
             Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)))));
-        war = WarScreen.Instance;
-        Dress(war);
         Run(60);
         Scene.NoErrors();
         Assert.Equal(WarScreen.REPLAY, war.type);
@@ -181,7 +171,8 @@ public class BattleTests : Online
     [Fact]
     public void AMultiplayerMatchBuffersTurnsByParityAndSendsTheMoves()
     {
-        Open(WarScreen.MULTI);
+        Connect();
+        war = Match("FriendScreen", new A.el(915, Record(WarScreen.MULTI)), new A.el(102, Scene.Card(7, 3, 5)));
         Run(1);
         Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
@@ -261,7 +252,8 @@ public class BattleTests : Online
     {
         GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
         GameController.skills[8] = new Skill { target = "all" };
-        Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
+        Connect();
+        war = Match("WarBossScreen", new A.el(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;
         Run(2);

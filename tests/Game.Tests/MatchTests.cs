@@ -7,20 +7,10 @@ using static BattleTests;
 
 public class MatchTests : Offline
 {
-    /// <summary>Hands the packet to A.ae as the network reader does; the match screen it loads is dressed as its scene is.</summary>
-    static WarScreen Start(int type, params object[] values)
-    {
-        A.ae.packetListened(new A.el(type, values));
-        Dress(WarScreen.Instance);
-        return WarScreen.Instance;
-    }
-
     [Fact]
     public void TheBossMatchEndsWithTheRewardsItsPacketSent()
     {
-        Prepare();
-        LockScene.Instance.LoadLevel("DemonScreen");
-        WarScreen war = Start(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4))), 50, 60, 70);
+        WarScreen war = Match("DemonScreen", new A.el(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4))), 50, 60, 70));
         Run(20);
         Scene.NoErrors();
         Assert.Equal("16/20", war.healthEnemyLabel.text);
@@ -31,14 +21,12 @@ public class MatchTests : Offline
     [Fact]
     public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercent()
     {
-        Prepare();
-        Scene.Base(8).dwr = 2;
         Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab = Resources.Load<CardView>("CardView");
-        LockScene.Instance.LoadLevel("CampaignScreen");
         A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
         (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
         (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);
-        WarScreen war = Start(134, 0, match);
+        WarScreen war = Match("CampaignScreen", new A.el(134, 0, match));
+        Scene.Base(8).dwr = 2;
         Run(20);
         Scene.Tap(war.listCardOnTablePlayer.Single());
         Assert.Equal(("AT 5", "HP 10"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
@@ -72,7 +60,7 @@ public class MatchTests : Offline
         LockScene.Instance.LoadLevel("CampaignScreen");
         Send(3500, new[] { new A.bl { id = 5, Level = 1, NumberOfStars = 1, avatarId = 24 } }, 0);
         CampaignScreen.Instance.GoToCampaignRua(CampaignScreen.listCampaignRuas[0], null);
-        Start(100, Record(WarScreen.VSRUA));
+        Match("CampaignScreen", new A.el(100, Record(WarScreen.VSRUA)));
         Run(1);
         Send(101, new A.bk { winnerId = 1, star = 2 });
         Assert.Equal(2, CampaignScreen.listCampaignRuas[0].star);
@@ -80,7 +68,7 @@ public class MatchTests : Offline
         LockScene.Instance.LoadLevel("CampaignScreen");
         Send(6000, new[] { 24, 24, 24 }, 2);
         CampaignScreen.Instance.GoToCampaignDungeon(1);
-        Start(100, Record(WarScreen.VSDUNGEON));
+        Match("CampaignScreen", new A.el(100, Record(WarScreen.VSDUNGEON)));
         Run(1);
         Send(101, new A.bk { winnerId = 1 });
         Assert.Equal(3, CampaignScreen.dungeonUnlock);

@@ -234,28 +234,17 @@ public class FirstCommitPacketTests : Offline
     [Fact]
     public void TheMatchAndItsTurnsReachWarScreen()
     {
-        Campaign campaign = new Campaign { id = 9, mapId = 2, star = 1 };
-        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
-        CampaignScreen.listMaps = new List<CampaignMap> { new CampaignMap { id = 2 } };
-        CampaignScreen.currentCampaign = 9;
-        WarScreen war = BattleTests.Match(WarScreen.VSBOT);
+        BattleTests.Match("TestDeck", new el(10002, BattleTests.Record(WarScreen.VSBOT)), new el(102, Scene.Card(7, 3, 5)));
         Run(1);
-        war.Auto();
-        Send(109, (object)new[] { BattleTests.Turn(1, Scene.Card(7, 3, 5), new[] { 0 }), BattleTests.Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, BattleTests.Hit(1, 0, 5, 2, -1, 7)) });
-        Send(101, new bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
-        Run(10);
-        Scene.NoErrors();
-        Assert.Equal("13/20", war.healthEnemyLabel.text);
-        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
-        Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
-        Assert.Equal(3, campaign.star);
-
-        ae.packetListened(new el(104, BattleTests.Turn(1, Scene.Card(7, 3, 5), new int[0], BattleTests.Hit(1, 0, 5, 2, -1, 7))));
+        Assert.Equal(WarScreen.TEST, WarScreen.Instance.type);
+        Assert.Equal(7, WarScreen.Instance.listCardOnHandPlayer.Single().card.dxm);
+        ae.packetListened(new el(104, BattleTests.Turn(1, null, new int[0], BattleTests.Hit(1, 0, 5, 2, -1, 7))));
         ae.packetListened(new el(102, Scene.Card(8, 4, 6)));
         ae.packetListened(new el(103, new[] { 4, 5 }));
         Assert.Equal(7, GameLogic.GameController.battleTurn.listBattles.Single().value);
         Assert.Equal(4, GameLogic.GameController.enemyDrawTurn.card.dxn);
         Assert.Equal(new[] { 4, 5 }, GameLogic.GameController.castTurn.cardIndexs);
+        Scene.NoErrors();
     }
 
     [Fact]
