@@ -87,8 +87,15 @@ public class LoginScreen : MonoBehaviour {
 		conditionData = body;
 	}
 
+	/// <summary>The campaign's maps with the stars won on each, then the index of the map to unlock next.</summary>
 	public void SaveDataCampaign(byte[] body){
 		campaignData = body;
+		System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(body));
+		CampaignScreen.listMaps = new System.Collections.Generic.List<CampaignMap>();
+		foreach(CampaignMap map in A.eh.izc(reader, typeof(CampaignMap))){
+			CampaignScreen.listMaps.Add(map);
+		}
+		CampaignScreen.unlockMap = A.eh.izh(reader);
 	}
 
 	public void SaveDataCityPage(byte[] body){

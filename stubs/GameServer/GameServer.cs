@@ -5,7 +5,7 @@
 // asked for (53), the game servers (45, one), the versions (10005), the game's data (missing here: the
 // hero, 53, follows), entering the game (50, tutorial finished), choosing the hero (51) and the reset of
 // its configuration (10013), the hero's data once it is chosen (52, answered with the hero, 71) and its energy
-// (60: full, 60 of 60, one more each 300 s); the other
+// (60: 60 of 60, the next point in 300 s); the other
 // requests get no answer. On the next port it serves the asset
 // bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;

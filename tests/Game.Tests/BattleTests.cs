@@ -35,6 +35,13 @@ static class Scene
         return c.gameObject;
     }
 
+    /// <summary>The campaign entry prefab with its three stars.</summary>
+    public static void CampaignPrefab()
+    {
+        CampaignGame c = Resources.Load<CampaignGame>("CampaignGame");
+        if (c.stars == null) c.stars = Enumerable.Range(0, 3).Select(i => Asset<tk2dSprite>(c, "star")).ToArray();
+    }
+
     public static GodGame GodPrefab()
     {
         GodGame g = Resources.Load<GodGame>("GodGame");
@@ -63,14 +70,22 @@ public class BattleTests : Online
 {
     WarScreen war;
 
-    void Open(int type, params A.de[] turns)
+    /// <summary>
+    /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
+    /// dressed as its scene is and not yet started.
+    /// </summary>
+    internal static WarScreen Match(string screen, params A.el[] packets)
     {
-        Connect();
-        war = Match(type, turns);
+        Prepare();
+        LockScene.Instance.LoadLevel(screen);
+        foreach (A.el pack in packets) A.ae.packetListened(pack);
+        if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
+        Dress(WarScreen.Instance);
+        return WarScreen.Instance;
     }
 
-    /// <summary>The match screen as its scene holds it, for a match of that type with those turns.</summary>
-    internal static WarScreen Match(int type, params A.de[] turns)
+    /// <summary>The data, art and sound a match needs, and the player logged in (user 1, the first the server stand-in gives).</summary>
+    internal static void Prepare()
     {
         Scene.Bundles();
         Scene.Base(7);
@@ -81,17 +96,25 @@ public class BattleTests : Online
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
         GameController.currentUser = new MatchPlayer { userId = 1 };
-        GameController.match = new MatchData
+    }
+
+    /// <summary>A match as the server sends it: me (user 1) against user 2, user 1 winning.</summary>
+    internal static A.dc Record(int type, params A.de[] turns)
+    {
+        return new A.dc
         {
             type = type, winnerId = 1, listTurns = turns.ToList(),
             player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },
             player2 = new MatchPlayer { userId = 2, username = "foe", healthPoints = 20 },
             deckGodPlayer1 = new[] { new GodDeck { godId = 3 } },
         };
-        GameController.firstCard = Scene.Card(7, 3, 5);
-        GameObject go = new GameObject("WarScreen");
-        go.SetActive(false);
-        WarScreen war = go.AddComponent<WarScreen>();
+    }
+
+    /// <summary>What the match scene sets on the screen before it starts: its prefabs, lists and parts.</summary>
+    internal static void Dress(WarScreen war)
+    {
+        foreach (Object filled in new Object[] { war.cardPrefab, war.godPrefab, war.hitPrefab, war.hoithoaiPrefab, war.damEffectPrefab })
+            Object.Destroy(filled is Component part ? part.gameObject : filled);
         war.listCardOnHandPlayer = new List<CardGame>();
         war.listCardOnHandEnemy = new List<CardGame>();
         war.listCardOnTablePlayer = new List<CardGame>();
@@ -102,15 +125,12 @@ public class BattleTests : Online
         war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
         war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
         war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
-        EngineLoop.FillFields(war, go.transform);
         war.rewardGroup.AddComponent<tk2dSlicedSprite>();
         war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
         war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
         war.turnLabel.text = "0";
         war.lockTutorial = null;
         war.groupEnding.SetActive(false);
-        go.SetActive(true);
-        return war;
     }
 
     internal static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
@@ -124,14 +144,16 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void AReplayPlaysItsTurnsToTheEnding()
+    public void AReplayPacketPlaysItsTurnsToTheEnding()
     {
-        Open(WarScreen.REPLAY,
+        Connect();
+        war = Match("CampaignScreen", new A.el(134, 5, Record(WarScreen.VSBOT,
             Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
             Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
-            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)));
+            Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)))));
         Run(60);
         Scene.NoErrors();
+        Assert.Equal(WarScreen.REPLAY, war.type);
         Assert.True(war.groupEnding.activeSelf);
         CardGame mine = war.listCardOnTablePlayer[0];
         Assert.Equal(4, mine.card.dxo);
@@ -149,7 +171,8 @@ public class BattleTests : Online
     [Fact]
     public void AMultiplayerMatchBuffersTurnsByParityAndSendsTheMoves()
     {
-        Open(WarScreen.MULTI);
+        Connect();
+        war = Match("FriendScreen", new A.el(915, Record(WarScreen.MULTI)), new A.el(102, Scene.Card(7, 3, 5)));
         Run(1);
         Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
@@ -181,28 +204,47 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void AnAutoMatchPlaysTheServersTurnsAndFinishShowsTheRewardAndStars()
+    public void ACampaignTappedOnTheMapPlaysTheServersMatchToItsFinishAndRecordsTheStars()
     {
-        var campaign = new Campaign { id = 9, mapId = 2, star = 1 };
-        var map = new CampaignMap { id = 2, star = 4 };
-        CampaignScreen.listCampaigns = new List<Campaign> { campaign };
-        CampaignScreen.listMaps = new List<CampaignMap> { map };
-        CampaignScreen.currentCampaign = 9;
-        Open(WarScreen.VSBOT);
+        Connect();
+        Prepare();
+        Send(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 0);
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        MapGame map = Child<MapGame>(CampaignScreen.Instance.gameObject, "map");
+        map.ID = 2;
+        map.gameObject.AddComponent<DragPage>();
+        Scene.Tap(map);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(2, Next(131).ReadInt32());
+        Scene.CampaignPrefab();
+        Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", avatarId = 24 } }, 0);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(new[] { "1", "2" }, CampaignScreen.Instance.entries.Select(e => e.name));
+        Assert.Equal("Ai.Rung", CampaignScreen.Instance.entries[1].nameLabel.text);
+
+        Scene.Tap(CampaignScreen.Instance.entries[1]);
+        System.IO.BinaryReader request = Next(100);
+        Assert.Equal((9, WarScreen.VSBOT), (request.ReadInt32(), request.ReadInt32()));
+        A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
+        A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
+        war = WarScreen.Instance;
+        Dress(war);
         Run(1);
+        Assert.Equal(new[] { 7 }, war.listCardOnHandPlayer.Select(c => c.card.dxm));
         war.Auto();
         Assert.Equal(109, Request().type);
-        war.ShowAuto(new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
-        war.Finish(new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Send(109, (object)new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
+        Send(101, new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
         Run(10);
         Scene.NoErrors();
         Assert.Equal("13/20", war.healthEnemyLabel.text);
         Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.dxm));
         Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
-        Assert.Equal(3, campaign.star);
-        Assert.Equal(6, map.star);
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
+        Assert.Equal(3, CampaignScreen.listCampaigns[1].star);
+        Assert.Equal(3, CampaignScreen.listMaps[0].star);
+        Assert.Equal(1, CampaignScreen.unlockMap);
     }
 
     [Fact]
@@ -210,7 +252,8 @@ public class BattleTests : Online
     {
         GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
         GameController.skills[8] = new Skill { target = "all" };
-        Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
+        Connect();
+        war = Match("WarBossScreen", new A.el(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;
         Run(2);
