@@ -12,7 +12,7 @@ public class LanguageManager {
 			var file = Resources.Load("language") as TextAsset;
 			foreach(var line in file.text.Split('\n')){
 				var pair = line.TrimEnd('\r').Split(new[]{'='}, 2);
-				if(pair.Length == 2) texts[pair[0].Trim()] = pair[1].Trim().Replace("\\n", "\n");
+				if(pair.Length == 2) texts[pair[0].Trim()] = pair[1].TrimStart().Replace("\\n", "\n");
 			}
 		}
 		string text;

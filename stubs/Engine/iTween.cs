@@ -1,6 +1,6 @@
 // Stand-in for iTween: MoveTo, MoveBy, RotateTo, ValueTo and ShakePosition run over time in the
 // engine stand-in's frame loop (linear, whatever the ease), with loops, delay, onupdate and oncomplete
-// sent by name.
+// sent by name. MoveBy adds its amount bit by bit, so a position set meanwhile is moved on, not undone.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,9 +18,9 @@ public partial class iTween
     readonly string kind;
     readonly float duration, delay;
     readonly bool local;
-    Vector3 from, to;
+    Vector3 from, to, moved;
     float elapsed;
-    bool forward = true;
+    bool forward = true, begun;
 
     iTween(GameObject target, Hashtable args, string kind)
     {
@@ -68,7 +68,7 @@ public partial class iTween
         switch (kind)
         {
             case "move": from = position; to = Axes(position, "position"); break;
-            case "moveby": from = position; to = position + new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)); break;
+            case "moveby": to = new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)); break;
             case "rotate": from = tr.localEulerAngles; to = Axes(from, "rotation"); break;
             case "value": from = new Vector3(Number("from", 0), 0, 0); to = new Vector3(Number("to", 0), 0, 0); break;
             case "shake": from = position; to = new Vector3(Number("x", 0), Number("y", 0), Number("z", 0)); break;
@@ -82,8 +82,12 @@ public partial class iTween
         switch (kind)
         {
             case "move":
-            case "moveby":
                 if (local) tr.localPosition = v; else tr.position = v;
+                break;
+            case "moveby":
+                Vector3 step = to * p - moved;
+                moved = to * p;
+                if (local) tr.localPosition = tr.localPosition + step; else tr.position = tr.position + step;
                 break;
             case "rotate": tr.localEulerAngles = v; break;
             case "value": Send("onupdate", v.x); break;
@@ -108,10 +112,9 @@ public partial class iTween
         foreach (iTween t in running.ToList())
         {
             if (t.target == null) { running.Remove(t); continue; }
-            float before = t.elapsed;
             t.elapsed += dt;
             if (t.elapsed < t.delay) continue;
-            if (before < t.delay || (before == 0f && t.delay == 0f)) t.Begin();
+            if (!t.begun) { t.begun = true; t.Begin(); }
             float p = t.duration <= 0f ? 1f : Mathf.Clamp01((t.elapsed - t.delay) / t.duration);
             t.Apply(t.forward ? p : 1f - p);
             if (p < 1f) continue;
