@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The lucky box: the keys the hero holds and the price of one, opening a box, the reward it gave,
-/// and the rank of the luckiest heroes. It reads the server's answers 256 to 259.
+/// and the rank of the luckiest heroes. It reads the server's answers 256 to 259; the answers to the
+/// tab's request, opening and buying lift the lock those showed.
 /// </summary>
 public class BoxLuckyScript : MonoBehaviour {
 	public tk2dTextMesh keyLabel;
@@ -22,6 +23,7 @@ public class BoxLuckyScript : MonoBehaviour {
 		setKeys(eh.izh(reader));
 		price = eh.izh(reader);
 		priceLabel.text = "" + price;
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	/// <summary>257: the keys left, then the item the box gave, its amount and its background.</summary>
@@ -29,6 +31,7 @@ public class BoxLuckyScript : MonoBehaviour {
 		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
 		setKeys(eh.izh(reader));
 		setShowItemBoxLucky(eh.izh(reader), eh.izh(reader), eh.izh(reader));
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	/// <summary>258: the names of the ranked heroes, best first.</summary>
@@ -40,6 +43,7 @@ public class BoxLuckyScript : MonoBehaviour {
 	/// <summary>259: the keys after buying.</summary>
 	public void EventLuckyBuy(byte[] packetbody){
 		setKeys(eh.izh(new BinaryReader(new MemoryStream(packetbody))));
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	void setKeys(int keys){

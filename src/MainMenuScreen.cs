@@ -87,11 +87,16 @@ public class MainMenuScreen : MonoBehaviour {
 		creatorCurrentBuy = currentBuy;
 	}
 
+	/// <summary>The creator shop of the main menu.</summary>
+	public GroupCreatorShop creatorShop;
+
+	/// <summary>The creator packs (shop type 12) after a purchase: the shop lists them, marks the one bought and lifts the lock.</summary>
 	public void BuyItemListSuccess(A.ei[] items, int shopType){
 		boughtItems = items;
 		this.shopType = shopType;
-		GroupCreatorShop.Instance.setVipPack(System.Array.ConvertAll(items, item => (MessageData.VipPackage)item), creatorCurrentBuy);
-		GroupCreatorShop.Instance.buyCreatorSuccess();
+		creatorShop.setVipPack(System.Array.ConvertAll(items, item => (MessageData.VipPackage)item), creatorCurrentBuy);
+		creatorShop.buyCreatorSuccess();
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	/// <summary>A shop list with no packs (the rental shop): nothing for the creator shop.</summary>

@@ -9,6 +9,7 @@ public class WiringTests : Frame
     public WiringTests()
     {
         EngineLoop.Spawn("ThreadControl", typeof(ThreadControl));
+        EngineLoop.Spawn("LockScene", typeof(LockScene));
     }
 
     /// <summary>The component on a new object, its fields filled, inactive as a template or hidden tab is.</summary>
@@ -21,13 +22,15 @@ public class WiringTests : Frame
     }
 
     /// <summary>The main menu with its event window closed, the lucky box on the window's lucky tab.</summary>
-    static MainMenuScreen Menu()
+    internal static MainMenuScreen Menu()
     {
         return EngineLoop.Spawn<MainMenuScreen>(m =>
         {
             m.eventGroup.gameObject.SetActive(false);
             EngineLoop.FillFields(m.eventGroup, m.eventGroup.transform);
             EngineLoop.FillFields(m.eventGroup.tabLucky.gameObject.AddComponent<BoxLuckyScript>(), m.eventGroup.tabLucky.transform);
+            EngineLoop.FillFields(m.creatorShop, m.creatorShop.transform);
+            EngineLoop.FillFields(m.creatorShop.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), m.creatorShop.ItemCreatorPrefab.transform);
         });
     }
 
@@ -50,7 +53,7 @@ public class WiringTests : Frame
     public void CreatorPacksListWithTheBoughtOnesAndTheOneJustBoughtMarked()
     {
         MainMenuScreen menu = Menu();
-        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s => EngineLoop.FillFields(s.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), s.ItemCreatorPrefab.transform));
+        GroupCreatorShop shop = menu.creatorShop;
         shop.index = 2;
         Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
         ItemCreatorShop[] packs = shop.listCreator.ContentLayoutContainer.GetComponentsInChildren<ItemCreatorShop>(true);
