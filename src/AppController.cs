@@ -8,7 +8,7 @@ using A;
 
 /// <summary>
 /// The connection to the game server: one TCP socket to the address in the settings, a background
-/// reader (app) that queues each packet it receives on the main thread, and the requests sent on it.
+/// reader (app) that queues each packet it receives on the main thread for Answers (then A.ae), and the requests sent on it.
 /// </summary>
 public class AppController : MonoBehaviour {
 	static AppController instance;
@@ -91,7 +91,7 @@ public class AppController : MonoBehaviour {
 			el pack;
 			while((pack = el.read(stream)) != null){
 				var received = pack;
-				ThreadControl.QueueOnMainThread(() => ae.packetListened(received));
+				ThreadControl.QueueOnMainThread(() => Answers.packetListened(received));
 			}
 		}catch(Exception e){
 			if(!(e is IOException || e is ObjectDisposedException || e is InvalidOperationException || e is SocketException)) throw;

@@ -53,9 +53,10 @@ public class B2Tests : Online, IDisposable
         return AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(dir.FullName, "stubs/GameServer/bundles/placeholder.bundle")));
     }
 
+    /// <summary>The event window with its tabs and list items, held by the main menu as the answers find it.</summary>
     static EventGroup Events()
     {
-        return EngineLoop.Spawn<EventGroup>(g =>
+        EventGroup events = EngineLoop.Spawn<EventGroup>(g =>
         {
             g.tabs = Enumerable.Range(1, 7).Select(i =>
             {
@@ -72,6 +73,8 @@ public class B2Tests : Online, IDisposable
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
         });
+        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = events;
+        return events;
     }
 
     [Fact]
@@ -89,14 +92,17 @@ public class B2Tests : Online, IDisposable
         g.tabs[0].SendMessage("On_Click");
         Assert.Equal(260, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        g.getListEventGiftExchange(new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2 } });
+        Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2 } });
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
         Click(gifts[1].buttonExchange);
         A.el exchange = Request();
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
-        g.getExchangeItem(8);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(261, 8);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.True(gifts[1].exchanged.activeSelf);
         Assert.False(gifts[1].buttonExchange.activeSelf);
         Assert.False(gifts[0].exchanged.activeSelf);
@@ -104,7 +110,7 @@ public class B2Tests : Online, IDisposable
         g.setTab(2);
         Assert.Equal(262, Request().type);
         Assert.Equal(35f, g.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing);
-        g.getListEventCheckin(3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2 } });
+        Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2 } });
         Assert.Equal("Checked in for 3 days", g.textCheckin.text);
         EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
         Assert.Equal(2, days.Length);
@@ -113,8 +119,9 @@ public class B2Tests : Online, IDisposable
         A.el checkin = Request();
         Assert.Equal(263, checkin.type);
         Assert.Equal(2, Body(checkin).ReadInt32());
-        g.getReceiveCheckinGift(2);
+        Send(263, 2);
         Assert.True(days[1].received.activeSelf);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(1);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, Items<EventGiftExchangeItem>(g.list).Select(x => x.nameLabel.text));
@@ -132,8 +139,9 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(264, Request().type);
         Assert.True(g.tabProphet.gameObject.activeSelf);
         Assert.False(g.list.gameObject.activeSelf);
-        g.getProphetShow(1, "12:00", 30, 1, 3);
-        Assert.Equal("12:00", g.tabProphet.timeLabel.text);
+        Send(264, 1, "12:00", 30, 1, 3);
+        Assert.Equal(new[] { "12:00", "30 (1 - 3)" }, new[] { g.tabProphet.timeLabel.text, g.tabProphet.infoLabel.text });
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.True(g.tabProphet.buttonReceive.activeSelf);
         g.getProphetEnergy(100);
         Assert.False(g.tabProphet.buttonReceive.activeSelf);
@@ -142,30 +150,39 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(256, Request().type);
         Assert.True(g.tabLucky.gameObject.activeSelf);
         Assert.False(g.tabProphet.gameObject.activeSelf);
+        Send(256, 3, 50);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
-        g.receiveEventBoxLuckySubmit(A.eh.write(2, 2020, 500, 1));
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(257, 2, 2020, 500, 1);
         Assert.Equal("2", box.keyLabel.text);
         Assert.Equal("Item 2020 x500", box.rewardLabel.text);
-        g.receiveEventBoxLuckyRank(A.eh.write((object)new[] { "Ann", "Bo" }));
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        box.SendMessage("Buy");
+        Assert.Equal(259, Request().type);
+        Send(259, 9);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Send(258, (object)new[] { "Ann", "Bo" });
         Assert.Equal("Ann\nBo", box.rankLabel.text);
 
         g.setTab(6);
         Assert.Equal(265, Request().type);
-        g.getListShop(60, new[] { new SecretShopData { id = 5, name = "Elixir", price = 9 } });
+        Send(265, 1, 3, 600, new[] { new SecretShopData { id = 2, name = "Win 3", price = 0 } }, 60, new[] { new SecretShopData { id = 5, name = "Elixir", price = 9 } });
+        Assert.Equal(new[] { "1/3", "Win 3 0\n", "60" }, new[] { g.tabSecretShop.questLabel.text, g.tabSecretShop.questList.text, g.tabSecretShop.timeLabel.text });
         g.tabSecretShop.Buy(5);
         A.el buy = Request();
         Assert.Equal(266, buy.type);
         Assert.Equal(5, Body(buy).ReadInt32());
-        g.buySecretShopSuccess(5);
+        Send(266, 5);
         Assert.Equal("Elixir 9 ✓\n", g.tabSecretShop.shopList.text);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(7);
         EngineLoop.Step(0.02f);
         Assert.Equal("Coming in a later version.", ThongBao.Instance.label.text);
 
-        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = g;
         g.hideEventGroup();
         Assert.False(g.gameObject.activeSelf);
         g.clear();

@@ -27,10 +27,10 @@ public abstract class Frame
 
     protected static bool Alive(string name) { return EngineLoop.AllObjects().Any(o => o.name == name); }
 
-    /// <summary>Hands a packet of the values to A.ae as the network reader does, then runs two frames.</summary>
+    /// <summary>Hands a packet of the values on as the network reader does (Answers, then A.ae), then runs two frames.</summary>
     protected static void Send(int type, params object[] values)
     {
-        A.ae.packetListened(new A.el(type, values));
+        Answers.packetListened(new A.el(type, values));
         Run(0.04f);
     }
 }

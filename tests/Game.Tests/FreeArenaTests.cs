@@ -44,16 +44,21 @@ public class FreeArenaTests : Online
         FreeArenaScreenScript arena = Arena();
         Assert.Equal(2, Next(752).ReadInt32());
         Next(5103);
-        arena.listRoomStatus(new[] { 1 }, new[] { 2 }, new[] { 3 });
+        Send(5103, 3, new[] { 1 }, new[] { 2 }, new[] { 3 });
         Assert.Equal(new[] { "Empty", "Waiting", "Fighting", "Trống." }, Enumerable.Range(0, 4).Select(i => Room(arena, i).txtStatus.text));
 
         Tap(Room(arena, 4));
         Assert.Equal("Bạn không thể tham gia phòng.", Notice);
-        arena.myjoinFightingRoom(0, 0);
+        Send(5103, 2, 0, 0);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Tap(Room(arena, 4));
         Assert.Equal(5, Next(5105).ReadInt32());
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(5105, 1, 2, 5);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal(new[] { "ROOM.5", "my-waiting" }, new[] { arena.txtStatus.text, Room(arena, 4).bg.spriteName });
 
-        arena.fighting_room_fighting(5, "Me", "Bob");
+        Send(5105, 3, 5, "Me", "Bob");
         PopUpShowMatch match = arena.popupShowMatch.GetComponent<PopUpShowMatch>();
         Assert.True(match.gameObject.activeSelf);
         Assert.Equal(new[] { "Me", "Bob", "VS" }, new[] { match.txtName1.text, match.txtName2.text, match.txtResult.text });
@@ -61,7 +66,7 @@ public class FreeArenaTests : Online
         Tap(Room(arena, 6));
         Assert.Equal("Bạn đang ở phòng khác.", Notice);
 
-        arena.fighting_room_loser(5, 3);
+        Send(5105, 4, 5, 3);
         Assert.Equal("You lose.", match.txtResult.text);
         Assert.Equal("NOT IN ROOM.", arena.txtStatus.text);
         Tap(Room(arena, 6));
@@ -71,7 +76,7 @@ public class FreeArenaTests : Online
         Tap(Room(arena, 6));
         Assert.Equal(7, Next(5105).ReadInt32());
 
-        arena.ShowPopupNextRound(2);
+        Send(5103, 8, 2);
         Assert.Equal("00:02", arena.popUpNext.GetComponent<PopupNextScript>().txtTime.text);
         Run(2.1f);
         Assert.False(arena.popUpNext.activeSelf);
@@ -82,8 +87,7 @@ public class FreeArenaTests : Online
     {
         FreeArenaScreenScript arena = Arena();
         Next(5103);
-        arena.joinFightingRoom(2);
-        EngineLoop.Step(0.02f);
+        Send(5103, 1, 2);
         Assert.Equal(new[] { "Next round in:", "00:00:02" }, new[] { arena.lbTime.text, arena.txtTime.text });
         Run(2.5f);
         Assert.Equal("00:00:00", arena.txtTime.text);
@@ -129,7 +133,9 @@ public class FreeArenaTests : Online
         FreeArenaChampionScript champion = Champion();
         Next(5100);
         Hero[] fighters = Enumerable.Range(0, 8).Select(i => new Hero { heroID = 100 + i, nickName = i == 0 ? "Me" : "N" + i, heroName = i == 0 ? "Me" : "H" + i, heroRace = i % 3 + 1, level = 10 + i }).ToArray();
-        champion.FightingTour2(FreeArenaChampionScript.TYPE_BET, fighters, string.Empty);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(5100, 1, FreeArenaChampionScript.TYPE_BET, fighters, string.Empty);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { "H1", "11", "Elf" }, new[] { champion.itemRace_18[4].txtName.text, champion.itemRace_18[4].txtLevel.text, champion.itemRace_18[4].txtRace.text });
         Assert.True(champion.itemRace_18[0].bgSelected.gameObject.activeSelf);
 
@@ -137,11 +143,11 @@ public class FreeArenaTests : Online
         Assert.Equal("N2", champion.popupBet.txtName.text);
         champion.popupBet.Confirm();
         Assert.Equal(102, Next(5102).ReadInt32());
-        champion.Fighting_Betting(true);
+        Send(5102, 1);
         Assert.Equal("N2", champion.txtDatcuoc.text);
         Assert.True(champion.itemRace_18[1].bgSelected.gameObject.activeSelf);
 
-        champion.FightingTour8Result(new[] { 0, 2, 5, 7 }, new[] { 2, 7 }, 2, 0, "ffffffff", new[] { "m14" }, new[] { "m12" }, new[] { "m11" });
+        Send(5100, 3, new[] { 0, 2, 5, 7 }, new[] { 2, 7 }, 2, 0, "ffffffff", new[] { "m14" }, new[] { "m12" }, new[] { "m11" });
         Tap(champion.itemRace_18[2]);
         champion.popupBet.Confirm();
         EngineLoop.Step(0.02f);
@@ -159,7 +165,7 @@ public class FreeArenaTests : Online
         EngineLoop.Run(32f, 0.1f);
         Assert.Equal("nhandt", champion.itemRace_18[4].bg.spriteName);
         Assert.Equal("You lose.", match.txtResult.text);
-        Assert.Same(fighters[2], champion.itemRaceWin.fighter);
+        Assert.Equal(102, champion.itemRaceWin.fighter.heroID);
         Assert.True(champion.itemRaceWin.bgSelected.gameObject.activeSelf);
         Assert.Equal("Champion", champion.lbType.text);
         Assert.Equal("^Cffffffffm14\n^Cffffffffm12\n^Cffffffffm11\n", champion.infoChats.txtChat.text);

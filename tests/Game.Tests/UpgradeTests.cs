@@ -146,8 +146,10 @@ public class UpgradeTests : Online
         up.SendMessage("BuyBua");
         A.el buy = Request();
         Assert.Equal((712, 2), (buy.type, Body(buy).ReadInt32()));
-        up.BuyBuaSuccess(1);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(712, 1);
         Assert.Equal("3", up.nguyenLieuLabel[2].text);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Scene.NoErrors();
     }
 }

@@ -22,7 +22,7 @@ public class WiringTests : Frame
     }
 
     /// <summary>The main menu with its event window closed, the lucky box on the window's lucky tab.</summary>
-    internal static MainMenuScreen Menu()
+    static MainMenuScreen Menu()
     {
         return EngineLoop.Spawn<MainMenuScreen>(m =>
         {
@@ -54,8 +54,12 @@ public class WiringTests : Frame
     {
         MainMenuScreen menu = Menu();
         GroupCreatorShop shop = menu.creatorShop;
-        shop.index = 2;
-        Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
+        ed[] offer = { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } };
+        Send(205, 12, "", offer);
+        shop.BuyShopCreator(2);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "3", offer);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         ItemCreatorShop[] packs = shop.listCreator.ContentLayoutContainer.GetComponentsInChildren<ItemCreatorShop>(true);
         Assert.Equal(new[] { "Fire", "Ice" }, packs.Select(p => p.nameLabel.text));
         Assert.Equal(new[] { false, false }, packs.Select(p => p.canBuy));

@@ -1,0 +1,128 @@
+using System.IO;
+using A;
+
+/// <summary>
+/// The network reader's packets: the answers that A.ae has no case for are handed here to the screen
+/// method that takes them, with the values of its parameters read in order; every other packet goes on
+/// to A.ae.packetListened. An answer comes back under the number of the request it answers: the event
+/// window's tabs (260 to 266, whose answers lift the lock the tab showed), the hammers bought (712), the
+/// arena's state and rounds (5103, a kind first), the arena room joined (5105, a kind first), the arena
+/// champion's fighters and rounds (5100, a kind first) and the bet (5102). A chat line of the arena's room
+/// (751) is also shown on the arena screen open.
+/// </summary>
+public class Answers {
+	public static void packetListened(el pack){
+		if(pack == null || !answer(pack.type, new BinaryReader(new MemoryStream(pack.getBody())))){
+			ae.packetListened(pack);
+		}
+	}
+
+	static bool answer(int type, BinaryReader reader){
+		switch(type){
+		case 712:
+			if(UpgradeItemScreen.Instance != null) UpgradeItemScreen.Instance.BuyBuaSuccess(eh.izh(reader));
+			return true;
+		case 5100:
+			if(FreeArenaChampionScript.Instance != null) champion(FreeArenaChampionScript.Instance, eh.izh(reader), reader);
+			return true;
+		case 5102:
+			if(FreeArenaChampionScript.Instance != null) FreeArenaChampionScript.Instance.Fighting_Betting(eh.izh(reader) == 1);
+			return true;
+		case 5103:
+			if(FreeArenaScreenScript.Instance != null) arena(FreeArenaScreenScript.Instance, eh.izh(reader), reader);
+			return true;
+		case 5105:
+			if(FreeArenaScreenScript.Instance != null) arenaRoom(FreeArenaScreenScript.Instance, eh.izh(reader), reader);
+			return true;
+		}
+		if(type < 260 || type > 266) return false;
+		if(MainMenuScreen.Instance != null) events(MainMenuScreen.Instance.eventGroup, type, reader);
+		LockScene.Instance.gameObject.SetActive(false);
+		return true;
+	}
+
+	/// <summary>The event window's tabs: 260 the gifts to exchange, 261 the one exchanged, 262 the check-in days, 263 the day taken, 264 the prophecy, 265 the secret shop's quests and items, 266 the item bought.</summary>
+	static void events(EventGroup group, int type, BinaryReader reader){
+		switch(type){
+		case 260:
+			group.getListEventGiftExchange(read<GiftExchangeData[]>(reader));
+			break;
+		case 261:
+			group.getExchangeItem(eh.izh(reader));
+			break;
+		case 262:
+			group.getListEventCheckin(eh.izh(reader), read<CheckinGiftData[]>(reader));
+			break;
+		case 263:
+			group.getReceiveCheckinGift(eh.izh(reader));
+			break;
+		case 264:
+			group.getProphetShow(eh.izh(reader), eh.izj(reader), eh.izh(reader), eh.izh(reader), eh.izh(reader));
+			break;
+		case 265:
+			group.getListQuest(eh.izh(reader), eh.izh(reader), eh.izh(reader), read<SecretShopData[]>(reader));
+			group.getListShop(eh.izh(reader), read<SecretShopData[]>(reader));
+			break;
+		case 266:
+			group.buySecretShopSuccess(eh.izh(reader));
+			break;
+		}
+	}
+
+	/// <summary>Where the arena stands (5103): the waiting time, the rooms' states, the rounds of 32, 16 and 8, and the move to the champion.</summary>
+	static void arena(FreeArenaScreenScript arena, int kind, BinaryReader reader){
+		switch(kind){
+		case 1: arena.joinFightingRoom(eh.izh(reader)); break;
+		case 2: arena.myjoinFightingRoom(eh.izh(reader), eh.izh(reader)); break;
+		case 3: arena.listRoomStatus(eh.izf(reader), eh.izf(reader), eh.izf(reader)); break;
+		case 4: arena.fighting_list_room_waiting(eh.izf(reader)); break;
+		case 5: arena.fighting_list_room_fighting(eh.izf(reader)); break;
+		case 6: arena.setRoomFighting(eh.izh(reader)); break;
+		case 7: arena.ShowPopupThongbao(eh.izj(reader)); break;
+		case 8: arena.ShowPopupNextRound(eh.izh(reader)); break;
+		case 9: arena.setTimeNextRound32(eh.izh(reader)); break;
+		case 10: arena.fighting_list_tour32(eh.izg(reader), eh.izh(reader)); break;
+		case 11: arena.fighting_tour32_choose(eh.izh(reader), eh.izh(reader)); break;
+		case 12: arena.fighting_tour32_result(eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader)); break;
+		case 13: arena.showResult16(eh.izg(reader), eh.izf(reader), eh.izh(reader)); break;
+		case 14: arena.fighting_tour16_result(eh.izg(reader), eh.izf(reader), eh.izf(reader), eh.izh(reader)); break;
+		case 15: arena.fighting_tour16_result(eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader)); break;
+		case 16: arena.fighting_change_session(); break;
+		}
+	}
+
+	/// <summary>The arena room joined (5105): the join's outcome, a fight at once, the fight in the own room, the loss.</summary>
+	static void arenaRoom(FreeArenaScreenScript arena, int kind, BinaryReader reader){
+		switch(kind){
+		case 1: arena.fightFighting(eh.izh(reader), eh.izh(reader)); break;
+		case 2: arena.myfightFighting(eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izj(reader)); break;
+		case 3: arena.fighting_room_fighting(eh.izh(reader), eh.izj(reader), eh.izj(reader)); break;
+		case 4: arena.fighting_room_loser(eh.izh(reader), eh.izh(reader)); break;
+		}
+	}
+
+	/// <summary>The champion's fighters and rounds (5100): the betting round, the fighters alone, the rounds to play, the rounds ended (then the arena again, or not).</summary>
+	static void champion(FreeArenaChampionScript champion, int kind, BinaryReader reader){
+		switch(kind){
+		case 1:
+			champion.FightingTour2(eh.izh(reader), read<Hero[]>(reader), eh.izj(reader));
+			break;
+		case 2:
+			champion.initFightingTour8Result(eh.izh(reader), read<Hero[]>(reader));
+			break;
+		case 3:
+			champion.FightingTour8Result(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izg(reader), eh.izg(reader));
+			break;
+		case 4:
+			champion.FightingTour8Result2FinishNow(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izg(reader), eh.izg(reader), eh.izh(reader));
+			break;
+		case 5:
+			champion.FightingTour8Result2FinishEnd(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izh(reader));
+			break;
+		}
+	}
+
+	static T read<T>(BinaryReader reader){
+		return (T)eh.euv(reader, typeof(T));
+	}
+}
