@@ -11,10 +11,14 @@ using A;
 /// (751) is also shown on the arena screen open.
 /// </summary>
 public class Answers {
+	/// <summary>The colour of the lines that others say in the arena's room.</summary>
+	public const string CHAT_COLOR = "ffffffFF";
+
 	public static void packetListened(el pack){
 		if(pack == null || !answer(pack.type, new BinaryReader(new MemoryStream(pack.getBody())))){
 			ae.packetListened(pack);
 		}
+		if(pack != null && pack.type == 751) arenaChat(new BinaryReader(new MemoryStream(pack.getBody())));
 	}
 
 	static bool answer(int type, BinaryReader reader){
@@ -119,6 +123,19 @@ public class Answers {
 		case 5:
 			champion.FightingTour8Result2FinishEnd(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izh(reader));
 			break;
+		}
+	}
+
+	/// <summary>A line of 751 (room, text, sender, sender's value, icon) said in the arena's room, on the arena screen open.</summary>
+	static void arenaChat(BinaryReader reader){
+		var roomId = eh.izh(reader);
+		var message = eh.izj(reader);
+		var line = eh.izj(reader) + " : " + message;
+		if(roomId != MessageLogs.roomLienDau) return;
+		if(FreeArenaScreenScript.Instance != null){
+			FreeArenaScreenScript.Instance.ChatReceiveMessage(line, CHAT_COLOR);
+		}else if(FreeArenaChampionScript.Instance != null){
+			FreeArenaChampionScript.Instance.ChatReceiveMessage(line, CHAT_COLOR);
 		}
 	}
 

@@ -21,8 +21,8 @@ public class Cmd {
 		AppController.send(new el(5105, roomId));
 	}
 
-	/// <summary>Says something in the chat room; the server answers with packet 420.</summary>
+	/// <summary>Says something in the chat room; the server sends the line to the room as packet 751.</summary>
 	public static void SendChatMessage(int roomId, string message){
-		AppController.send(new el(420, roomId, message));
+		AppController.send(new el(751, roomId, message));
 	}
 }

@@ -95,12 +95,14 @@ public class FreeArenaTests : Online
 
         arena.infoChats.inputChat.Text = "hi all";
         arena.infoChats.Send();
-        System.IO.BinaryReader chat = Next(420);
+        System.IO.BinaryReader chat = Next(751);
         Assert.Equal(2, chat.ReadInt32());
         Assert.Equal("hi all", chat.ReadString());
         Assert.Equal("Me : hi all", MessageLogs.logFreeArenas.Last().log);
-        arena.ChatReceiveMessage("Bob : yo", "ff0000ff");
-        Assert.Equal("^Cff0000ffBob : yo\n", arena.infoChats.txtChat.text);
+        Send(752, 2, 40, new A.df[0]);
+        Send(751, 40, "yo", "Bob", 0, "");
+        Send(751, 41, "elsewhere", "Cid", 0, "");
+        Assert.Equal("^CffffffFFBob : yo\n", arena.infoChats.txtChat.text);
         Assert.Equal(2, MessageLogs.logFreeArenas.Count);
 
         FreeArenaMatch line = new GameObject("line").AddComponent<FreeArenaMatch>();
@@ -155,7 +157,7 @@ public class FreeArenaTests : Online
         Assert.Equal("00:00:15", champion.txtTime.text);
         champion.infoChats.inputChat.Text = "go N2";
         champion.infoChats.Send();
-        System.IO.BinaryReader chat = Next(420);
+        System.IO.BinaryReader chat = Next(751);
         Assert.Equal(new object[] { 2, "go N2" }, new object[] { chat.ReadInt32(), chat.ReadString() });
         Assert.Equal("Me : go N2", MessageLogs.logFreeArenaChampions.Last().log);
 
