@@ -9,6 +9,7 @@ public class WiringTests : Frame
     public WiringTests()
     {
         EngineLoop.Spawn("ThreadControl", typeof(ThreadControl));
+        EngineLoop.Spawn("LockScene", typeof(LockScene));
     }
 
     /// <summary>The component on a new object, its fields filled, inactive as a template or hidden tab is.</summary>
@@ -28,6 +29,8 @@ public class WiringTests : Frame
             m.eventGroup.gameObject.SetActive(false);
             EngineLoop.FillFields(m.eventGroup, m.eventGroup.transform);
             EngineLoop.FillFields(m.eventGroup.tabLucky.gameObject.AddComponent<BoxLuckyScript>(), m.eventGroup.tabLucky.transform);
+            EngineLoop.FillFields(m.creatorShop, m.creatorShop.transform);
+            EngineLoop.FillFields(m.creatorShop.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), m.creatorShop.ItemCreatorPrefab.transform);
         });
     }
 
@@ -50,9 +53,13 @@ public class WiringTests : Frame
     public void CreatorPacksListWithTheBoughtOnesAndTheOneJustBoughtMarked()
     {
         MainMenuScreen menu = Menu();
-        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s => EngineLoop.FillFields(s.ItemCreatorPrefab.gameObject.AddComponent<ItemCreatorShop>(), s.ItemCreatorPrefab.transform));
-        shop.index = 2;
-        Send(205, 12, "3", new[] { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } });
+        GroupCreatorShop shop = menu.creatorShop;
+        ed[] offer = { new ed { idPack = 3, namePack = "Fire" }, new ed { idPack = 4, namePack = "Ice", costItemPack = 90 } };
+        Send(205, 12, "", offer);
+        shop.BuyShopCreator(2);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "3", offer);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         ItemCreatorShop[] packs = shop.listCreator.ContentLayoutContainer.GetComponentsInChildren<ItemCreatorShop>(true);
         Assert.Equal(new[] { "Fire", "Ice" }, packs.Select(p => p.nameLabel.text));
         Assert.Equal(new[] { false, false }, packs.Select(p => p.canBuy));
