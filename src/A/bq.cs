@@ -15,18 +15,20 @@ namespace A {
         public int code;
         public int star;
         public int hpMax;
-        public int def;
         public int isUsed;
-        public int isCreate;
-        public int uncreate;
+        public int dxv;
+        public int dxw;
         public int id { get { return dxm; } set { dxm = value; } }
         public int baseId { get { return dxl; } set { dxl = value; } }
         public int skillId { get { return dxl; } set { dxl = value; } }
         public int att { get { return dxn; } set { dxn = value; } }
         public int attact { get { return dxn; } set { dxn = value; } }
-        public int atk { get { return dxn; } set { dxn = value; } }
+        public int atk { get { return dxn; } set { dxn = value; if (of != null) of.atk = value; } }
         public int health { get { return dxo; } set { dxo = value; } }
-        public int level { get { return dxq; } set { dxq = value; } }
+        public int def { get { return dxo; } set { dxo = value; if (of != null) of.def = value; } }
+        public int level { get { return dxq; } set { dxq = value; if (of != null) of.level = value; } }
+        public int isCreate { get { return dxv; } set { dxv = value; if (of != null) of.isCreate = value; } }
+        public int uncreate { get { return dxw; } set { dxw = value; if (of != null) of.uncreate = value; } }
         public int costTurn { get { return dxs; } set { dxs = value; } }
         public int unCost { get { return dxu; } set { dxu = value; } }
         public int type { get { return dxr; } set { dxr = value; } }
@@ -34,6 +36,18 @@ namespace A {
 
         public string name;
         public float x0, y0, width, height;
+
+        /// <summary>The hero's card that this one stands for on the upgrade screen; what that screen sets here is set there too.</summary>
+        bq of;
+
+        /// <summary>This card as the upgrade screen reads it: its kind under id, its own id under code.</summary>
+        public bq Kind() {
+            var card = (bq)MemberwiseClone();
+            card.dxm = dxl;
+            card.code = dxm;
+            card.of = this;
+            return card;
+        }
 
         public string Name() {
             return name;

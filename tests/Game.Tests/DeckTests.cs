@@ -16,7 +16,7 @@ public class DeckTests : Online
         deck = Screen();
     }
 
-    /// <summary>The deck screen as its scene holds it, on deck 1 of two, with three cards and two gods owned.</summary>
+    /// <summary>The deck screen as its scene holds it, on deck 1 of two, with three cards (packet 1011) and two gods owned.</summary>
     internal static EditDeckScreen Screen()
     {
         Scene.Bundles();
@@ -25,7 +25,8 @@ public class DeckTests : Online
         Scene.Base(3, 4);
         GodDatabase.gods[5] = new God { id = 5, star = 1 };
         GodDatabase.gods[6] = new God { id = 6, star = 1 };
-        Game.inventoryCards = new List<A.bq> { Owned(11, 1), Owned(12, 2), Owned(13, 3) };
+        Game.inventoryCards = new List<A.bq>();
+        Send(1011, new[] { Owned(11, 1), Owned(12, 2), Owned(13, 3) }, 0);
         Game.inventoryGods = new List<God> { new God { id = 5 }, new God { id = 6 } };
         Game.listDecks = new List<DeckSever>
         {

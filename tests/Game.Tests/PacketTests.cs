@@ -331,7 +331,7 @@ public class FirstCommitPacketTests : Offline
         up.SendMessage("CreatCard");
         Send(703, 5);
         Run(1);
-        Assert.Equal((72, 5), (DataDeck.instance.cards.Single().code, DataDeck.instance.cards.Single().uncreate));
+        Assert.Equal((72, 5), (DataDeck.instance.cards.Single().id, DataDeck.instance.cards.Single().uncreate));
 
         up.tabGroup.SelectedIndex = 0;
         up.ChoiceTab();

@@ -15,19 +15,17 @@ public class UpgradeTests : Online
         Assert.Equal(2, Body(Request()).ReadInt32());
     }
 
-    /// <summary>The upgrade screen as its scene holds it, on the card tab, with two cards and three gods owned.</summary>
-    internal static UpgradeItemScreen Screen()
+    /// <summary>The upgrade screen as its scene holds it, on the card tab, with three gods and the cards owned (packet 1011; by default two of kind 7).</summary>
+    internal static UpgradeItemScreen Screen(params A.bq[] owned)
     {
         Scene.Bundles();
         Scene.Base(7);
         GodDatabase.gods[5] = new God { id = 5, star = 1 };
         ItemDatabase.materials[40] = new MainMaterial();
         DataMaster.instance.tutorialSteps[0] = 1;
-        Game.inventoryCards = new List<A.bq>
-        {
-            new A.bq { dxm = 7, dxl = 7, code = 71, dxq = 3 },
-            new A.bq { dxm = 7, dxl = 7, code = 72, dxq = 15 },
-        };
+        Game.inventoryCards = new List<A.bq>();
+        if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
+        Send(1011, owned, 0);
         Game.listDecks = new List<DeckSever>();
         DataDeck.instance.gods = new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } };
         GodDatabase.gods[6] = GodDatabase.gods[8] = GodDatabase.gods[5];
@@ -70,6 +68,8 @@ public class UpgradeTests : Online
     public void ACardIsLevelledUpWithItsMaterialAndTheCapIsRefused()
     {
         Open();
+        A.bo kind = A.k.imn(7);
+        (kind.dwu, kind.dww) = (250, 8);
         up.ShowNguyenThach(10);
         EngineLoop.Step(0.02f);
         Tap(Listed<CardGame>("72"));
@@ -82,6 +82,8 @@ public class UpgradeTests : Online
         up.ShowNguyenThachToUpgrade(4, 300);
         EngineLoop.Step(0.02f);
         Assert.Equal("10/4", up.nguyenThachLabel.text);
+        CardGame[] shown = up.GetComponentsInChildren<CardGame>().Where(c => c.name.StartsWith("71(")).ToArray();
+        Assert.Equal("HP 282", shown[1].hpLabel.text);
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 300, up.costLabel.text);
         up.SendMessage("UpgradeCard");
         A.el upgrade = Request();
@@ -90,6 +92,7 @@ public class UpgradeTests : Online
         Run(1);
         Scene.NoErrors();
         Assert.Equal(4, DataDeck.instance.cards[0].level);
+        Assert.Equal((282, "HP 282"), (DataDeck.instance.cards[0].health, shown[0].hpLabel.text));
         Assert.Equal("6", up.nguyenLieuLabel[0].text);
     }
 

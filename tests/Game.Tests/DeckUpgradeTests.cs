@@ -1,0 +1,55 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Scene;
+
+/// <summary>The hero's cards (packet 1011) on the upgrade and deck screens: kinds, fusion, paging, sorting, dragging out of a deck.</summary>
+public class DeckUpgradeTests : Online
+{
+    UpgradeItemScreen up;
+
+    void Open(params A.bq[] owned)
+    {
+        Connect();
+        Scene.Base(8);
+        up = UpgradeTests.Screen(owned);
+        Assert.Equal(2, Body(Request()).ReadInt32());
+    }
+
+    static A.bq Owned(int id, int kind, int level) { return new A.bq { dxm = id, dxl = kind, dxq = level }; }
+
+    void Tab(int tab)
+    {
+        up.tabGroup.SelectedIndex = tab;
+        up.ChoiceTab();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(tab + 1, Body(Request()).ReadInt32());
+    }
+
+    string[] Listed() { return Enumerable.Range(0, up.listCard1Transform.childCount).Select(i => up.listCard1Transform.GetChild(i).name).ToArray(); }
+
+    [Fact]
+    public void AFusionOffersTheOtherCopiesOfTheChosenKindAndFusesTwoOfThem()
+    {
+        CardView view = Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab;
+        EngineLoop.FillFields(view, view.transform);
+        Open(Owned(71, 7, 12), Owned(81, 8, 11), Owned(72, 7, 10));
+        Tab(2);
+        Assert.Equal(new[] { "71", "81", "72" }, Listed());
+        Tap(up.listCard1Transform.FindChild("71"));
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "71", "72" }, Listed());
+        Tap(up.listCard1Transform.FindChild("72"));
+        Assert.True(up.listBtCuongHoa[2].activeSelf);
+        up.SendMessage("CreatCard");
+        var body = Next(703);
+        Assert.Equal(new[] { 71, 72 }, new[] { body.ReadInt32(), body.ReadInt32() });
+
+        Send(703, 5);
+        Run(1);
+        Assert.Equal(new[] { 71, 81 }, Game.inventoryCards.Select(c => c.id));
+        Assert.Equal((1, 5), (Game.inventoryCards[0].isCreate, Game.inventoryCards[0].uncreate));
+        Assert.Equal(new[] { "71", "81" }, Listed());
+        Scene.NoErrors();
+    }
+}
