@@ -513,6 +513,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator NextPage(float x1, float x2, float x3)
     {
         ItemUpgrade.isScroll = true;
+        pageItem++;
         if (listItem1Transform.gameObject.activeSelf)
             iTween.MoveTo(listItem1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -534,6 +535,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator PrePage(float x1, float x2, float x3)
     {
         ItemUpgrade.isScroll = true;
+        pageItem--;
         if (listItem1Transform.gameObject.activeSelf)
             iTween.MoveTo(listItem1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -579,6 +581,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator NextPageCard(float x1, float x2, float x3)
     {
         DragCardPage.isScroll = true;
+        pageCard++;
         if (listCard1Transform.gameObject.activeSelf)
             iTween.MoveTo(listCard1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -600,6 +603,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator PrePageCard(float x1, float x2, float x3)
     {
         DragCardPage.isScroll = true;
+        pageCard--;
         if (listCard1Transform.gameObject.activeSelf)
             iTween.MoveTo(listCard1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -645,6 +649,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator NextPageGod(float x1, float x2, float x3)
     {
         DragGodPage.isScroll = true;
+        pageCard++;
         if (listCard1Transform.gameObject.activeSelf)
             iTween.MoveTo(listCard1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -666,6 +671,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public IEnumerator PrePageGod(float x1, float x2, float x3)
     {
         DragGodPage.isScroll = true;
+        pageCard--;
         if (listCard1Transform.gameObject.activeSelf)
             iTween.MoveTo(listCard1Transform.gameObject,
                 iTween.Hash("x", x1, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -1833,6 +1839,8 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public void ShowListAllCard()
     {
         ClearList(listCard1Transform, listCard2Transform, listCard3Transform);
+        // The item tab hides the card lists; the card tabs show them again.
+        foreach (var list in new[] { listCard1Transform, listCard2Transform, listCard3Transform }) list.gameObject.SetActive(true);
         pageCard = 0;
         for (var i = 0; i < listCardOrder.Count; i++)
         {

@@ -52,4 +52,24 @@ public class DeckUpgradeTests : Online
         Assert.Equal(new[] { "71", "81" }, Listed());
         Scene.NoErrors();
     }
+
+    [Fact]
+    public void BackFromTheItemTabTheCardsAreShownAndPagedToTheLastPageAndBack()
+    {
+        Open(Enumerable.Range(101, 9).Select(id => Owned(id, 7, 1)).ToArray());
+        Tab(0);
+        Assert.False(up.listCard1Transform.gameObject.activeSelf);
+        Tab(1);
+        Assert.True(up.listCard1Transform.gameObject.activeSelf);
+        for (int i = 0; i < 4; i++)
+        {
+            up.SendMessage("Next");
+            Run(0.5f);
+        }
+        Assert.Equal((2, -1082f), (up.pageCard, up.listCard1Transform.position.x));
+        up.SendMessage("Pre");
+        Run(0.5f);
+        Assert.Equal((1, -541f), (up.pageCard, up.listCard1Transform.position.x));
+        Scene.NoErrors();
+    }
 }
