@@ -10,6 +10,9 @@ public class DragDisCard : MonoBehaviour {
 	{
 		EasyTouch.On_SimpleTap += On_SimpleTap;
 		EasyTouch.On_LongTap += On_LongTap;
+		EasyTouch.On_DragStart += On_DragStart;
+		EasyTouch.On_Drag += On_Drag;
+		EasyTouch.On_DragEnd += On_DragEnd;
 	}
 	
 	void OnDisable(){
@@ -23,6 +26,9 @@ public class DragDisCard : MonoBehaviour {
 	void UnsubscribeEvent(){
 		EasyTouch.On_SimpleTap -= On_SimpleTap;
 		EasyTouch.On_LongTap -= On_LongTap;
+		EasyTouch.On_DragStart -= On_DragStart;
+		EasyTouch.On_Drag -= On_Drag;
+		EasyTouch.On_DragEnd -= On_DragEnd;
 	}
 	
 	// Use this for initialization

@@ -72,4 +72,31 @@ public class DeckUpgradeTests : Online
         Assert.Equal((1, -541f), (up.pageCard, up.listCard1Transform.position.x));
         Scene.NoErrors();
     }
+
+    [Fact]
+    public void ADeckCardDraggedFarLeavesTheDeckAndAShortDragPutsItBack()
+    {
+        Connect();
+        EditDeckScreen deck = DeckTests.Screen();
+        deck.GoToEditDeck();
+        EngineLoop.Step(0.02f);
+        CardGame inDeck = deck.listCardGameInCurrentDeckPart2[0];
+        Vector3 start = inDeck.transform.position;
+        Drag(inDeck, 50);
+        Assert.Equal(start, inDeck.transform.position);
+        Drag(inDeck, 300);
+        EngineLoop.Step(0.02f);
+        Assert.Null(deck.listCardGameInCurrentDeckPart2[0]);
+        Assert.False(deck.listCard1Transform.FindChild("11").GetComponent<CardGame>().isGray);
+        Scene.NoErrors();
+    }
+
+    static void Drag(Component c, float by)
+    {
+        var drag = new Gesture { pickObject = c.gameObject, position = c.transform.position };
+        EasyTouch.RaiseDragStart(drag);
+        drag.position += new Vector2(by, 0);
+        EasyTouch.RaiseDrag(drag);
+        EasyTouch.RaiseDragEnd(drag);
+    }
 }
