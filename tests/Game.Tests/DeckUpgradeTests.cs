@@ -74,6 +74,28 @@ public class DeckUpgradeTests : Online
     }
 
     [Fact]
+    public void TheSortPopupsChoiceOrdersAndFiltersTheUpgradeScreensCards()
+    {
+        Open(Owned(71, 7, 3), Owned(81, 8, 9), Owned(72, 7, 5));
+        up.GoToOderDeck1();
+        OderListCard popup = Object.FindObjectOfType<OderListCard>();
+        popup.star.SelectedIndex = 4;
+        popup.SendMessage("Choice");
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "81", "72", "71" }, Listed());
+        Assert.Null(Object.FindObjectOfType<OderListCard>());
+
+        A.k.imn(8).dwn = 2;
+        up.GoToOderDeck2();
+        popup = Object.FindObjectOfType<OderListCard>();
+        popup.star.SelectedIndex = 2;
+        popup.SendMessage("Choice");
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { "81" }, Listed());
+        Scene.NoErrors();
+    }
+
+    [Fact]
     public void ADeckCardDraggedFarLeavesTheDeckAndAShortDragPutsItBack()
     {
         Connect();
@@ -98,5 +120,22 @@ public class DeckUpgradeTests : Online
         drag.position += new Vector2(by, 0);
         EasyTouch.RaiseDrag(drag);
         EasyTouch.RaiseDragEnd(drag);
+    }
+
+    [Fact]
+    public void TheSortPopupsChoiceFiltersTheDeckScreensCardsByRace()
+    {
+        Connect();
+        EditDeckScreen deck = DeckTests.Screen();
+        A.k.imn(2).dwr = 3;
+        deck.GoToEditDeck();
+        deck.GoToOderDeck3();
+        OderListCard popup = Object.FindObjectOfType<OderListCard>();
+        popup.star.SelectedIndex = 3;
+        popup.SendMessage("Choice");
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { 12 }, deck.listCardOrder.Select(c => c.id));
+        Assert.Null(Object.FindObjectOfType<OderListCard>());
+        Scene.NoErrors();
     }
 }
