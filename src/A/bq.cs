@@ -16,8 +16,8 @@ namespace A {
         public int star;
         public int hpMax;
         public int isUsed;
-        public int dxv;
-        public int dxw;
+        /// <summary>Whether the card was fused, and the grade the fusion gave it (isCreate, uncreate).</summary>
+        public int fused, fusedGrade;
         public int id { get { return dxm; } set { dxm = value; } }
         public int baseId { get { return dxl; } set { dxl = value; } }
         public int skillId { get { return dxl; } set { dxl = value; } }
@@ -27,8 +27,8 @@ namespace A {
         public int health { get { return dxo; } set { dxo = value; } }
         public int def { get { return dxo; } set { dxo = value; if (of != null) of.def = value; } }
         public int level { get { return dxq; } set { dxq = value; if (of != null) of.level = value; } }
-        public int isCreate { get { return dxv; } set { dxv = value; if (of != null) of.isCreate = value; } }
-        public int uncreate { get { return dxw; } set { dxw = value; if (of != null) of.uncreate = value; } }
+        public int isCreate { get { return fused; } set { fused = value; if (of != null) of.isCreate = value; } }
+        public int uncreate { get { return fusedGrade; } set { fusedGrade = value; if (of != null) of.uncreate = value; } }
         public int costTurn { get { return dxs; } set { dxs = value; } }
         public int unCost { get { return dxu; } set { dxu = value; } }
         public int type { get { return dxr; } set { dxr = value; } }
