@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -23,7 +24,7 @@ public class DeckUpgradeTests : Online
         up.tabGroup.SelectedIndex = tab;
         up.ChoiceTab();
         EngineLoop.Step(0.02f);
-        Assert.Equal(tab + 1, Body(Request()).ReadInt32());
+        Assert.Equal(tab + 1, Next(700).ReadInt32());
     }
 
     string[] Listed() { return Enumerable.Range(0, up.listCard1Transform.childCount).Select(i => up.listCard1Transform.GetChild(i).name).ToArray(); }
@@ -50,6 +51,28 @@ public class DeckUpgradeTests : Online
         Assert.Equal(new[] { 71, 81 }, Game.inventoryCards.Select(c => c.id));
         Assert.Equal((1, 5), (Game.inventoryCards[0].isCreate, Game.inventoryCards[0].uncreate));
         Assert.Equal(new[] { "71", "81" }, Listed());
+        Scene.NoErrors();
+    }
+
+    [Fact]
+    public void ACardInADeckIsNotOfferedForFusionAndItsLevelUpReachesTheDeck()
+    {
+        Connect();
+        EditDeckScreen deck = DeckTests.Screen();
+        Send(1006, 1, 8, 7, 2, 2, new List<DeckSever> { new DeckSever { id = 1, listCard = { Owned(11, 1, 12) } } }, 0, 0, 0, 0);
+        List<DeckSever> decks = Game.listDecks;
+        Object.Destroy(deck.gameObject);
+        up = UpgradeTests.Screen(decks, Owned(11, 1, 12), Owned(12, 1, 12));
+        Assert.Equal(2, Next(700).ReadInt32());
+        Send(700, 2, 10);
+        Tap(up.listCard1Transform.FindChild("11"));
+        up.SendMessage("UpgradeCard");
+        Assert.Equal(11, Next(702).ReadInt32());
+        Send(702, 1);
+        Run(1);
+        Assert.Equal(13, decks[0].listCard[0].level);
+        Tab(2);
+        Assert.Equal(new[] { "12" }, Listed());
         Scene.NoErrors();
     }
 

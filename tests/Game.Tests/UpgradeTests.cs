@@ -16,7 +16,10 @@ public class UpgradeTests : Online
     }
 
     /// <summary>The upgrade screen as its scene holds it, on the card tab, with three gods and the cards owned (packet 1011; by default two of kind 7).</summary>
-    internal static UpgradeItemScreen Screen(params A.bq[] owned)
+    internal static UpgradeItemScreen Screen(params A.bq[] owned) { return Screen(new List<DeckSever>(), owned); }
+
+    /// <summary>The same, with the hero's decks as a packet left them.</summary>
+    internal static UpgradeItemScreen Screen(List<DeckSever> decks, params A.bq[] owned)
     {
         Scene.Bundles();
         Scene.Base(7);
@@ -26,7 +29,7 @@ public class UpgradeTests : Online
         Game.inventoryCards = new List<A.bq>();
         if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
         Send(1011, owned, 0);
-        Game.listDecks = new List<DeckSever>();
+        Game.listDecks = decks;
         DataDeck.instance.gods = new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } };
         GodDatabase.gods[6] = GodDatabase.gods[8] = GodDatabase.gods[5];
         LockScene.currentScreen = "UpgradeItemScreen";
