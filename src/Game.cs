@@ -2,12 +2,12 @@ using System.Collections.Generic;
 
 /// <summary>The hero's collection as the deck screen reads it: decks, owned cards and gods, and the base data they refer to.</summary>
 public class Game {
-	public static HeroData currentHero = new HeroData();
+	public static HeroData currentHero { get { return A.k.yv; } }
 	public static List<DeckSever> listDecks = new List<DeckSever>();
 	public static List<CardSever> inventoryCards { get { return A.k.cards; } set { A.k.cards = value; } }
-	public static List<GodSever> inventoryGods = new List<GodSever>();
+	public static List<GodSever> inventoryGods { get { return DataDeck.instance.gods.ConvertAll(g => GodDatabase.GetGodInfoByID(g.godId)); } }
 	public static Dictionary<int, CardBase> ICards { get { return A.k.cardBases; } }
-	public static Dictionary<int, GodBase> IGods = new Dictionary<int, GodBase>();
+	public static Dictionary<int, GodBase> IGods { get { return GodDatabase.gods; } }
 	public static int slotCard = -1;
 	public static bool hasTutorial;
 

@@ -8,7 +8,7 @@ namespace GameLogic {
 	/// <summary>The match being played: its data, the turns waiting to be shown and the match settings.</summary>
 	public class GameController {
 		public static MatchData match;
-		public static MatchPlayer currentUser;
+		public static MatchPlayer currentUser { get { return A.k.yu; } }
 		public static Card firstCard { get { return A.k.yy; } set { A.k.yy = value; } }
 		public static int turnCount;
 		public static TurnData playerDrawTurn;
@@ -23,7 +23,7 @@ namespace GameLogic {
 		public static int bossExp;
 		public static int bossSilver;
 		public static int bossSoul;
-		public static Dictionary<int, GodInfo> gods = new Dictionary<int, GodInfo>();
+		public static Dictionary<int, GodInfo> gods { get { return GodDatabase.gods; } }
 		public static Dictionary<int, Skill> skills = new Dictionary<int, Skill>();
 
 		public static CardSkill GetCardSkill(int skillId){
@@ -31,7 +31,7 @@ namespace GameLogic {
 		}
 
 		public static GodInfo GetGod(int godId){
-			return gods.GetValueOrDefault(godId);
+			return GodDatabase.GetGodInfoByID(godId);
 		}
 
 		public static Skill GetSkill(int skillId){

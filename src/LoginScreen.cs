@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using GameLogic;
 using UnityEngine;
 
 /// <summary>The login screen: the account fields and how the next login goes.</summary>
@@ -15,12 +18,12 @@ public class LoginScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	/// <summary>The versions the server sent, the game servers, and the data the server sends at login, each as sent.</summary>
+	/// <summary>The versions the server sent, the game servers, and the data the server sends at login that no screen reads yet, each as sent.</summary>
 	public int versionData, versionImage;
 	public A.eo[] servers = new A.eo[0];
 	public string heroId = string.Empty;
 	public int resetConfigResult;
-	public byte[] conditionData, campaignData, cityPageData, cityData, mineData, baseCardData, skillData, bundleLinkData, itemData, materialData, deckData, skillImageData, godData, imageEventData;
+	public byte[] campaignData, cityPageData, cityData, mineData, skillImageData, imageEventData;
 	public A.el runeData;
 
 	/// <summary>Asks for the versions; the server answers with packet 10005.</summary>
@@ -68,8 +71,9 @@ public class LoginScreen : MonoBehaviour {
 		ThongBao.Instance.ShowInfo(message);
 	}
 
+	/// <summary>The text a match shows when the hero does not meet its conditions: one string.</summary>
 	public void SaveDataCondition(byte[] body){
-		conditionData = body;
+		GameController.conditionInfo = A.eh.izj(Reader(body));
 	}
 
 	public void SaveDataCampaign(byte[] body){
@@ -89,33 +93,57 @@ public class LoginScreen : MonoBehaviour {
 	}
 
 	public void SaveDataBaseCard(byte[] body){
-		baseCardData = body;
 		foreach(A.bo card in A.eh.izb(body, typeof(A.bo))){
 			A.k.cardBases[card.dwi] = card;
 		}
 	}
 
 	public void SaveDataSkill(byte[] body){
-		skillData = body;
 		foreach(A.cb skill in A.eh.izb(body, typeof(A.cb))){
 			A.k.cardSkills[skill.eae] = skill;
 		}
 	}
 
+	/// <summary>The boss texture packs, one a chapter, then the other links (two string arrays); starts the art downloads.</summary>
 	public void SaveBundleLink(byte[] body){
-		bundleLinkData = body;
+		BinaryReader reader = Reader(body);
+		A.k.aar = A.eh.izg(reader);
+		A.k.aas = A.eh.izg(reader);
+		LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
+		foreach (string download in new[] { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadItemImg", "SetDownloadSound", "SetDownloadSkillImg", "SetDownloadDialogImg" }) {
+			loader.StartCoroutine(download);
+		}
 	}
 
+	/// <summary>The art items: an array of ItemData, found by their itemID.</summary>
 	public void SaveDataItem(byte[] body){
-		itemData = body;
+		foreach (ItemData item in (List<ItemData>)A.eh.euv(body, typeof(List<ItemData>))) {
+			DataGameLogic.Instance.items[item.itemID] = item;
+		}
 	}
 
+	/// <summary>The upgrade materials: a count, then each id and its MainMaterial.</summary>
 	public void SaveDataMaterial(byte[] body){
-		materialData = body;
+		Keyed(Reader(body), ItemDatabase.materials);
 	}
 
+	/// <summary>The hero's decks and their limits, in the form EditDeckScreen.CheckUnlockSlotCard reads.</summary>
 	public void SaveDataDeck(byte[] body){
-		deckData = body;
+		BinaryReader reader = Reader(body);
+		EditDeckScreen.deckId = A.eh.izh(reader);
+		EditDeckScreen.limitCost = A.eh.izh(reader);
+		EditDeckScreen.deckLimit = A.eh.izh(reader);
+		EditDeckScreen.godLimit = A.eh.izh(reader);
+		A.eh.izh(reader);
+		Game.listDecks = (List<DeckSever>)A.eh.euv(reader, typeof(List<DeckSever>));
+		EditDeckScreen.atAdd = A.eh.izh(reader);
+		int raceAdd = A.eh.izh(reader);
+		EditDeckScreen.hpAdd = A.eh.izh(reader);
+		EditDeckScreen.hpHeroAdd = A.eh.izh(reader);
+		if (raceAdd > 9) {
+			EditDeckScreen.raceAttAdd = int.Parse((raceAdd + "")[0] + "");
+			EditDeckScreen.raceHpAdd = int.Parse((raceAdd + "")[1] + "");
+		}
 	}
 
 	public void SaveDataRuneDatas(A.el pack){
@@ -126,8 +154,26 @@ public class LoginScreen : MonoBehaviour {
 		skillImageData = body;
 	}
 
+	/// <summary>The kinds of god (an array of God, found by id), their skills (a count, then each id and its Skill) and the hero's gods (an array of GodDeck).</summary>
 	public void SaveDataGod(byte[] body){
-		godData = body;
+		BinaryReader reader = Reader(body);
+		foreach (God god in (List<God>)A.eh.euv(reader, typeof(List<God>))) {
+			GodDatabase.gods[god.id] = god;
+		}
+		Keyed(reader, GameController.skills);
+		DataDeck.instance.gods = (List<GodDeck>)A.eh.euv(reader, typeof(List<GodDeck>));
+	}
+
+	static BinaryReader Reader(byte[] body){
+		return new BinaryReader(new MemoryStream(body));
+	}
+
+	/// <summary>Reads a count, then each id and its record, into the table.</summary>
+	static void Keyed<T>(BinaryReader reader, Dictionary<int, T> table){
+		for (int i = A.eh.izh(reader); i > 0; i--) {
+			int id = A.eh.izh(reader);
+			table[id] = (T)A.eh.euv(reader, typeof(T));
+		}
 	}
 
 	public void SaveImageEvent(byte[] body){

@@ -7,15 +7,15 @@ using A;
 public class TempData {
 	public static int maxEnergys = 100;
 	public static int storeIndex;
-	public static Dictionary<int, CardData> cards = new Dictionary<int, CardData>();
-	public static Dictionary<int, GodCardData> godCards = new Dictionary<int, GodCardData>();
+	public static Dictionary<int, CardData> cards { get { return k.cardBases; } }
+	public static Dictionary<int, GodCardData> godCards { get { return GodDatabase.gods; } }
 
 	public static CardData getCard(int baseCardId){
-		return cards.GetValueOrDefault(baseCardId);
+		return k.imn(baseCardId);
 	}
 
 	public static GodCardData getGodCard(int baseCardId){
-		return godCards.GetValueOrDefault(baseCardId);
+		return GodDatabase.GetGodInfoByID(baseCardId);
 	}
 
 	/// <summary>Seconds as h:mm:ss when withHours, else mm:ss.</summary>

@@ -1,3 +1,5 @@
+global using CardData = A.bo;
+
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +20,8 @@ namespace A {
         public int dxc;
         public int dxd;
         public int grade;
+        /// <summary>The part of its art a share crops, in the units FbShareCard scales.</summary>
+        public float rectX, rectY, rectWidth, rectHeight;
         public int cost { get { return dwp; } set { dwp = value; } }
         public string name { get { return dwo; } }
         public int star { get { return dwn; } }
@@ -27,6 +31,10 @@ namespace A {
         public int atkUpgrade { get { return dwv; } }
         public int defUpgrade { get { return dww; } }
         public string dxh() {
+            return dwo;
+        }
+
+        public string getName() {
             return dwo;
         }
 

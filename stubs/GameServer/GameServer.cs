@@ -2,10 +2,10 @@
 // the client, sends "server connected" (packet 10) with a session id, answers the login request with
 // packet 30 (result 1 and the user record built from the name sent), and prints each other request
 // (type and body). It answers the rest of the login flow with a hero named after the user: the hero
-// asked for (53), the game servers (45, one), the versions (10005), the game's data (missing here: the
-// hero, 53, follows), entering the game (50, tutorial finished), choosing the hero (51) and the reset of
-// its configuration (10013); the other requests get no answer. On the next port it serves the asset
-// bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
+// asked for (53), the game servers (45, one), the versions (10005), the game's data (the packets of
+// data.json, see LoginData, then the hero, 53), entering the game (50, tutorial finished), choosing the
+// hero (51) and the reset of its configuration (10013); the other requests get no answer. On the next
+// port it serves the asset bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -19,6 +19,7 @@ public sealed class GameServer
     readonly TcpListener listener;
     readonly HttpListener http = new HttpListener();
     int sessions;
+    readonly LoginData data = LoginData.Load(Path.Combine(AppContext.BaseDirectory, "data.json"));
 
     /// <summary>Each request other than the login, as it came.</summary>
     public readonly BlockingCollection<el> requests = new BlockingCollection<el>();
@@ -92,6 +93,14 @@ public sealed class GameServer
                     }
                     Console.WriteLine("request " + pack.type + " " + BitConverter.ToString(pack.getBody()));
                     requests.Add(pack);
+                    if (pack.type == 1000)
+                    {
+                        foreach (el part in data.Packets())
+                        {
+                            part.sessionId = session;
+                            part.write(stream);
+                        }
+                    }
                     el answer = Answer(pack.type, hero);
                     if (answer != null)
                     {

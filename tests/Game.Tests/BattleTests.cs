@@ -12,7 +12,7 @@ static class Scene
         AssetBundle b = AssetBundle.CreateFromMemoryImmediate(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.AppContext.BaseDirectory, "bundles", "placeholder.bundle")));
         var l = LoadAssetFromAssetBundle.Instance;
         l.bundle = l.bundleGod = l.bundleItem = l.bundleSound = l.bundleSkill = b;
-        DataGameLogic.Instance.items[24] = new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 };
+        Frame.Data(1008, new List<ItemData> { new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 } });
     }
 
     public static A.bo Base(int id, int cost = 1)
@@ -80,7 +80,6 @@ public class BattleTests : Online
         GameController.turnCount = 0;
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
-        GameController.currentUser = new MatchPlayer { userId = 1 };
         GameController.match = new MatchData
         {
             type = type, winnerId = 1, listTurns = turns.ToList(),
@@ -208,8 +207,7 @@ public class BattleTests : Online
     [Fact]
     public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
     {
-        GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
-        GameController.skills[8] = new Skill { target = "all" };
+        Data(1014, new List<God> { new God { id = 3, name = "Than", skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
         Open(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)));
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;

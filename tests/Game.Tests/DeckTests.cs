@@ -23,20 +23,17 @@ public class DeckTests : Online
         Scene.Base(1, 2);
         Scene.Base(2, 3);
         Scene.Base(3, 4);
-        GodDatabase.gods[5] = new God { id = 5, star = 1 };
-        GodDatabase.gods[6] = new God { id = 6, star = 1 };
+        Data(1014, new List<God> { new God { id = 5, baseId = 5, star = 1 }, new God { id = 6, baseId = 6, star = 1 } }, 0, new List<GodDeck> { new GodDeck { godId = 5 }, new GodDeck { godId = 6 } });
         Game.inventoryCards = new List<A.bq> { Owned(11, 1), Owned(12, 2), Owned(13, 3) };
-        Game.inventoryGods = new List<God> { new God { id = 5 }, new God { id = 6 } };
-        Game.listDecks = new List<DeckSever>
-        {
-            new DeckSever { id = 1, listCard = { Game.inventoryCards[0] }, listGod = { new GodDeck { godId = 5 } } },
-            new DeckSever { id = 2 },
-        };
+        var decks = new List<DeckSever> { new DeckSever { id = 1, listCard = { Game.inventoryCards[0] }, listGod = { new GodDeck { godId = 5 } } }, new DeckSever { id = 2 } };
+        Data(1006, 1, 5, 6, 2, 2, decks, 0, 0, 0, 0);
+        return Build();
+    }
+
+    /// <summary>The deck screen as its scene holds it, on the data the login left.</summary>
+    internal static EditDeckScreen Build()
+    {
         Game.slotCard = -1;
-        EditDeckScreen.deckId = 1;
-        EditDeckScreen.deckLimit = 6;
-        EditDeckScreen.godLimit = 2;
-        EditDeckScreen.limitCost = 5;
         LockScene.currentScreen = "EditDeckScreen";
         GameObject go = new GameObject("EditDeckScreen");
         go.SetActive(false);

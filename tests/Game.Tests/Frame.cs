@@ -33,6 +33,16 @@ public abstract class Frame
         A.ae.packetListened(new A.el(type, values));
         Run(0.04f);
     }
+
+    /// <summary>Sends one of the game's data packets as the login screen gets them at login.</summary>
+    internal static void Data(int type, params object[] values)
+    {
+        string shown = LockScene.currentScreen;
+        if (LoginScreen.Instance == null) EngineLoop.Spawn<LoginScreen>();
+        LockScene.currentScreen = "LoginScreen";
+        Send(type, values);
+        LockScene.currentScreen = shown;
+    }
 }
 
 /// <summary>Tests against the server stand-in, with the objects the start keeps, connected as the start connects.</summary>

@@ -145,11 +145,10 @@ public class PacketTests : Frame
         Send(505, 1);
         Assert.Equal(4, rank.rankChangeInfo.Length);
 
-        LoginScreen login = EngineLoop.Spawn<LoginScreen>();
+        EngineLoop.Spawn<LoginScreen>();
         CreateHeroScreen create = EngineLoop.Spawn<CreateHeroScreen>();
         LockScene.currentScreen = "CreateHeroScreen";
         Send(1006, 9);
-        Assert.Null(login.deckData);
         Assert.Equal(4, create.deckData.Length);
 
         ShopItemScreen shop = EngineLoop.Spawn<ShopItemScreen>();

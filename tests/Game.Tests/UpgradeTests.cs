@@ -20,17 +20,15 @@ public class UpgradeTests : Online
     {
         Scene.Bundles();
         Scene.Base(7);
-        GodDatabase.gods[5] = new God { id = 5, star = 1 };
-        ItemDatabase.materials[40] = new MainMaterial();
+        Data(1014, new[] { 5, 6, 8 }.Select(id => new God { id = id, star = 1 }).ToList(), 0, new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } });
+        Data(1005, 1, 40, new MainMaterial());
         DataMaster.instance.tutorialSteps[0] = 1;
         Game.inventoryCards = new List<A.bq>
         {
             new A.bq { dxm = 7, dxl = 7, code = 71, dxq = 3 },
             new A.bq { dxm = 7, dxl = 7, code = 72, dxq = 15 },
         };
-        Game.listDecks = new List<DeckSever>();
-        DataDeck.instance.gods = new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } };
-        GodDatabase.gods[6] = GodDatabase.gods[8] = GodDatabase.gods[5];
+        Data(1006, 0, 0, 0, 0, 0, new List<DeckSever>(), 0, 0, 0, 0);
         LockScene.currentScreen = "UpgradeItemScreen";
         GameObject go = new GameObject("UpgradeItemScreen");
         go.SetActive(false);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GameLogic;
 using UnityEngine;
@@ -20,7 +21,7 @@ public class WidgetRequestTests : Online
     {
         Connect();
         Scene.Bundles();
-        DataGameLogic.Instance.items[161] = new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 };
+        Data(1008, new List<ItemData> { new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 } });
         EngineLoop.Spawn<CampaignScreen>();
         CampaignGame entry = EngineLoop.Spawn<CampaignGame>();
         entry.stars = Many<tk2dSprite>(3);
@@ -53,8 +54,8 @@ public class WidgetRequestTests : Online
     {
         Connect();
         Scene.Bundles();
-        TempData.cards[3] = new CardData { name = "Kiem", star = 2, rectWidth = 50, rectHeight = 50 };
-        TempData.godCards[6] = new GodCardData { name = "Than", star = 1 };
+        Data(1002, new List<A.bo> { new A.bo { dwi = 3, dwo = "Kiem", dwn = 2, rectWidth = 50, rectHeight = 50 } });
+        Data(1014, new List<God> { new God { id = 6, name = "Than", star = 1 } }, 0, new List<GodDeck>());
         FbShareCard share = EngineLoop.Spawn<FbShareCard>();
         share.stars = Many<tk2dSprite>(5);
         foreach (var s in share.stars) s.gameObject.SetActive(false);
@@ -83,8 +84,7 @@ public class WidgetTests : Offline
     public void ATappedGodIconOpensItsViewWhichATapCloses()
     {
         Scene.Bundles();
-        GameController.gods[3] = new GodInfo { name = "Than", star = 2, skillId = 8 };
-        GameController.skills[8] = new Skill { target = "all" };
+        Data(1014, new List<God> { new God { id = 3, name = "Than", star = 2, skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
         LockScene.currentScreen = "WarScreen";
         GodView view = Resources.Load<GodView>("GodView");
         view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
@@ -143,13 +143,13 @@ public class WidgetTests : Offline
         card.setBaseCard(new baseCard { name = "Kiem", atk = 3, hp = 9, star = 7 });
         Assert.Equal(new[] { "Kiem", "AT 3", "HP 9" }, new[] { card.name.text, card.atk.text, card.hp.text });
         Assert.Equal(5, card.stars.Count(s => s.gameObject.activeSelf));
-        card.setGodInfo(new GodInfo { name = "Than", star = 2, avatarID = 3 });
+        card.setGodInfo(new God { name = "Than", star = 2, avatarID = 3 });
         Assert.Equal(2, card.stars.Count(s => s.gameObject.activeSelf));
         Assert.False(card.atk.gameObject.activeSelf);
 
         AvatarGame avatar = EngineLoop.Spawn<AvatarGame>();
         tk2dSprite sprite = avatar.gameObject.AddComponent<tk2dSprite>();
-        DataGameLogic.Instance.items[30] = new ItemData { itemID = 30, textureWidth = 10, textureHeight = 20 };
+        Data(1008, new List<ItemData> { new ItemData { itemID = 30, textureWidth = 10, textureHeight = 20 } });
         avatar.SetAvatarGame(30);
         Assert.Equal(156f / 33.3f, sprite.scale.x, 3);
         avatar.SetAvatarGame(31);

@@ -1,0 +1,50 @@
+// Part of the game server's stand-in: the game's data it sends at login (the answer to request 1000), read
+// from data.json beside it, each packet in the form the client's LoginScreen reads it.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using A;
+
+public sealed class LoginData
+{
+    public string condition;
+    public List<bo> cards;
+    public List<cb> skills;
+    public string[] bossPacks, links;
+    public List<ItemData> items;
+    public Dictionary<int, MainMaterial> materials;
+    public int deckId, limitCost, deckLimit, godLimit, atAdd, raceAdd, hpAdd, hpHeroAdd;
+    public List<DeckSever> decks;
+    public List<God> gods;
+    public Dictionary<int, Skill> godSkills;
+    public List<GodDeck> heroGods;
+
+    public static LoginData Load(string path)
+    {
+        return JsonSerializer.Deserialize<LoginData>(File.ReadAllText(path), new JsonSerializerOptions { IncludeFields = true });
+    }
+
+    /// <summary>The data packets, in the order the login reads them.</summary>
+    public el[] Packets()
+    {
+        return new[]
+        {
+            new el(1000, condition),
+            new el(1001, (object)new int[0]),
+            new el(1002, cards),
+            new el(1003, skills),
+            new el(39, bossPacks, links),
+            new el(1008, items),
+            new el(1005, Keyed(materials)),
+            new el(1006, deckId, limitCost, deckLimit, godLimit, decks.Count, decks, atAdd, raceAdd, hpAdd, hpHeroAdd),
+            new el(1014, new object[] { gods }.Concat(Keyed(godSkills)).Append(heroGods).ToArray()),
+        };
+    }
+
+    /// <summary>A count, then each id and its record.</summary>
+    static object[] Keyed<T>(Dictionary<int, T> table)
+    {
+        return new object[] { table.Count }.Concat(table.SelectMany(p => new object[] { p.Key, p.Value })).ToArray();
+    }
+}

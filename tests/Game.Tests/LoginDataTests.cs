@@ -1,0 +1,45 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The game's data that the server sends at login, read into the tables the screens use.</summary>
+public class LoginDataTests : Online
+{
+    [Fact]
+    public void TheLoginsDataReachesTheDeckScreenAGodPopupAnItemAndACardShare()
+    {
+        LoginScreen.loginSeq = 1;
+        LockScene.Instance.LoadLevel("LoginScreen");
+        LoginScreen.Instance.usernameLabel.Text = "Me";
+        AppController.Instance.login();
+        Until(() => LockScene.currentScreen == "MainMenuScreen");
+        LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
+        Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleItem != null);
+        Assert.Equal("Bosstexture/3512.unity3d", A.k.aar.Single());
+
+        EditDeckScreen deck = DeckTests.Build();
+        Assert.Equal("Me", deck.nameLabel.text);
+        Assert.Equal("2/10", deck.currentCostLabel.text);
+        Assert.Equal(5, deck.listGodGameInCurrentDeckPart1[0].deckGod.godId);
+        deck.GoToEditGod();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(6, deck.listCard1Transform.FindChild("6").GetComponent<GodGame>().deckGod.godId);
+
+        LockScene.currentScreen = "MainMenuScreen";
+        GodGame icon = deck.listGodGameInCurrentDeckPart1[0];
+        icon.godViewPrefab = Resources.Load<GodView>("GodView");
+        icon.godViewPrefab.stars = new[] { new GameObject("s1"), new GameObject("s2") };
+        Scene.Tap(icon);
+        Assert.Equal(new[] { "Than Lua", "all enemies" }, new[] { GodView.Instance.nameLabel.text, GodView.Instance.infoLabel.text });
+
+        GameObject item = new GameObject("item");
+        item.AddComponent<SpriteRenderer>();
+        item.AddComponent<ItemGame>().SetItemGame(24);
+        Assert.Equal("24", item.GetComponent<SpriteRenderer>().sprite.texture.name);
+
+        Resources.Load<FbShareCard>("FbShareCard").stars = Scene.Many<tk2dSprite>(5);
+        Send(1011, new[] { new A.bq { dxm = 21, dxl = 1 }, new A.bq { dxm = 22, dxl = 3 } }, 2);
+        Assert.Equal(new[] { 21, 22 }, A.k.cards.Skip(A.k.cards.Count - 2).Select(c => c.id));
+        Assert.EndsWith("Giao", Object.FindObjectOfType<FbShareCard>().fbDes1.text);
+    }
+}
