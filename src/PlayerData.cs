@@ -6,5 +6,6 @@ public class PlayerData {
 	/// <summary>The name of the logged-in hero, as the server addressed it.</summary>
 	public string heroofUserName { get { return A.k.ze.heroName; } }
 
-	public static int level;
+	/// <summary>The level of the hero in play.</summary>
+	public static int level { get { return A.k.yv != null ? A.k.yv.eoo : 0; } }
 }
