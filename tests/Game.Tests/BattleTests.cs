@@ -17,9 +17,9 @@ static class Scene
 
     public static A.bo Base(int id, int cost = 1)
     {
-        A.bo b = new A.bo { dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
-        A.k.cardBases[id] = b;
-        return b;
+        A.bo b = new A.bo { dwi = id, dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        Frame.Data(1002, new List<A.bo> { b });
+        return A.k.cardBases[id];
     }
 
     public static GameObject CardPrefab()

@@ -20,6 +20,7 @@ public class LoginDataTests : Online
         EditDeckScreen deck = DeckTests.Build();
         Assert.Equal("Me", deck.nameLabel.text);
         Assert.Equal("2/10", deck.currentCostLabel.text);
+        Assert.Equal((6, 3, 5), (Game.slotCard, EditDeckScreen.raceAttAdd, EditDeckScreen.raceHpAdd));
         Assert.Equal(5, deck.listGodGameInCurrentDeckPart1[0].deckGod.godId);
         deck.GoToEditGod();
         EngineLoop.Step(0.02f);
