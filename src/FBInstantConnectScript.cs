@@ -1,10 +1,5 @@
-/// <summary>The player's account on the publisher's side: its balance.</summary>
+/// <summary>The player's account: its balance, as packet 59 sent it.</summary>
 public class FBInstantConnectScript {
 	public static readonly FBInstantConnectScript instance = new FBInstantConnectScript();
-	public Balance balance = new Balance();
-
-	public class Balance {
-		public int gold;
-		public int silver;
-	}
+	public A.dn balance { get { return A.k.aae; } }
 }

@@ -39,7 +39,7 @@ namespace A {
         /// <summary>The game server chosen.</summary>
         public static int zf;
         /// <summary>The account's balance.</summary>
-        public static dn aae;
+        public static dn aae = new dn();
         /// <summary>The demon boss's hp, and the values sent with the boss match.</summary>
         public static int aah, aai, aaj, aak;
         public static int aao;

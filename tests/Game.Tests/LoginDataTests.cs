@@ -43,4 +43,13 @@ public class LoginDataTests : Online
         Assert.Equal(new[] { 21, 22 }, A.k.cards.Skip(A.k.cards.Count - 2).Select(c => c.id));
         Assert.EndsWith("Giao", Object.FindObjectOfType<FbShareCard>().fbDes1.text);
     }
+
+    [Fact]
+    public void TheBalanceOfPacket59ShowsOnTheUpgradeScreen()
+    {
+        EngineLoop.Spawn<ShopItemScreen>();
+        Send(59, new A.dn { gold = 120, silver = 45 });
+        UpgradeItemScreen up = UpgradeTests.Screen();
+        Assert.Equal(("120", "45"), (up.textGold.text, up.textSilver.text));
+    }
 }
