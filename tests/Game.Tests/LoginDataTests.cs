@@ -25,6 +25,10 @@ public class LoginDataTests : Online
         deck.GoToEditGod();
         EngineLoop.Step(0.02f);
         Assert.Equal(6, deck.listCard1Transform.FindChild("6").GetComponent<GodGame>().deckGod.godId);
+        deck.SendMessage("DesTroyCard");
+        deck.ChoiceCardOrGodToDestroy(6, true);
+        deck.SendMessage("DesTroyCard");
+        Assert.Equal(new[] { 6 }, A.eh.izf(Next(709)));
 
         LockScene.currentScreen = "MainMenuScreen";
         GodGame icon = deck.listGodGameInCurrentDeckPart1[0];
