@@ -12,14 +12,14 @@ static class Scene
         AssetBundle b = AssetBundle.CreateFromMemoryImmediate(System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.AppContext.BaseDirectory, "bundles", "placeholder.bundle")));
         var l = LoadAssetFromAssetBundle.Instance;
         l.bundle = l.bundleGod = l.bundleItem = l.bundleSound = l.bundleSkill = b;
-        DataGameLogic.Instance.items[24] = new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 };
+        Frame.Data(1008, new List<ItemData> { new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 } });
     }
 
     public static A.bo Base(int id, int cost = 1)
     {
-        A.bo b = new A.bo { dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
-        A.k.cardBases[id] = b;
-        return b;
+        A.bo b = new A.bo { dwi = id, dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        Frame.Data(1002, new List<A.bo> { b });
+        return A.k.cardBases[id];
     }
 
     public static GameObject CardPrefab()
@@ -95,7 +95,6 @@ public class BattleTests : Online
         GameController.turnCount = 0;
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
         GameController.isTutorial = false;
-        GameController.currentUser = new MatchPlayer { userId = 1 };
     }
 
     /// <summary>A match as the server sends it: me (user 1) against user 2, user 1 winning.</summary>
@@ -250,8 +249,7 @@ public class BattleTests : Online
     [Fact]
     public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
     {
-        GameController.gods[3] = new GodInfo { name = "Than", skillId = 8 };
-        GameController.skills[8] = new Skill { target = "all" };
+        Data(1014, new List<God> { new God { id = 3, name = "Than", skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
         Connect();
         war = Match("WarBossScreen", new A.el(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
         GameController.isTutorial = true;

@@ -70,7 +70,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(11, Next(702).ReadInt32());
         Send(702, 1);
         Run(1);
-        Assert.Equal(13, decks[0].listCard[0].level);
+        Assert.Equal(13, Game.listDecks[0].listCard[0].level);
         Tab(2);
         Assert.Equal(new[] { "12" }, Listed());
         Scene.NoErrors();
