@@ -9,6 +9,10 @@ public class MailScreen : MonoBehaviour {
 		instance = this;
 	}
 
+	void Start(){
+		requestMails();
+	}
+
 	/// <summary>The mail opened, shown in the content popup with its sender's avatar.</summary>
 	public Invitation currentMail;
 	public GameObject contentPopup;
@@ -48,6 +52,48 @@ public class MailScreen : MonoBehaviour {
 			row.SetActive(true);
 		}
 	}
+
+	MailItemScripts[] rows(){
+		return mailList.GetComponentsInChildren<MailItemScripts>();
+	}
+
+	/// <summary>The delete button: shows the rows' checkboxes, then asks to confirm when some are marked.</summary>
+	public void deleteMail(){
+		MailItemScripts[] all = rows();
+		if(!System.Array.Exists(all, r => r.iconDelete.gameObject.activeSelf)){
+			foreach(MailItemScripts row in all) row.setSelectDelete(true);
+		}else if(System.Array.Exists(all, r => r.isSelectDelete)){
+			ThongBao.Instance.ShowPopupComfirmDelete();
+		}
+	}
+
+	/// <summary>Deletes the marked mails, sent as their places in the list; the server answers with packet 782.</summary>
+	void comfirmDelete(){
+		ThongBao.Instance.gameObject.SetActive(false);
+		MailItemScripts[] all = rows();
+		System.Collections.Generic.List<int> marked = new System.Collections.Generic.List<int>();
+		for(int i = 0; i < all.Length; i++){
+			if(all[i].isSelectDelete) marked.Add(System.Array.IndexOf(mails, all[i].getItem()));
+		}
+		AppController.send(new A.el(782, marked.ToArray()));
+	}
+
+	void cancleDelete(){
+		ThongBao.Instance.gameObject.SetActive(false);
+		foreach(MailItemScripts row in rows()) row.setSelectDelete(false);
+	}
+
+	/// <summary>The buttons of the opened mail; the server answers each with packet 781 and the button's type.</summary>
+	void mailButton(int type){
+		contentPopup.SetActive(false);
+		AppController.send(new A.el(781, type, System.Array.IndexOf(mails, currentMail)));
+	}
+
+	public void watchReplay(){ mailButton(1); }
+	public void fightBack(){ mailButton(2); }
+	public void acceptFriend(){ mailButton(3); }
+	public void rejectFriend(){ mailButton(4); }
+	public void receiveGift(){ mailButton(5); }
 
 	public void deleteMailSuccess(){
 		requestMails();
