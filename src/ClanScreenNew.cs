@@ -10,6 +10,38 @@ public class ClanScreenNew : MonoBehaviour {
 		instance = this;
 	}
 
+	/// <summary>Asks for the clans, the members, the requests to join and the clan shop.</summary>
+	void Start(){
+		AppController.send(new el(315));
+		AppController.send(new el(317));
+		AppController.send(new el(318));
+		AppController.send(new el(329));
+	}
+
+	/// <summary>The slots that show the members and the heroes asking to join.</summary>
+	public GroupThanhVien groupThanhVien, groupRequest;
+
+	/// <summary>The page of clan items shown; DragItemClan turns it.</summary>
+	public int itemPage;
+
+	public void NextItemPage(){
+		itemPage++;
+	}
+
+	public void PreviewItemPage(){
+		if(itemPage > 0) itemPage--;
+	}
+
+	/// <summary>A member was promoted: asks for the clan's members again (packet 317).</summary>
+	public void UpdateThangCap(){
+		AppController.send(new el(317));
+	}
+
+	/// <summary>A member was demoted: asks for the clan's members again (packet 317).</summary>
+	public void UpdateHaCap(){
+		AppController.send(new el(317));
+	}
+
 	public cn[] clans = new cn[0];
 	public cn myClan;
 	public co[] members = new co[0];
@@ -55,10 +87,12 @@ public class ClanScreenNew : MonoBehaviour {
 
 	public void setListMember(co[] members){
 		this.members = members;
+		groupThanhVien.SetListThanhVien(members);
 	}
 
 	public void setListRequest(cs[] requests){
 		this.requests = requests;
+		groupRequest.SetListThanhVien(requests);
 	}
 
 	public void setListShopClanItem(ei[] items){

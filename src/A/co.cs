@@ -1,5 +1,5 @@
 namespace A {
     /// <summary>A clan member.</summary>
-    public class co : ei {
+    public class co : ClanMember, ei {
     }
 }

@@ -1,5 +1,5 @@
 namespace A {
     /// <summary>A request to join the clan.</summary>
-    public class cs : ei {
+    public class cs : ClanApplicant, ei {
     }
 }

@@ -254,9 +254,7 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(1, clan.itemPage);
         Assert.Equal(new Vector3(0, 5, 0), clanItem.transform.parent.localPosition);
         Tap(clanItem);
-        A.el open = Request();
-        Assert.Equal(131, open.type);
-        Assert.Equal(4, Body(open).ReadInt32());
+        Assert.Equal(4, Next(131).ReadInt32());
 
         GameObject map = Child<DragMap>(new GameObject("maps"), "map").gameObject;
         GameData.k.stopTouch = true;

@@ -45,4 +45,33 @@ public class SocialTests : Online
         Next(780);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    /// <summary>Four member slots, as the clan scene holds them.</summary>
+    static void Slots(GroupThanhVien group)
+    {
+        group.listThanhVien = Enumerable.Range(0, 4).Select(i =>
+        {
+            ThanhVienGame slot = Child<ThanhVienGame>(group.gameObject, "slot" + i);
+            EngineLoop.FillFields(slot, slot.transform);
+            return slot;
+        }).ToArray();
+    }
+
+    [Fact]
+    public void TheClanScreenAsksForItsListsOnOpenShowsTheMembersAndAsksAgainWhenOneIsPromoted()
+    {
+        ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
+        Run(0.04f);
+        Assert.Equal(new[] { 315, 317, 318, 329 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 4 } });
+        ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
+        Assert.Equal(new[] { "Ann", "Bob" }, slots.Take(2).Select(s => s.nameLabel.text));
+        Assert.Equal(Color.red, slots[0].nameLabel.color);
+        Assert.Equal(new[] { true, true, false, false }, slots.Select(s => s.gameObject.activeSelf));
+        Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
+        Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
+        Send(326, 1);
+        Next(317);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
