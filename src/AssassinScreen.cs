@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-public class AssassinScreen : MonoBehaviour {
+public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	static AssassinScreen instance;
 	public static AssassinScreen Instance { get { return instance; } }
 
@@ -31,6 +31,7 @@ public class AssassinScreen : MonoBehaviour {
 
 	/// <summary>Marks the tower's reward levels: claimed up to lastTimePass, claimable up to level.</summary>
 	public void showPass(int lastTimePass, int level){
+		LockScene.Instance.gameObject.SetActive(false);
 		this.lastTimePass = lastTimePass;
 		passLevel = level;
 		foreach(ItemAssassinGame item in GetComponentsInChildren<ItemAssassinGame>(true)){
@@ -44,5 +45,94 @@ public class AssassinScreen : MonoBehaviour {
 
 	public void TowerBuyTicket(byte[] body){
 		ticketBought = body;
+	}
+
+	/// <summary>The tower: its levels, the daily reward, tickets and the sort of gods and spells.</summary>
+	public int currentLevel, maxLevel, dailyReward, rewardIndex, ticketCurrent;
+	public int[] imageW1 = new int[0], imageW2 = new int[0];
+	public string sortGod = string.Empty, sortSpell = string.Empty;
+
+	public void ShowTower(int currentLevel, int maxLevel, int dailyReward, int rewardIndex, int[] imageW1, int[] imageW2, int ticketCurrent, int lastTimePass){
+		this.currentLevel = currentLevel;
+		this.maxLevel = maxLevel;
+		this.dailyReward = dailyReward;
+		this.rewardIndex = rewardIndex;
+		this.imageW1 = imageW1;
+		this.imageW2 = imageW2;
+		this.ticketCurrent = ticketCurrent;
+		this.lastTimePass = lastTimePass;
+	}
+
+	public void ShowTowerCurrentLevel(int currentLevel){
+		this.currentLevel = currentLevel;
+	}
+
+	public void TowerSort(string sortGod, string sortSpell){
+		this.sortGod = sortGod;
+		this.sortSpell = sortSpell;
+	}
+
+	/// <summary>The recruits, the tiles that show them (one a level, in honList) and the levels whose souls are received.</summary>
+	public bf[] heroes = new bf[0];
+	public int[] received = new int[0];
+	public HonGame honPrefab;
+	public Transform honList;
+	public int selectedHon = -1;
+	float listStart;
+
+	public void ShowHero(bf[] heroes, int soulCount, int[] received){
+		this.heroes = heroes;
+		countRecruits = soulCount;
+		this.received = received;
+		HonGame[] tiles = honList.GetComponentsInChildren<HonGame>();
+		if(tiles.Length == 0){
+			tiles = new HonGame[heroes.Length];
+			for(int i = 0; i < heroes.Length; i++){
+				tiles[i] = (HonGame)Instantiate(honPrefab);
+				tiles[i].transform.parent = honList;
+				tiles[i].transform.localPosition = new Vector3(i * tiles[i].width, 0, 0);
+				tiles[i].gameObject.SetActive(true);
+				tiles[i].SetID(heroes[i].level);
+				tiles[i].setListener(this);
+				tiles[i].setHonGame(heroes[i]);
+			}
+		}
+		foreach(HonGame tile in tiles){
+			bool got = System.Array.IndexOf(received, tile.ID) >= 0;
+			tile.setDaNhan(got, tile.ID);
+			if(got) tile.setNotTap(tile.ID);
+		}
+	}
+
+	/// <summary>Asks for the recruits again; the server answers with packet 855.</summary>
+	public void UpdateTime(){
+		AppController.send(new el(855));
+	}
+
+	/// <summary>Takes the souls of the tile chosen; the server answers with packet 853.</summary>
+	public void NhanHon(){
+		if(selectedHon >= 0) AppController.send(new el(853, selectedHon));
+	}
+
+	public void On_DragStart(){
+		listStart = honList.localPosition.x;
+	}
+
+	public void On_Drag(float moveX){
+		honList.localPosition = new Vector3(listStart + moveX, honList.localPosition.y, honList.localPosition.z);
+	}
+
+	public void On_DragEnd(float moveX){
+		On_Drag(moveX);
+	}
+
+	public void On_DoubleTap(TowerRecruit towerRecruit){
+	}
+
+	public void On_SimpleTap(int id){
+		foreach(HonGame tile in honList.GetComponentsInChildren<HonGame>()){
+			if(tile.ID != id) tile.setNotTap(tile.ID);
+		}
+		selectedHon = id;
 	}
 }

@@ -85,6 +85,7 @@ public class CampaignScreen : MonoBehaviour {
 	public void ShowListCampaign(List<bh> maps, int value){
 		this.maps = maps;
 		mapValue = value;
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	public void ShowListCampaignRua(List<bl> maps, int value){

@@ -103,7 +103,7 @@ public class PacketTests : Frame
 
         TowerRecruitScreen recruit = EngineLoop.Spawn<TowerRecruitScreen>();
         Send(855, 50, new[] { new bf { dum = 10, dun = 3 } }, new[] { 3 });
-        Assert.Equal(50, recruit.soulCount);
+        Assert.Equal(50, recruit.countRecruits);
         Assert.Equal(10, recruit.heroes[0].dum);
 
         QuestScreenScript quests = EngineLoop.Spawn<QuestScreenScript>();

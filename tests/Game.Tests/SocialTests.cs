@@ -74,4 +74,50 @@ public class SocialTests : Online
         Next(317);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void TheTowerShowsItsRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
+    {
+        Scene.Bundles();
+        KingdomScreen.gstore.listCard.Add(new bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>(t =>
+        {
+            t.honPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(t.honPrefab, t.honPrefab.transform);
+            t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
+        });
+        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Assert.Equal(3, tower.currentLevel);
+        Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
+        HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
+        Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
+        Assert.Equal(new[] { true, false }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
+        Assert.Equal(new Color(11 / 255f, 135 / 255f, 15 / 255f), tiles[0].soluongHon.color);
+        Assert.NotEqual(tiles[0].soluongHon.color, tiles[1].soluongHon.color);
+
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = tiles[1].gameObject });
+        tower.NhanHon();
+        Assert.Equal(2, Next(853).ReadInt32());
+        Send(853);
+        Next(855);
+        Send(855, 70, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1, 2 });
+        Assert.Equal(new[] { true, true }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
+        Assert.False(tiles[1].choice.gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheLockATowerClaimOrAMapShowsIsLiftedByItsAnswer()
+    {
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
+        tower.Nhan(5);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(857, 5);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        EngineLoop.Spawn<CampaignScreen>();
+        new GameObject("map").AddComponent<MapGame>().GoToCampaign();
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(131, new bh[0], 1);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+    }
 }
