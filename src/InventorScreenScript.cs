@@ -13,7 +13,7 @@ public class InventorScreenScript : MonoBehaviour {
 
 	/// <summary>The equipment the server sent last, and the bodies of the inventory answers.</summary>
 	public cu[] equipments = new cu[0];
-	public byte[] inventory, openBox, openNewBox, pieceCard, openPackCard, explodeEquipment, equipmentRemove, itemDelete, equipmentInfo;
+	public byte[] inventory, openBox, openNewBox, pieceCard, openPackCard, explodeEquipment, equipmentRemove, itemDelete;
 
 	public void Inventory_Use_Equipment_Resutl(cu[] equipments){
 		this.equipments = equipments;
@@ -51,7 +51,28 @@ public class InventorScreenScript : MonoBehaviour {
 		itemDelete = body;
 	}
 
+	/// <summary>The popup of one of the hero's items, and the item whose details were asked for.</summary>
+	public PopupInfoMyItemHero popupInfoMyItemHero;
+	public HeroItem showCurrHeroItem;
+
+	/// <summary>Asks for the item's details (packet 610), one request at a time.</summary>
+	public void ShowItem(HeroItem item){
+		if(showCurrHeroItem == null){
+			showCurrHeroItem = item;
+			RequestHelper.instance.Inventory_Equipment_Info(item.inventoryId);
+		}
+	}
+
 	public void Inventory_Equipment_Info(byte[] body){
-		equipmentInfo = body;
+		ThreadControl.QueueOnMainThread(() => {
+			LockScene.Instance.gameObject.SetActive(false);
+			var info = (HeroInventoryEquipmentInfo)ResponseHandle.GetObjectAtBigDataOption(new System.IO.BinaryReader(new System.IO.MemoryStream(body)), typeof(HeroInventoryEquipmentInfo));
+			if(!popupInfoMyItemHero.gameObject.activeSelf){
+				popupInfoMyItemHero.setHeroItem(showCurrHeroItem);
+				popupInfoMyItemHero.setHeroEquipmentItemInfo(info);
+				popupInfoMyItemHero.gameObject.SetActive(true);
+			}
+			showCurrHeroItem = null;
+		});
 	}
 }
