@@ -11,6 +11,17 @@ public class InventorScreenScript : MonoBehaviour {
 
 	public static bool moTabTrangBi;
 
+	/// <summary>The share panel of the first card queued to share (FbShareCard.lshareCards), opened once the panel before is closed.</summary>
+	FbShareCard share;
+
+	void Update(){
+		if(share == null && FbShareCard.lshareCards.Count > 0){
+			ShareCardData card = FbShareCard.lshareCards[0];
+			share = Instantiate(Resources.Load("FbShareCard", typeof(FbShareCard))) as FbShareCard;
+			share.setShareNormal(card.dxm, k.imn(card.dxl).dwi);
+		}
+	}
+
 	/// <summary>The equipment the server sent last, and the bodies of the inventory answers.</summary>
 	public cu[] equipments = new cu[0];
 	public byte[] inventory, openBox, openNewBox, pieceCard, openPackCard, explodeEquipment, equipmentRemove, itemDelete;

@@ -143,4 +143,26 @@ public class SocialTests : Online
         Assert.Null(inventory.showCurrHeroItem);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnce()
+    {
+        Scene.Bundles();
+        FbShareCard.lshareCards.Clear();
+        Send(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4 }, new bo { dwi = 8, dwn = 2 } });
+        TempData.cards[7] = new CardData { name = "Kiem", star = 4, rectWidth = 50, rectHeight = 50 };
+        FbShareCard panel = Resources.Load<FbShareCard>("FbShareCard");
+        panel.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(panel.gameObject, "star" + i)).ToArray();
+        LockScene.currentScreen = "InventorScreen";
+        EngineLoop.Spawn<InventorScreenScript>();
+        Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
+        FbShareCard share = Object.FindObjectOfType<FbShareCard>();
+        Assert.EndsWith("Kiem", share.fbDes1.text);
+        share.fbShare();
+        System.IO.BinaryReader action = Next(1033);
+        Assert.Equal(new[] { 12, 0 }, new[] { action.ReadInt32(), action.ReadInt32() });
+        Run(0.04f);
+        Assert.Null(Object.FindObjectOfType<FbShareCard>());
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
