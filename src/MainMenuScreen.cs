@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>The main menu.</summary>
-public class MainMenuScreen : MonoBehaviour {
+public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	static MainMenuScreen instance;
 	public static MainMenuScreen Instance { get { return instance; } }
 
@@ -13,9 +13,35 @@ public class MainMenuScreen : MonoBehaviour {
 		instance = this;
 	}
 
+	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
+	public InforTextChat chatFriend;
+	int privateLinesShown;
+	public FriendScreen friendScreen;
+
+	/// <summary>Opens the private chat with the hero, showing the private room's lines (packets 752 and 751).</summary>
 	public void setChatFriend(bool open, string heroName){
 		isChatFriend = open;
 		chatFriendName = heroName;
+		chatFriend.gameObject.SetActive(open);
+		chatFriend.setMessageListener(this);
+		chatFriend.clearChat();
+		privateLinesShown = 0;
+	}
+
+	void Update(){
+		while(isChatFriend && privateLinesShown < MessageLogs.logPrivates.Count){
+			A.df line = MessageLogs.logPrivates[privateLinesShown++];
+			chatFriend.AddText(line.emw + ": " + line.emv, "FFFFFFFF");
+		}
+	}
+
+	/// <summary>What the player types in the private chat goes to the hero chatted with, in the private room.</summary>
+	public new void SendMessage(string message){
+		if(isChatFriend) SendHeroPrivateMessage(chatFriendName, message);
+	}
+
+	public void SendHeroPrivateMessage(string heroName, string message){
+		AppController.send(new A.el(420, MessageLogs.roomPrivateId, message, heroName));
 	}
 
 	public tk2dTextMesh energyLabel;

@@ -165,4 +165,37 @@ public class SocialTests : Online
         Assert.Null(Object.FindObjectOfType<FbShareCard>());
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHeroAndAFriendRequestIsAnswered()
+    {
+        LockScene.currentScreen = "MainMenuScreen";
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m =>
+        {
+            m.eventGroup.gameObject.SetActive(false);
+            m.chatFriend.gameObject.SetActive(false);
+            EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform);
+        });
+        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
+        HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
+        tap.setName("Bob");
+        tap.touchRequestChatToFriend();
+        Run(0.04f);
+        Assert.True(menu.chatFriend.gameObject.activeSelf);
+        Assert.Contains("Bob: hello", menu.chatFriend.txtChat.text);
+        menu.chatFriend.inputChat.Text = "hi";
+        menu.chatFriend.Send();
+        System.IO.BinaryReader line = Next(420);
+        Assert.Equal((44, "hi", "Bob"), (line.ReadInt32(), line.ReadString(), line.ReadString()));
+        Send(751, 44, "yo", "Bob", 0, "icon");
+        Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
+
+        tap = EngineLoop.Spawn<HeroNameChatTapScript>();
+        tap.setName("Bob(Creator)");
+        tap.touchRequestFriend();
+        Assert.Equal("Bob", Next(912).ReadString());
+        Send(912, 1);
+        Assert.Equal(1, menu.friendScreen.lastResult);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
