@@ -144,7 +144,7 @@ public class ConnectionTests : Online
     {
         Connect();
         A.k.ze.heroName = "Me";
-        EngineLoop.Spawn("MainMenuScreen", typeof(MainMenuScreen));
+        EngineLoop.Spawn<MainMenuScreen>(m => EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform));
         GameObject prefab = EngineLoop.Spawn("popup", typeof(HeroNameChatTapScript));
         GameObject other = new GameObject("Ann(Creator 3)");
         other.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
