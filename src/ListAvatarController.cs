@@ -11,6 +11,20 @@ public class ListAvatarController : MonoBehaviour {
 	public int pageAvatar;
 	public int type;
 	public DragAvatar choice { get; private set; }
+	public DragAvatar avatarPrefab;
+
+	/// <summary>Shows the avatars, four a row in the three rows, a page of 12 every 720 units.</summary>
+	public void ShowAvatars(List<int> ids){
+		listCardId = ids;
+		Transform[] rows = { listAvatar1Transform, listAvatar2Transform, listAvatar3Transform };
+		for(int i = 0; i < ids.Count; i++){
+			DragAvatar avatar = (DragAvatar)Instantiate(avatarPrefab);
+			avatar.transform.parent = rows[i % 12 / 4];
+			avatar.transform.localPosition = new Vector3(i / 12 * 720 + i % 4 * 180, 0, 0);
+			avatar.gameObject.SetActive(true);
+			avatar.SetAvatar(ids[i], this);
+		}
+	}
 
 	public void ChoiceAvatar(DragAvatar avatar){
 		if (choice != null && choice != avatar)

@@ -23,6 +23,19 @@ public class SettingScreen : MonoBehaviour {
 		this.invites = invites;
 	}
 
+	/// <summary>The avatars the player may take (CardHeroManager.listAvatarUser), to choose one.</summary>
+	public ListAvatarController listAvatarController;
+
+	void Start(){
+		listAvatarController.type = 1;
+		listAvatarController.ShowAvatars(CardHeroManager.listAvatarUser.ConvertAll(a => a.id));
+	}
+
+	/// <summary>Takes the avatar chosen; the server answers with packet 68.</summary>
+	public void ChoiceAvatar(){
+		if(listAvatarController.choice != null) AppController.send(new el(68, listAvatarController.choice.id));
+	}
+
 	public void ShowChoiceAvatarResult(int result){
 		avatarResult = result;
 	}
