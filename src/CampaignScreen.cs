@@ -25,6 +25,18 @@ public class CampaignScreen : MonoBehaviour {
 		energyLabel.text = energy + "";
 	}
 
+	/// <summary>In the tutorial the screen opens with the card info hints (InfoCardScript), kept in infoCard until they end.</summary>
+	public InfoCardScript infoCardPrefab;
+
+	void Start(){
+		if(GameLogic.GameController.isTutorial){
+			InfoCardScript info = (InfoCardScript)Instantiate(infoCardPrefab);
+			infoCard = info.gameObject;
+			info.gameObject.SetActive(true);
+			info.setInfoCard_1();
+		}
+	}
+
 	public void setCloseInfoCard(){
 		infoCard = null;
 	}

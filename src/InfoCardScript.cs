@@ -22,7 +22,7 @@ public class InfoCardScript : MonoBehaviour {
 	public void setInfoCard_1(){
 		index = 0;
 		indexInfoCard=0;
-		InvokeRepeating("showInfoCard",1,5);
+		InvokeRepeating("showInfo",1,5);
 	}
 
 	int index=0;

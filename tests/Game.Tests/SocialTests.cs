@@ -198,4 +198,58 @@ public class SocialTests : Online
         Assert.Equal(1, menu.friendScreen.lastResult);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    [Fact]
+    public void TheSettingsShowTheAvatarsByPagesAndTakeTheOneChosen()
+    {
+        Scene.Bundles();
+        CardHeroManager.listAvatarUser.Clear();
+        CardHeroManager.listAvatarUser.AddRange(Enumerable.Range(30, 13).Select(id => new AvatarUser { id = id }));
+        SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
+        {
+            ListAvatarController list = s.listAvatarController;
+            EngineLoop.FillFields(list, list.transform);
+            list.avatarPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(list.avatarPrefab, list.avatarPrefab.transform);
+            list.avatarPrefab.avatar.gameObject.AddComponent<tk2dSprite>();
+        });
+        Run(0.04f);
+        CardHeroManager.listAvatarUser.Clear();
+        DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
+        Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
+        DragAvatar last = avatars.Single(a => a.id == 42);
+        Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
+        Assert.Equal(720f, last.transform.localPosition.x);
+
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
+        Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
+        setting.ChoiceAvatar();
+        Assert.Equal(42, Next(68).ReadInt32());
+        Send(68, 1);
+        Assert.Equal(1, setting.avatarResult);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
+    {
+        GameLogic.GameController.isTutorial = true;
+        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>(c =>
+        {
+            c.infoCardPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(c.infoCardPrefab, c.infoCardPrefab.transform);
+        });
+        Run(1.1f);
+        GameLogic.GameController.isTutorial = false;
+        InfoCardScript info = campaign.infoCard.GetComponent<InfoCardScript>();
+        Assert.Equal(1, InfoCardScript.indexInfoCard);
+        Assert.True(info.star.activeSelf);
+        Run(5f);
+        Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
+        Run(15f);
+        Assert.Null(campaign.infoCard);
+        Assert.Equal(0, InfoCardScript.indexInfoCard);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
