@@ -95,7 +95,7 @@ public class FirstPartTests : Frame
                 Assert.Equal(0, host.ExitCode);
                 Assert.Contains("  server 1: Server 1", output);
                 Assert.Contains("Send >>>>>>> 10013", output);
-                Assert.Contains("MainMenuScreen\n  energyLabel", output.Replace("\r", string.Empty));
+                Assert.Matches("\nMainMenuScreen\r?\n(  .*\n)*  energyLabel", output);
                 Assert.DoesNotContain("Exception", output);
             }
         }

@@ -1,0 +1,254 @@
+// Mail, clan members, the tower, item popups, the share panel, private chat and avatars: each screen
+// opened as the game opens it, logged in to the server stand-in, the answers fed as packets.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using A;
+
+public class SocialTests : Online
+{
+    public SocialTests() { Connect(); }
+
+    [Fact]
+    public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMail()
+    {
+        MailScreen screen = EngineLoop.Spawn<MailScreen>(m =>
+        {
+            m.mailRow.SetActive(false);
+            MailItemScripts row = m.mailRow.AddComponent<MailItemScripts>();
+            EngineLoop.FillFields(row, m.mailRow.transform);
+            row.iconDelete.transform.parent = Child<BoxCollider>(m.mailRow, "toggle").transform;
+        });
+        Run(0.04f);
+        Next(780);
+        Send(780, 0, new[] { new dv { title = "Hi", content = "one", senderAvatar = -1 }, new dv { title = "Yo", content = "two", senderAvatar = -1 } });
+        MailItemScripts[] rows = screen.mailList.GetComponentsInChildren<MailItemScripts>();
+
+        screen.deleteMail();
+        screen.deleteMail();
+        Assert.False(ThongBao.Instance.gameObject.activeSelf);
+        rows[1].selectDelete();
+        screen.deleteMail();
+        Run(0.04f);
+        ThongBao.Instance.button1.SimulateClick();
+        Assert.Equal(new[] { 1 }, eh.izf(Next(782)));
+        Assert.False(ThongBao.Instance.gameObject.activeSelf);
+        Send(782);
+        Next(780);
+
+        rows[0].showContent();
+        screen.acceptFriend();
+        System.IO.BinaryReader accept = Next(781);
+        Assert.Equal(new[] { 3, 0 }, new[] { accept.ReadInt32(), accept.ReadInt32() });
+        Send(781, 3, "Bob");
+        Assert.Equal("Bob", screen.friendName);
+        Next(780);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    /// <summary>Four member slots, as the clan scene holds them.</summary>
+    static void Slots(GroupThanhVien group)
+    {
+        group.listThanhVien = Enumerable.Range(0, 4).Select(i =>
+        {
+            ThanhVienGame slot = Child<ThanhVienGame>(group.gameObject, "slot" + i);
+            EngineLoop.FillFields(slot, slot.transform);
+            return slot;
+        }).ToArray();
+    }
+
+    [Fact]
+    public void TheClanScreenAsksForItsListsOnOpenShowsTheMembersAndAsksAgainWhenOneIsPromoted()
+    {
+        ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
+        Run(0.04f);
+        Assert.Equal(new[] { 315, 317, 318, 329 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 4 } });
+        ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
+        Assert.Equal(new[] { "Ann", "Bob" }, slots.Take(2).Select(s => s.nameLabel.text));
+        Assert.Equal(Color.red, slots[0].nameLabel.color);
+        Assert.Equal(new[] { true, true, false, false }, slots.Select(s => s.gameObject.activeSelf));
+        Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
+        Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
+        Send(326, 1);
+        Next(317);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheTowerShowsItsRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
+    {
+        Scene.Bundles();
+        KingdomScreen.gstore.listCard.Add(new bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>(t =>
+        {
+            t.honPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(t.honPrefab, t.honPrefab.transform);
+            t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
+        });
+        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Assert.Equal(3, tower.currentLevel);
+        Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
+        HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
+        Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
+        Assert.Equal(new[] { true, false }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
+        Assert.Equal(new Color(11 / 255f, 135 / 255f, 15 / 255f), tiles[0].soluongHon.color);
+        Assert.NotEqual(tiles[0].soluongHon.color, tiles[1].soluongHon.color);
+
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = tiles[1].gameObject });
+        tower.NhanHon();
+        Assert.Equal(2, Next(853).ReadInt32());
+        Send(853);
+        Next(855);
+        Send(855, 70, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1, 2 });
+        Assert.Equal(new[] { true, true }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
+        Assert.False(tiles[1].choice.gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheLockATowerClaimOrAMapShowsIsLiftedByItsAnswer()
+    {
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
+        tower.Nhan(5);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(857, 5);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        EngineLoop.Spawn<CampaignScreen>();
+        new GameObject("map").AddComponent<MapGame>().GoToCampaign();
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(131, new bh[0], 1);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AnItemOfTheInventoryAsksForItsDetailsAndTheAnswerOpensItsPopup()
+    {
+        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 3 };
+        LockScene.currentScreen = "InventorScreen";
+        InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>(i =>
+        {
+            PopupInfoMyItemHero popup = i.popupInfoMyItemHero;
+            popup.gameObject.SetActive(false);
+            EngineLoop.FillFields(popup, popup.transform);
+            EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+        });
+        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 2, level = 6 });
+        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 2 });
+        Assert.Equal(8, Next(610).ReadInt32());
+        Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
+        PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
+        Assert.True(shown.gameObject.activeSelf);
+        Assert.Equal(new[] { "Giap", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
+        Assert.Null(inventory.showCurrHeroItem);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnce()
+    {
+        Scene.Bundles();
+        FbShareCard.lshareCards.Clear();
+        Send(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4, rectWidth = 50, rectHeight = 50 }, new bo { dwi = 8, dwn = 2 } });
+        FbShareCard panel = Resources.Load<FbShareCard>("FbShareCard");
+        panel.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(panel.gameObject, "star" + i)).ToArray();
+        LockScene.currentScreen = "InventorScreen";
+        EngineLoop.Spawn<InventorScreenScript>();
+        Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
+        FbShareCard share = Object.FindObjectOfType<FbShareCard>();
+        Assert.EndsWith("Kiem", share.fbDes1.text);
+        share.fbShare();
+        System.IO.BinaryReader action = Next(1033);
+        Assert.Equal(new[] { 12, 0 }, new[] { action.ReadInt32(), action.ReadInt32() });
+        Run(0.04f);
+        Assert.Null(Object.FindObjectOfType<FbShareCard>());
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHeroAndAFriendRequestIsAnswered()
+    {
+        LockScene.currentScreen = "MainMenuScreen";
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m =>
+        {
+            m.eventGroup.gameObject.SetActive(false);
+            m.chatFriend.gameObject.SetActive(false);
+            EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform);
+        });
+        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
+        HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
+        tap.setName("Bob");
+        tap.touchRequestChatToFriend();
+        Run(0.04f);
+        Assert.True(menu.chatFriend.gameObject.activeSelf);
+        Assert.Contains("Bob: hello", menu.chatFriend.txtChat.text);
+        menu.chatFriend.inputChat.Text = "hi";
+        menu.chatFriend.Send();
+        System.IO.BinaryReader line = Next(420);
+        Assert.Equal((44, "hi", "Bob"), (line.ReadInt32(), line.ReadString(), line.ReadString()));
+        Send(751, 44, "yo", "Bob", 0, "icon");
+        Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
+
+        tap = EngineLoop.Spawn<HeroNameChatTapScript>();
+        tap.setName("Bob(Creator)");
+        tap.touchRequestFriend();
+        Assert.Equal("Bob", Next(912).ReadString());
+        Send(912, 1);
+        Assert.Equal(1, menu.friendScreen.lastResult);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheSettingsShowTheAvatarsByPagesAndTakeTheOneChosen()
+    {
+        Scene.Bundles();
+        CardHeroManager.listAvatarUser.Clear();
+        CardHeroManager.listAvatarUser.AddRange(Enumerable.Range(30, 13).Select(id => new AvatarUser { id = id }));
+        SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
+        {
+            ListAvatarController list = s.listAvatarController;
+            EngineLoop.FillFields(list, list.transform);
+            list.avatarPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(list.avatarPrefab, list.avatarPrefab.transform);
+            list.avatarPrefab.avatar.gameObject.AddComponent<tk2dSprite>();
+        });
+        Run(0.04f);
+        CardHeroManager.listAvatarUser.Clear();
+        DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
+        Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
+        DragAvatar last = avatars.Single(a => a.id == 42);
+        Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
+        Assert.Equal(720f, last.transform.localPosition.x);
+
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
+        Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
+        setting.ChoiceAvatar();
+        Assert.Equal(42, Next(68).ReadInt32());
+        Send(68, 1);
+        Assert.Equal(1, setting.avatarResult);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
+    {
+        GameLogic.GameController.isTutorial = true;
+        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>(c =>
+        {
+            c.infoCardPrefab.gameObject.SetActive(false);
+            EngineLoop.FillFields(c.infoCardPrefab, c.infoCardPrefab.transform);
+        });
+        Run(1.1f);
+        GameLogic.GameController.isTutorial = false;
+        InfoCardScript info = campaign.infoCard.GetComponent<InfoCardScript>();
+        Assert.Equal(1, InfoCardScript.indexInfoCard);
+        Assert.True(info.star.activeSelf);
+        Run(5f);
+        Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
+        Run(15f);
+        Assert.Null(campaign.infoCard);
+        Assert.Equal(0, InfoCardScript.indexInfoCard);
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
