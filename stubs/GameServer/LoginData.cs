@@ -12,6 +12,7 @@ public sealed class LoginData
     public CampaignMap[] maps;
     public int unlockMap;
     public List<bo> cards;
+    public List<bq> heroCards;
     public List<cb> skills;
     public string[] bossPacks, links;
     public List<ItemData> items;
@@ -36,6 +37,7 @@ public sealed class LoginData
             new el(1001, maps, unlockMap),
             new el(1002, cards),
             new el(1003, skills),
+            new el(1011, heroCards, 0),
             new el(39, bossPacks, links),
             new el(1008, items),
             new el(1005, Keyed(materials)),
