@@ -373,6 +373,7 @@ namespace A {
                     binaryReader = new BinaryReader(memoryStream);
                     var shopItems = eh.izc(binaryReader, typeof(cv));
                     UnityEngine.Debug.Log((object)("get list shop item length = " + shopItems.Length));
+                    foreach (cv shopItem in shopItems) DataMaster.instance.shopItems[shopItem.id] = shopItem;
                     break;
                 }
                 case 208: {

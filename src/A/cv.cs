@@ -1,5 +1,6 @@
 namespace A {
-    /// <summary>An item of the shop.</summary>
-    public class cv : ei {
+    /// <summary>An item of the shop: its id and price (ShopItemData), as DataMaster keeps it.</summary>
+    public class cv : ShopItemData, ei {
+        public int id;
     }
 }

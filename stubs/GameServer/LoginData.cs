@@ -13,6 +13,7 @@ public sealed class LoginData
     public int unlockMap;
     public List<bo> cards;
     public List<bq> heroCards;
+    public List<cv> shop;
     public List<cb> skills;
     public string[] bossPacks, links;
     public List<ItemData> items;
@@ -40,6 +41,7 @@ public sealed class LoginData
             new el(1011, heroCards, 0),
             new el(39, bossPacks, links),
             new el(1008, items),
+            new el(200, shop),
             new el(1005, Keyed(materials)),
             new el(1006, deckId, limitCost, deckLimit, godLimit, decks.Count, decks, atAdd, raceAdd, hpAdd, hpHeroAdd),
             new el(1014, new object[] { gods }.Concat(Keyed(godSkills)).Append(heroGods).ToArray()),

@@ -213,6 +213,7 @@ public class FirstCommitPacketTests : Offline
     [Fact]
     public void TheMatchAndItsTurnsReachWarScreen()
     {
+        Send(30, 1, new ec { etl = 1, etm = "me" });
         BattleTests.Match("TestDeck", new el(10002, BattleTests.Record(WarScreen.VSBOT)), new el(102, Scene.Card(7, 3, 5)));
         Run(1);
         Assert.Equal(WarScreen.TEST, WarScreen.Instance.type);

@@ -146,7 +146,10 @@ public class UpgradeTests : Online
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
         Assert.Equal(711, Request().type);
 
-        up.amuontBua.text = "2";
+        Send(200, (object)new[] { new A.cv { id = 20, golds = 5 } });
+        up.amuontBua.text = "1";
+        up.SendMessage("Up1");
+        Assert.Equal("10", up.goldBua.text);
         up.SendMessage("BuyBua");
         A.el buy = Request();
         Assert.Equal((712, 2), (buy.type, Body(buy).ReadInt32()));
