@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using A;
 
 public class CardView : MonoBehaviour {
 	static CardView instance;

@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using A;
 
 namespace GameLogic {
 	/// <summary>The match being played: its data, the turns waiting to be shown and the match settings.</summary>

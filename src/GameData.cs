@@ -1,9 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using A;
-
 public class GameData {
 	/// <summary>The logged-in hero.</summary>
 	public static Hero playerInfo { get { return UserManager.INSTANCE.MY_HERO; } }

@@ -1,8 +1,5 @@
 global using CardData = A.bo;
 
-using System;
-using System.Collections.Generic;
-
 namespace A {
     public class bo : ei {
         public int dwi;

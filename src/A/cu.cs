@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace A {
     public class cu : ei {
         public int inventoryId;
