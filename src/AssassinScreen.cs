@@ -20,47 +20,28 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 		AppController.send(new el(857, level));
 	}
 
-	/// <summary>The tower's shop, the level passed and killed, and the answer to buying a ticket.</summary>
-	public be[] shopItems = new be[0];
-	public int lastTimePass, passLevel, killedLevel;
-	public byte[] ticketBought;
-
 	public void initListShop(be[] items){
-		shopItems = items;
 	}
 
 	/// <summary>Marks the tower's reward levels: claimed up to lastTimePass, claimable up to level.</summary>
 	public void showPass(int lastTimePass, int level){
 		LockScene.Instance.gameObject.SetActive(false);
-		this.lastTimePass = lastTimePass;
-		passLevel = level;
 		foreach(ItemAssassinGame item in GetComponentsInChildren<ItemAssassinGame>(true)){
 			item.Show(item.level <= lastTimePass, item.level <= level);
 		}
 	}
 
 	public void towerKilled(int level){
-		killedLevel = level;
 	}
 
 	public void TowerBuyTicket(byte[] body){
-		ticketBought = body;
 	}
 
 	/// <summary>The tower: its levels, the daily reward, tickets and the sort of gods and spells.</summary>
-	public int currentLevel, maxLevel, dailyReward, rewardIndex, ticketCurrent;
-	public int[] imageW1 = new int[0], imageW2 = new int[0];
-	public string sortGod = string.Empty, sortSpell = string.Empty;
+	public int currentLevel;
 
 	public void ShowTower(int currentLevel, int maxLevel, int dailyReward, int rewardIndex, int[] imageW1, int[] imageW2, int ticketCurrent, int lastTimePass){
 		this.currentLevel = currentLevel;
-		this.maxLevel = maxLevel;
-		this.dailyReward = dailyReward;
-		this.rewardIndex = rewardIndex;
-		this.imageW1 = imageW1;
-		this.imageW2 = imageW2;
-		this.ticketCurrent = ticketCurrent;
-		this.lastTimePass = lastTimePass;
 	}
 
 	public void ShowTowerCurrentLevel(int currentLevel){
@@ -68,13 +49,10 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	}
 
 	public void TowerSort(string sortGod, string sortSpell){
-		this.sortGod = sortGod;
-		this.sortSpell = sortSpell;
 	}
 
 	/// <summary>The recruits, the tiles that show them (one a level, in honList) and the levels whose souls are received.</summary>
 	public bf[] heroes = new bf[0];
-	public int[] received = new int[0];
 	public HonGame honPrefab;
 	public Transform honList;
 	public int selectedHon = -1;
@@ -83,7 +61,6 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	public void ShowHero(bf[] heroes, int soulCount, int[] received){
 		this.heroes = heroes;
 		countRecruits = soulCount;
-		this.received = received;
 		HonGame[] tiles = honList.GetComponentsInChildren<HonGame>();
 		if(tiles.Length == 0){
 			tiles = new HonGame[heroes.Length];

@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The auction market: the tab shown and the items traded in it.</summary>
+/// <summary>The auction market and the tab shown.</summary>
 public class AuctionScreen : MonoBehaviour {
 	static AuctionScreen instance;
 	public static AuctionScreen Instance { get { return instance; } }
@@ -13,7 +13,6 @@ public class AuctionScreen : MonoBehaviour {
 	/// <summary>The tab shown, and a toggle button a tab.</summary>
 	public int tabType;
 	public tk2dUIToggleButton[] tabButtons = new tk2dUIToggleButton[0];
-	public ei[] items = new ei[0];
 
 	/// <summary>Asks for the items of the tab; the server answers with packet 222.</summary>
 	public void reloadData(){
@@ -29,6 +28,5 @@ public class AuctionScreen : MonoBehaviour {
 	}
 
 	public void getMarketTradingItem(System.IO.BinaryReader reader){
-		items = eh.izc(reader, typeof(cv));
 	}
 }

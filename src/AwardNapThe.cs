@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The gifts for topping up, and the points the hero has.</summary>
+/// <summary>The screen of the gifts for topping up.</summary>
 public class AwardNapThe : MonoBehaviour {
 	static AwardNapThe instance;
 	public static AwardNapThe Instance { get { return instance; } }
@@ -10,11 +10,6 @@ public class AwardNapThe : MonoBehaviour {
 		instance = this;
 	}
 
-	public ei[] giftCodes = new ei[0];
-	public int score;
-
 	public void ReciveListGiftCode(ei[] giftCodeInfos, int score){
-		giftCodes = giftCodeInfos;
-		this.score = score;
 	}
 }

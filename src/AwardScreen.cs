@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The level rewards, and the hero's level, exp and crystals.</summary>
+/// <summary>The level rewards screen.</summary>
 public class AwardScreen : MonoBehaviour {
 	static AwardScreen instance;
 	public static AwardScreen Instance { get { return instance; } }
@@ -10,13 +10,6 @@ public class AwardScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public ei[] rewards = new ei[0];
-	public int level, exp, crystal;
-
 	public void ReciveListGiftAward(ei[] rewardInfos, int currentLevel, int currentExp, int currentCrystal){
-		rewards = rewardInfos;
-		level = currentLevel;
-		exp = currentExp;
-		crystal = currentCrystal;
 	}
 }

@@ -13,9 +13,7 @@ public class BoxLuckyScript : MonoBehaviour {
 	public tk2dTextMesh rankLabel;
 	public tk2dTextMesh rewardLabel;
 	public GameObject reward;
-	public int keys;
 	public int price;
-	public int rewardBg;
 
 	/// <summary>256: the keys, the price of a key.</summary>
 	public void EventBoxLuckyShow(byte[] packetbody){
@@ -47,12 +45,10 @@ public class BoxLuckyScript : MonoBehaviour {
 	}
 
 	void setKeys(int keys){
-		this.keys = keys;
 		keyLabel.text = "" + keys;
 	}
 
 	public void setShowItemBoxLucky(int itemId, int amount, int indexbg){
-		rewardBg = indexbg;
 		rewardLabel.text = LanguageManager.GetText("textItem") + " " + itemId + " x" + amount;
 		reward.SetActive(true);
 	}

@@ -19,7 +19,6 @@ public class CampaignScreen : MonoBehaviour {
 	public static int dungeonUnlock;
 	public tk2dTextMesh energyLabel;
 	public GameObject infoCard;
-	public bool canExplore;
 
 	public void setEN(int energy){
 		energyLabel.text = energy + "";
@@ -43,7 +42,6 @@ public class CampaignScreen : MonoBehaviour {
 
 	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){
 		currentCampaign = campaign.id;
-		canExplore = canExploreMatch;
 		AppController.send(new el(100, campaign.id, WarScreen.VSBOT));
 	}
 
@@ -86,10 +84,6 @@ public class CampaignScreen : MonoBehaviour {
 		listPage.localPosition = new Vector3(-page * pageWidth, listPage.localPosition.y, listPage.localPosition.z);
 	}
 
-	/// <summary>The values sent with the campaigns of a map and of the Rua, and the replays.</summary>
-	public int mapValue, mapRuaValue, replayValue;
-	public string[] replayIds = new string[0], replayNames = new string[0];
-	public bool explored;
 	/// <summary>The entries shown, one a campaign the server sent.</summary>
 	public List<CampaignGame> entries = new List<CampaignGame>();
 
@@ -97,7 +91,6 @@ public class CampaignScreen : MonoBehaviour {
 	/// explorable with all three; the lock the tap showed is lifted.</summary>
 	public void ShowListCampaign(List<bh> maps, int value){
 		listCampaigns = maps.ConvertAll<Campaign>(c => c);
-		mapValue = value;
 		ClearEntries();
 		for(int i = 0; i < maps.Count; i++){
 			Entry(i).SetCampaign(maps[i], i == 0 || maps[i - 1].star > 0, maps[i].star >= 3, maps[i].avatarId);
@@ -107,7 +100,6 @@ public class CampaignScreen : MonoBehaviour {
 
 	public void ShowListCampaignRua(List<bl> maps, int value){
 		listCampaignRuas = maps.ConvertAll<CampaignRua>(c => c);
-		mapRuaValue = value;
 		ClearEntries();
 		for(int i = 0; i < maps.Count; i++){
 			Entry(i).SetCampaignRua(maps[i], i == 0 || maps[i - 1].star > 0, maps[i].avatarId);
@@ -140,12 +132,9 @@ public class CampaignScreen : MonoBehaviour {
 	}
 
 	public void ShowListReplay(string[] replayIds, string[] replayNames){
-		this.replayIds = replayIds;
-		this.replayNames = replayNames;
 	}
 
 	public void CampaignExplore(){
-		explored = true;
 	}
 
 	/// <summary>Plays the match in A.k.yx.</summary>
@@ -155,7 +144,6 @@ public class CampaignScreen : MonoBehaviour {
 
 	/// <summary>Plays the replay in A.k.yx.</summary>
 	public void ShowNextScreenReplay(int replayValue){
-		this.replayValue = replayValue;
 		LockScene.Instance.LoadLevel("WarScreen");
 	}
 

@@ -9,16 +9,13 @@ public class ChooseClanWarScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public int[] positionRoom1 = new int[0], positionRoom2 = new int[0], positionRoom3 = new int[0];
+	public int[] positionRoom2 = new int[0];
 	public int position;
-	public int roomId, typePlayerRoom, raceId;
-	public string[] names = new string[0], messages = new string[0];
+	public int roomId, typePlayerRoom;
 	public int[] raceIds = new int[0];
 
 	public void UpdatePositionRoom(int[] room1, int[] room2, int[] room3){
-		positionRoom1 = room1;
 		positionRoom2 = room2;
-		positionRoom3 = room3;
 	}
 
 	public void initGiao(){
@@ -36,13 +33,10 @@ public class ChooseClanWarScreen : MonoBehaviour {
 	public void ShowChoice(int roomId, int typePlayerRoom, string[] listName, int[] listRaceId){
 		this.roomId = roomId;
 		this.typePlayerRoom = typePlayerRoom;
-		names = listName;
 		raceIds = listRaceId;
 	}
 
 	public void Oke_Dau(string[] messages, int raceId){
-		this.messages = messages;
-		this.raceId = raceId;
 	}
 
 	/// <summary>Goes to the fight of the room.</summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The clan battle: the score, the last kill and the rank.</summary>
+/// <summary>The clan battle and its rank.</summary>
 public class ClanBattleScreenNew : MonoBehaviour {
 	static ClanBattleScreenNew instance;
 	public static ClanBattleScreenNew Instance { get { return instance; } }
@@ -9,18 +9,12 @@ public class ClanBattleScreenNew : MonoBehaviour {
 		instance = this;
 	}
 
-	public int trungLa, kiemBac;
-	public string killName = string.Empty, killBy = string.Empty;
 	public GameObject rankPopup;
 
 	public void showScore(int trungLa, int kiemBac){
-		this.trungLa = trungLa;
-		this.kiemBac = kiemBac;
 	}
 
 	public void showKill(string name, string killBy){
-		killName = name;
-		this.killBy = killBy;
 	}
 
 	public void rankClanBattle(){

@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The clans: the list, the hero's clan, its members, requests and shop, and the clan tournament's rounds.</summary>
+/// <summary>The clans: the list, the hero's clan, its members and requests, and the clan tournament's rounds.</summary>
 public class ClanScreenNew : MonoBehaviour {
 	static ClanScreenNew instance;
 	public static ClanScreenNew Instance { get { return instance; } }
@@ -44,19 +44,10 @@ public class ClanScreenNew : MonoBehaviour {
 
 	public cn[] clans = new cn[0];
 	public cn myClan;
-	public co[] members = new co[0];
-	public cs[] requests = new cs[0];
-	public ei[] shopItems = new ei[0];
-	public bool applied;
-	/// <summary>The last result of a buy or a bet.</summary>
-	public int buyResult, bettingResult;
 	/// <summary>The tournament: the round shown (32, 16, 3, 2, or 0 at the end), the rooms, the fighters, the totals, the winner and the matches.</summary>
 	public int tour;
-	public int room1, room2;
 	public bc[] fighters = new bc[0];
-	public int[] sumTotal1 = new int[0], sumTotal2 = new int[0];
-	public int winRace, winPoint, currentClanId;
-	public string idIcon = string.Empty, nameMemberWin = string.Empty, messRoundResult = string.Empty;
+	public int currentClanId;
 	public string[][] matches = new string[0][];
 
 	public void getClanSuccess(cn[] clans, cn myClan){
@@ -78,25 +69,20 @@ public class ClanScreenNew : MonoBehaviour {
 
 	public void outClanSuccess(){
 		myClan = null;
-		members = new co[0];
 	}
 
 	public void applyClanSuccess(){
-		applied = true;
 	}
 
 	public void setListMember(co[] members){
-		this.members = members;
 		groupThanhVien.SetListThanhVien(members);
 	}
 
 	public void setListRequest(cs[] requests){
-		this.requests = requests;
 		groupRequest.SetListThanhVien(requests);
 	}
 
 	public void setListShopClanItem(ei[] items){
-		shopItems = items;
 	}
 
 	/// <summary>Asks for the clan's members again; the server answers with packet 317.</summary>
@@ -123,7 +109,6 @@ public class ClanScreenNew : MonoBehaviour {
 	}
 
 	public void buyItemSuccess(int result){
-		buyResult = result;
 	}
 
 	/// <summary>Asks for the clan shop again; the server answers with packet 329.</summary>
@@ -132,7 +117,6 @@ public class ClanScreenNew : MonoBehaviour {
 	}
 
 	public void successBetting(int result){
-		bettingResult = result;
 	}
 
 	public void Tour32(){
@@ -141,8 +125,6 @@ public class ClanScreenNew : MonoBehaviour {
 
 	public void Battle_Tour32(int room1, int room2){
 		tour = 32;
-		this.room1 = room1;
-		this.room2 = room2;
 	}
 
 	public void result32(int[] sumTotal, int winPoint, int idIcon, string nameMemberWin, string[] messMatchs){
@@ -156,10 +138,6 @@ public class ClanScreenNew : MonoBehaviour {
 	}
 
 	void roundResult(int[] sumTotal, int winPoint, int idIcon, string nameMemberWin, string[] messMatchs){
-		sumTotal1 = sumTotal;
-		this.winPoint = winPoint;
-		this.idIcon = idIcon.ToString();
-		this.nameMemberWin = nameMemberWin;
 		matches = new[]{ messMatchs };
 	}
 
@@ -168,9 +146,7 @@ public class ClanScreenNew : MonoBehaviour {
 	}
 
 	public void result(int winPoint, bc[] fighters, string messRoundResult){
-		this.winPoint = winPoint;
 		this.fighters = fighters;
-		this.messRoundResult = messRoundResult;
 	}
 
 	public void isTour3(int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string[] match14, string[] match12, string[] match11, string idIcon){
@@ -192,11 +168,6 @@ public class ClanScreenNew : MonoBehaviour {
 	}
 
 	void final(int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[][] matches){
-		this.sumTotal1 = sumTotal1;
-		this.sumTotal2 = sumTotal2;
-		this.winRace = winRace;
-		this.winPoint = winPoint;
-		this.idIcon = idIcon;
 		this.matches = matches;
 	}
 }

@@ -5,7 +5,6 @@ public class EventProphet : MonoBehaviour {
 	public GameObject buttonReceive;
 	public tk2dTextMesh timeLabel;
 	public tk2dTextMesh infoLabel;
-	public int currentTime;
 
 	public void setButtonReceive(bool canReceive){
 		buttonReceive.SetActive(canReceive);
@@ -21,7 +20,6 @@ public class EventProphet : MonoBehaviour {
 
 	/// <summary>The energy was taken: the button goes until the next time.</summary>
 	public void getEnergy(int currentTime){
-		this.currentTime = currentTime;
 		setButtonReceive(false);
 	}
 }

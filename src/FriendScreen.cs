@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The friends: the lists the server sends, the last result of a friend request, and the match against a friend.</summary>
+/// <summary>The friends: the last result of a friend request, and the match against a friend.</summary>
 public class FriendScreen : MonoBehaviour {
 	static FriendScreen instance;
 	public static FriendScreen Instance { get { return instance; } }
@@ -9,31 +9,24 @@ public class FriendScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public string[] friends = new string[0], requests = new string[0], foundFriends = new string[0], info = new string[0];
 	public int lastResult;
 
 	public void getListFriend(string[] friends){
-		this.friends = friends;
 	}
 
 	public void getListFriendSearch(string[] friends){
-		this.friends = friends;
 	}
 
 	public void getListRequestFriend(string[] requests){
-		this.requests = requests;
 	}
 
 	public void getListRequestFriendBySearch(string[] requests){
-		this.requests = requests;
 	}
 
 	public void getListFindFriend(string[] friends){
-		foundFriends = friends;
 	}
 
 	public void getInfo(string[] info){
-		this.info = info;
 	}
 
 	public void sendEnergySuccess(int result){

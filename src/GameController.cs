@@ -19,7 +19,6 @@ namespace GameLogic {
 		public static int bossExp { get { return A.k.aai; } set { A.k.aai = value; } }
 		public static int bossSilver { get { return A.k.aaj; } set { A.k.aaj = value; } }
 		public static int bossSoul { get { return A.k.aak; } set { A.k.aak = value; } }
-		public static Dictionary<int, GodInfo> gods { get { return GodDatabase.gods; } }
 		public static Dictionary<int, Skill> skills = new Dictionary<int, Skill>();
 
 		public static CardSkill GetCardSkill(int skillId){

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The gift code screen: the login days won and the total topped up.</summary>
+/// <summary>The gift code screen.</summary>
 public class GiftCode : MonoBehaviour {
 	static GiftCode instance;
 	public static GiftCode Instance { get { return instance; } }
@@ -9,13 +9,9 @@ public class GiftCode : MonoBehaviour {
 		instance = this;
 	}
 
-	public int winLogin, total;
-
 	public void DangNhapSuccess(int winLogin){
-		this.winLogin = winLogin;
 	}
 
 	public void GetTotalSuccess(int total){
-		this.total = total;
 	}
 }

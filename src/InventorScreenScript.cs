@@ -22,44 +22,31 @@ public class InventorScreenScript : MonoBehaviour {
 		}
 	}
 
-	/// <summary>The equipment the server sent last, and the bodies of the inventory answers.</summary>
-	public cu[] equipments = new cu[0];
-	public byte[] inventory, openBox, openNewBox, pieceCard, openPackCard, explodeEquipment, equipmentRemove, itemDelete;
-
 	public void Inventory_Use_Equipment_Resutl(cu[] equipments){
-		this.equipments = equipments;
 	}
 
 	public void inventor_List(byte[] body){
-		inventory = body;
 	}
 
 	public void OpenBoxSuccess(byte[] body){
-		openBox = body;
 	}
 
 	public void OpenNewBoxSuccess(byte[] body){
-		openNewBox = body;
 	}
 
 	public void PieceCardSuccess(byte[] body){
-		pieceCard = body;
 	}
 
 	public void Inventory_Open_Pack_Card(byte[] body){
-		openPackCard = body;
 	}
 
 	public void Inventory_Explode_Equipment(byte[] body){
-		explodeEquipment = body;
 	}
 
 	public void Inventory_Equipment_Remove(byte[] body){
-		equipmentRemove = body;
 	}
 
 	public void Inventory_Item_Delete(byte[] body){
-		itemDelete = body;
 	}
 
 	/// <summary>The popup of one of the hero's items, and the item whose details were asked for.</summary>

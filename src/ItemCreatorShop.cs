@@ -3,7 +3,6 @@ using UnityEngine;
 /// <summary>One pack of the creator shop: its name and price, and whether it can still be bought.</summary>
 public class ItemCreatorShop : MonoBehaviour {
 	public int index;
-	public int idPack;
 	public bool canBuy;
 	public tk2dTextMesh nameLabel;
 	public tk2dTextMesh costLabel;
@@ -12,7 +11,6 @@ public class ItemCreatorShop : MonoBehaviour {
 
 	public void setPackCreator(int index, int idPack, string name, string cost){
 		this.index = index;
-		this.idPack = idPack;
 		nameLabel.text = name;
 		costLabel.text = cost;
 	}

@@ -2,12 +2,10 @@ using UnityEngine;
 
 /// <summary>One hero item's icon with its level and amount.</summary>
 public class ItemHeroScript : MonoBehaviour {
-	public HeroItem heroItem;
 	public tk2dTextMesh levelLabel;
 	public GameObject amount;
 
 	public void setHeroItem(HeroItem _heroItem){
-		heroItem = _heroItem;
 		levelLabel.text = "" + _heroItem.level;
 	}
 

@@ -18,23 +18,15 @@ public class LoginScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	/// <summary>The versions the server sent, the game servers, and the data the server sends at login that no screen reads yet, each as sent.</summary>
-	public int versionData, versionImage;
 	public A.eo[] servers = new A.eo[0];
-	public string heroId = string.Empty;
-	public int resetConfigResult;
-	public byte[] campaignData, cityPageData, cityData, mineData, skillImageData, imageEventData;
-	public A.el runeData;
 
 	/// <summary>Asks for the versions; the server answers with packet 10005.</summary>
 	public void GetVersion(){
 		AppController.send(new A.el(10005));
 	}
 
-	/// <summary>Keeps the versions and logs in with the fields.</summary>
+	/// <summary>Logs in with the fields.</summary>
 	public void SaveVersion(int versionData, int versionImage){
-		this.versionData = versionData;
-		this.versionImage = versionImage;
 		A.ad.aij(usernameLabel.Text, passwordLabel.Text);
 	}
 
@@ -66,7 +58,6 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>Asks for the game's data for the hero; the server answers with packets 1000 and on.</summary>
 	public void DataConfig(string heroId){
-		this.heroId = heroId;
 		AppController.send(new A.el(1000, heroId));
 	}
 
@@ -75,9 +66,8 @@ public class LoginScreen : MonoBehaviour {
 		AppController.send(new A.el(10013));
 	}
 
-	/// <summary>Keeps the result and goes to the main menu.</summary>
+	/// <summary>Goes to the main menu.</summary>
 	public void SetResetConfigHero(int result){
-		resetConfigResult = result;
 		LockScene.Instance.LoadLevel("MainMenuScreen");
 	}
 
@@ -93,7 +83,6 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>The campaign's maps with the stars won on each, then the index of the map to unlock next.</summary>
 	public void SaveDataCampaign(byte[] body){
-		campaignData = body;
 		System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(body));
 		CampaignScreen.listMaps = new System.Collections.Generic.List<CampaignMap>();
 		foreach(CampaignMap map in A.eh.izc(reader, typeof(CampaignMap))){
@@ -103,15 +92,12 @@ public class LoginScreen : MonoBehaviour {
 	}
 
 	public void SaveDataCityPage(byte[] body){
-		cityPageData = body;
 	}
 
 	public void SaveDataCity(byte[] body){
-		cityData = body;
 	}
 
 	public void SaveDataMine(byte[] body){
-		mineData = body;
 	}
 
 	public void SaveDataBaseCard(byte[] body){
@@ -169,11 +155,9 @@ public class LoginScreen : MonoBehaviour {
 	}
 
 	public void SaveDataRuneDatas(A.el pack){
-		runeData = pack;
 	}
 
 	public void SaveSkillImage(byte[] body){
-		skillImageData = body;
 	}
 
 	/// <summary>The kinds of god (an array of God, found by id), their skills (a count, then each id and its Skill) and the hero's gods (an array of GodDeck).</summary>
@@ -199,6 +183,5 @@ public class LoginScreen : MonoBehaviour {
 	}
 
 	public void SaveImageEvent(byte[] body){
-		imageEventData = body;
 	}
 }

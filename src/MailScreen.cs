@@ -27,9 +27,8 @@ public class MailScreen : MonoBehaviour {
 		contentPopup.SetActive(true);
 	}
 
-	/// <summary>The mails, the value sent with them, the friend accepted last, and the rows that show the mails.</summary>
+	/// <summary>The mails, the friend accepted last, and the rows that show the mails.</summary>
 	public A.ei[] mails = new A.ei[0];
-	public int mailValue;
 	public string friendName = string.Empty;
 	public GameObject mailRow;
 	public Transform mailList;
@@ -40,7 +39,6 @@ public class MailScreen : MonoBehaviour {
 	}
 
 	public void getMail(int mailValue, A.ei[] mails){
-		this.mailValue = mailValue;
 		this.mails = mails;
 		for(int i = 0; i < mailList.childCount; i++){
 			Destroy(mailList.GetChild(i).gameObject);

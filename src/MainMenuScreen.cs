@@ -89,16 +89,12 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		eventGroup.gameObject.SetActive(false);
 	}
 
-	/// <summary>The hero shown, the level's progress, the time of the event, the packs bought, and the bodies of the shop lists the server sends.</summary>
-	public A.dm hero;
-	public int percentLevel, timeTakePlace;
+	public int percentLevel;
 	public string creatorCurrentBuy = string.Empty;
 	public A.ei[] boughtItems = new A.ei[0];
 	public int shopType;
-	public byte[] heroBoxShopSpecial, heroBoxShopSpecialBuy, heroBoxShopSpecialNotify, heroBoxOnlineNotify, boxOnline;
 
 	public void UpdateHero(){
-		hero = A.k.yv;
 	}
 
 	public void UpdatePercentLevel(int percent){
@@ -106,7 +102,6 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	public void ShowTime(int timeTakePlace){
-		this.timeTakePlace = timeTakePlace;
 	}
 
 	public void setCreatorCurrentBuy(string currentBuy){
@@ -153,22 +148,17 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	public void HeroBoxShopSpecial(byte[] body){
-		heroBoxShopSpecial = body;
 	}
 
 	public void HeroBoxShopSpecialBuy(byte[] body){
-		heroBoxShopSpecialBuy = body;
 	}
 
 	public void HeroBoxShopSpecialNotify(byte[] body){
-		heroBoxShopSpecialNotify = body;
 	}
 
 	public void HeroBoxOnlineNotify(byte[] body){
-		heroBoxOnlineNotify = body;
 	}
 
 	public void Re_BoxOnline(byte[] body){
-		boxOnline = body;
 	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The hero's statistics: the cups won.</summary>
+/// <summary>The hero's statistics screen.</summary>
 public class PerformanceStatisticsScreen : MonoBehaviour {
 	static PerformanceStatisticsScreen instance;
 	public static PerformanceStatisticsScreen Instance { get { return instance; } }
@@ -9,9 +9,6 @@ public class PerformanceStatisticsScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public int cup;
-
 	public void getCup(int cup){
-		this.cup = cup;
 	}
 }

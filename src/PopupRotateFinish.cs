@@ -3,10 +3,8 @@ using UnityEngine;
 /// <summary>The popup that tells an event reward or material.</summary>
 public class PopupRotateFinish : MonoBehaviour {
 	public tk2dTextMesh info;
-	public int itemId;
 
 	void show(int itemId, string text){
-		this.itemId = itemId;
 		info.text = text;
 		gameObject.SetActive(true);
 	}

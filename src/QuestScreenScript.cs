@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using A;
 
-/// <summary>The quests: the activity points, the quests and their rewards.</summary>
+/// <summary>The quests and their rewards.</summary>
 public class QuestScreenScript : MonoBehaviour {
 	static QuestScreenScript instance;
 	public static QuestScreenScript Instance { get { return instance; } }
@@ -11,22 +11,17 @@ public class QuestScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public int activityPoint;
 	public List<dq> quests = new List<dq>();
 	public int[] rewards = new int[0];
-	public object questReward;
 
 	public void receiveQuestList(int activityPoint, List<dq> quests, int[] rewards){
-		this.activityPoint = activityPoint;
 		this.quests = quests;
 		this.rewards = rewards;
 	}
 
 	public void receiveQuestSuccess(int activityPoint){
-		this.activityPoint = activityPoint;
 	}
 
 	public void receiveQuestReward(object questReward){
-		this.questReward = questReward;
 	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The rank match screen: the time left, and the bodies of the lists the server sends.</summary>
+/// <summary>The rank match screen.</summary>
 public class RankScreenScript : MonoBehaviour {
 	static RankScreenScript instance;
 	public static RankScreenScript Instance { get { return instance; } }
@@ -9,23 +9,18 @@ public class RankScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public int times;
-	public byte[] rankList = new byte[0], rankMatch = new byte[0], rankGift = new byte[0], rankChangeInfo = new byte[0], rankBuyCount = new byte[0];
+	public byte[] rankChangeInfo = new byte[0];
 
 	public void receiveRankTime(int times){
-		this.times = times;
 	}
 
 	public void receiveRankList(byte[] body){
-		rankList = body;
 	}
 
 	public void receiveRankMatch(byte[] body){
-		rankMatch = body;
 	}
 
 	public void receiveRankGift(byte[] body){
-		rankGift = body;
 	}
 
 	public void receiveRankChangeInfo(byte[] body){
@@ -33,6 +28,5 @@ public class RankScreenScript : MonoBehaviour {
 	}
 
 	public void receiveRankBuyCount(byte[] body){
-		rankBuyCount = body;
 	}
 }

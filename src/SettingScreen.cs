@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The settings: the gift code button, the invitations and the avatar chosen.</summary>
+/// <summary>The settings: the gift code button and the avatar chosen.</summary>
 public class SettingScreen : MonoBehaviour {
 	static SettingScreen instance;
 	public static SettingScreen Instance { get { return instance; } }
@@ -11,16 +11,13 @@ public class SettingScreen : MonoBehaviour {
 	}
 
 	public GameObject giftCodeButton;
-	public int inviteValue, avatarResult;
-	public dt[] invites = new dt[0];
+	public int avatarResult;
 
 	public void ShowGiftCodeButton(int show){
 		giftCodeButton.SetActive(show != 0);
 	}
 
 	public void getInviteInfo(int inviteValue, dt[] invites){
-		this.inviteValue = inviteValue;
-		this.invites = invites;
 	}
 
 	/// <summary>The avatars the player may take (CardHeroManager.listAvatarUser), to choose one.</summary>

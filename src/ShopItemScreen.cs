@@ -14,12 +14,10 @@ public class ShopItemScreen : MonoBehaviour {
 	public static int SHOP_CREATOR = 12;
 	public static int SHOP_RENTAL = 13;
 
-	/// <summary>What the server sent: the items bought, the VIP packs bought, the cards bought, the balance, the hero's VIP level and openings.</summary>
-	public ei[] boughtItems = new ei[0], vipItems = new ei[0], cards = new ei[0];
+	/// <summary>What the server sent: the items bought and the VIP packs bought.</summary>
+	public ei[] boughtItems = new ei[0], vipItems = new ei[0];
 	public string vipCurrentBuy = string.Empty;
-	public int cardType, vip, opened;
-	public dn balance;
-	public bool showEveryDay, rewardBought, vipBought;
+	public bool showEveryDay;
 	public GameObject everyDayList;
 
 	public void BuyItemListSuccess(ei[] items){
@@ -39,28 +37,21 @@ public class ShopItemScreen : MonoBehaviour {
 	}
 
 	public void BuyVipSuccess(){
-		vipBought = true;
 	}
 
 	public void BuyReward(){
-		rewardBought = true;
 	}
 
 	public void setCardAfterBuy(int cardType, ei[] cards){
-		this.cardType = cardType;
-		this.cards = cards;
 	}
 
 	public void getBalance(){
-		balance = k.aae;
 	}
 
 	public void setCurrentVip(){
-		vip = k.aav;
 	}
 
 	public void CanOpen(){
-		opened = k.yv.eor;
 	}
 
 	public void showListItemEveryDay(){

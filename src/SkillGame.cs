@@ -4,13 +4,11 @@ using UnityEngine;
 public class SkillGame : MonoBehaviour {
 	public int ID;
 	public int godEffectCount;
-	public bool loop;
 	public tk2dTextMesh valueLabel;
 	public float playTime = 0.5f;
 
 	public float SetSkillGame(int skillId, bool _loop, string value){
 		ID = skillId;
-		loop = _loop;
 		valueLabel.text = value;
 		return playTime;
 	}

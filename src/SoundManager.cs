@@ -1,13 +1,9 @@
 using UnityEngine;
 
-/// <summary>Plays the game's music and sounds.</summary>
+/// <summary>The game's sounds, which the match asks for at its start and end; no sound is played here.</summary>
 public class SoundManager : MonoBehaviour {
 	static SoundManager instance;
 	public static SoundManager Instance { get { return instance; } }
-	public AudioClip warClip;
-	public AudioClip victoryClip;
-	public AudioClip defeatClip;
-	public AudioClip playing;
 
 	void Awake(){
 		instance = this;
@@ -15,14 +11,11 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public void WarSound(){
-		playing = warClip;
 	}
 
 	public void VictorySound(){
-		playing = victoryClip;
 	}
 
 	public void DefeatSound(){
-		playing = defeatClip;
 	}
 }

@@ -4,8 +4,6 @@ using A;
 public class TempData {
 	public static int maxEnergys = 100;
 	public static int storeIndex;
-	public static Dictionary<int, CardData> cards { get { return k.cardBases; } }
-	public static Dictionary<int, GodCardData> godCards { get { return GodDatabase.gods; } }
 
 	public static CardData getCard(int baseCardId){
 		return k.imn(baseCardId);

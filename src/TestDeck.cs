@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The test of a deck: the heroes to play against, and the test match.</summary>
+/// <summary>The test of a deck: the test match.</summary>
 public class TestDeck : MonoBehaviour {
 	static TestDeck instance;
 	public static TestDeck Instance { get { return instance; } }
@@ -10,10 +10,7 @@ public class TestDeck : MonoBehaviour {
 		instance = this;
 	}
 
-	public ei[] heroes = new ei[0];
-
 	public void getListHeroTest(ei[] heroes){
-		this.heroes = heroes;
 	}
 
 	/// <summary>Plays the match in A.k.yx.</summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>The entry of the clan war: the rooms and the fighters shown at the top and the bottom.</summary>
+/// <summary>The entry of the clan war: the fighters shown at the top and the bottom.</summary>
 public class WarClanAccessScreen : MonoBehaviour {
 	static WarClanAccessScreen instance;
 	public static WarClanAccessScreen Instance { get { return instance; } }
@@ -10,11 +10,9 @@ public class WarClanAccessScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public int[] rooms = new int[0];
 	public List<GameObject> TopList = new List<GameObject>();
 	public List<GameObject> BotList = new List<GameObject>();
 
 	public void UpdateRoom(int[] rooms){
-		this.rooms = rooms;
 	}
 }

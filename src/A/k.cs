@@ -55,10 +55,9 @@ namespace A {
         /// <summary>Whether the hero went up a level.</summary>
         public static bool abi;
         public static List<ee> abl = new List<ee>();
-        /// <summary>The hero's cards and skill cards, as the server adds and removes them, and the last values sent with them.</summary>
+        /// <summary>The hero's cards and skill cards, as the server adds and removes them.</summary>
         public static List<bq> cards = new List<bq>();
         public static List<bw> skills = new List<bw>();
-        public static int cardValue, skillValue;
 
         public static void abp(bq card, int value) {
             abp(new[] { card }, value);
@@ -66,7 +65,6 @@ namespace A {
 
         public static void abp(bq[] added, int value) {
             cards.AddRange(added);
-            cardValue = value;
         }
 
         public static void abp(bw skill, int value) {
@@ -75,7 +73,6 @@ namespace A {
 
         public static void abp(bw[] added, int value) {
             skills.AddRange(added);
-            skillValue = value;
         }
 
         public static void abr(int cardId, int value, int extra) {
@@ -84,7 +81,6 @@ namespace A {
 
         public static void abr(int[] cardIds, int value, int extra) {
             cards.RemoveAll(card => System.Array.IndexOf(cardIds, card.id) >= 0);
-            cardValue = value;
         }
 
         public static void abu(int skillId, int value, int extra) {
@@ -93,7 +89,6 @@ namespace A {
 
         public static void abu(int[] skillIds, int value, int extra) {
             skills.RemoveAll(skill => System.Array.IndexOf(skillIds, skill.id) >= 0);
-            skillValue = value;
         }
     }
 }
