@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using A;
 
 namespace GameLogic {
 	/// <summary>The match being played: its data, the turns waiting to be shown and the match settings.</summary>
@@ -23,7 +19,6 @@ namespace GameLogic {
 		public static int bossExp { get { return A.k.aai; } set { A.k.aai = value; } }
 		public static int bossSilver { get { return A.k.aaj; } set { A.k.aaj = value; } }
 		public static int bossSoul { get { return A.k.aak; } set { A.k.aak = value; } }
-		public static Dictionary<int, GodInfo> gods { get { return GodDatabase.gods; } }
 		public static Dictionary<int, Skill> skills = new Dictionary<int, Skill>();
 
 		public static CardSkill GetCardSkill(int skillId){
