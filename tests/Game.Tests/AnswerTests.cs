@@ -20,6 +20,7 @@ public class AnswerTests : Online
         Assert.InRange(war.listButtonLanes[2].transform.localPosition.y, -150f, -140f);
         LockScene.currentScreen = "WarClanScreen";
         Send(5006, 2, 0, 0, 0);
+        Assert.Equal(LanguageManager.GetText("WarClanScreenLabel28"), war.endLabel.text);
         Assert.Equal("Rewards of the side: Demons", war.endInfoLabel.text);
     }
 

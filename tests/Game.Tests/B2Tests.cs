@@ -347,25 +347,32 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void OnlyAClaimableUnclaimedTowerLevelSendsTheClaim()
+    public void TowerLevelsAreClaimedUpToThePassClaimableUpToTheLevelAndOnlyAClaimableUnclaimedOneSendsTheClaim()
     {
         Connect();
-        EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame level = EngineLoop.Spawn<ItemAssassinGame>(i => { i.level = 5; i.button.sendMessageTarget = i.gameObject; i.button.SendMessageOnClickMethodName = "On_Click"; });
-        level.Show(true, true);
-        Assert.False(level.button.enabled);
-        Assert.True(level.daNhan.activeSelf);
-        level.button.SimulateClick();
-        level.Show(false, false);
-        Assert.Equal(Color.gray, level.icon.color);
-        level.button.SimulateClick();
+        AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
+        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
+        {
+            ItemAssassinGame level = Child<ItemAssassinGame>(screen.gameObject, "level" + i);
+            EngineLoop.FillFields(level, level.transform);
+            level.level = i;
+            level.button.sendMessageTarget = level.gameObject;
+            level.button.SendMessageOnClickMethodName = "On_Click";
+            return level;
+        }).ToArray();
+        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
+        Assert.Equal(new[] { false, true, true }, levels.Select(l => l.button.enabled));
+        Assert.Equal(new[] { Color.white, Color.white, Color.gray }, levels.Select(l => l.icon.color));
+        levels[0].button.SimulateClick();
+        levels[2].button.SimulateClick();
         Assert.False(server.requests.TryTake(out _, 200));
-        level.Show(false, true);
-        Assert.Equal(Color.white, level.icon.color);
-        level.button.SimulateClick();
+        levels[1].button.SimulateClick();
         A.el claim = Request();
         Assert.Equal(857, claim.type);
-        Assert.Equal(5, Body(claim).ReadInt32());
+        Assert.Equal(2, Body(claim).ReadInt32());
+        Send(857, 2);
+        Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
     }
 
     [Fact]

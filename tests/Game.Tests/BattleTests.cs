@@ -247,6 +247,23 @@ public class BattleTests : Online
     }
 
     [Fact]
+    public void TheTestMatchAndItsTurnsReachWarScreen()
+    {
+        Connect();
+        war = Match("TestDeck", new A.el(10002, Record(WarScreen.VSBOT)), new A.el(102, Scene.Card(7, 3, 5)));
+        Run(1);
+        Assert.Equal(WarScreen.TEST, war.type);
+        Assert.Equal(7, war.listCardOnHandPlayer.Single().card.dxm);
+        A.ae.packetListened(new A.el(104, Turn(1, null, new int[0], Hit(1, 0, 5, 2, -1, 7))));
+        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        A.ae.packetListened(new A.el(103, new[] { 4, 5 }));
+        Assert.Equal(7, GameController.battleTurn.listBattles.Single().value);
+        Assert.Equal(4, GameController.enemyDrawTurn.card.dxn);
+        Assert.Equal(new[] { 4, 5 }, GameController.castTurn.cardIndexs);
+        Scene.NoErrors();
+    }
+
+    [Fact]
     public void TheTrailerStopsAtTheFirstGodSkillAndShowsTheGodAfterItsDialog()
     {
         Data(1014, new List<God> { new God { id = 3, name = "Than", skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());

@@ -92,11 +92,15 @@ public class DeckTests : Online
         Assert.Equal(1, body.ReadInt32());
         Assert.Equal(new[] { 11, 12 }, A.eh.izf(body));
 
-        deck.SetResultUpdateCard(1);
-        EngineLoop.Step(0.02f);
+        Send(1007, 1);
         Assert.Equal(new[] { 11, 12 }, Game.listDecks[0].listCard.Select(c => c.id));
         Assert.True(deck.editDeckPart1.activeSelf);
         Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
+
+        A.k.abi = false;
+        Send(71, new A.dm { eoo = A.k.yv.eoo + 1 });
+        Assert.True(A.k.abi);
+        Assert.Contains(LanguageManager.GetText("EditDeckScreenLabel58") + ": 4", deck.infoLabel.text);
         Scene.NoErrors();
     }
 
@@ -120,8 +124,7 @@ public class DeckTests : Online
         var body = Body(save);
         Assert.Equal(1, body.ReadInt32());
         Assert.Equal(new[] { 6 }, A.eh.izf(body));
-        deck.SetResultUpdateGod(1);
-        EngineLoop.Step(0.02f);
+        Send(708, 1);
         Assert.Equal(new[] { 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
         Scene.NoErrors();
     }
@@ -131,9 +134,7 @@ public class DeckTests : Online
     {
         Open();
         var other = new DeckSever { id = 2, listCard = { Owned(13, 3), Owned(14, 1) } };
-        byte[] reply = A.eh.write(1, 8, 7, 2, 2, new List<DeckSever> { Game.listDecks[0], other }, 0, 35, 0, 0);
-        deck.CheckUnlockSlotCard(reply);
-        EngineLoop.Step(0.02f);
+        Send(1006, 1, 8, 7, 2, 2, new List<DeckSever> { Game.listDecks[0], other }, 0, 35, 0, 0);
         Assert.Equal(7, EditDeckScreen.deckLimit);
         Assert.Equal(new[] { 14, 13 }, Game.listDecks[1].listCard.Select(c => c.id));
         Assert.Equal((3, 5), (EditDeckScreen.raceAttAdd, EditDeckScreen.raceHpAdd));
@@ -150,8 +151,7 @@ public class DeckTests : Online
         A.el select = Request();
         Assert.Equal(1025, select.type);
         Assert.Equal(2, Body(select).ReadInt32());
-        deck.ResultSelectDeck();
-        EngineLoop.Step(0.02f);
+        Send(1025, 1);
         Assert.Equal(2, EditDeckScreen.deckId);
         Assert.True(deck.editDeckPart2.activeSelf);
         Scene.NoErrors();
@@ -165,16 +165,14 @@ public class DeckTests : Online
         for (int id = 1; id <= 2500; id++) deck.ChoiceCardOrGodToDestroy(id, true);
         deck.TeCardProcess();
         Assert.Equal(1000, A.eh.izd(Request().getBody()).Length);
-        deck.TeCardProcessContinues(1000);
-        EngineLoop.Step(0.02f);
+        Send(706, 1000);
         int[] second = A.eh.izd(Request().getBody());
         Assert.Equal((1000, 1001), (second.Length, second[0]));
         Assert.Equal("1000/2500", deck.processText.text);
-        deck.TeCardProcessContinues(1000);
-        EngineLoop.Step(0.02f);
+        Send(706, 1000);
         int[] third = A.eh.izd(Request().getBody());
         Assert.Equal((500, 2001), (third.Length, third[0]));
-        deck.TeCardProcessContinues(500);
+        Send(706, 500);
         Run(0.1f);
         Assert.Contains("2500", ThongBao.Instance.label.text);
         Assert.False(deck.processGroup.activeSelf);

@@ -36,10 +36,16 @@ public class DeckUpgradeTests : Online
         EngineLoop.FillFields(view, view.transform);
         Open(Owned(71, 7, 12), Owned(81, 8, 11), Owned(72, 7, 10));
         Tab(2);
+        Send(700, 3, 6);
+        Assert.Equal(("6", "38"), (up.nguyenLieuLabel[0].text, up.nguyenThachIcon.spriteName));
         Assert.Equal(new[] { "71", "81", "72" }, Listed());
         Tap(up.listCard1Transform.FindChild("71"));
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { "71", "72" }, Listed());
+        Assert.Equal(71, Next(710).ReadInt32());
+        Send(710, 5, 200);
+        Assert.Equal("6/5", up.dungHopKhoangLabel.text);
+        Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 200, up.costLabel.text);
         Tap(up.listCard1Transform.FindChild("72"));
         Assert.True(up.listBtCuongHoa[2].activeSelf);
         up.SendMessage("CreatCard");

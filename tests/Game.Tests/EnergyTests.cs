@@ -48,7 +48,8 @@ public class CountdownTests : Offline
         EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
         energy.setTimeBoss(3);
         energy.setTimeCD(2);
-        energy.setTimeMine(4, 1);
+        LockScene.currentScreen = "MainMenuScreen";
+        Send(2009, 4, 1);
         energy.setTimeLoria(200);
         Run(0.9f);
         Assert.Equal("0:00:02", demon.timeBossLabel.text);

@@ -29,6 +29,8 @@ public class LoginDataTests : Online
         deck.ChoiceCardOrGodToDestroy(6, true);
         deck.SendMessage("DesTroyCard");
         Assert.Equal(new[] { 6 }, A.eh.izf(Next(709)));
+        Send(709, 40);
+        Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel47") + 40 + LanguageManager.GetText("EditDeckScreenLabel44"), ThongBao.Instance.label.text);
 
         LockScene.currentScreen = "MainMenuScreen";
         GodGame icon = deck.listGodGameInCurrentDeckPart1[0];

@@ -5,8 +5,10 @@ using UnityEngine;
 using Xunit;
 using static BattleTests;
 
-public class MatchTests : Offline
+public class MatchTests : Online
 {
+    public MatchTests() { Connect(); }
+
     [Fact]
     public void TheBossMatchEndsWithTheRewardsItsPacketSent()
     {

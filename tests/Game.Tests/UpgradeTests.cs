@@ -71,8 +71,7 @@ public class UpgradeTests : Online
         Open();
         A.bo kind = A.k.imn(7);
         (kind.dwu, kind.dww) = (250, 8);
-        up.ShowNguyenThach(10);
-        EngineLoop.Step(0.02f);
+        Send(700, 2, 10);
         Tap(Listed<CardGame>("72"));
         EngineLoop.Step(0.02f);
         Assert.Equal("Bài quá giới hạn nâng cấp", ThongBao.Instance.label.text);
@@ -80,8 +79,7 @@ public class UpgradeTests : Online
         Tap(Listed<CardGame>("71"));
         A.el require = Request();
         Assert.Equal((705, 71), (require.type, Body(require).ReadInt32()));
-        up.ShowNguyenThachToUpgrade(4, 300);
-        EngineLoop.Step(0.02f);
+        Send(705, 4, 300);
         Assert.Equal("10/4", up.nguyenThachLabel.text);
         CardGame[] shown = up.GetComponentsInChildren<CardGame>().Where(c => c.name.StartsWith("71(")).ToArray();
         Assert.Equal("HP 282", shown[1].hpLabel.text);
@@ -89,7 +87,7 @@ public class UpgradeTests : Online
         up.SendMessage("UpgradeCard");
         A.el upgrade = Request();
         Assert.Equal((702, 71), (upgrade.type, Body(upgrade).ReadInt32()));
-        up.UpgradeCardSuccess(1);
+        Send(702, 1);
         Run(1);
         Scene.NoErrors();
         Assert.Equal(4, DataDeck.instance.cards[0].level);
@@ -111,7 +109,7 @@ public class UpgradeTests : Online
         up.SendMessage("CreatCard");
         var body = Body(Request());
         Assert.Equal(new[] { 5, 6, 8 }, new[] { body.ReadInt32(), body.ReadInt32(), body.ReadInt32() });
-        up.UpgradeGodSuccess(1);
+        Send(707, 1);
         Run(1.5f);
         Scene.NoErrors();
         Assert.Equal(2, up.listGod.Single().level);
@@ -123,24 +121,19 @@ public class UpgradeTests : Online
     {
         Open();
         Tab(0);
-        var item = new A.cu { inventoryId = 30, main_material_item_id = 40, level = 5 };
-        up.ShowListAllItem(new List<A.cu> { item }, new Dictionary<int, int> { { 0, 9 }, { 1, 9 }, { 2, 1 } }, 2);
-        EngineLoop.Step(0.02f);
+        Send(700, 1, new[] { new A.cu { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
         Assert.Equal("2/4", up.missLabel.text);
         Tap(up.listItem1Transform.GetChild(0).GetComponent<ItemUpgrade>());
         A.el price = Request();
         Assert.Equal((711, 30), (price.type, Body(price).ReadInt32()));
-        up.ShowPriceUpdateItem(2, 3, 1, 500);
-        EngineLoop.Step(0.02f);
+        Send(711, 3, 2, 1, 500);
         Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 500, up.costLabel.text);
 
         up.SendMessage("UpgradeItem");
         var body = Body(Request());
         Assert.Equal(new[] { 30, 0 }, new[] { body.ReadInt32(), body.ReadInt32() });
-        up.UpgradeItemSuccess(-1);
-        EngineLoop.Step(0.02f);
-        Assert.Equal(4, item.level);
+        Send(701, -1);
         Assert.Equal("3/4", up.missLabel.text);
         Assert.Equal(-1, Object.FindObjectOfType<StatusUpgrade>().status);
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
@@ -154,6 +147,17 @@ public class UpgradeTests : Online
         Send(712, 1);
         Assert.Equal("3", up.nguyenLieuLabel[2].text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
+
+        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2 };
+        PopupInfoItemHeroScript popup = up.popupInfoItemHeroScript;
+        EngineLoop.FillFields(popup, popup.transform);
+        EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+        popup.gameObject.SetActive(false);
+        up.ShowItem(new A.cu { inventoryId = 30, heroTypeId = 2, level = 6 });
+        Assert.Equal(30, Next(610).ReadInt32());
+        Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40 });
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(40, popup.heroEquipmentItemInfo.hp);
         Scene.NoErrors();
     }
 }

@@ -12,15 +12,6 @@ public class WiringTests : Frame
         EngineLoop.Spawn("LockScene", typeof(LockScene));
     }
 
-    /// <summary>The component on a new object, its fields filled, inactive as a template or hidden tab is.</summary>
-    static T Part<T>(GameObject parent) where T : MonoBehaviour
-    {
-        T c = Child<T>(parent, typeof(T).Name);
-        c.gameObject.SetActive(false);
-        EngineLoop.FillFields(c, c.transform);
-        return c;
-    }
-
     /// <summary>The main menu with its event window closed, the lucky box on the window's lucky tab.</summary>
     static MainMenuScreen Menu()
     {
@@ -66,22 +57,6 @@ public class WiringTests : Frame
         Assert.Equal(-1, shop.index);
         Assert.Equal("90", packs[1].costLabel.text);
         Assert.Equal((12, 2), (menu.shopType, menu.boughtItems.Length));
-    }
-
-    [Fact]
-    public void TowerLevelsAreClaimedUpToThePassAndClaimableUpToTheLevel()
-    {
-        AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
-        {
-            ItemAssassinGame level = Part<ItemAssassinGame>(screen.gameObject);
-            level.level = i;
-            return level;
-        }).ToArray();
-        screen.showPass(1, 2);
-        Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
-        Assert.Equal(new[] { true, true, false }, levels.Select(l => l._isReceiveAvaiable));
-        Assert.Equal(Color.gray, levels[2].icon.color);
     }
 
     [Fact]
