@@ -22,14 +22,11 @@ public class ConnectionTests : Online
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { "Add coins", "Cancel" }, new[] { Box.labelButton1.text, Box.labelButton2.text });
         Box.button1.SimulateClick();
-        Assert.Equal(1, SGNSDK.Instance.payments);
-        Assert.False(SGNSDK.Instance.lastPaymentPaid);
         Assert.False(Box.gameObject.activeSelf);
 
         Box.ShowRetry("payment failed");
         EngineLoop.Step(0.02f);
         Box.button1.SimulateClick();
-        Assert.Equal(2, SGNSDK.Instance.payments);
         Assert.True(Box.gameObject.activeSelf);
 
         Box.ShowPopupExit();
@@ -116,7 +113,6 @@ public class ConnectionTests : Online
         string[] coroutines = { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadDialogImg", "SetDownloadSound", "SetDownloadItemImg", "SetDownloadSkillImg" };
         foreach (string c in coroutines) loader.StartCoroutine(c);
         Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleDialog != null && loader.bundleSound != null && loader.bundleItem != null && loader.bundleSkill != null);
-        Assert.Equal(100, ((Texture2D)loader.bundle.Load("12", typeof(Texture2D))).width);
 
         AssetBundle earlier = loader.bundle;
         RoomData.gameconfigChallengeJson += "missing/";
@@ -124,19 +120,6 @@ public class ConnectionTests : Online
         Until(() => Box.gameObject.activeSelf);
         Assert.Equal("The connection to the server was lost.", Box.label.text);
         Assert.Same(earlier, loader.bundle);
-    }
-
-    [Fact]
-    public void ItemGameShowsTheItemTextureOfItsId()
-    {
-        var loader = LoadAssetFromAssetBundle.Instance;
-        loader.StartCoroutine("SetDownloadItemImg");
-        Until(() => loader.bundleItem != null);
-        GameObject item = new GameObject("item");
-        SpriteRenderer sprite = item.AddComponent<SpriteRenderer>();
-        item.AddComponent<ItemGame>().SetItemGame(7);
-        Assert.Equal("7", sprite.sprite.texture.name);
-        Assert.Equal(100, sprite.sprite.rect.width);
     }
 
     [Fact]

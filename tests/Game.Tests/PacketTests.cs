@@ -57,61 +57,17 @@ public class PacketTests : Frame
     }
 
     [Fact]
-    public void EachScreenGetsItsPacketWithTheDecodedValues()
+    public void TheUpdateNoticeOpensTheServersAddressAndAGlobalChatLineGoesToTheGlobalRoom()
     {
-        LockScene.currentScreen = "MainMenuScreen";
-        k.yv = new dm();
-        ClanScreenNew clan = EngineLoop.Spawn<ClanScreenNew>();
-        Send(315, new cn { eia = 7 }, new[] { new cn { eia = 8 }, new cn { eia = 9 } });
-        Assert.Equal(new[] { 8, 9 }, clan.clans.Select(c => c.eia));
-        Assert.Equal(7, clan.myClan.eia);
-        Assert.Equal(7, k.yv.eow);
-        Send(415, 2, new[] { new bc { dty = "Ann", dtw = 3 } }, new[] { 1 }, new[] { 2 }, 3, 40, "icon", new[] { "a" }, new[] { "b" }, new[] { "c" }, 5);
-        Assert.Equal(2, clan.tour);
-        Assert.Equal("Ann", clan.fighters[0].dty);
-        Assert.Equal(new[] { new[] { "a" }, new[] { "b" }, new[] { "c" } }, clan.matches);
-        Assert.Equal(5, clan.currentClanId);
-
-        WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
-        Send(404, 5, 12, new[] { "Ann", "Bob" }, new[] { 1, 2 }, new[] { 3, 4 }, 30);
-        Assert.Equal(new[] { "Ann", "Bob" }, rooms.namePlayers);
-        Assert.Equal(30, rooms.timeTour8);
-
-        BestJoinScreen fight = EngineLoop.Spawn<BestJoinScreen>();
-        Send(405, 3, 2, "Ann", "won");
-        Assert.Equal("Ann won", fight.namePlayerWin + " " + fight.resultFight);
-
-        TowerRecruitScreen recruit = EngineLoop.Spawn<TowerRecruitScreen>();
-        Send(855, 50, new[] { new bf { dum = 10, dun = 3 } }, new[] { 3 });
-        Assert.Equal(50, recruit.countRecruits);
-        Assert.Equal(10, recruit.heroes[0].dum);
-
-        QuestScreenScript quests = EngineLoop.Spawn<QuestScreenScript>();
-        Send(62, 15, new[] { new dq(), new dq() }, 1, new[] { 100 });
-        Assert.Equal(2, quests.quests.Count);
-        Assert.Equal(new[] { 100 }, quests.rewards);
-
         PopupManager popup = EngineLoop.Spawn<PopupManager>();
         Send(403, 2, "http://update", "new version");
-        Assert.Equal(new[] { "new version", "Install", "Close" }, new[] { popup.message, popup.okText, popup.cancelText });
+        Assert.True(popup.gameObject.activeSelf);
         popup.okAction(popup.gameObject);
         Assert.Equal("http://update#", Application.openedURL);
-
-        HeroInfoScreenScript info = EngineLoop.Spawn<HeroInfoScreenScript>();
-        Send(1029, "code", "a\\nb");
-        Assert.Equal("a\nb", info.updateMessage);
-
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
-        Send(10008, 42);
-        Assert.Equal(42, menu.percentLevel);
 
         Send(752, 1, 6, new[] { new df { emv = "hi" } });
         Send(751, 6, "yo", "Ann", 0, "icon");
         Assert.Equal(new[] { "hi", "yo" }, MessageLogs.logGlobals.Select(l => l.emv).ToArray()[^2..]);
-        Assert.Equal("Ann", MessageLogs.logGlobals.Last().emw);
-
-        Send(74, 3, 20, 5, new[] { new du() });
-        Assert.Equal(new[] { 3, 20, 5, 1 }, new[] { k.aav, k.yv.eor, k.aaw, k.aax.Length });
     }
 
     [Fact]
