@@ -82,7 +82,9 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         TempData.listThongBao.Clear();
-        TempData.listThongBao.Add("Double gold this weekend");
+        LockScene.currentScreen = "MainMenuScreen";
+        EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        Send(4001, "Double gold this weekend");
         EventGroup g = Events();
         Assert.Equal(5, g.currentTab);
         Assert.True(g.tabs[4].selectIcon.activeSelf);
@@ -153,6 +155,7 @@ public class B2Tests : Online, IDisposable
         Send(256, 3, 50);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
+        Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
@@ -163,6 +166,7 @@ public class B2Tests : Online, IDisposable
         box.SendMessage("Buy");
         Assert.Equal(259, Request().type);
         Send(259, 9);
+        Assert.Equal("9", box.keyLabel.text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Send(258, (object)new[] { "Ann", "Bo" });
         Assert.Equal("Ann\nBo", box.rankLabel.text);
@@ -196,24 +200,29 @@ public class B2Tests : Online, IDisposable
     public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
     {
         Connect();
-        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s =>
+        LockScene.currentScreen = "MainMenuScreen";
+        GroupCreatorShop shop = EngineLoop.Spawn<MainMenuScreen>(m =>
         {
+            m.eventGroup.gameObject.SetActive(false);
+            GroupCreatorShop s = m.creatorShop;
+            EngineLoop.FillFields(s, s.transform);
             ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
             Button(item.buttonBuy, item, "Buy");
             Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
             Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
             foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
-        });
+        }).creatorShop;
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
             new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
         };
-        MessageData.VipPackage[] packs = Enumerable.Range(1, 3).Select(i => new MessageData.VipPackage { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
-        shop.setVipPack(packs, "20");
-        shop.setVipPack(packs, "");
+        A.ed[] packs = Enumerable.Range(1, 3).Select(i => new A.ed { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        Send(205, 12, "20", packs);
+        Send(205, 12, "", packs);
         ItemCreatorShop[] items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.Equal(new[] { "P1", "P2", "P3" }, items.Select(i => i.nameLabel.text));
+        Assert.Equal("300", items[2].costLabel.text);
         Assert.Equal(new[] { true, false, true }, items.Select(i => i.canBuy));
         Assert.True(items[1].bought.activeSelf);
 
@@ -221,7 +230,10 @@ public class B2Tests : Online, IDisposable
         A.el buy = Request();
         Assert.Equal(205, buy.type);
         Assert.Equal(30, Body(buy).ReadInt32());
-        shop.buyCreatorSuccess();
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.True(items[2].bought.activeSelf);
         Assert.Equal(-1, shop.index);
 

@@ -21,8 +21,9 @@ public class SocialTests : Online
         });
         Run(0.04f);
         Next(780);
-        Send(780, 0, new[] { new dv { title = "Hi", content = "one", senderAvatar = -1 }, new dv { title = "Yo", content = "two", senderAvatar = -1 } });
+        Send(780, 0, new[] { new dv { title = "Hi", content = "one", senderAvatar = -1 }, new dv { title = "Yo", content = "two", senderAvatar = -1, state = 1 } });
         MailItemScripts[] rows = screen.mailList.GetComponentsInChildren<MailItemScripts>();
+        Assert.Equal(new[] { true, false }, rows.Select(r => r.newMail.activeSelf));
 
         screen.deleteMail();
         screen.deleteMail();
@@ -43,6 +44,8 @@ public class SocialTests : Online
         Send(781, 3, "Bob");
         Assert.Equal("Bob", screen.friendName);
         Next(780);
+        Send(780, 0, new[] { new dv { title = "Ok", content = "three", senderAvatar = -1 } });
+        Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
         Assert.Empty(EngineLoop.Errors);
     }
 
