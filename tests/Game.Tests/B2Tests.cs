@@ -251,23 +251,6 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void ClanSlotsShowFourMembersColouredByPostAndHideTheRest()
-    {
-        GroupThanhVien group = EngineLoop.Spawn<GroupThanhVien>(g => g.listThanhVien = Enumerable.Range(0, 4).Select(i =>
-        {
-            ThanhVienGame slot = Child<ThanhVienGame>(g.gameObject, "slot" + i);
-            EngineLoop.FillFields(slot, slot.transform);
-            return slot;
-        }).ToArray());
-        group.SetListThanhVien(new[] { new ClanMember { name = "Lead", post = 1 }, new ClanMember { name = "Vice", post = 2 }, new ClanMember { name = "Elder", post = 3 }, new ClanMember { name = "Man", post = 0 }, new ClanMember { name = "Fifth" } });
-        Assert.Equal(new[] { "Lead", "Vice", "Elder", "Man" }, group.listThanhVien.Select(s => s.nameLabel.text));
-        Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, group.listThanhVien.Select(s => s.nameLabel.color));
-        group.SetListThanhVien(new[] { new ClanApplicant { name = "New" } });
-        Assert.Equal("New", group.listThanhVien[0].nameLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, group.listThanhVien.Select(s => s.gameObject.activeSelf));
-    }
-
-    [Fact]
     public void DragsTurnClanPagesMapsAndCampaignPagesPastTheirBoundsAndTapsOpenTheMap()
     {
         Connect();

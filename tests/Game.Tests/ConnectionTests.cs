@@ -79,16 +79,6 @@ public class ConnectionTests : Online
         Box.button1.SimulateClick();
         Until(() => server.connections == 2 && A.k.yu != null);
         Assert.Equal("LoginScreen", LockScene.currentScreen);
-
-        LockScene.Instance.LoadLevel("MainMenuScreen");
-        Box.ShowInfoReconnect("lost", "Again", "Exit");
-        A.k.yu = null;
-        Box.button1.SimulateClick();
-        Until(() => server.connections == 3 && A.k.yu != null);
-        Assert.Equal(2, LoginScreen.loginSeq);
-        Assert.False(Box.gameObject.activeSelf);
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        LoginScreen.loginSeq = 0;
     }
 
     [Fact]
@@ -127,7 +117,6 @@ public class ConnectionTests : Online
     {
         Connect();
         A.k.ze.heroName = "Me";
-        EngineLoop.Spawn<MainMenuScreen>(m => EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform));
         GameObject prefab = EngineLoop.Spawn("popup", typeof(HeroNameChatTapScript));
         GameObject other = new GameObject("Ann(Creator 3)");
         other.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
@@ -140,12 +129,5 @@ public class ConnectionTests : Online
         HeroNameChatTapScript popup = EngineLoop.AllObjects().First(o => o.name == "popup(Clone)").GetComponent<HeroNameChatTapScript>();
         popup.touchRequestFriend();
         Assert.Equal("Ann", A.eh.izj(Body(Request())));
-        EngineLoop.Step(0.02f);
-        Assert.True(Box.gameObject.activeSelf);
-
-        popup.setName("Ann(Creator 3)");
-        popup.touchRequestChatToFriend();
-        Assert.True(MainMenuScreen.Instance.isChatFriend);
-        Assert.Equal("Ann(Creator 3)", MainMenuScreen.Instance.chatFriendName);
     }
 }

@@ -35,9 +35,10 @@ public class LoginDataTests : Online
         LockScene.currentScreen = "MainMenuScreen";
         GodGame icon = deck.listGodGameInCurrentDeckPart1[0];
         icon.godViewPrefab = Resources.Load<GodView>("GodView");
-        icon.godViewPrefab.stars = new[] { new GameObject("s1"), new GameObject("s2") };
+        icon.godViewPrefab.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
         Scene.Tap(icon);
-        Assert.Equal(new[] { "Than Lua", "all enemies" }, new[] { GodView.Instance.nameLabel.text, GodView.Instance.infoLabel.text });
+        Assert.Equal(new[] { "Than Lua", "1", "all enemies" }, new[] { GodView.Instance.nameLabel.text, GodView.Instance.levelLabel.text, GodView.Instance.infoLabel.text });
+        Assert.Equal(new[] { true, true, false }, GodView.Instance.stars.Select(s => s.activeSelf));
 
         GameObject item = new GameObject("item");
         item.AddComponent<SpriteRenderer>();

@@ -43,6 +43,8 @@ public class LoginTests : Online
         Assert.Equal((51, k.yv.eoj), (choose.type, Body(choose).ReadInt32()));
         Assert.Equal(52, Waited().type);
         Until(() => k.yv.eom == "Ann" && LoginScreen.loginSeq == 2);
+        Assert.False(ThongBao.Instance.gameObject.activeSelf);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
         LoginScreen.loginSeq = 0;
     }
 }

@@ -66,13 +66,13 @@ public class SocialTests : Online
         ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
         Run(0.04f);
         Assert.Equal(new[] { 315, 317, 318, 329 }, new[] { Request().type, Request().type, Request().type, Request().type });
-        Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 4 } });
+        Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
         ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
-        Assert.Equal(new[] { "Ann", "Bob" }, slots.Take(2).Select(s => s.nameLabel.text));
-        Assert.Equal(Color.red, slots[0].nameLabel.color);
-        Assert.Equal(new[] { true, true, false, false }, slots.Select(s => s.gameObject.activeSelf));
+        Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
+        Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, slots.Select(s => s.nameLabel.color));
         Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
         Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
+        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Select(s => s.gameObject.activeSelf));
         Send(326, 1);
         Next(317);
         Assert.Empty(EngineLoop.Errors);
@@ -247,6 +247,7 @@ public class SocialTests : Online
         InfoCardScript info = campaign.infoCard.GetComponent<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);
+        Assert.True(info.hstar.gameObject.activeSelf);
         Run(5f);
         Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
         Run(15f);

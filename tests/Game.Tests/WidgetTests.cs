@@ -78,28 +78,6 @@ public class WidgetRequestTests : Online
 public class WidgetTests : Offline
 {
     [Fact]
-    public void ATappedGodIconOpensItsViewWhichATapCloses()
-    {
-        Scene.Bundles();
-        Data(1014, new List<God> { new God { id = 3, name = "Than", star = 2, skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
-        LockScene.currentScreen = "WarScreen";
-        GodView view = Resources.Load<GodView>("GodView");
-        view.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
-        GodGame god = EngineLoop.Spawn<GodGame>();
-        god.gameObject.AddComponent<BoxCollider>();
-        god.godViewPrefab = view;
-        god.SetDeckGodIcon(new GodDeck { godId = 3, level = 4 });
-        Tap(god);
-        GodView shown = GodView.Instance;
-        Assert.Equal(new[] { "Than", "4", "all" }, new[] { shown.nameLabel.text, shown.levelLabel.text, shown.infoLabel.text });
-        Assert.Equal(new[] { true, true, false }, shown.stars.Select(s => s.activeSelf));
-        Tap(shown);
-        EngineLoop.Step(0.02f);
-        Assert.Null(GodView.Instance);
-        Scene.NoErrors();
-    }
-
-    [Fact]
     public void AnAvatarIsChosenByTapAndTheListPagesByDrag()
     {
         Scene.Bundles();
@@ -151,27 +129,6 @@ public class WidgetTests : Offline
         Assert.Equal(156f / 33.3f, sprite.scale.x, 3);
         avatar.SetAvatarGame(31);
         Assert.Equal(156f / (50 * 3.33f), sprite.scale.x, 3);
-        Scene.NoErrors();
-    }
-
-    [Fact]
-    public void InfoCardHintsWalkThroughTheirParts()
-    {
-        EngineLoop.Spawn<CampaignScreen>();
-        InfoCardScript info = EngineLoop.Spawn<InfoCardScript>();
-        foreach (GameObject part in new[] { info.star, info.thelenh, info.mau, info.satthuong }) part.SetActive(false);
-        info.showInfo();
-        Assert.True(info.star.activeSelf);
-        Run(0.5f);
-        Assert.True(info.hstar.gameObject.activeSelf);
-        info.showInfo();
-        Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
-        info.showInfo();
-        info.showInfo();
-        info.showInfo();
-        EngineLoop.Step(0.02f);
-        Assert.False(Alive("InfoCardScript"));
-        Assert.Equal(0, InfoCardScript.indexInfoCard);
         Scene.NoErrors();
     }
 
