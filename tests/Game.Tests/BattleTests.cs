@@ -181,15 +181,15 @@ public class BattleTests : Online
         Assert.Equal(new[] { 0 }, A.eh.izd(attack.getBody()));
         Assert.Empty(war.listCardOnHandPlayer);
 
-        war.Battle(Turn(1, null, null));
+        A.ae.packetListened(new A.el(104, Turn(1, null, null)));
         Assert.Equal(1, GameController.turnCount);
-        war.DrawCard(Scene.Card(8, 4, 6));
-        war.Cast(new[] { 0 });
-        war.Battle(Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4)));
+        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        A.ae.packetListened(new A.el(103, new[] { 0 }));
+        A.ae.packetListened(new A.el(104, Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4))));
         Run(1);
         Assert.Single(war.listCardOnHandEnemy);
         Assert.Empty(war.listCardOnTableEnemy);
-        war.DrawCard(Scene.Card(7, 3, 5));
+        A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
         Run(5);
         Scene.NoErrors();
         Assert.Equal(8, war.listCardOnTableEnemy.Single().card.dxm);
@@ -247,19 +247,13 @@ public class BattleTests : Online
     }
 
     [Fact]
-    public void TheTestMatchAndItsTurnsReachWarScreen()
+    public void TheTestMatchPacketOpensWarScreenAsATestMatchWithTheFirstCardInHand()
     {
         Connect();
         war = Match("TestDeck", new A.el(10002, Record(WarScreen.VSBOT)), new A.el(102, Scene.Card(7, 3, 5)));
         Run(1);
         Assert.Equal(WarScreen.TEST, war.type);
         Assert.Equal(7, war.listCardOnHandPlayer.Single().card.dxm);
-        A.ae.packetListened(new A.el(104, Turn(1, null, new int[0], Hit(1, 0, 5, 2, -1, 7))));
-        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
-        A.ae.packetListened(new A.el(103, new[] { 4, 5 }));
-        Assert.Equal(7, GameController.battleTurn.listBattles.Single().value);
-        Assert.Equal(4, GameController.enemyDrawTurn.card.dxn);
-        Assert.Equal(new[] { 4, 5 }, GameController.castTurn.cardIndexs);
         Scene.NoErrors();
     }
 
