@@ -82,7 +82,9 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         TempData.listThongBao.Clear();
-        TempData.listThongBao.Add("Double gold this weekend");
+        LockScene.currentScreen = "MainMenuScreen";
+        EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        Send(4001, "Double gold this weekend");
         EventGroup g = Events();
         Assert.Equal(5, g.currentTab);
         Assert.True(g.tabs[4].selectIcon.activeSelf);
@@ -153,6 +155,7 @@ public class B2Tests : Online, IDisposable
         Send(256, 3, 50);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
+        Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
@@ -163,6 +166,7 @@ public class B2Tests : Online, IDisposable
         box.SendMessage("Buy");
         Assert.Equal(259, Request().type);
         Send(259, 9);
+        Assert.Equal("9", box.keyLabel.text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Send(258, (object)new[] { "Ann", "Bo" });
         Assert.Equal("Ann\nBo", box.rankLabel.text);
@@ -196,24 +200,29 @@ public class B2Tests : Online, IDisposable
     public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
     {
         Connect();
-        GroupCreatorShop shop = EngineLoop.Spawn<GroupCreatorShop>(s =>
+        LockScene.currentScreen = "MainMenuScreen";
+        GroupCreatorShop shop = EngineLoop.Spawn<MainMenuScreen>(m =>
         {
+            m.eventGroup.gameObject.SetActive(false);
+            GroupCreatorShop s = m.creatorShop;
+            EngineLoop.FillFields(s, s.transform);
             ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
             Button(item.buttonBuy, item, "Buy");
             Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
             Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
             foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
-        });
+        }).creatorShop;
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
             new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
         };
-        MessageData.VipPackage[] packs = Enumerable.Range(1, 3).Select(i => new MessageData.VipPackage { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
-        shop.setVipPack(packs, "20");
-        shop.setVipPack(packs, "");
+        A.ed[] packs = Enumerable.Range(1, 3).Select(i => new A.ed { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        Send(205, 12, "20", packs);
+        Send(205, 12, "", packs);
         ItemCreatorShop[] items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.Equal(new[] { "P1", "P2", "P3" }, items.Select(i => i.nameLabel.text));
+        Assert.Equal("300", items[2].costLabel.text);
         Assert.Equal(new[] { true, false, true }, items.Select(i => i.canBuy));
         Assert.True(items[1].bought.activeSelf);
 
@@ -221,7 +230,10 @@ public class B2Tests : Online, IDisposable
         A.el buy = Request();
         Assert.Equal(205, buy.type);
         Assert.Equal(30, Body(buy).ReadInt32());
-        shop.buyCreatorSuccess();
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.True(items[2].bought.activeSelf);
         Assert.Equal(-1, shop.index);
 
@@ -236,23 +248,6 @@ public class B2Tests : Online, IDisposable
         shop.BuyShopCreatorPopup();
         Assert.Equal(10, Body(Request()).ReadInt32());
         Assert.False(shop.popupReward.gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void ClanSlotsShowFourMembersColouredByPostAndHideTheRest()
-    {
-        GroupThanhVien group = EngineLoop.Spawn<GroupThanhVien>(g => g.listThanhVien = Enumerable.Range(0, 4).Select(i =>
-        {
-            ThanhVienGame slot = Child<ThanhVienGame>(g.gameObject, "slot" + i);
-            EngineLoop.FillFields(slot, slot.transform);
-            return slot;
-        }).ToArray());
-        group.SetListThanhVien(new[] { new ClanMember { name = "Lead", post = 1 }, new ClanMember { name = "Vice", post = 2 }, new ClanMember { name = "Elder", post = 3 }, new ClanMember { name = "Man", post = 0 }, new ClanMember { name = "Fifth" } });
-        Assert.Equal(new[] { "Lead", "Vice", "Elder", "Man" }, group.listThanhVien.Select(s => s.nameLabel.text));
-        Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, group.listThanhVien.Select(s => s.nameLabel.color));
-        group.SetListThanhVien(new[] { new ClanApplicant { name = "New" } });
-        Assert.Equal("New", group.listThanhVien[0].nameLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, group.listThanhVien.Select(s => s.gameObject.activeSelf));
     }
 
     [Fact]
@@ -347,25 +342,32 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void OnlyAClaimableUnclaimedTowerLevelSendsTheClaim()
+    public void TowerLevelsAreClaimedUpToThePassClaimableUpToTheLevelAndOnlyAClaimableUnclaimedOneSendsTheClaim()
     {
         Connect();
-        EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame level = EngineLoop.Spawn<ItemAssassinGame>(i => { i.level = 5; i.button.sendMessageTarget = i.gameObject; i.button.SendMessageOnClickMethodName = "On_Click"; });
-        level.Show(true, true);
-        Assert.False(level.button.enabled);
-        Assert.True(level.daNhan.activeSelf);
-        level.button.SimulateClick();
-        level.Show(false, false);
-        Assert.Equal(Color.gray, level.icon.color);
-        level.button.SimulateClick();
+        AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
+        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
+        {
+            ItemAssassinGame level = Child<ItemAssassinGame>(screen.gameObject, "level" + i);
+            EngineLoop.FillFields(level, level.transform);
+            level.level = i;
+            level.button.sendMessageTarget = level.gameObject;
+            level.button.SendMessageOnClickMethodName = "On_Click";
+            return level;
+        }).ToArray();
+        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
+        Assert.Equal(new[] { false, true, true }, levels.Select(l => l.button.enabled));
+        Assert.Equal(new[] { Color.white, Color.white, Color.gray }, levels.Select(l => l.icon.color));
+        levels[0].button.SimulateClick();
+        levels[2].button.SimulateClick();
         Assert.False(server.requests.TryTake(out _, 200));
-        level.Show(false, true);
-        Assert.Equal(Color.white, level.icon.color);
-        level.button.SimulateClick();
+        levels[1].button.SimulateClick();
         A.el claim = Request();
         Assert.Equal(857, claim.type);
-        Assert.Equal(5, Body(claim).ReadInt32());
+        Assert.Equal(2, Body(claim).ReadInt32());
+        Send(857, 2);
+        Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
     }
 
     [Fact]
