@@ -1,10 +1,7 @@
-using System.Collections.Generic;
-
-/// <summary>The base cards the game knows, looked up by id.</summary>
+/// <summary>The base cards the game knows (packet 1002, A.k.cardBases), looked up by id as cards: name, stars and the crop of their art.</summary>
 public class GameStore {
-	public List<Card> listCard = new List<Card>();
-
 	public Card isCardById(int id){
-		return listCard.Find(c => c.id == id);
+		A.bo b = A.k.imn(id);
+		return b == null ? null : new Card { id = id, dxl = id, name = b.dwo, card_star = b.dwn, x0 = b.rectX, y0 = b.rectY, width = b.rectWidth, height = b.rectHeight };
 	}
 }

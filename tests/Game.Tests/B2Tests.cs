@@ -307,7 +307,7 @@ public class B2Tests : Online, IDisposable
         AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
         tower.countRecruits = 50;
         LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
-        KingdomScreen.gstore.listCard.Add(new A.bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
+        Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
         HonGame tile = EngineLoop.Spawn<HonGame>(h => h.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(h.gameObject, "star" + i)).ToList());
         foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
         Listener listener = new Listener();

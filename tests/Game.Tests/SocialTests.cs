@@ -82,7 +82,7 @@ public class SocialTests : Online
     public void TheTowerShowsItsRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
     {
         Scene.Bundles();
-        KingdomScreen.gstore.listCard.Add(new bq { id = 901, name = "Tiger", card_star = 3, width = 30, height = 20 });
+        Data(1002, (object)new[] { new bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
         AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>(t =>
         {
             t.honPrefab.gameObject.SetActive(false);
@@ -152,7 +152,7 @@ public class SocialTests : Online
     {
         Scene.Bundles();
         FbShareCard.lshareCards.Clear();
-        Send(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4, rectWidth = 50, rectHeight = 50 }, new bo { dwi = 8, dwn = 2 } });
+        Data(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4, rectWidth = 50, rectHeight = 50 }, new bo { dwi = 8, dwn = 2 } });
         FbShareCard panel = Resources.Load<FbShareCard>("FbShareCard");
         panel.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(panel.gameObject, "star" + i)).ToArray();
         LockScene.currentScreen = "InventorScreen";
