@@ -37,29 +37,22 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	public void TowerBuyTicket(byte[] body){
 	}
 
-	/// <summary>The tower: its levels, the daily reward, tickets and the sort of gods and spells.</summary>
-	public int currentLevel;
-
 	public void ShowTower(int currentLevel, int maxLevel, int dailyReward, int rewardIndex, int[] imageW1, int[] imageW2, int ticketCurrent, int lastTimePass){
-		this.currentLevel = currentLevel;
 	}
 
 	public void ShowTowerCurrentLevel(int currentLevel){
-		this.currentLevel = currentLevel;
 	}
 
 	public void TowerSort(string sortGod, string sortSpell){
 	}
 
-	/// <summary>The recruits, the tiles that show them (one a level, in honList) and the levels whose souls are received.</summary>
-	public bf[] heroes = new bf[0];
+	/// <summary>The tiles that show the recruits (one a level, in honList).</summary>
 	public HonGame honPrefab;
 	public Transform honList;
 	public int selectedHon = -1;
 	float listStart;
 
 	public void ShowHero(bf[] heroes, int soulCount, int[] received){
-		this.heroes = heroes;
 		countRecruits = soulCount;
 		HonGame[] tiles = honList.GetComponentsInChildren<HonGame>();
 		if(tiles.Length == 0){

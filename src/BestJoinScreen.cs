@@ -9,8 +9,6 @@ public class BestJoinScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public string namePlayerWin = string.Empty, resultFight = string.Empty;
-
 	public void ShowHP(int huyTong1, int huyTong2){
 	}
 
@@ -21,8 +19,6 @@ public class BestJoinScreen : MonoBehaviour {
 	}
 
 	public void ShowResultFight(int winPoint, string namePlayerWin, string resultFight){
-		this.namePlayerWin = namePlayerWin;
-		this.resultFight = resultFight;
 	}
 
 	/// <summary>Leaves the fight for the screen before it.</summary>

@@ -18,26 +18,23 @@ public class CampaignScreen : MonoBehaviour {
 	public static int unlockMap;
 	public static int dungeonUnlock;
 	public tk2dTextMesh energyLabel;
-	public GameObject infoCard;
 
 	public void setEN(int energy){
 		energyLabel.text = energy + "";
 	}
 
-	/// <summary>In the tutorial the screen opens with the card info hints (InfoCardScript), kept in infoCard until they end.</summary>
+	/// <summary>In the tutorial the screen opens with the card info hints (InfoCardScript).</summary>
 	public InfoCardScript infoCardPrefab;
 
 	void Start(){
 		if(GameLogic.GameController.isTutorial){
 			InfoCardScript info = (InfoCardScript)Instantiate(infoCardPrefab);
-			infoCard = info.gameObject;
 			info.gameObject.SetActive(true);
 			info.setInfoCard_1();
 		}
 	}
 
 	public void setCloseInfoCard(){
-		infoCard = null;
 	}
 
 	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The clan war's rooms: the seats taken, the seat chosen (1 Giao, 2 Chinh, 3 Trach) and the fighters offered.</summary>
+/// <summary>The clan war's rooms.</summary>
 public class ChooseClanWarScreen : MonoBehaviour {
 	static ChooseClanWarScreen instance;
 	public static ChooseClanWarScreen Instance { get { return instance; } }
@@ -9,31 +9,19 @@ public class ChooseClanWarScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public int[] positionRoom2 = new int[0];
-	public int position;
-	public int roomId, typePlayerRoom;
-	public int[] raceIds = new int[0];
-
 	public void UpdatePositionRoom(int[] room1, int[] room2, int[] room3){
-		positionRoom2 = room2;
 	}
 
 	public void initGiao(){
-		position = 1;
 	}
 
 	public void initChinh(){
-		position = 2;
 	}
 
 	public void initTrach(){
-		position = 3;
 	}
 
 	public void ShowChoice(int roomId, int typePlayerRoom, string[] listName, int[] listRaceId){
-		this.roomId = roomId;
-		this.typePlayerRoom = typePlayerRoom;
-		raceIds = listRaceId;
 	}
 
 	public void Oke_Dau(string[] messages, int raceId){

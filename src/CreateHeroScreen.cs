@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The screen that creates the hero: it keeps the decks the server sends.</summary>
+/// <summary>The screen that creates the hero.</summary>
 public class CreateHeroScreen : MonoBehaviour {
 	static CreateHeroScreen instance;
 	public static CreateHeroScreen Instance { get { return instance; } }
@@ -9,9 +9,6 @@ public class CreateHeroScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public byte[] deckData = new byte[0];
-
 	public void SaveDataDeck(byte[] body){
-		deckData = body;
 	}
 }

@@ -3,11 +3,9 @@ using UnityEngine;
 /// <summary>A dialog of the tutorial; the listener is told when it is closed.</summary>
 public class DialogController : MonoBehaviour {
 	public tk2dTextMesh textLabel;
-	public string key = string.Empty;
 	HoiThoaiInterface listener;
 
 	public void Hoithoai(string _key){
-		key = _key;
 		textLabel.text = LanguageManager.GetText(_key);
 	}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The friends: the last result of a friend request, and the match against a friend.</summary>
+/// <summary>The friends, and the match against a friend.</summary>
 public class FriendScreen : MonoBehaviour {
 	static FriendScreen instance;
 	public static FriendScreen Instance { get { return instance; } }
@@ -8,8 +8,6 @@ public class FriendScreen : MonoBehaviour {
 	void Awake(){
 		instance = this;
 	}
-
-	public int lastResult;
 
 	public void getListFriend(string[] friends){
 	}
@@ -30,27 +28,21 @@ public class FriendScreen : MonoBehaviour {
 	}
 
 	public void sendEnergySuccess(int result){
-		lastResult = result;
 	}
 
 	public void receiveEnergySuccess(int result){
-		lastResult = result;
 	}
 
 	public void acceptRequestSuccess(int result){
-		lastResult = result;
 	}
 
 	public void deleteRequestSuccess(int result){
-		lastResult = result;
 	}
 
 	public void sendRequestSuccess(int result){
-		lastResult = result;
 	}
 
 	public void deleteFriendSuccess(int result){
-		lastResult = result;
 	}
 
 	/// <summary>Plays the match in A.k.yx.</summary>

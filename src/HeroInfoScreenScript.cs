@@ -1,7 +1,7 @@
 using UnityEngine;
 using A;
 
-/// <summary>The hero's info: the update message.</summary>
+/// <summary>The hero's info.</summary>
 public class HeroInfoScreenScript : MonoBehaviour {
 	static HeroInfoScreenScript instance;
 	public static HeroInfoScreenScript Instance { get { return instance; } }
@@ -10,10 +10,7 @@ public class HeroInfoScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public string updateMessage = string.Empty;
-
 	public void ShowUpdateMessage(string code, string data){
-		updateMessage = data;
 	}
 
 	public void ShowInfo(string saleTitle, cy[] items, int vipLevel){

@@ -18,8 +18,6 @@ public class LoginScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public A.eo[] servers = new A.eo[0];
-
 	/// <summary>Asks for the versions; the server answers with packet 10005.</summary>
 	public void GetVersion(){
 		AppController.send(new A.el(10005));
@@ -30,9 +28,8 @@ public class LoginScreen : MonoBehaviour {
 		A.ad.aij(usernameLabel.Text, passwordLabel.Text);
 	}
 
-	/// <summary>Keeps the game servers and shows one entry per server; a click on an entry chooses it.</summary>
+	/// <summary>Shows one entry per game server; a click on an entry chooses it.</summary>
 	public void getListServer(A.eo[] servers){
-		this.servers = servers;
 		foreach(A.eo server in servers){
 			var entry = new GameObject("server " + server.evg);
 			entry.transform.parent = transform;

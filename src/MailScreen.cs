@@ -27,9 +27,8 @@ public class MailScreen : MonoBehaviour {
 		contentPopup.SetActive(true);
 	}
 
-	/// <summary>The mails, the friend accepted last, and the rows that show the mails.</summary>
+	/// <summary>The mails and the rows that show them.</summary>
 	public A.ei[] mails = new A.ei[0];
-	public string friendName = string.Empty;
 	public GameObject mailRow;
 	public Transform mailList;
 
@@ -98,7 +97,6 @@ public class MailScreen : MonoBehaviour {
 	}
 
 	public void acceptFriendSuccess(string friendName){
-		this.friendName = friendName;
 		requestMails();
 	}
 

@@ -89,16 +89,12 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		eventGroup.gameObject.SetActive(false);
 	}
 
-	public int percentLevel;
 	public string creatorCurrentBuy = string.Empty;
-	public A.ei[] boughtItems = new A.ei[0];
-	public int shopType;
 
 	public void UpdateHero(){
 	}
 
 	public void UpdatePercentLevel(int percent){
-		percentLevel = percent;
 	}
 
 	public void ShowTime(int timeTakePlace){
@@ -113,8 +109,6 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	/// <summary>The creator packs (shop type 12) after a purchase: the shop lists them, marks the one bought and lifts the lock.</summary>
 	public void BuyItemListSuccess(A.ei[] items, int shopType){
-		boughtItems = items;
-		this.shopType = shopType;
 		creatorShop.setVipPack(System.Array.ConvertAll(items, item => (MessageData.VipPackage)item), creatorCurrentBuy);
 		creatorShop.buyCreatorSuccess();
 		LockScene.Instance.gameObject.SetActive(false);
@@ -122,8 +116,6 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	/// <summary>A shop list with no packs (the rental shop): nothing for the creator shop.</summary>
 	public void BuyItemListSuccess(int shopType){
-		boughtItems = new A.ei[0];
-		this.shopType = shopType;
 	}
 
 	public void receiveEventBoxLuckyShow(byte[] body){

@@ -12,15 +12,10 @@ public class PopupManager : MonoBehaviour {
 
 	public enum PopupType { TWO_BUTTON_ONE_ACTION }
 
-	public string message = string.Empty;
 	public Action<GameObject> okAction;
-	public string okText = string.Empty, cancelText = string.Empty;
 
 	public void Show(string title, string message, PopupType type, Action<GameObject> okAction, Action<GameObject> cancelAction, Action<GameObject> closeAction, string okText, string cancelText, string extraText){
-		this.message = message;
 		this.okAction = okAction;
-		this.okText = okText;
-		this.cancelText = cancelText;
 		gameObject.SetActive(true);
 	}
 }

@@ -11,12 +11,7 @@ public class QuestScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public List<dq> quests = new List<dq>();
-	public int[] rewards = new int[0];
-
 	public void receiveQuestList(int activityPoint, List<dq> quests, int[] rewards){
-		this.quests = quests;
-		this.rewards = rewards;
 	}
 
 	public void receiveQuestSuccess(int activityPoint){

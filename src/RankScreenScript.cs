@@ -9,8 +9,6 @@ public class RankScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public byte[] rankChangeInfo = new byte[0];
-
 	public void receiveRankTime(int times){
 	}
 
@@ -24,7 +22,6 @@ public class RankScreenScript : MonoBehaviour {
 	}
 
 	public void receiveRankChangeInfo(byte[] body){
-		rankChangeInfo = body;
 	}
 
 	public void receiveRankBuyCount(byte[] body){

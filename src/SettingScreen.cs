@@ -11,7 +11,6 @@ public class SettingScreen : MonoBehaviour {
 	}
 
 	public GameObject giftCodeButton;
-	public int avatarResult;
 
 	public void ShowGiftCodeButton(int show){
 		giftCodeButton.SetActive(show != 0);
@@ -34,6 +33,5 @@ public class SettingScreen : MonoBehaviour {
 	}
 
 	public void ShowChoiceAvatarResult(int result){
-		avatarResult = result;
 	}
 }

@@ -14,22 +14,16 @@ public class ShopItemScreen : MonoBehaviour {
 	public static int SHOP_CREATOR = 12;
 	public static int SHOP_RENTAL = 13;
 
-	/// <summary>What the server sent: the items bought and the VIP packs bought.</summary>
-	public ei[] boughtItems = new ei[0], vipItems = new ei[0];
-	public string vipCurrentBuy = string.Empty;
 	public bool showEveryDay;
 	public GameObject everyDayList;
 
 	public void BuyItemListSuccess(ei[] items){
-		boughtItems = items;
 	}
 
 	public void setVipCurrentBuy(string currentBuy){
-		vipCurrentBuy = currentBuy;
 	}
 
 	public void BuyItemVipSuccess(ei[] items){
-		vipItems = items;
 	}
 
 	public void BuyItemVipSuccess(){

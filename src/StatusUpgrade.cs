@@ -2,12 +2,10 @@ using UnityEngine;
 
 /// <summary>The notice telling whether an upgrade succeeded.</summary>
 public class StatusUpgrade : MonoBehaviour {
-	public int status;
 	public GameObject success;
 	public GameObject fail;
 
 	public void SetStatus(int result){
-		status = result;
 		success.SetActive(result == 1);
 		fail.SetActive(result != 1);
 	}

@@ -10,35 +10,27 @@ public class WarClanListRoomScreen : MonoBehaviour {
 	}
 
 	public bool isCountDown;
-	public int timeCountDown, noRoomValue;
-	public int timeTour8;
-	public string[] namePlayers = new string[0];
 	public GameObject room;
 
 	public void UpdateRoom(int[] rooms){
 	}
 
 	public void ShowTimeCountDown(int time){
-		timeCountDown = time;
 	}
 
 	public void NoRoom(int value){
-		noRoomValue = value;
 	}
 
 	public void UpdatePositionRoom(int[] room1, int[] room2, int[] room3){
 	}
 
 	public void UpdatePositionRoom(int roomId, string[] namePlayers, int raceIdPlayer){
-		this.namePlayers = namePlayers;
 	}
 
 	public void ShowPosition(int position){
 	}
 
 	public void ShowChoice8(int roomId, string[] namePlayers, int[] icons, int[] raceIdPlayers, int timeTour8){
-		this.namePlayers = namePlayers;
-		this.timeTour8 = timeTour8;
 	}
 
 	/// <summary>Leaves the room the hero sits in.</summary>

@@ -267,7 +267,6 @@ public class BattleTests : Online
         PlayerSettings.tutorial = 6;
         Run(2);
         DialogController dialog = Object.FindObjectOfType<DialogController>();
-        Assert.Equal("tut_6", dialog.key);
         dialog.Close();
         Run(1);
         Assert.Equal("Than - all", war.nameGodLabel.text);

@@ -96,7 +96,7 @@ public abstract class Online : Frame, System.IDisposable
         LoginScreen login = EngineLoop.Spawn<LoginScreen>();
         login.usernameLabel.Text = user;
         AppController.Instance.login();
-        Until(() => login.servers.Length > 0);
+        Until(() => Enumerable.Range(0, login.transform.childCount).Any(i => login.transform.GetChild(i).name.StartsWith("server ")));
         while (server.requests.TryTake(out A.el _)) { }
     }
 

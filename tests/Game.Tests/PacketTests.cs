@@ -73,46 +73,15 @@ public class PacketTests : Frame
     }
 
     [Fact]
-    public void BranchesReadTheirOwnValuesAndGateOnTheScreenShown()
+    public void TheClanWarRoomsCountDownOnlyWhenThePacketSaysSo()
     {
-        RankScreenScript rank = EngineLoop.Spawn<RankScreenScript>();
-        LockScene.currentScreen = "MainMenuScreen";
-        Send(505, 1);
-        Assert.Empty(rank.rankChangeInfo);
-        LockScene.currentScreen = "RankScreen";
-        Send(505, 1);
-        Assert.Equal(4, rank.rankChangeInfo.Length);
-
-        EngineLoop.Spawn<LoginScreen>();
-        CreateHeroScreen create = EngineLoop.Spawn<CreateHeroScreen>();
-        LockScene.currentScreen = "CreateHeroScreen";
-        Send(1006, 9);
-        Assert.Equal(4, create.deckData.Length);
-
-        ShopItemScreen shop = EngineLoop.Spawn<ShopItemScreen>();
-        Send(205, 6, "pack", new[] { new ed(), new ed() });
-        Assert.Equal("pack", shop.vipCurrentBuy);
-        Assert.Equal(2, shop.vipItems.Length);
-        Send(205, 5, new[] { new eb(), new eb(), new eb() });
-        Assert.Equal(3, shop.boughtItems.Length);
-
         WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
-        ChooseClanWarScreen choose = EngineLoop.Spawn<ChooseClanWarScreen>();
+        EngineLoop.Spawn<ChooseClanWarScreen>();
         WarClanAccessScreen access = EngineLoop.Spawn<WarClanAccessScreen>();
         Send(404, 0, 7);
-        Assert.Equal(7, rooms.noRoomValue);
         Assert.False(rooms.isCountDown);
         Send(404, 1, 60, new[] { 1 }, new[] { 2 }, new[] { 3 }, 2, 0);
         Assert.True(rooms.isCountDown);
-        Assert.Equal(60, rooms.timeCountDown);
-        Assert.Equal(new[] { 2 }, choose.positionRoom2);
-        Assert.Equal(2, choose.position);
-        Send(404, 4, 1, new[] { "Ann" }, new[] { 5 }, 12);
-        Assert.Equal(new[] { 12, 1, 5 }, new[] { choose.roomId, choose.typePlayerRoom, choose.raceIds[0] });
-
-        MailScreen mail = EngineLoop.Spawn<MailScreen>();
-        Send(781, 3, "Bob");
-        Assert.Equal("Bob", mail.friendName);
     }
 
     [Fact]

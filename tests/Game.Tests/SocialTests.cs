@@ -42,7 +42,6 @@ public class SocialTests : Online
         System.IO.BinaryReader accept = Next(781);
         Assert.Equal(new[] { 3, 0 }, new[] { accept.ReadInt32(), accept.ReadInt32() });
         Send(781, 3, "Bob");
-        Assert.Equal("Bob", screen.friendName);
         Next(780);
         Send(780, 0, new[] { new dv { title = "Ok", content = "three", senderAvatar = -1 } });
         Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
@@ -90,7 +89,6 @@ public class SocialTests : Online
             t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
         });
         Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
-        Assert.Equal(3, tower.currentLevel);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
         Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
@@ -197,7 +195,6 @@ public class SocialTests : Online
         tap.touchRequestFriend();
         Assert.Equal("Bob", Next(912).ReadString());
         Send(912, 1);
-        Assert.Equal(1, menu.friendScreen.lastResult);
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -229,7 +226,6 @@ public class SocialTests : Online
         setting.ChoiceAvatar();
         Assert.Equal(42, Next(68).ReadInt32());
         Send(68, 1);
-        Assert.Equal(1, setting.avatarResult);
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -244,14 +240,14 @@ public class SocialTests : Online
         });
         Run(1.1f);
         GameLogic.GameController.isTutorial = false;
-        InfoCardScript info = campaign.infoCard.GetComponent<InfoCardScript>();
+        InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);
         Assert.True(info.hstar.gameObject.activeSelf);
         Run(5f);
         Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
         Run(15f);
-        Assert.Null(campaign.infoCard);
+        Assert.True(info == null);
         Assert.Equal(0, InfoCardScript.indexInfoCard);
         Assert.Empty(EngineLoop.Errors);
     }

@@ -135,7 +135,7 @@ public class UpgradeTests : Online
         Assert.Equal(new[] { 30, 0 }, new[] { body.ReadInt32(), body.ReadInt32() });
         Send(701, -1);
         Assert.Equal("3/4", up.missLabel.text);
-        Assert.Equal(-1, Object.FindObjectOfType<StatusUpgrade>().status);
+        Assert.True(Object.FindObjectOfType<StatusUpgrade>().fail.activeSelf);
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
         Assert.Equal(711, Request().type);
 
