@@ -14,7 +14,7 @@ public static class Program
     const float Step = 1f / 30f;
 
     /// <summary>The objects the game keeps across levels, as its first scene holds them.</summary>
-    public static readonly string[] Kept = { "Log", "ThreadControl", "AppController", "LockScene", "ThongBao", "LoadAssetFromAssetBundle", "SGNSDK" };
+    public static readonly string[] Kept = { "Log", "ThreadControl", "AppController", "LockScene", "ThongBao", "LoadAssetFromAssetBundle", "SGNSDK", "PopupManager" };
     /// <summary>The game's own objects that keep themselves across levels: the energy timer and the one sound player.</summary>
     public static readonly string[] KeptByTheGame = { "EnergyCount", "SoundManager" };
 

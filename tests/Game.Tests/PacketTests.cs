@@ -63,9 +63,10 @@ public class PacketTests : Frame
     {
         PopupManager popup = EngineLoop.Spawn<PopupManager>();
         Send(403, 2, "http://update", "new version");
-        Assert.True(popup.gameObject.activeSelf);
-        popup.okAction(popup.gameObject);
+        Assert.Equal("new version", popup.messageLabel.text);
+        popup.SendMessage("Ok");
         Assert.Equal("http://update#", Application.openedURL);
+        Assert.False(popup.gameObject.activeSelf);
 
         Send(752, 1, 6, new[] { new df { emv = "hi" } });
         Send(751, 6, "yo", "Ann", 0, "icon");
