@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public class CardHeroManager {
 	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
@@ -8,8 +9,13 @@ public class CardHeroManager {
 		return heroes.GetValueOrDefault(heroTypeId);
 	}
 
-	/// <summary>Where each user avatar sits in its texture.</summary>
-	public static List<AvatarUser> listAvatarUser = new List<AvatarUser>();
+	/// <summary>
+	/// The avatars a user may take: a user avatar is a card's art (the card bundle's texture of that id), cropped where
+	/// the base card (packet 1002) says its art sits.
+	/// </summary>
+	public static List<AvatarUser> listAvatarUser {
+		get { return A.k.cardBases.Values.Select(b => new AvatarUser { id = b.dwi, positionX = b.rectX, positionY = b.rectY, width = b.rectWidth, height = b.rectHeight }).ToList(); }
+	}
 
 	public static AvatarUser getAvatarUser(int id){
 		return listAvatarUser.Find(a => a.id == id);

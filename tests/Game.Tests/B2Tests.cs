@@ -375,7 +375,7 @@ public class B2Tests : Online, IDisposable
     {
         MailScreen screen = EngineLoop.Spawn<MailScreen>();
         LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
-        CardHeroManager.listAvatarUser.Add(new AvatarUser { id = 3, positionX = 30, positionY = 10, width = 25, height = 20 });
+        Data(1002, (object)new[] { new A.bo { dwi = 3, rectX = 30, rectY = 10, rectWidth = 25, rectHeight = 20 } });
         MailItemScripts first = MailRow(), row = MailRow();
         EngineLoop.Step(0.02f);
         long date = (long)(new DateTime(2026, 3, 4, 5, 6, 7, DateTimeKind.Local).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;

@@ -202,8 +202,8 @@ public class SocialTests : Online
     public void TheSettingsShowTheAvatarsByPagesAndTakeTheOneChosen()
     {
         Scene.Bundles();
-        CardHeroManager.listAvatarUser.Clear();
-        CardHeroManager.listAvatarUser.AddRange(Enumerable.Range(30, 13).Select(id => new AvatarUser { id = id }));
+        A.k.cardBases.Clear();
+        Data(1002, Enumerable.Range(30, 13).Select(id => new bo { dwi = id }).ToList());
         SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
         {
             ListAvatarController list = s.listAvatarController;
@@ -213,7 +213,6 @@ public class SocialTests : Online
             list.avatarPrefab.avatar.gameObject.AddComponent<tk2dSprite>();
         });
         Run(0.04f);
-        CardHeroManager.listAvatarUser.Clear();
         DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
         Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
         DragAvatar last = avatars.Single(a => a.id == 42);
