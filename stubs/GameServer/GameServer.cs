@@ -5,7 +5,7 @@
 // asked for (53), the game servers (45, one), the versions (10005), the game's data (the packets of
 // data.json, see LoginData, then the hero, 53), entering the game (50, tutorial finished), choosing the
 // hero (51) and the reset of its configuration (10013), the hero's data once it is chosen (52, answered with
-// the hero, 71) and its energy (60: 60 of 60, the next point in 300 s); the other requests get no answer. On the
+// the hero, 71) and its energy (60: 40 of 60, the next point in 300 s); the other requests get no answer. On the
 // next port it serves the asset bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
@@ -126,7 +126,7 @@ public sealed class GameServer
             case 50: return new el(50, hero, 1);
             case 51: return new el(51, hero);
             case 52: return new el(71, hero);
-            case 60: return new el(60, 60, 60, 300);
+            case 60: return new el(60, 40, 60, 300);
             case 10013: return new el(10013, 1);
             default: return null;
         }

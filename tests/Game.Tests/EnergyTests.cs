@@ -13,7 +13,7 @@ public class EnergyTests : Online
         EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
         EngineLoop.Step(0.02f);
         Assert.Equal(60, Request().type);
-        Until(() => menu.energyLabel.text == "60");
+        Until(() => menu.energyLabel.text == "40");
         Send(60, 10, 12, 5);
         Assert.Equal("10", menu.energyLabel.text);
         Assert.Equal("00:04", menu.energyTimeLabel.text);
