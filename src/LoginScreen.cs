@@ -80,8 +80,8 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>The campaign's maps with the stars won on each, then the index of the map to unlock next.</summary>
 	public void SaveDataCampaign(byte[] body){
-		System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.MemoryStream(body));
-		CampaignScreen.listMaps = new System.Collections.Generic.List<CampaignMap>();
+		BinaryReader reader = Reader(body);
+		CampaignScreen.listMaps = new List<CampaignMap>();
 		foreach(CampaignMap map in A.eh.izc(reader, typeof(CampaignMap))){
 			CampaignScreen.listMaps.Add(map);
 		}
