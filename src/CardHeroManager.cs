@@ -14,11 +14,16 @@ public class CardHeroManager {
 	/// the base card (packet 1002) says its art sits.
 	/// </summary>
 	public static List<AvatarUser> listAvatarUser {
-		get { return A.k.cardBases.Values.Select(b => new AvatarUser { id = b.dwi, positionX = b.rectX, positionY = b.rectY, width = b.rectWidth, height = b.rectHeight }).ToList(); }
+		get { return A.k.cardBases.Values.Select(Avatar).ToList(); }
 	}
 
 	public static AvatarUser getAvatarUser(int id){
-		return listAvatarUser.Find(a => a.id == id);
+		A.bo card = A.k.imn(id);
+		return card == null ? null : Avatar(card);
+	}
+
+	static AvatarUser Avatar(A.bo card){
+		return new AvatarUser { id = card.dwi, positionX = card.rectX, positionY = card.rectY, width = card.rectWidth, height = card.rectHeight };
 	}
 
 	/// <summary>A server time in seconds since 1970 (UTC) as a local date.</summary>
