@@ -2813,7 +2813,7 @@ public class EditDeckScreen : MonoBehaviour
 
     /// <summary>
     /// Server reply to god discard. The amount received is shown, the discarded gods are removed
-    /// from listGod, and the pages are rebuilt.
+    /// from listGod and the hero's gods, and the pages are rebuilt.
     /// </summary>
     public void ShowDestroyGodSuccess(int _nguyenThach)
     {
@@ -2831,6 +2831,7 @@ public class EditDeckScreen : MonoBehaviour
             {
                 god = listGod.Find(g => g.id == listCardCanDestroy[i]);
                 bool result = listGod.Remove(god);
+                DataDeck.instance.RemoveGod(listCardCanDestroy[i]);
 
                 listGodOrder = new List<GodSever>(listGod);
             }

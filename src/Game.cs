@@ -11,8 +11,9 @@ public class Game {
 	public static int slotCard = -1;
 	public static bool hasTutorial;
 
+	/// <summary>The hero's own card table, so that what the deck screen discards leaves it.</summary>
 	public static List<CardSever> GetInventoryCard(){
-		return new List<CardSever>(inventoryCards);
+		return inventoryCards;
 	}
 
 	public static List<GodSever> GetInventoryGod(){

@@ -176,6 +176,7 @@ public class DeckTests : Online
         Run(0.1f);
         Assert.Contains("2500", ThongBao.Instance.label.text);
         Assert.False(deck.processGroup.activeSelf);
+        Assert.Empty(DataDeck.instance.DeckCard());
         Scene.NoErrors();
     }
 

@@ -30,6 +30,7 @@ public class LoginDataTests : Online
         deck.SendMessage("DesTroyCard");
         Assert.Equal(new[] { 6 }, A.eh.izf(Next(709)));
         Send(709, 40);
+        Assert.Equal(new[] { 5 }, DataDeck.instance.DeckGod().Select(g => g.godId));
         Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel47") + 40 + LanguageManager.GetText("EditDeckScreenLabel44"), ThongBao.Instance.label.text);
 
         LockScene.currentScreen = "MainMenuScreen";
