@@ -1853,7 +1853,6 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             cg.SetCardGameShowInEditScene1(card, A.k.imn(card.baseId));
             cardGO.AddComponent<DragCardPage>();
         }
-        LockScene.Instance.gameObject.SetActive(false);
     }
 
     public void ShowListAllGod()
@@ -1869,7 +1868,6 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             godGO.GetComponent<GodGame>().SetDeckGod(listGodOrder[i]);
             godGO.AddComponent<DragGodPage>();
         }
-        LockScene.Instance.gameObject.SetActive(false);
     }
 
     public void ShowListAllItem()

@@ -14,7 +14,7 @@ public class DeckUpgradeTests : Online
         Connect();
         Scene.Base(8);
         up = UpgradeTests.Screen(owned);
-        Assert.Equal(2, Body(Request()).ReadInt32());
+        Assert.Equal(2, Next(700).ReadInt32());
     }
 
     static A.bq Owned(int id, int kind, int level) { return new A.bq { dxm = id, dxl = kind, dxq = level }; }

@@ -231,14 +231,14 @@ public class SocialTests : Online
     [Fact]
     public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
     {
-        GameLogic.GameController.isTutorial = true;
+        Data(50, new A.dm(), 0);
         CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>(c =>
         {
             c.infoCardPrefab.gameObject.SetActive(false);
             EngineLoop.FillFields(c.infoCardPrefab, c.infoCardPrefab.transform);
         });
         Run(1.1f);
-        GameLogic.GameController.isTutorial = false;
+        Data(50, new A.dm(), 1);
         InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);

@@ -12,7 +12,9 @@ public class UpgradeTests : Online
     {
         Connect();
         up = Screen();
-        Assert.Equal(2, Body(Request()).ReadInt32());
+        Assert.Equal(2, Next(700).ReadInt32());
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Assert.Null(Object.FindObjectOfType<DialogController>());
     }
 
     /// <summary>The upgrade screen as its scene holds it, on the card tab, with three gods and the cards owned (packet 1011; by default two of kind 7).</summary>
@@ -25,12 +27,12 @@ public class UpgradeTests : Online
         Scene.Base(7);
         Data(1014, new[] { 5, 6, 8 }.Select(id => new God { id = id, star = 1 }).ToList(), 0, new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } });
         Data(1005, 1, 40, new MainMaterial());
-        DataMaster.instance.tutorialSteps[0] = 1;
         Game.inventoryCards = new List<A.bq>();
         if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
         Send(1011, owned, 0);
         Data(1006, 0, 0, 0, 0, 0, decks, 0, 0, 0, 0);
         LockScene.currentScreen = "UpgradeItemScreen";
+        Send(50, A.k.yv ?? new A.dm(), 1);
         GameObject go = new GameObject("UpgradeItemScreen");
         go.SetActive(false);
         UpgradeItemScreen up = go.AddComponent<UpgradeItemScreen>();
@@ -72,6 +74,7 @@ public class UpgradeTests : Online
         A.bo kind = A.k.imn(7);
         (kind.dwu, kind.dww) = (250, 8);
         Send(700, 2, 10);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Tap(Listed<CardGame>("72"));
         EngineLoop.Step(0.02f);
         Assert.Equal("Bài quá giới hạn nâng cấp", ThongBao.Instance.label.text);
