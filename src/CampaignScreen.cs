@@ -26,15 +26,20 @@ public class CampaignScreen : MonoBehaviour {
 	/// <summary>In the tutorial the screen opens with the card info hints (InfoCardScript).</summary>
 	public InfoCardScript infoCardPrefab;
 
+	InfoCardScript infoCard;
+
 	void Start(){
 		if(GameLogic.GameController.isTutorial){
-			InfoCardScript info = (InfoCardScript)Instantiate(infoCardPrefab);
-			info.gameObject.SetActive(true);
-			info.setInfoCard_1();
+			infoCard = (InfoCardScript)Instantiate(infoCardPrefab);
+			infoCard.gameObject.SetActive(true);
+			infoCard.setInfoCard_1();
 		}
 	}
 
+	/// <summary>The card info hints are over: they close.</summary>
 	public void setCloseInfoCard(){
+		if(infoCard != null) Destroy(infoCard.gameObject);
+		infoCard = null;
 	}
 
 	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){
