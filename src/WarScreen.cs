@@ -1527,6 +1527,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			ButtonAutoEnable();
 		}
 		turnLabel.text = (turn + 1) + "";
+		if (playerCard) foreach (CardGame c in listCardOnHandPlayer) c.MinusTurnCard();
 		if (card != null)
 		{
 			Vector3 position;

@@ -203,6 +203,32 @@ public class BattleTests : Online
     }
 
     [Fact]
+    public void AHandCardIsPlacedOnceItsWaitHasPassed()
+    {
+        Connect();
+        A.bq waiting = Scene.Card(7, 3, 5);
+        waiting.dxs = 1;
+        war = Match("FriendScreen", new A.el(915, Record(WarScreen.MULTI)), new A.el(102, waiting));
+        Run(1);
+        CardGame card = war.listCardOnHandPlayer.Single();
+        Scene.Tap(card);
+        Run(1);
+        Assert.Equal(CardGame.CARD_ON_HAND, card.STATUS);
+        war.Attack();
+        A.ae.packetListened(new A.el(104, Turn(1, null, null)));
+        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        A.ae.packetListened(new A.el(103, new int[0]));
+        A.ae.packetListened(new A.el(104, Turn(2, null, null)));
+        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        Run(5);
+        Assert.Equal("0", card.turnLabel.text);
+        Scene.Tap(card);
+        Run(1);
+        Assert.Equal(CardGame.CARD_ON_PRE_TABLE, card.STATUS);
+        Scene.NoErrors();
+    }
+
+    [Fact]
     public void ACampaignTappedOnTheMapPlaysTheServersMatchToItsFinishAndRecordsTheStars()
     {
         Connect();
