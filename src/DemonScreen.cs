@@ -11,6 +11,12 @@ public class DemonScreen : MonoBehaviour {
 
 	public tk2dTextMesh timeBossLabel;
 	public tk2dTextMesh timeCDLabel;
+	/// <summary>The fight button: asks for the match against the boss (answer 656).</summary>
+	public tk2dUIItem fightButton;
+
+	void Start(){
+		fightButton.OnClick += () => AppController.send(new el(656));
+	}
 
 	public void setTimeBoss(string time){
 		timeBossLabel.text = time;

@@ -12,6 +12,10 @@ public class MatchTests : Online
     [Fact]
     public void TheBossMatchEndsWithTheRewardsItsPacketSent()
     {
+        LockScene.Instance.LoadLevel("DemonScreen");
+        EngineLoop.Step(0.02f);
+        DemonScreen.Instance.fightButton.SimulateClick();
+        Assert.Equal(656, Request().type);
         WarScreen war = Match("DemonScreen", new A.el(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4))), 50, 60, 70));
         Run(20);
         Scene.NoErrors();
