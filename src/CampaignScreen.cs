@@ -28,12 +28,34 @@ public class CampaignScreen : MonoBehaviour {
 
 	InfoCardScript infoCard;
 
+	/// <summary>The buttons that ask for the Rua campaigns (answer 3500), the dungeons (6000) and the replays (136).</summary>
+	public tk2dUIItem ruaButton;
+	public tk2dUIItem dungeonButton;
+	public tk2dUIItem replayButton;
+
+	/// <summary>Places the login's maps as pages, an open one (up to unlockMap) tapped for its campaigns.</summary>
 	void Start(){
+		for(int i = 0; i < listMaps.Count; i++){
+			GameObject map = new GameObject("map " + listMaps[i].id);
+			map.transform.parent = listPage;
+			map.transform.localPosition = new Vector3(i * pageWidth, 0f, 0f);
+			if(i <= unlockMap) map.AddComponent<MapGame>().ID = listMaps[i].id;
+			map.AddComponent<DragPage>();
+		}
+		ruaButton.OnClick += () => Ask(new el(3500));
+		dungeonButton.OnClick += () => Ask(new el(6000));
+		replayButton.OnClick += () => Ask(new el(136));
 		if(GameLogic.GameController.isTutorial){
 			infoCard = (InfoCardScript)Instantiate(infoCardPrefab);
 			infoCard.gameObject.SetActive(true);
 			infoCard.setInfoCard_1();
 		}
+	}
+
+	/// <summary>Shows the lock and sends the request; its answer lifts the lock.</summary>
+	void Ask(el request){
+		LockScene.Instance.gameObject.SetActive(true);
+		AppController.send(request);
 	}
 
 	/// <summary>The card info hints are over: they close.</summary>
@@ -57,7 +79,7 @@ public class CampaignScreen : MonoBehaviour {
 		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
 	}
 
-	/// <summary>The map shown (DragMap turns it) and the page of campaigns, whose list DragPage drags.</summary>
+	/// <summary>The map shown (DragMap turns it) and the page of maps, one a map, whose list DragPage drags.</summary>
 	public int mapIndex;
 	public int page;
 	public Transform listPage;
@@ -72,7 +94,7 @@ public class CampaignScreen : MonoBehaviour {
 	}
 
 	public void NextPage(){
-		page++;
+		if(page < listMaps.Count - 1) page++;
 		HoldPage();
 	}
 
@@ -133,7 +155,16 @@ public class CampaignScreen : MonoBehaviour {
 		return entry;
 	}
 
+	/// <summary>The replays (answer 136): an entry each, showing its name, whose click asks for it by its id (answer 137).</summary>
 	public void ShowListReplay(string[] replayIds, string[] replayNames){
+		for(int i = 0; i < replayIds.Length; i++){
+			string id = replayIds[i];
+			GameObject entry = new GameObject("replay " + id);
+			entry.transform.parent = transform;
+			entry.AddComponent<tk2dTextMesh>().text = replayNames[i];
+			entry.AddComponent<tk2dUIItem>().OnClick += () => AppController.send(new el(137, id));
+		}
+		DisableLockScreen();
 	}
 
 	public void CampaignExplore(){

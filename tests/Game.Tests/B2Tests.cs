@@ -255,7 +255,9 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         ClanScreen clan = EngineLoop.Spawn<ClanScreen>();
+        Data(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 0);
         CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
+        EngineLoop.Step(0.02f);
         GameObject clanItem = Child<DragItemClan>(new GameObject("items"), "item").gameObject;
         clanItem.AddComponent<MapGame>().ID = 4;
         Drag(clanItem, 0, -150);
@@ -277,8 +279,8 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(1, campaign.mapIndex);
         Assert.Equal(new Vector3(0, 45, 0), map.transform.parent.localPosition);
 
-        GameObject page = Child<DragPage>(campaign.listPage.gameObject, "page").gameObject;
-        page.AddComponent<MapGame>().ID = 2;
+        GameObject page = GameObject.Find("map 2");
+        Drag(page, 0, -120);
         Drag(page, 0, -120);
         Assert.Equal(1, campaign.page);
         Assert.Equal(-400f, campaign.listPage.localPosition.x);

@@ -235,10 +235,9 @@ public class BattleTests : Online
         Prepare();
         Send(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 0);
         LockScene.Instance.LoadLevel("CampaignScreen");
-        MapGame map = Child<MapGame>(CampaignScreen.Instance.gameObject, "map");
-        map.ID = 2;
-        map.gameObject.AddComponent<DragPage>();
-        Scene.Tap(map);
+        EngineLoop.Step(0.02f);
+        Assert.Null(GameObject.Find("map 3").GetComponent<MapGame>());
+        Scene.Tap(GameObject.Find("map 2").transform);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(2, Next(131).ReadInt32());
         Scene.CampaignPrefab();

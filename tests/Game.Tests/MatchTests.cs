@@ -31,7 +31,15 @@ public class MatchTests : Online
         A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
         (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
         (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);
-        WarScreen war = Match("CampaignScreen", new A.el(134, 0, match));
+        LockScene.Instance.LoadLevel("CampaignScreen");
+        EngineLoop.Step(0.02f);
+        CampaignScreen.Instance.replayButton.SimulateClick();
+        Assert.Equal(136, Request().type);
+        Send(136, 1, "r1", "Tran 1");
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        GameObject.Find("replay r1").GetComponent<tk2dUIItem>().SimulateClick();
+        Assert.Equal("r1", A.eh.izj(Next(137)));
+        WarScreen war = Match("CampaignScreen", new A.el(137, 0, match));
         Scene.Base(8).dwr = 2;
         Run(20);
         Scene.Tap(war.listCardOnTablePlayer.Single());

@@ -26,7 +26,9 @@ public class WidgetRequestTests : Online
         CampaignGame prefab = Resources.Load<CampaignGame>("CampaignGame");
         Scene.CampaignPrefab();
         prefab.grayMaterial = prefab.avatar.material;
-        LockScene.Instance.gameObject.SetActive(true);
+        EngineLoop.Step(0.02f);
+        CampaignScreen.Instance.ruaButton.SimulateClick();
+        Assert.Equal(3500, Request().type);
         Send(3500, new[] { new A.bl { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new A.bl { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { 5, 6 }, CampaignScreen.listCampaignRuas.Select(c => c.id));
@@ -36,7 +38,11 @@ public class WidgetRequestTests : Online
         var rua = Body(Request());
         Assert.Equal(new[] { 5, WarScreen.VSRUA }, new[] { rua.ReadInt32(), rua.ReadInt32() });
 
+        CampaignScreen.Instance.dungeonButton.SimulateClick();
+        Assert.Equal(6000, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(6000, new[] { 161, 24, 24 }, 2);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(2, CampaignScreen.dungeonUnlock);
         Assert.Equal(new[] { "0", "1" }, CampaignScreen.Instance.entries.Select(e => e.name));
         Tap(CampaignScreen.Instance.entries[1]);
