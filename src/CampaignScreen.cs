@@ -8,6 +8,7 @@ public class CampaignScreen : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
+		buyExploreButton.OnClick += BuyExplore;
 	}
 
 	public static List<Campaign> listCampaigns = new List<Campaign>();
@@ -131,7 +132,17 @@ public class CampaignScreen : MonoBehaviour {
 	public void ShowListReplay(string[] replayIds, string[] replayNames){
 	}
 
+	/// <summary>The button that offers more explorations to buy (ThongBao sends 135).</summary>
+	public tk2dUIItem buyExploreButton;
+
+	void BuyExplore(){
+		ThongBao.Instance.ShowBuyExplore(LanguageManager.GetText("textBuyExplore"));
+	}
+
+	/// <summary>The explorations are bought (answer 135): said, and the lock the purchase showed is lifted.</summary>
 	public void CampaignExplore(){
+		DisableLockScreen();
+		ThongBao.Instance.ShowInfo(LanguageManager.GetText("textExploreBought"));
 	}
 
 	/// <summary>Plays the match in A.k.yx.</summary>

@@ -7,9 +7,19 @@ public class RankScreenScript : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
+		buyButton.OnClick += BuyMatch;
+	}
+
+	/// <summary>The rank matches left, and the button that offers more to buy (ThongBao sends 507).</summary>
+	public tk2dTextMesh timesLabel;
+	public tk2dUIItem buyButton;
+
+	void BuyMatch(){
+		ThongBao.Instance.ShowBuyRankMatch(LanguageManager.GetText("textBuyRankMatch"));
 	}
 
 	public void receiveRankTime(int times){
+		timesLabel.text = "" + times;
 	}
 
 	public void receiveRankList(byte[] body){
@@ -24,6 +34,9 @@ public class RankScreenScript : MonoBehaviour {
 	public void receiveRankChangeInfo(byte[] body){
 	}
 
+	/// <summary>The matches left after the purchase (answer 507): shown, and the lock the purchase showed is lifted.</summary>
 	public void receiveRankBuyCount(byte[] body){
+		receiveRankTime(A.eh.izh(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 }

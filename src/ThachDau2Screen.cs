@@ -7,6 +7,15 @@ public class ThachDau2Screen : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
+		buyButton.OnClick += BuyMatch;
+	}
+
+	/// <summary>The challenges left, and the button that offers more to buy (ThongBao sends 508).</summary>
+	public tk2dTextMesh timesLabel;
+	public tk2dUIItem buyButton;
+
+	void BuyMatch(){
+		ThongBao.Instance.ShowBuyChallengeMatch(LanguageManager.GetText("textBuyChallengeMatch"));
 	}
 
 	public void Re_ListChallenge(byte[] body){
@@ -15,6 +24,9 @@ public class ThachDau2Screen : MonoBehaviour {
 	public void Re_ChallengeFighting(byte[] body){
 	}
 
+	/// <summary>The challenges left after the purchase (answer 508): shown, and the lock the purchase showed is lifted.</summary>
 	public void receiveChallengeBuyCount(byte[] body){
+		timesLabel.text = "" + A.eh.izh(new System.IO.BinaryReader(new System.IO.MemoryStream(body)));
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 }

@@ -44,7 +44,7 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void ThongBaoPurchasesSendTheirRequests()
+    public void ThongBaoPurchasesFromTheScreensButtonsSendTheirRequestsAndTheAnswersShowAndLiftTheLock()
     {
         Connect();
         Box.ShowInfoBuyEnergy("energy?", "Buy", "Cancel");
@@ -52,19 +52,19 @@ public class ConnectionTests : Online
         Box.button1.SimulateClick();
         Assert.Equal(60, Request().type);
         Assert.False(Box.gameObject.activeSelf);
-        Box.ShowBuyExplore("explore?");
-        EngineLoop.Step(0.02f);
-        Box.button1.SimulateClick();
-        Assert.Equal(135, Request().type);
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Box.ShowBuyRankMatch("rank?");
-        EngineLoop.Step(0.02f);
-        Box.button1.SimulateClick();
-        Assert.Equal(507, Request().type);
-        Box.ShowBuyChallengeMatch("challenge?");
-        EngineLoop.Step(0.02f);
-        Box.button1.SimulateClick();
-        Assert.Equal(508, Request().type);
+        foreach ((string screen, int request, string shown) in new[] { ("CampaignScreen", 135, "textExploreBought"), ("RankScreen", 507, "4"), ("ThachDau2Screen", 508, "4") })
+        {
+            LockScene.Instance.LoadLevel(screen);
+            GameObject.Find(screen == "CampaignScreen" ? "buyExploreButton" : "buyButton").GetComponent<tk2dUIItem>().SimulateClick();
+            EngineLoop.Step(0.02f);
+            Box.button1.SimulateClick();
+            Assert.Equal(request, Request().type);
+            Assert.True(LockScene.Instance.gameObject.activeSelf);
+            Send(request, 4);
+            Assert.False(LockScene.Instance.gameObject.activeSelf);
+            Assert.Equal(LanguageManager.GetText(shown), screen == "CampaignScreen" ? Notice : GameObject.Find("timesLabel").GetComponent<tk2dTextMesh>().text);
+        }
+        Scene.NoErrors();
     }
 
     [Fact]
