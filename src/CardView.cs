@@ -38,7 +38,10 @@ public class CardView : MonoBehaviour {
 		lockObject.SetActive(showLock);
 	}
 
+	/// <summary>A boss card's buffs, which the server sends (659) for the card tapped: shown as the other cards' are, and the lock the tap showed is lifted.</summary>
 	public void UpdateBossInfo(int bossValue1, int bossValue2, int bossValue3, int bossValue4){
+		SetCardView(card, bossValue1, bossValue2, bossValue3, bossValue4, showLock);
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	public void ShowSkillLevel15(int skillValue1, int skillValue2){

@@ -10,14 +10,21 @@ public class MatchTests : Online
     public MatchTests() { Connect(); }
 
     [Fact]
-    public void TheBossMatchEndsWithTheRewardsItsPacketSent()
+    public void TheBossMatchEndsWithTheRewardsItsPacketSentAndABossCardShowsTheBuffsTheServerSends()
     {
-        WarScreen war = Match("DemonScreen", new A.el(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4))), 50, 60, 70));
+        Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab = Resources.Load<CardView>("CardView");
+        WarScreen war = Match("DemonScreen", new A.el(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4)), Turn(2, Scene.Card(8, 4, 6), new[] { 0 })), 50, 60, 70));
         Run(20);
         Scene.NoErrors();
         Assert.Equal("16/20", war.healthEnemyLabel.text);
         Assert.True(war.rewardIconGroup.activeSelf);
         Assert.Equal(new[] { "50", "60", "70" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text, war.labelEndingSoul.text });
+        Scene.Tap(war.listCardOnTableEnemy.Single());
+        Assert.Equal(8, Next(659).ReadInt32());
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(659, 3, 50, 9, 9);
+        Assert.Equal(("AT 7", "HP 9"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
     }
 
     [Fact]
