@@ -7,7 +7,8 @@ using A;
 /// to A.ae.packetListened. An answer comes back under the number of the request it answers: the event
 /// window's tabs (260 to 266, whose answers lift the lock the tab showed), the hammers bought (712), the
 /// arena's state and rounds (5103, a kind first), the arena room joined (5105, a kind first), the arena
-/// champion's fighters and rounds (5100, a kind first) and the bet (5102). A chat line of the arena's room
+/// champion's fighters and rounds (5100, a kind first), the bet (5102) and the card shared (1033, 1034: the
+/// answer lifts the lock the share showed). A chat line of the arena's room
 /// (751) is also shown on the arena screen open.
 /// </summary>
 public class Answers {
@@ -31,6 +32,10 @@ public class Answers {
 			return true;
 		case 5102:
 			if(FreeArenaChampionScript.Instance != null) FreeArenaChampionScript.Instance.Fighting_Betting(eh.izh(reader) == 1);
+			return true;
+		case 1033:
+		case 1034:
+			LockScene.Instance.gameObject.SetActive(false);
 			return true;
 		case 5103:
 			if(FreeArenaScreenScript.Instance != null) arena(FreeArenaScreenScript.Instance, eh.izh(reader), reader);

@@ -146,7 +146,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnce()
+    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnceAndTheShareIsAnswered()
     {
         Scene.Bundles();
         FbShareCard.lshareCards.Clear();
@@ -161,6 +161,9 @@ public class SocialTests : Online
         share.fbShare();
         System.IO.BinaryReader action = Next(1033);
         Assert.Equal(new[] { 12, 0 }, new[] { action.ReadInt32(), action.ReadInt32() });
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(1033, 1);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Run(0.04f);
         Assert.Null(Object.FindObjectOfType<FbShareCard>());
         Assert.Empty(EngineLoop.Errors);
