@@ -1,11 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 
 public class CardHeroManager {
-	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
+	static Dictionary<int, HeroES> heroes;
 
+	/// <summary>The kind of hero item, from the hero types file Resources/heroes ("id|name|info|type|attackTypeHero" lines).</summary>
 	public static HeroES getHero(int heroTypeId){
+		if(heroes == null){
+			heroes = new Dictionary<int, HeroES>();
+			var file = Resources.Load("heroes") as TextAsset;
+			foreach(var line in file.text.Split('\n')){
+				var f = line.TrimEnd('\r').Split('|');
+				if(f.Length == 5 && !line.StartsWith("#")) heroes[int.Parse(f[0])] = new HeroES { name = f[1], info = f[2], type = int.Parse(f[3]), attackTypeHero = int.Parse(f[4]) };
+			}
+		}
 		return heroes.GetValueOrDefault(heroTypeId);
 	}
 

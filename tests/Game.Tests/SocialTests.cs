@@ -125,7 +125,6 @@ public class SocialTests : Online
     [Fact]
     public void AnItemOfTheInventoryAsksForItsDetailsAndTheAnswerOpensItsPopup()
     {
-        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 3 };
         LockScene.currentScreen = "InventorScreen";
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>(i =>
         {
@@ -134,13 +133,13 @@ public class SocialTests : Online
             EngineLoop.FillFields(popup, popup.transform);
             EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
         });
-        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 2, level = 6 });
-        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 2 });
+        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 3, level = 6 });
+        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 3 });
         Assert.Equal(8, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
         Assert.True(shown.gameObject.activeSelf);
-        Assert.Equal(new[] { "Giap", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
+        Assert.Equal(new[] { "Axe", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
         Assert.Null(inventory.showCurrHeroItem);
         Assert.Empty(EngineLoop.Errors);
     }

@@ -151,7 +151,6 @@ public class UpgradeTests : Online
         Assert.Equal("3", up.nguyenLieuLabel[2].text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
-        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2 };
         PopupInfoItemHeroScript popup = up.popupInfoItemHeroScript;
         EngineLoop.FillFields(popup, popup.transform);
         EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
@@ -160,7 +159,8 @@ public class UpgradeTests : Online
         Assert.Equal(30, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40 });
         Assert.True(popup.gameObject.activeSelf);
-        Assert.Equal(40, popup.heroEquipmentItemInfo.hp);
+        Assert.Equal((40, "Armor"), (popup.heroEquipmentItemInfo.hp, popup.name.text));
+        Assert.Null(up.showCurrHeroItem);
         Scene.NoErrors();
     }
 }

@@ -135,13 +135,12 @@ public class WidgetTests : Offline
     [Fact]
     public void AHeroItemPopupShowsTheItemAndItsStats()
     {
-        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 1, info = "tough" };
         PopupInfoMyItemHero popup = EngineLoop.Spawn<PopupInfoMyItemHero>();
         EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
-        var item = new A.cu { heroTypeId = 2, level = 6 };
+        var item = new A.cu { heroTypeId = 1, level = 6 };
         popup.setHeroItem(item);
         popup.setHeroEquipmentItemInfo(new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, casterCriticalPercent = 7, hp = 40 });
-        Assert.Equal(new[] { "Giap", "6", "Lv20", "tough" }, new[] { popup.name.text, popup.txtLevel.text, popup.txtLevelHero.text, popup.txtInfo.text });
+        Assert.Equal(new[] { "Sword", "6", "Lv10", "A light blade that strikes where it hurts most." }, new[] { popup.name.text, popup.txtLevel.text, popup.txtLevelHero.text, popup.txtInfo.text });
         Assert.Equal(new[] { "+7%", "+40" }, new[] { popup.txtHpCardBonus.text, popup.txtHpHeroBonus.text });
         Assert.Equal(LanguageManager.GetText("InventorScreenLabel101"), popup.txtRace.text);
         Assert.Same(item, popup.getHeroItem());
