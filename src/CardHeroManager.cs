@@ -20,20 +20,20 @@ public class CardHeroManager {
 	}
 
 	/// <summary>
-	/// The avatars a user may take: a user avatar is a card's art (the card bundle's texture of that id), cropped where
-	/// the base card (packet 1002) says its art sits.
+	/// The avatars a user may take: the art items of the items table (packet 1008) that AvatarGame shows, each the card
+	/// bundle's texture of its id cropped where the item says.
 	/// </summary>
 	public static List<AvatarUser> listAvatarUser {
-		get { return A.k.cardBases.Values.Select(Avatar).ToList(); }
+		get { return DataGameLogic.Instance.items.Values.Select(Avatar).ToList(); }
 	}
 
 	public static AvatarUser getAvatarUser(int id){
-		A.bo card = A.k.imn(id);
-		return card == null ? null : Avatar(card);
+		ItemData item = DataGameLogic.Instance.GetItemByItemID(id);
+		return item == null ? null : Avatar(item);
 	}
 
-	static AvatarUser Avatar(A.bo card){
-		return new AvatarUser { id = card.dwi, positionX = card.rectX, positionY = card.rectY, width = card.rectWidth, height = card.rectHeight };
+	static AvatarUser Avatar(ItemData item){
+		return new AvatarUser { id = item.itemID, positionX = item.x_axis, positionY = item.y_axis, width = item.textureWidth, height = item.textureHeight };
 	}
 
 	/// <summary>A server time in seconds since 1970 (UTC) as a local date.</summary>

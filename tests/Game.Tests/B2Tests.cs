@@ -375,7 +375,7 @@ public class B2Tests : Online, IDisposable
     {
         MailScreen screen = EngineLoop.Spawn<MailScreen>();
         LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
-        Data(1002, (object)new[] { new A.bo { dwi = 3, rectX = 30, rectY = 10, rectWidth = 25, rectHeight = 20 } });
+        Data(1008, new[] { new ItemData { itemID = 3, x_axis = 30, y_axis = 10, textureWidth = 25, textureHeight = 20 } }.ToList());
         MailItemScripts first = MailRow(), row = MailRow();
         EngineLoop.Step(0.02f);
         long date = (long)(new DateTime(2026, 3, 4, 5, 6, 7, DateTimeKind.Local).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;

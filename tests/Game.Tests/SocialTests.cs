@@ -201,11 +201,11 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheSettingsShowTheAvatarsByPagesAndTakeTheOneChosen()
+    public void TheSettingsShowTheItemsAvatarsByPagesAndTakeTheOneChosen()
     {
         Scene.Bundles();
-        A.k.cardBases.Clear();
-        Data(1002, Enumerable.Range(30, 13).Select(id => new bo { dwi = id }).ToList());
+        DataGameLogic.Instance.items.Clear();
+        Data(1008, Enumerable.Range(30, 13).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
         SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
         {
             ListAvatarController list = s.listAvatarController;
@@ -220,6 +220,7 @@ public class SocialTests : Online
         DragAvatar last = avatars.Single(a => a.id == 42);
         Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
         Assert.Equal(720f, last.transform.localPosition.x);
+        Assert.Equal(156f / (42 * 3.33f), last.avatar.GetComponent<tk2dSprite>().scale.x, 3);
 
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
