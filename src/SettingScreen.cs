@@ -32,6 +32,9 @@ public class SettingScreen : MonoBehaviour {
 		if(listAvatarController.choice != null) AppController.send(new el(68, listAvatarController.choice.id));
 	}
 
+	/// <summary>The answer to the avatar chosen (68): on success (1) the hero's avatar is the one chosen; the result is said.</summary>
 	public void ShowChoiceAvatarResult(int result){
+		if(result == 1) Game.currentHero.classHero = listAvatarController.choice.id;
+		ThongBao.Instance.ShowInfo(LanguageManager.GetText(result == 1 ? "textAvatarChanged" : "textAvatarNotChanged"));
 	}
 }

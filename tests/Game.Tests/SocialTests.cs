@@ -228,6 +228,7 @@ public class SocialTests : Online
         setting.ChoiceAvatar();
         Assert.Equal(42, Next(68).ReadInt32());
         Send(68, 1);
+        Assert.Equal((42, LanguageManager.GetText("textAvatarChanged")), (Game.currentHero.classHero, Notice));
         Assert.Empty(EngineLoop.Errors);
     }
 
