@@ -87,7 +87,7 @@ public class MailScreen : MonoBehaviour {
 	}
 
 	public void watchReplay(){ mailButton(1); }
-	public void fightBack(){ mailButton(2); }
+	public void fightBack(){ LockScene.Instance.gameObject.SetActive(true); mailButton(2); }
 	public void acceptFriend(){ mailButton(3); }
 	public void rejectFriend(){ mailButton(4); }
 	public void receiveGift(){ mailButton(5); }
@@ -113,8 +113,8 @@ public class MailScreen : MonoBehaviour {
 		LockScene.Instance.LoadLevel("WarScreen");
 	}
 
-	/// <summary>Fights back: the match comes from the server.</summary>
+	/// <summary>Fights back (781, type 2): the lock stays on until the match against the sender comes, as a match against
+	/// another hero comes (915), and that packet loads WarScreen.</summary>
 	public void revenge(){
-		LockScene.Instance.LoadLevel("WarScreen");
 	}
 }

@@ -10,8 +10,9 @@ public class SocialTests : Online
     public SocialTests() { Connect(); }
 
     [Fact]
-    public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMail()
+    public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMailWhoseRevengeWaitsForItsMatch()
     {
+        LockScene.Instance.LoadLevel("MainMenuScreen");
         MailScreen screen = EngineLoop.Spawn<MailScreen>(m =>
         {
             m.mailRow.SetActive(false);
@@ -45,7 +46,13 @@ public class SocialTests : Online
         Next(780);
         Send(780, 0, new[] { new dv { title = "Ok", content = "three", senderAvatar = -1 } });
         Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
+        screen.fightBack();
+        Assert.Equal(2, Next(781).ReadInt32());
+        Send(781, 2);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
+        ae.packetListened(new el(915, BattleTests.Record(WarScreen.MULTI)));
+        Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 
     /// <summary>Four member slots, as the clan scene holds them.</summary>
