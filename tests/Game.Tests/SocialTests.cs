@@ -212,7 +212,7 @@ public class SocialTests : Online
     {
         Scene.Bundles();
         DataGameLogic.Instance.items.Clear();
-        Data(1008, Enumerable.Range(30, 13).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
+        Data(1008, Enumerable.Range(300, 13).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
         SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
         {
             ListAvatarController list = s.listAvatarController;
@@ -223,19 +223,19 @@ public class SocialTests : Online
         });
         Run(0.04f);
         DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
-        Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
-        DragAvatar last = avatars.Single(a => a.id == 42);
+        Assert.Equal(Enumerable.Range(300, 13), avatars.Select(a => a.id).OrderBy(id => id));
+        DragAvatar last = avatars.Single(a => a.id == 312);
         Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
         Assert.Equal(720f, last.transform.localPosition.x);
-        Assert.Equal(156f / (42 * 3.33f), last.avatar.GetComponent<tk2dSprite>().scale.x, 3);
+        Assert.Equal(156f / (312 * 3.33f), last.avatar.GetComponent<tk2dSprite>().scale.x, 3);
 
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
         Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
         setting.ChoiceAvatar();
-        Assert.Equal(42, Next(68).ReadInt32());
+        Assert.Equal(312, Next(68).ReadInt32());
         Send(68, 1);
-        Assert.Equal((42, LanguageManager.GetText("textAvatarChanged")), (Game.currentHero.classHero, Notice));
+        Assert.Equal((312, LanguageManager.GetText("textAvatarChanged")), (Game.currentHero.classHero, Notice));
         Assert.Empty(EngineLoop.Errors);
     }
 
