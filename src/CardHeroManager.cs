@@ -1,29 +1,39 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 
 public class CardHeroManager {
-	public static Dictionary<int, HeroES> heroes = new Dictionary<int, HeroES>();
+	static Dictionary<int, HeroES> heroes;
 
+	/// <summary>The kind of hero item, from the hero types file Resources/heroes ("id|name|info|type|attackTypeHero" lines).</summary>
 	public static HeroES getHero(int heroTypeId){
+		if(heroes == null){
+			heroes = new Dictionary<int, HeroES>();
+			var file = Resources.Load("heroes") as TextAsset;
+			foreach(var line in file.text.Split('\n')){
+				var f = line.TrimEnd('\r').Split('|');
+				if(f.Length == 5 && !line.StartsWith("#")) heroes[int.Parse(f[0])] = new HeroES { name = f[1], info = f[2], type = int.Parse(f[3]), attackTypeHero = int.Parse(f[4]) };
+			}
+		}
 		return heroes.GetValueOrDefault(heroTypeId);
 	}
 
 	/// <summary>
-	/// The avatars a user may take: a user avatar is a card's art (the card bundle's texture of that id), cropped where
-	/// the base card (packet 1002) says its art sits.
+	/// The avatars a user may take: the art items of the items table (packet 1008) that AvatarGame shows, each the card
+	/// bundle's texture of its id cropped where the item says.
 	/// </summary>
 	public static List<AvatarUser> listAvatarUser {
-		get { return A.k.cardBases.Values.Select(Avatar).ToList(); }
+		get { return DataGameLogic.Instance.items.Values.Select(Avatar).ToList(); }
 	}
 
 	public static AvatarUser getAvatarUser(int id){
-		A.bo card = A.k.imn(id);
-		return card == null ? null : Avatar(card);
+		ItemData item = DataGameLogic.Instance.GetItemByItemID(id);
+		return item == null ? null : Avatar(item);
 	}
 
-	static AvatarUser Avatar(A.bo card){
-		return new AvatarUser { id = card.dwi, positionX = card.rectX, positionY = card.rectY, width = card.rectWidth, height = card.rectHeight };
+	static AvatarUser Avatar(ItemData item){
+		return new AvatarUser { id = item.itemID, positionX = item.x_axis, positionY = item.y_axis, width = item.textureWidth, height = item.textureHeight };
 	}
 
 	/// <summary>A server time in seconds since 1970 (UTC) as a local date.</summary>

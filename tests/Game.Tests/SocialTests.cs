@@ -10,8 +10,9 @@ public class SocialTests : Online
     public SocialTests() { Connect(); }
 
     [Fact]
-    public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMail()
+    public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMailWhoseRevengeWaitsForItsMatch()
     {
+        LockScene.Instance.LoadLevel("MainMenuScreen");
         MailScreen screen = EngineLoop.Spawn<MailScreen>(m =>
         {
             m.mailRow.SetActive(false);
@@ -45,7 +46,13 @@ public class SocialTests : Online
         Next(780);
         Send(780, 0, new[] { new dv { title = "Ok", content = "three", senderAvatar = -1 } });
         Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
+        screen.fightBack();
+        Assert.Equal(2, Next(781).ReadInt32());
+        Send(781, 2);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
+        ae.packetListened(new el(915, BattleTests.Record(WarScreen.MULTI)));
+        Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 
     /// <summary>Four member slots, as the clan scene holds them.</summary>
@@ -125,7 +132,6 @@ public class SocialTests : Online
     [Fact]
     public void AnItemOfTheInventoryAsksForItsDetailsAndTheAnswerOpensItsPopup()
     {
-        CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 3 };
         LockScene.currentScreen = "InventorScreen";
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>(i =>
         {
@@ -134,19 +140,19 @@ public class SocialTests : Online
             EngineLoop.FillFields(popup, popup.transform);
             EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
         });
-        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 2, level = 6 });
-        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 2 });
+        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 3, level = 6 });
+        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 3 });
         Assert.Equal(8, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
         Assert.True(shown.gameObject.activeSelf);
-        Assert.Equal(new[] { "Giap", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
+        Assert.Equal(new[] { "Axe", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
         Assert.Null(inventory.showCurrHeroItem);
         Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]
-    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnce()
+    public void ACardOfMoreThanThreeStarsGotOnTheInventoryOpensTheSharePanelOnceAndTheShareIsAnswered()
     {
         Scene.Bundles();
         FbShareCard.lshareCards.Clear();
@@ -161,6 +167,9 @@ public class SocialTests : Online
         share.fbShare();
         System.IO.BinaryReader action = Next(1033);
         Assert.Equal(new[] { 12, 0 }, new[] { action.ReadInt32(), action.ReadInt32() });
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(1033, 1);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Run(0.04f);
         Assert.Null(Object.FindObjectOfType<FbShareCard>());
         Assert.Empty(EngineLoop.Errors);
@@ -199,11 +208,11 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheSettingsShowTheAvatarsByPagesAndTakeTheOneChosen()
+    public void TheSettingsShowTheItemsAvatarsByPagesAndTakeTheOneChosen()
     {
         Scene.Bundles();
-        A.k.cardBases.Clear();
-        Data(1002, Enumerable.Range(30, 13).Select(id => new bo { dwi = id }).ToList());
+        DataGameLogic.Instance.items.Clear();
+        Data(1008, Enumerable.Range(300, 13).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
         SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
         {
             ListAvatarController list = s.listAvatarController;
@@ -214,17 +223,19 @@ public class SocialTests : Online
         });
         Run(0.04f);
         DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
-        Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
-        DragAvatar last = avatars.Single(a => a.id == 42);
+        Assert.Equal(Enumerable.Range(300, 13), avatars.Select(a => a.id).OrderBy(id => id));
+        DragAvatar last = avatars.Single(a => a.id == 312);
         Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
         Assert.Equal(720f, last.transform.localPosition.x);
+        Assert.Equal(156f / (312 * 3.33f), last.avatar.GetComponent<tk2dSprite>().scale.x, 3);
 
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
         Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
         setting.ChoiceAvatar();
-        Assert.Equal(42, Next(68).ReadInt32());
+        Assert.Equal(312, Next(68).ReadInt32());
         Send(68, 1);
+        Assert.Equal((312, LanguageManager.GetText("textAvatarChanged")), (Game.currentHero.classHero, Notice));
         Assert.Empty(EngineLoop.Errors);
     }
 
