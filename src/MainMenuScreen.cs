@@ -18,10 +18,14 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	int privateLinesShown;
 	public FriendScreen friendScreen;
 
-	/// <summary>Opens the private chat with the hero, showing the private room's lines (packets 752 and 751).</summary>
+	/// <summary>Opens the private chat with the hero (named without its "(Creator" tag) and asks for the private room with it: the answer (752, kind 3) sets the room and its lines, 751 brings the next ones.</summary>
 	public void setChatFriend(bool open, string heroName){
 		isChatFriend = open;
-		chatFriendName = heroName;
+		chatFriendName = heroName.Contains("(Creator") ? heroName.Substring(0, heroName.LastIndexOf("(Creator")) : heroName;
+		if(open){
+			MessageLogs.logPrivates.Clear();
+			AppController.send(new A.el(752, 3, chatFriendName));
+		}
 		chatFriend.gameObject.SetActive(open);
 		chatFriend.setMessageListener(this);
 		chatFriend.clearChat();
@@ -35,13 +39,13 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		}
 	}
 
-	/// <summary>What the player types in the private chat goes to the hero chatted with, in the private room.</summary>
+	/// <summary>What the player types in the private chat goes to the private room with the hero, as a chat line (751).</summary>
 	public new void SendMessage(string message){
 		if(isChatFriend) SendHeroPrivateMessage(chatFriendName, message);
 	}
 
 	public void SendHeroPrivateMessage(string heroName, string message){
-		AppController.send(new A.el(420, MessageLogs.roomPrivateId, message, heroName));
+		Cmd.SendChatMessage(MessageLogs.roomPrivateId, message);
 	}
 
 	public tk2dTextMesh energyLabel;

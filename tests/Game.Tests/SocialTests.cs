@@ -176,17 +176,18 @@ public class SocialTests : Online
             m.chatFriend.gameObject.SetActive(false);
             EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform);
         });
-        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
         HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
-        tap.setName("Bob");
+        tap.setName("Bob(Creator)");
         tap.touchRequestChatToFriend();
-        Run(0.04f);
+        System.IO.BinaryReader room = Next(752);
+        Assert.Equal((3, "Bob"), (room.ReadInt32(), room.ReadString()));
+        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
         Assert.True(menu.chatFriend.gameObject.activeSelf);
         Assert.Contains("Bob: hello", menu.chatFriend.txtChat.text);
         menu.chatFriend.inputChat.Text = "hi";
         menu.chatFriend.Send();
-        System.IO.BinaryReader line = Next(420);
-        Assert.Equal((44, "hi", "Bob"), (line.ReadInt32(), line.ReadString(), line.ReadString()));
+        System.IO.BinaryReader line = Next(751);
+        Assert.Equal((44, "hi"), (line.ReadInt32(), line.ReadString()));
         Send(751, 44, "yo", "Bob", 0, "icon");
         Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
 
