@@ -1,8 +1,8 @@
 // The start: does the engine's part and no more. It steps the frame loop at a fixed step, creates the
 // objects the game keeps across levels, loads the level named on its command line and, on the login screen,
 // types the account of its settings into the fields and connects to the server address in its settings
-// (src/Resources/settings). Then it takes typed commands for a player's input: tap NAME, click NAME,
-// frames N, show, quit.
+// (src/Resources/settings). Then it takes typed commands for a player's input: tap NAME, longtap NAME,
+// click NAME, frames N, show, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -67,17 +67,20 @@ public static class Program
                 return true;
             case "show": Show(); return true;
             case "tap":
+            case "longtap":
             case "click":
                 GameObject target = GameObject.Find(arg);
                 if (target == null) { Console.WriteLine("no object " + arg); return true; }
                 if (parts[0] == "tap")
                     EasyTouch.RaiseSimpleTap(new Gesture { pickObject = target, position = target.transform.position });
+                else if (parts[0] == "longtap")
+                    EasyTouch.RaiseLongTap(new Gesture { pickObject = target, position = target.transform.position });
                 else if (target.GetComponent<tk2dUIItem>() != null) target.GetComponent<tk2dUIItem>().SimulateClick();
                 else Console.WriteLine(arg + " has no UI item");
                 EngineLoop.Step(Step);
                 return true;
             default:
-                Console.WriteLine("commands: tap NAME, click NAME, frames N, show, quit");
+                Console.WriteLine("commands: tap NAME, longtap NAME, click NAME, frames N, show, quit");
                 return true;
         }
     }

@@ -25,7 +25,42 @@ public class InventorScreenScript : MonoBehaviour {
 	public void Inventory_Use_Equipment_Resutl(cu[] equipments){
 	}
 
+	/// <summary>The hero's items (the 600 answer), a tile each in itemList, made from itemPrefab.</summary>
+	public HeroItem[] items = new HeroItem[0];
+	public ItemHeroScript itemPrefab;
+	public Transform itemList;
+
+	/// <summary>Asks for the items on opening; the server answers with packet 600.</summary>
+	void Start(){
+		AppController.send(new el(600));
+	}
+
+	void OnEnable(){
+		EasyTouch.On_LongTap += On_LongTap;
+	}
+
+	void OnDisable(){
+		EasyTouch.On_LongTap -= On_LongTap;
+	}
+
+	/// <summary>A long tap on an item's tile asks for its details.</summary>
+	void On_LongTap(Gesture gesture){
+		ItemHeroScript tile = gesture.pickObject == null ? null : gesture.pickObject.GetComponent<ItemHeroScript>();
+		if(tile != null && tile.transform.parent == itemList) ShowItem(tile.item);
+	}
+
 	public void inventor_List(byte[] body){
+		items = System.Array.ConvertAll(eh.izb(body, typeof(HeroItem)), item => (HeroItem)item);
+		for(int i = 0; i < itemList.childCount; i++){
+			Destroy(itemList.GetChild(i).gameObject);
+		}
+		for(int i = 0; i < items.Length; i++){
+			ItemHeroScript tile = (ItemHeroScript)Instantiate(itemPrefab);
+			tile.transform.parent = itemList;
+			tile.transform.localPosition = new Vector3(i % 5 * 108, -(i / 5) * 120, 0);
+			tile.setHeroItem(items[i]);
+			tile.gameObject.SetActive(true);
+		}
 	}
 
 	public void OpenBoxSuccess(byte[] body){

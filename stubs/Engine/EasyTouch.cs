@@ -21,6 +21,7 @@ public partial class EasyTouch : MonoBehaviour
 
     public static void RaiseSimpleTap(Gesture g) { On_SimpleTap?.Invoke(g); }
     public static void RaiseDoubleTap(Gesture g) { On_DoubleTap?.Invoke(g); }
+    public static void RaiseLongTap(Gesture g) { On_LongTap?.Invoke(g); }
     public static void RaiseDragStart(Gesture g) { On_DragStart?.Invoke(g); }
     public static void RaiseDrag(Gesture g) { On_Drag?.Invoke(g); }
     public static void RaiseDragEnd(Gesture g) { On_DragEnd?.Invoke(g); }

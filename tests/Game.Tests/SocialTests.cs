@@ -123,7 +123,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void AnItemOfTheInventoryAsksForItsDetailsAndTheAnswerOpensItsPopup()
+    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
     {
         CardHeroManager.heroes[2] = new HeroES { name = "Giap", type = 2, attackTypeHero = 3 };
         LockScene.currentScreen = "InventorScreen";
@@ -133,9 +133,15 @@ public class SocialTests : Online
             popup.gameObject.SetActive(false);
             EngineLoop.FillFields(popup, popup.transform);
             EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+            i.itemPrefab.gameObject.SetActive(false);
         });
-        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 2, level = 6 });
-        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 2 });
+        Run(0.04f);
+        Next(600);
+        Send(600, (object)new[] { new cu { inventoryId = 8, heroTypeId = 2, level = 6 }, new cu { inventoryId = 9, heroTypeId = 2, level = 1 } });
+        ItemHeroScript[] tiles = inventory.itemList.GetComponentsInChildren<ItemHeroScript>();
+        Assert.Equal(new[] { "6", "1" }, tiles.Select(t => t.levelLabel.text));
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[0].gameObject });
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[1].gameObject });
         Assert.Equal(8, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
