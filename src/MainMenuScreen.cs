@@ -11,6 +11,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	void Awake(){
 		instance = this;
+		creatorButton.OnClick += showCreatorShop;
 	}
 
 	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
@@ -108,8 +109,17 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		creatorCurrentBuy = currentBuy;
 	}
 
-	/// <summary>The creator shop of the main menu.</summary>
-	public GroupCreatorShop creatorShop;
+	/// <summary>The creator button, and the creator shop it opens.</summary>
+	public tk2dUIItem creatorButton;
+	GroupCreatorShop creatorShop;
+
+	/// <summary>Makes the creator shop anew (its Awake ends one still open) and asks for its packs, answered by 205 (shop type 12).</summary>
+	public void showCreatorShop(){
+		creatorShop = (GroupCreatorShop)Instantiate(Resources.Load("GroupCreatorShop", typeof(GroupCreatorShop)));
+		creatorShop.transform.parent = transform;
+		LockScene.Instance.gameObject.SetActive(true);
+		NetworkManager.SendRequestListCreator();
+	}
 
 	/// <summary>The creator packs (shop type 12) after a purchase: the shop lists them, marks the one bought and lifts the lock.</summary>
 	public void BuyItemListSuccess(A.ei[] items, int shopType){

@@ -7,6 +7,11 @@ public class NetworkManager {
 		AppController.send(new el(912, heroName));
 	}
 
+	/// <summary>Asks for the creator packs (no pack named); the server answers with packet 205 (shop type 12).</summary>
+	public static void SendRequestListCreator(){
+		AppController.send(new el(205));
+	}
+
 	/// <summary>Buys the creator pack; the server answers with packet 205 (shop type 12).</summary>
 	public static void SendRequestBuyCreator(int idPack){
 		AppController.send(new el(205, idPack));

@@ -73,7 +73,7 @@ public class B2Tests : Online, IDisposable
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
         });
-        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = events;
+        EngineLoop.Spawn<MainMenuScreen>(m => { m.eventGroup.gameObject.SetActive(false); m.eventGroup = events; });
         return events;
     }
 
@@ -197,29 +197,39 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
+    public void TheCreatorButtonOpensTheShopAnewWhichListsItsPacksMarksBoughtOnesBuysAndListsAPacksRewardsTwoARow()
     {
         Connect();
         LockScene.currentScreen = "MainMenuScreen";
-        GroupCreatorShop shop = EngineLoop.Spawn<MainMenuScreen>(m =>
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        GroupCreatorShop prefab = Resources.Load<GroupCreatorShop>("GroupCreatorShop");
+        if (prefab.ItemCreatorPrefab.GetComponent<ItemCreatorShop>() == null)
         {
-            m.eventGroup.gameObject.SetActive(false);
-            GroupCreatorShop s = m.creatorShop;
-            EngineLoop.FillFields(s, s.transform);
-            ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
+            ItemCreatorShop item = Add<ItemCreatorShop>(prefab.ItemCreatorPrefab);
             Button(item.buttonBuy, item, "Buy");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
-            foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
-        }).creatorShop;
+            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "left");
+            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "right");
+            foreach (RewardInfoItem r in prefab.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
+        }
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
             new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
         };
         A.ed[] packs = Enumerable.Range(1, 3).Select(i => new A.ed { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        menu.creatorButton.SimulateClick();
+        Assert.Equal(0, Next(205).BaseStream.Length);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        GroupCreatorShop.Instance.Close();
+        Run(0.04f);
+        menu.creatorButton.SimulateClick();
+        Next(205);
+        GroupCreatorShop shop = GroupCreatorShop.Instance;
         Send(205, 12, "20", packs);
         Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         ItemCreatorShop[] items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.Equal(new[] { "P1", "P2", "P3" }, items.Select(i => i.nameLabel.text));
         Assert.Equal("300", items[2].costLabel.text);
