@@ -14,6 +14,12 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	/// <summary>The souls the hero has gathered.</summary>
 	public int countRecruits;
 
+	/// <summary>Asks for the tower's levels (850) and its souls (855) on opening.</summary>
+	void Start(){
+		AppController.send(new el(850));
+		UpdateTime();
+	}
+
 	/// <summary>Claims the reward of the level; the server answers with packet 857.</summary>
 	public void Nhan(int level){
 		LockScene.Instance.gameObject.SetActive(true);
@@ -26,7 +32,7 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	/// <summary>Marks the tower's reward levels: claimed up to lastTimePass, claimable up to level.</summary>
 	public void showPass(int lastTimePass, int level){
 		LockScene.Instance.gameObject.SetActive(false);
-		foreach(ItemAssassinGame item in GetComponentsInChildren<ItemAssassinGame>(true)){
+		foreach(ItemAssassinGame item in levelList.GetComponentsInChildren<ItemAssassinGame>(true)){
 			item.Show(item.level <= lastTimePass, item.level <= level);
 		}
 	}
@@ -37,7 +43,22 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	public void TowerBuyTicket(byte[] body){
 	}
 
+	/// <summary>The reward levels' buttons (one a level up to the tower's last, in levelList), made from levelPrefab.</summary>
+	public ItemAssassinGame levelPrefab;
+	public Transform levelList;
+
+	/// <summary>Makes the level buttons the first time; showPass, which follows, marks them.</summary>
 	public void ShowTower(int currentLevel, int maxLevel, int dailyReward, int rewardIndex, int[] imageW1, int[] imageW2, int ticketCurrent, int lastTimePass){
+		if(levelList.childCount > 0) return;
+		for(int i = 0; i < maxLevel; i++){
+			ItemAssassinGame item = (ItemAssassinGame)Instantiate(levelPrefab);
+			item.transform.parent = levelList;
+			item.transform.localPosition = new Vector3(0, -i * 60, 0);
+			item.level = i + 1;
+			item.button.sendMessageTarget = item.gameObject;
+			item.button.SendMessageOnClickMethodName = "On_Click";
+			item.gameObject.SetActive(true);
+		}
 	}
 
 	public void ShowTowerCurrentLevel(int currentLevel){

@@ -356,16 +356,11 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
-        {
-            ItemAssassinGame level = Child<ItemAssassinGame>(screen.gameObject, "level" + i);
-            EngineLoop.FillFields(level, level.transform);
-            level.level = i;
-            level.button.sendMessageTarget = level.gameObject;
-            level.button.SendMessageOnClickMethodName = "On_Click";
-            return level;
-        }).ToArray();
-        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Run(0.04f);
+        Next(855);
+        Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        ItemAssassinGame[] levels = screen.levelList.GetComponentsInChildren<ItemAssassinGame>();
+        Assert.Equal(new[] { 1, 2, 3 }, levels.Select(l => l.level));
         Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
         Assert.Equal(new[] { false, true, true }, levels.Select(l => l.button.enabled));
         Assert.Equal(new[] { Color.white, Color.white, Color.gray }, levels.Select(l => l.icon.color));
@@ -377,7 +372,9 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(857, claim.type);
         Assert.Equal(2, Body(claim).ReadInt32());
         Send(857, 2);
+        Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 2, 2);
         Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
+        Assert.Equal(3, screen.levelList.childCount);
     }
 
     [Fact]

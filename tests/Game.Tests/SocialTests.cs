@@ -78,7 +78,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheTowerShowsItsRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
+    public void TheTowerAsksForItsLevelsAndSoulsOnOpenShowsTheRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
     {
         Scene.Bundles();
         Data(1002, (object)new[] { new bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
@@ -88,6 +88,9 @@ public class SocialTests : Online
             EngineLoop.FillFields(t.honPrefab, t.honPrefab.transform);
             t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
         });
+        Run(0.04f);
+        Next(850);
+        Next(855);
         Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
