@@ -5,7 +5,7 @@ using A;
 /// The network reader's packets: the answers that A.ae has no case for are handed here to the screen
 /// method that takes them, with the values of its parameters read in order; every other packet goes on
 /// to A.ae.packetListened. An answer comes back under the number of the request it answers: the event
-/// window's tabs (260 to 266, whose answers lift the lock the tab showed), the hammers bought (712), the
+/// window's tabs (260 to 268, whose answers lift the lock the tab showed), the hammers bought (712), the
 /// arena's state and rounds (5103, a kind first), the arena room joined (5105, a kind first), the arena
 /// champion's fighters and rounds (5100, a kind first) and the bet (5102). A chat line of the arena's room
 /// (751) is also shown on the arena screen open.
@@ -39,13 +39,13 @@ public class Answers {
 			if(FreeArenaScreenScript.Instance != null) arenaRoom(FreeArenaScreenScript.Instance, eh.izh(reader), reader);
 			return true;
 		}
-		if(type < 260 || type > 266) return false;
+		if(type < 260 || type > 268) return false;
 		if(MainMenuScreen.Instance != null) events(MainMenuScreen.Instance.eventGroup, type, reader);
 		LockScene.Instance.gameObject.SetActive(false);
 		return true;
 	}
 
-	/// <summary>The event window's tabs: 260 the gifts to exchange, 261 the one exchanged, 262 the check-in days, 263 the day taken, 264 the prophecy, 265 the secret shop's quests and items, 266 the item bought.</summary>
+	/// <summary>The event window's tabs: 260 the gifts to exchange, 261 the one exchanged and the item it gave, 262 the check-in days, 263 the day taken and its reward, 264 the prophecy, 265 the secret shop's quests and items, 266 the item bought, 267 the prophecy's energy taken, 268 the quest's reward taken.</summary>
 	static void events(EventGroup group, int type, BinaryReader reader){
 		switch(type){
 		case 260:
@@ -53,12 +53,14 @@ public class Answers {
 			break;
 		case 261:
 			group.getExchangeItem(eh.izh(reader));
+			group.showExchangeItemInfo(eh.izh(reader), eh.izh(reader));
 			break;
 		case 262:
 			group.getListEventCheckin(eh.izh(reader), read<CheckinGiftData[]>(reader));
 			break;
 		case 263:
 			group.getReceiveCheckinGift(eh.izh(reader));
+			group.showCheckinRewardInfo(eh.izh(reader), eh.izh(reader));
 			break;
 		case 264:
 			group.getProphetShow(eh.izh(reader), eh.izj(reader), eh.izh(reader), eh.izh(reader), eh.izh(reader));
@@ -69,6 +71,12 @@ public class Answers {
 			break;
 		case 266:
 			group.buySecretShopSuccess(eh.izh(reader));
+			break;
+		case 267:
+			group.getProphetEnergy(eh.izh(reader));
+			break;
+		case 268:
+			group.receiveSecretQuestReward(eh.izh(reader));
 			break;
 		}
 	}

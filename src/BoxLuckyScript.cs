@@ -24,11 +24,13 @@ public class BoxLuckyScript : MonoBehaviour {
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 
-	/// <summary>257: the keys left, then the item the box gave, its amount and its background.</summary>
+	/// <summary>257: the keys left, then what the box gave, which the event window shows: 1 an item (its id, amount and background), 2 a card (its base id).</summary>
 	public void EventBoxLuckySubmit(byte[] packetbody){
 		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
 		setKeys(eh.izh(reader));
-		setShowItemBoxLucky(eh.izh(reader), eh.izh(reader), eh.izh(reader));
+		EventGroup group = MainMenuScreen.Instance.eventGroup;
+		if(eh.izh(reader) == 2) group.setShowCardBoxLucky(eh.izh(reader));
+		else group.setShowItemBoxLucky(eh.izh(reader), eh.izh(reader), eh.izh(reader));
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 

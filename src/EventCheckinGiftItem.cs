@@ -27,4 +27,9 @@ public class EventCheckinGiftItem : MonoBehaviour {
 		LockScene.Instance.gameObject.SetActive(true);
 		PacketController.Event_Checkin_Receive(item.day);
 	}
+
+	/// <summary>The day's info: the item it gives.</summary>
+	void ShowInfo(){
+		MainMenuScreen.Instance.eventGroup.showCheckinRewardInfo(item.itemId, item.amount);
+	}
 }

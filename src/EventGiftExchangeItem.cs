@@ -27,4 +27,14 @@ public class EventGiftExchangeItem : MonoBehaviour {
 		LockScene.Instance.gameObject.SetActive(true);
 		PacketController.Event_Gift_Exchange(item.id);
 	}
+
+	/// <summary>The gift's info: the item it gives.</summary>
+	void ShowInfo(){
+		MainMenuScreen.Instance.eventGroup.showExchangeItemInfo(item.itemId, item.amount);
+	}
+
+	/// <summary>The material's info: how many the hero has of those required.</summary>
+	void ShowMaterial(){
+		MainMenuScreen.Instance.eventGroup.showMaterialInfo(item.materialId, item.materialCount, item.materialRequire);
+	}
 }

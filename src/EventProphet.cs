@@ -22,4 +22,10 @@ public class EventProphet : MonoBehaviour {
 	public void getEnergy(int currentTime){
 		setButtonReceive(false);
 	}
+
+	/// <summary>The receive button: asks for the prophecy's energy; the answer (267) goes to EventGroup.getProphetEnergy.</summary>
+	void Receive(){
+		LockScene.Instance.gameObject.SetActive(true);
+		PacketController.Event_Profecy_Receive();
+	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>A tab of the events window: a tap opens its tab of the window.</summary>
 public class EventTab : MonoBehaviour {
-	public int tabIndex;
+	/// <summary>The tab of the window this one opens: its place in the window's tabs, from 1.</summary>
+	public int tabIndex { get { return System.Array.IndexOf(eventGroup.tabs, this) + 1; } }
 	public EventGroup eventGroup;
 	public GameObject selectIcon;
 

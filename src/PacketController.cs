@@ -33,6 +33,10 @@ public class PacketController {
 		AppController.send(new el(264));
 	}
 
+	public static void Event_Profecy_Receive(){
+		AppController.send(new el(267));
+	}
+
 	public static void Event_BoxLucky_Show(){
 		AppController.send(new el(256));
 	}
@@ -51,5 +55,9 @@ public class PacketController {
 
 	public static void Event_SecretShop_Buy(int secretShopItemId){
 		AppController.send(new el(266, secretShopItemId));
+	}
+
+	public static void Event_SecretShop_Reward(int heroSecretShopMissionId){
+		AppController.send(new el(268, heroSecretShopMissionId));
 	}
 }

@@ -2,27 +2,23 @@ using UnityEngine;
 
 /// <summary>
 /// The secret shop tab: the quests that open it (done of needed, time left) and the items for sale,
-/// each line marked once bought or rewarded.
+/// a row each, whose button claims the quest's reward or buys the item until it is done.
 /// </summary>
 public class SecretShopGroup : MonoBehaviour {
 	public tk2dTextMesh questLabel;
 	public tk2dTextMesh timeLabel;
-	public tk2dTextMesh questList;
-	public tk2dTextMesh shopList;
-	SecretShopData[] listQuest = new SecretShopData[0];
-	SecretShopData[] listShop = new SecretShopData[0];
+	public SecretShopItem questRow, shopRow;
+	public Transform questList, shopList;
 
 	public void getListQuest(int currentComplete, int maxComplete, int time, SecretShopData[] listQuest){
-		this.listQuest = listQuest;
 		questLabel.text = currentComplete + "/" + maxComplete;
 		timeLabel.text = "" + time;
-		questList.text = lines(listQuest);
+		rows(questList, questRow, listQuest);
 	}
 
 	public void getListShop(int f5time, SecretShopData[] listShopItem){
-		listShop = listShopItem;
 		timeLabel.text = "" + f5time;
-		shopList.text = lines(listShop);
+		rows(shopList, shopRow, listShopItem);
 	}
 
 	public void Buy(int secretShopItemId){
@@ -30,27 +26,35 @@ public class SecretShopGroup : MonoBehaviour {
 		PacketController.Event_SecretShop_Buy(secretShopItemId);
 	}
 
+	public void ReceiveReward(int heroSecretShopMissionId){
+		LockScene.Instance.gameObject.SetActive(true);
+		PacketController.Event_SecretShop_Reward(heroSecretShopMissionId);
+	}
+
 	public void buySecretShopItemSuccess(int secretShopItemId){
-		mark(listShop, secretShopItemId);
-		shopList.text = lines(listShop);
+		mark(shopList, secretShopItemId);
 	}
 
 	public void receiveSecretQuestReward(int heroSecretShopMissionId){
-		mark(listQuest, heroSecretShopMissionId);
-		questList.text = lines(listQuest);
+		mark(questList, heroSecretShopMissionId);
 	}
 
-	static void mark(SecretShopData[] list, int id){
-		foreach (SecretShopData d in list) {
-			if (d.id == id) d.state = 1;
+	static void mark(Transform list, int id){
+		foreach (SecretShopItem row in list.GetComponentsInChildren<SecretShopItem>()) {
+			if (row.getItem().id == id) row.setDone();
 		}
 	}
 
-	static string lines(SecretShopData[] list){
-		string text = string.Empty;
-		foreach (SecretShopData d in list) {
-			text += d.name + " " + d.price + (d.state == 1 ? " ✓" : string.Empty) + "\n";
+	void rows(Transform list, SecretShopItem template, SecretShopData[] items){
+		for (int i = 0; i < list.childCount; i++) {
+			Destroy(list.GetChild(i).gameObject);
 		}
-		return text;
+		for (int i = 0; i < items.Length; i++) {
+			SecretShopItem row = (SecretShopItem)Instantiate(template);
+			row.transform.parent = list;
+			row.transform.localPosition = new Vector3(0, -i * 60, 0);
+			row.setItem(this, items[i]);
+			row.gameObject.SetActive(true);
+		}
 	}
 }

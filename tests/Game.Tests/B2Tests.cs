@@ -61,7 +61,6 @@ public class B2Tests : Online, IDisposable
             g.tabs = Enumerable.Range(1, 7).Select(i =>
             {
                 EventTab tab = Child<EventTab>(g.gameObject, "tab" + i);
-                tab.tabIndex = i;
                 tab.eventGroup = g;
                 EngineLoop.FillFields(tab, tab.transform);
                 return tab;
@@ -71,14 +70,17 @@ public class B2Tests : Online, IDisposable
             Add<EventThongBao>(g.eventThongBao);
             Add<BoxLuckyScript>(g.tabLucky);
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
+            Button(g.tabProphet.buttonReceive, g.tabProphet, "Receive");
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
+            Button(g.tabSecretShop.questRow.button, g.tabSecretShop.questRow, "Receive");
+            Button(g.tabSecretShop.shopRow.button, g.tabSecretShop.shopRow, "Buy");
         });
         EngineLoop.Spawn<MainMenuScreen>(m => { m.eventGroup.gameObject.SetActive(false); m.eventGroup = events; });
         return events;
     }
 
     [Fact]
-    public void EventsOpenOnTheNoticesAndTheListTabsAskOnceThenExchangeAndCheckIn()
+    public void EventsOpenOnTheNoticesAndTheListTabsAskOnceThenExchangeAndCheckInShowingTheRewards()
     {
         Connect();
         TempData.listThongBao.Clear();
@@ -94,7 +96,7 @@ public class B2Tests : Online, IDisposable
         g.tabs[0].SendMessage("On_Click");
         Assert.Equal(260, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2 } });
+        Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2, materialId = 4, materialCount = 1, materialRequire = 3 } });
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
@@ -103,16 +105,19 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(261, 8);
+        Send(261, 8, 31, 2);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal("Item 31 x2", g.popupGetReward.info.text);
+        gifts[1].SendMessage("ShowMaterial");
+        Assert.Equal("Item 4: 1/3", g.popupGetReward.info.text);
         Assert.True(gifts[1].exchanged.activeSelf);
         Assert.False(gifts[1].buttonExchange.activeSelf);
         Assert.False(gifts[0].exchanged.activeSelf);
 
-        g.setTab(2);
+        g.tabs[1].SendMessage("On_Click");
         Assert.Equal(262, Request().type);
         Assert.Equal(35f, g.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing);
-        Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2 } });
+        Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2, itemId = 40, amount = 5 } });
         Assert.Equal("Checked in for 3 days", g.textCheckin.text);
         EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
         Assert.Equal(2, days.Length);
@@ -121,7 +126,10 @@ public class B2Tests : Online, IDisposable
         A.el checkin = Request();
         Assert.Equal(263, checkin.type);
         Assert.Equal(2, Body(checkin).ReadInt32());
-        Send(263, 2);
+        days[1].SendMessage("ShowInfo");
+        Assert.Equal("Item 40 x5", g.popupGetReward.info.text);
+        Send(263, 2, 41, 6);
+        Assert.Equal("Item 41 x6", g.popupGetReward.info.text);
         Assert.True(days[1].received.activeSelf);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
@@ -133,9 +141,11 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerAndShowTheAnswers()
+    public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerShowTheAnswersAndTheirButtonsSendTheirRequests()
     {
         Connect();
+        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3 } });
         EventGroup g = Events();
         g.setTab(3);
         Assert.Equal(264, Request().type);
@@ -145,8 +155,12 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(new[] { "12:00", "30 (1 - 3)" }, new[] { g.tabProphet.timeLabel.text, g.tabProphet.infoLabel.text });
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.True(g.tabProphet.buttonReceive.activeSelf);
-        g.getProphetEnergy(100);
+        Click(g.tabProphet.buttonReceive);
+        Assert.Equal(267, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(267, 100);
         Assert.False(g.tabProphet.buttonReceive.activeSelf);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(4);
         Assert.Equal(256, Request().type);
@@ -159,9 +173,11 @@ public class B2Tests : Online, IDisposable
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(257, 2, 2020, 500, 1);
+        Send(257, 2, 1, 2020, 500, 1);
         Assert.Equal("2", box.keyLabel.text);
         Assert.Equal("Item 2020 x500", box.rewardLabel.text);
+        Send(257, 1, 2, 901);
+        Assert.Equal("Tiger", box.rewardLabel.text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         box.SendMessage("Buy");
         Assert.Equal(259, Request().type);
@@ -173,14 +189,22 @@ public class B2Tests : Online, IDisposable
 
         g.setTab(6);
         Assert.Equal(265, Request().type);
-        Send(265, 1, 3, 600, new[] { new SecretShopData { id = 2, name = "Win 3", price = 0 } }, 60, new[] { new SecretShopData { id = 5, name = "Elixir", price = 9 } });
-        Assert.Equal(new[] { "1/3", "Win 3 0\n", "60" }, new[] { g.tabSecretShop.questLabel.text, g.tabSecretShop.questList.text, g.tabSecretShop.timeLabel.text });
-        g.tabSecretShop.Buy(5);
+        Send(265, 1, 3, 600, new[] { new SecretShopData { id = 2, name = "Win 3", price = 0 } }, 60, new[] { new SecretShopData { id = 4, name = "Herb", price = 3 }, new SecretShopData { id = 5, name = "Elixir", price = 9 } });
+        SecretShopItem quest = g.tabSecretShop.questList.GetComponentInChildren<SecretShopItem>();
+        SecretShopItem[] items = g.tabSecretShop.shopList.GetComponentsInChildren<SecretShopItem>();
+        Assert.Equal(new[] { "1/3", "Win 3", "60", "Elixir", "9" }, new[] { g.tabSecretShop.questLabel.text, quest.nameLabel.text, g.tabSecretShop.timeLabel.text, items[1].nameLabel.text, items[1].priceLabel.text });
+        Click(items[1].button);
         A.el buy = Request();
         Assert.Equal(266, buy.type);
         Assert.Equal(5, Body(buy).ReadInt32());
         Send(266, 5);
-        Assert.Equal("Elixir 9 ✓\n", g.tabSecretShop.shopList.text);
+        Assert.Equal(new[] { false, true }, items.Select(i => i.done.activeSelf));
+        Assert.False(items[1].button.activeSelf);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Click(quest.button);
+        Assert.Equal(2, Next(268).ReadInt32());
+        Send(268, 2);
+        Assert.True(quest.done.activeSelf);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(7);
