@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The chat box of the arena screens: shows the room's lines in their colours and hands what the
-/// player types to the screen listening to it.
+/// The chat box of the arena screens: shows the room's lines in their colours, each match line
+/// tappable for its replay, and hands what the player types to the screen listening to it.
 /// </summary>
 public class InforTextChat : MonoBehaviour {
 	public tk2dTextMesh txtChat;
@@ -21,8 +21,21 @@ public class InforTextChat : MonoBehaviour {
 		inputChat.Text = string.Empty;
 	}
 
+	/// <summary>The height of a line of txtChat.</summary>
+	public const float LINE_HEIGHT = 20f;
+
+	/// <summary>Adds the line; a match line ("... code type") gets a FreeArenaMatch over it, whose tap asks for the match's replay.</summary>
 	public void AddText(string message, string colorCode){
 		txtChat.text += "^C" + colorCode + message + "\n";
+		string[] words = message.Split(' ');
+		int type;
+		if(words.Length > 2 && int.TryParse(words[words.Length - 1], out type)){
+			GameObject line = new GameObject(message);
+			line.transform.parent = txtChat.transform;
+			line.transform.localPosition = new Vector3(0, -(txtChat.text.Split('\n').Length - 2) * LINE_HEIGHT, 0);
+			line.AddComponent<BoxCollider>();
+			line.AddComponent<FreeArenaMatch>().setMatch(message);
+		}
 	}
 
 	public void AddMultiText(List<MessageLog> logs){
@@ -31,6 +44,9 @@ public class InforTextChat : MonoBehaviour {
 
 	public void clearChat(){
 		txtChat.text = string.Empty;
+		for(int i = 0; i < txtChat.transform.childCount; i++){
+			Destroy(txtChat.transform.GetChild(i).gameObject);
+		}
 	}
 
 	public void closeChat(){

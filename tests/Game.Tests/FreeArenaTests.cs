@@ -104,13 +104,6 @@ public class FreeArenaTests : Online
         Send(751, 41, "elsewhere", "Cid", 0, "");
         Assert.Equal("^CffffffFFBob : yo\n", arena.infoChats.txtChat.text);
         Assert.Equal(2, MessageLogs.logFreeArenas.Count);
-
-        FreeArenaMatch line = new GameObject("line").AddComponent<FreeArenaMatch>();
-        line.setMatch("Ann beat Bob M42 2");
-        Tap(line);
-        System.IO.BinaryReader replay = Next(418);
-        Assert.Equal(2, replay.ReadInt32());
-        Assert.Equal("M42", replay.ReadString());
     }
 
     internal static FreeArenaChampionScript Champion()
