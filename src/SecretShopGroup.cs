@@ -7,18 +7,18 @@ using UnityEngine;
 public class SecretShopGroup : MonoBehaviour {
 	public tk2dTextMesh questLabel;
 	public tk2dTextMesh timeLabel;
-	public SecretShopItem questRow, shopRow;
+	public GameObject secretShopItemPrefab;
 	public Transform questList, shopList;
 
 	public void getListQuest(int currentComplete, int maxComplete, int time, SecretShopData[] listQuest){
 		questLabel.text = currentComplete + "/" + maxComplete;
 		timeLabel.text = "" + time;
-		rows(questList, questRow, listQuest);
+		rows(questList, true, listQuest);
 	}
 
 	public void getListShop(int f5time, SecretShopData[] listShopItem){
 		timeLabel.text = "" + f5time;
-		rows(shopList, shopRow, listShopItem);
+		rows(shopList, false, listShopItem);
 	}
 
 	public void Buy(int secretShopItemId){
@@ -45,16 +45,16 @@ public class SecretShopGroup : MonoBehaviour {
 		}
 	}
 
-	void rows(Transform list, SecretShopItem template, SecretShopData[] items){
+	void rows(Transform list, bool quest, SecretShopData[] items){
 		for (int i = 0; i < list.childCount; i++) {
 			Destroy(list.GetChild(i).gameObject);
 		}
 		for (int i = 0; i < items.Length; i++) {
-			SecretShopItem row = (SecretShopItem)Instantiate(template);
+			GameObject row = (GameObject)Instantiate(secretShopItemPrefab);
 			row.transform.parent = list;
 			row.transform.localPosition = new Vector3(0, -i * 60, 0);
-			row.setItem(this, items[i]);
-			row.gameObject.SetActive(true);
+			row.GetComponent<SecretShopItem>().setItem(this, items[i], quest);
+			row.SetActive(true);
 		}
 	}
 }

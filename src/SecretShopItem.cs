@@ -8,10 +8,12 @@ public class SecretShopItem : MonoBehaviour {
 	public GameObject done;
 	SecretShopGroup group;
 	SecretShopData item;
+	bool quest;
 
-	public void setItem(SecretShopGroup group, SecretShopData item){
+	public void setItem(SecretShopGroup group, SecretShopData item, bool quest){
 		this.group = group;
 		this.item = item;
+		this.quest = quest;
 		nameLabel.text = item.name;
 		priceLabel.text = "" + item.price;
 		button.SetActive(item.state == 0);
@@ -24,14 +26,12 @@ public class SecretShopItem : MonoBehaviour {
 
 	public void setDone(){
 		item.state = 1;
-		setItem(group, item);
+		setItem(group, item, quest);
 	}
 
-	void Buy(){
-		group.Buy(item.id);
-	}
-
-	void Receive(){
-		group.ReceiveReward(item.id);
+	/// <summary>The row's button: claims the quest's reward, or buys the item.</summary>
+	void On_Click(){
+		if (quest) group.ReceiveReward(item.id);
+		else group.Buy(item.id);
 	}
 }

@@ -72,8 +72,8 @@ public class B2Tests : Online, IDisposable
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
             Button(g.tabProphet.buttonReceive, g.tabProphet, "Receive");
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
-            Button(g.tabSecretShop.questRow.button, g.tabSecretShop.questRow, "Receive");
-            Button(g.tabSecretShop.shopRow.button, g.tabSecretShop.shopRow, "Buy");
+            SecretShopItem row = ((GameObject)Resources.Load("SecretShopItem")).GetComponent<SecretShopItem>();
+            if (row.button.GetComponent<tk2dUIItem>() == null) Button(row.button, row, "On_Click");
         });
         EngineLoop.Spawn<MainMenuScreen>(m => { m.eventGroup.gameObject.SetActive(false); m.eventGroup = events; });
         return events;
