@@ -25,8 +25,7 @@ public class InventorScreenScript : MonoBehaviour {
 	public void Inventory_Use_Equipment_Resutl(cu[] equipments){
 	}
 
-	/// <summary>The hero's items (the 600 answer), a tile each in itemList, made from itemPrefab.</summary>
-	public HeroItem[] items = new HeroItem[0];
+	/// <summary>The tiles of the hero's items (the 600 answer), in itemList, made from itemPrefab.</summary>
 	public ItemHeroScript itemPrefab;
 	public Transform itemList;
 
@@ -50,7 +49,7 @@ public class InventorScreenScript : MonoBehaviour {
 	}
 
 	public void inventor_List(byte[] body){
-		items = System.Array.ConvertAll(eh.izb(body, typeof(HeroItem)), item => (HeroItem)item);
+		ei[] items = eh.izb(body, typeof(HeroItem));
 		for(int i = 0; i < itemList.childCount; i++){
 			Destroy(itemList.GetChild(i).gameObject);
 		}
@@ -58,7 +57,7 @@ public class InventorScreenScript : MonoBehaviour {
 			ItemHeroScript tile = (ItemHeroScript)Instantiate(itemPrefab);
 			tile.transform.parent = itemList;
 			tile.transform.localPosition = new Vector3(i % 5 * 108, -(i / 5) * 120, 0);
-			tile.setHeroItem(items[i]);
+			tile.setHeroItem((HeroItem)items[i]);
 			tile.gameObject.SetActive(true);
 		}
 	}
