@@ -92,6 +92,7 @@ public class B2Tests : Online, IDisposable
         Assert.True(g.tabs[4].selectIcon.activeSelf);
         Assert.False(g.tabs[0].selectIcon.activeSelf);
         Assert.Equal("Double gold this weekend", Items<EventThongBao>(g.list).Single().content.text);
+        TempData.listThongBao.Clear();
 
         g.tabs[0].SendMessage("On_Click");
         Assert.Equal(260, Request().type);
