@@ -11,6 +11,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	void Awake(){
 		instance = this;
+		creatorButton.OnClick += showCreatorShop;
 	}
 
 	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
@@ -18,10 +19,14 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	int privateLinesShown;
 	public FriendScreen friendScreen;
 
-	/// <summary>Opens the private chat with the hero, showing the private room's lines (packets 752 and 751).</summary>
+	/// <summary>Opens the private chat with the hero (named without its "(Creator" tag) and asks for the private room with it: the answer (752, kind 3) sets the room and its lines, 751 brings the next ones.</summary>
 	public void setChatFriend(bool open, string heroName){
 		isChatFriend = open;
-		chatFriendName = heroName;
+		chatFriendName = heroName.Contains("(Creator") ? heroName.Substring(0, heroName.LastIndexOf("(Creator")) : heroName;
+		if(open){
+			MessageLogs.logPrivates.Clear();
+			AppController.send(new A.el(752, 3, chatFriendName));
+		}
 		chatFriend.gameObject.SetActive(open);
 		chatFriend.setMessageListener(this);
 		chatFriend.clearChat();
@@ -35,13 +40,13 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		}
 	}
 
-	/// <summary>What the player types in the private chat goes to the hero chatted with, in the private room.</summary>
+	/// <summary>What the player types in the private chat goes to the private room with the hero, as a chat line (751).</summary>
 	public new void SendMessage(string message){
 		if(isChatFriend) SendHeroPrivateMessage(chatFriendName, message);
 	}
 
 	public void SendHeroPrivateMessage(string heroName, string message){
-		AppController.send(new A.el(420, MessageLogs.roomPrivateId, message, heroName));
+		Cmd.SendChatMessage(MessageLogs.roomPrivateId, message);
 	}
 
 	public tk2dTextMesh energyLabel;
@@ -104,8 +109,17 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		creatorCurrentBuy = currentBuy;
 	}
 
-	/// <summary>The creator shop of the main menu.</summary>
-	public GroupCreatorShop creatorShop;
+	/// <summary>The creator button, and the creator shop it opens.</summary>
+	public tk2dUIItem creatorButton;
+	GroupCreatorShop creatorShop;
+
+	/// <summary>Makes the creator shop anew (its Awake ends one still open) and asks for its packs, answered by 205 (shop type 12).</summary>
+	public void showCreatorShop(){
+		creatorShop = (GroupCreatorShop)Instantiate(Resources.Load("GroupCreatorShop", typeof(GroupCreatorShop)));
+		creatorShop.transform.parent = transform;
+		LockScene.Instance.gameObject.SetActive(true);
+		NetworkManager.SendRequestListCreator();
+	}
 
 	/// <summary>The creator packs (shop type 12) after a purchase: the shop lists them, marks the one bought and lifts the lock.</summary>
 	public void BuyItemListSuccess(A.ei[] items, int shopType){

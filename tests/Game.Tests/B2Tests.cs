@@ -61,7 +61,6 @@ public class B2Tests : Online, IDisposable
             g.tabs = Enumerable.Range(1, 7).Select(i =>
             {
                 EventTab tab = Child<EventTab>(g.gameObject, "tab" + i);
-                tab.tabIndex = i;
                 tab.eventGroup = g;
                 EngineLoop.FillFields(tab, tab.transform);
                 return tab;
@@ -71,14 +70,17 @@ public class B2Tests : Online, IDisposable
             Add<EventThongBao>(g.eventThongBao);
             Add<BoxLuckyScript>(g.tabLucky);
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
+            Button(g.tabProphet.buttonReceive, g.tabProphet, "Receive");
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
+            SecretShopItem row = ((GameObject)Resources.Load("SecretShopItem")).GetComponent<SecretShopItem>();
+            if (row.button.GetComponent<tk2dUIItem>() == null) Button(row.button, row, "On_Click");
         });
-        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = events;
+        EngineLoop.Spawn<MainMenuScreen>(m => { m.eventGroup.gameObject.SetActive(false); m.eventGroup = events; });
         return events;
     }
 
     [Fact]
-    public void EventsOpenOnTheNoticesAndTheListTabsAskOnceThenExchangeAndCheckIn()
+    public void EventsOpenOnTheNoticesAndTheListTabsAskOnceThenExchangeAndCheckInShowingTheRewards()
     {
         Connect();
         TempData.listThongBao.Clear();
@@ -90,11 +92,12 @@ public class B2Tests : Online, IDisposable
         Assert.True(g.tabs[4].selectIcon.activeSelf);
         Assert.False(g.tabs[0].selectIcon.activeSelf);
         Assert.Equal("Double gold this weekend", Items<EventThongBao>(g.list).Single().content.text);
+        TempData.listThongBao.Clear();
 
         g.tabs[0].SendMessage("On_Click");
         Assert.Equal(260, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2 } });
+        Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2, materialId = 4, materialCount = 1, materialRequire = 3 } });
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
@@ -103,16 +106,19 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(261, 8);
+        Send(261, 8, 31, 2);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal("Item 31 x2", g.popupGetReward.info.text);
+        gifts[1].SendMessage("ShowMaterial");
+        Assert.Equal("Item 4: 1/3", g.popupGetReward.info.text);
         Assert.True(gifts[1].exchanged.activeSelf);
         Assert.False(gifts[1].buttonExchange.activeSelf);
         Assert.False(gifts[0].exchanged.activeSelf);
 
-        g.setTab(2);
+        g.tabs[1].SendMessage("On_Click");
         Assert.Equal(262, Request().type);
         Assert.Equal(35f, g.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing);
-        Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2 } });
+        Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2, itemId = 40, amount = 5 } });
         Assert.Equal("Checked in for 3 days", g.textCheckin.text);
         EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
         Assert.Equal(2, days.Length);
@@ -121,7 +127,10 @@ public class B2Tests : Online, IDisposable
         A.el checkin = Request();
         Assert.Equal(263, checkin.type);
         Assert.Equal(2, Body(checkin).ReadInt32());
-        Send(263, 2);
+        days[1].SendMessage("ShowInfo");
+        Assert.Equal("Item 40 x5", g.popupGetReward.info.text);
+        Send(263, 2, 41, 6);
+        Assert.Equal("Item 41 x6", g.popupGetReward.info.text);
         Assert.True(days[1].received.activeSelf);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
@@ -133,9 +142,11 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerAndShowTheAnswers()
+    public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerShowTheAnswersAndTheirButtonsSendTheirRequests()
     {
         Connect();
+        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3 } });
         EventGroup g = Events();
         g.setTab(3);
         Assert.Equal(264, Request().type);
@@ -145,8 +156,12 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(new[] { "12:00", "30 (1 - 3)" }, new[] { g.tabProphet.timeLabel.text, g.tabProphet.infoLabel.text });
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.True(g.tabProphet.buttonReceive.activeSelf);
-        g.getProphetEnergy(100);
+        Click(g.tabProphet.buttonReceive);
+        Assert.Equal(267, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(267, 100);
         Assert.False(g.tabProphet.buttonReceive.activeSelf);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(4);
         Assert.Equal(256, Request().type);
@@ -159,9 +174,11 @@ public class B2Tests : Online, IDisposable
         box.SendMessage("Open");
         Assert.Equal(257, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(257, 2, 2020, 500, 1);
+        Send(257, 2, 1, 2020, 500, 1);
         Assert.Equal("2", box.keyLabel.text);
         Assert.Equal("Item 2020 x500", box.rewardLabel.text);
+        Send(257, 1, 2, 901);
+        Assert.Equal("Tiger", box.rewardLabel.text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         box.SendMessage("Buy");
         Assert.Equal(259, Request().type);
@@ -173,14 +190,22 @@ public class B2Tests : Online, IDisposable
 
         g.setTab(6);
         Assert.Equal(265, Request().type);
-        Send(265, 1, 3, 600, new[] { new SecretShopData { id = 2, name = "Win 3", price = 0 } }, 60, new[] { new SecretShopData { id = 5, name = "Elixir", price = 9 } });
-        Assert.Equal(new[] { "1/3", "Win 3 0\n", "60" }, new[] { g.tabSecretShop.questLabel.text, g.tabSecretShop.questList.text, g.tabSecretShop.timeLabel.text });
-        g.tabSecretShop.Buy(5);
+        Send(265, 1, 3, 600, new[] { new SecretShopData { id = 2, name = "Win 3", price = 0 } }, 60, new[] { new SecretShopData { id = 4, name = "Herb", price = 3 }, new SecretShopData { id = 5, name = "Elixir", price = 9 } });
+        SecretShopItem quest = g.tabSecretShop.questList.GetComponentInChildren<SecretShopItem>();
+        SecretShopItem[] items = g.tabSecretShop.shopList.GetComponentsInChildren<SecretShopItem>();
+        Assert.Equal(new[] { "1/3", "Win 3", "60", "Elixir", "9" }, new[] { g.tabSecretShop.questLabel.text, quest.nameLabel.text, g.tabSecretShop.timeLabel.text, items[1].nameLabel.text, items[1].priceLabel.text });
+        Click(items[1].button);
         A.el buy = Request();
         Assert.Equal(266, buy.type);
         Assert.Equal(5, Body(buy).ReadInt32());
         Send(266, 5);
-        Assert.Equal("Elixir 9 ✓\n", g.tabSecretShop.shopList.text);
+        Assert.Equal(new[] { false, true }, items.Select(i => i.done.activeSelf));
+        Assert.False(items[1].button.activeSelf);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Click(quest.button);
+        Assert.Equal(2, Next(268).ReadInt32());
+        Send(268, 2);
+        Assert.True(quest.done.activeSelf);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         g.setTab(7);
@@ -197,29 +222,39 @@ public class B2Tests : Online, IDisposable
     }
 
     [Fact]
-    public void CreatorShopMarksBoughtPacksBuysAndListsAPacksRewardsTwoARow()
+    public void TheCreatorButtonOpensTheShopAnewWhichListsItsPacksMarksBoughtOnesBuysAndListsAPacksRewardsTwoARow()
     {
         Connect();
         LockScene.currentScreen = "MainMenuScreen";
-        GroupCreatorShop shop = EngineLoop.Spawn<MainMenuScreen>(m =>
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        GroupCreatorShop prefab = Resources.Load<GroupCreatorShop>("GroupCreatorShop");
+        if (prefab.ItemCreatorPrefab.GetComponent<ItemCreatorShop>() == null)
         {
-            m.eventGroup.gameObject.SetActive(false);
-            GroupCreatorShop s = m.creatorShop;
-            EngineLoop.FillFields(s, s.transform);
-            ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
+            ItemCreatorShop item = Add<ItemCreatorShop>(prefab.ItemCreatorPrefab);
             Button(item.buttonBuy, item, "Buy");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
-            foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
-        }).creatorShop;
+            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "left");
+            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "right");
+            foreach (RewardInfoItem r in prefab.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
+        }
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
             new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
         };
         A.ed[] packs = Enumerable.Range(1, 3).Select(i => new A.ed { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        menu.creatorButton.SimulateClick();
+        Assert.Equal(0, Next(205).BaseStream.Length);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        GroupCreatorShop.Instance.Close();
+        Run(0.04f);
+        menu.creatorButton.SimulateClick();
+        Next(205);
+        GroupCreatorShop shop = GroupCreatorShop.Instance;
         Send(205, 12, "20", packs);
         Send(205, 12, "", packs);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         ItemCreatorShop[] items = Items<ItemCreatorShop>(shop.listCreator);
         Assert.Equal(new[] { "P1", "P2", "P3" }, items.Select(i => i.nameLabel.text));
         Assert.Equal("300", items[2].costLabel.text);
@@ -348,16 +383,11 @@ public class B2Tests : Online, IDisposable
     {
         Connect();
         AssassinScreen screen = EngineLoop.Spawn<AssassinScreen>();
-        ItemAssassinGame[] levels = Enumerable.Range(1, 3).Select(i =>
-        {
-            ItemAssassinGame level = Child<ItemAssassinGame>(screen.gameObject, "level" + i);
-            EngineLoop.FillFields(level, level.transform);
-            level.level = i;
-            level.button.sendMessageTarget = level.gameObject;
-            level.button.SendMessageOnClickMethodName = "On_Click";
-            return level;
-        }).ToArray();
-        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        Run(0.04f);
+        Next(855);
+        Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
+        ItemAssassinGame[] levels = screen.levelList.GetComponentsInChildren<ItemAssassinGame>();
+        Assert.Equal(new[] { 1, 2, 3 }, levels.Select(l => l.level));
         Assert.Equal(new[] { true, false, false }, levels.Select(l => l.daNhan.activeSelf));
         Assert.Equal(new[] { false, true, true }, levels.Select(l => l.button.enabled));
         Assert.Equal(new[] { Color.white, Color.white, Color.gray }, levels.Select(l => l.icon.color));
@@ -369,7 +399,9 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(857, claim.type);
         Assert.Equal(2, Body(claim).ReadInt32());
         Send(857, 2);
+        Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 2, 2);
         Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
+        Assert.Equal(3, screen.levelList.childCount);
     }
 
     [Fact]

@@ -85,7 +85,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheTowerShowsItsRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
+    public void TheTowerAsksForItsLevelsAndSoulsOnOpenShowsTheRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
     {
         Scene.Bundles();
         Data(1002, (object)new[] { new bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
@@ -95,6 +95,9 @@ public class SocialTests : Online
             EngineLoop.FillFields(t.honPrefab, t.honPrefab.transform);
             t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
         });
+        Run(0.04f);
+        Next(850);
+        Next(855);
         Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
@@ -130,7 +133,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void AnItemOfTheInventoryAsksForItsDetailsAndTheAnswerOpensItsPopup()
+    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
     {
         LockScene.currentScreen = "InventorScreen";
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>(i =>
@@ -139,9 +142,15 @@ public class SocialTests : Online
             popup.gameObject.SetActive(false);
             EngineLoop.FillFields(popup, popup.transform);
             EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
+            i.itemPrefab.gameObject.SetActive(false);
         });
-        inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 3, level = 6 });
-        inventory.ShowItem(new cu { inventoryId = 9, heroTypeId = 3 });
+        Run(0.04f);
+        Next(600);
+        Send(600, (object)new[] { new cu { inventoryId = 8, heroTypeId = 3, level = 6 }, new cu { inventoryId = 9, heroTypeId = 3, level = 1 } });
+        ItemHeroScript[] tiles = inventory.itemList.GetComponentsInChildren<ItemHeroScript>();
+        Assert.Equal(new[] { "6", "1" }, tiles.Select(t => t.levelLabel.text));
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[0].gameObject });
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[1].gameObject });
         Assert.Equal(8, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
@@ -185,17 +194,18 @@ public class SocialTests : Online
             m.chatFriend.gameObject.SetActive(false);
             EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform);
         });
-        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
         HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
-        tap.setName("Bob");
+        tap.setName("Bob(Creator)");
         tap.touchRequestChatToFriend();
-        Run(0.04f);
+        System.IO.BinaryReader room = Next(752);
+        Assert.Equal((3, "Bob"), (room.ReadInt32(), room.ReadString()));
+        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
         Assert.True(menu.chatFriend.gameObject.activeSelf);
         Assert.Contains("Bob: hello", menu.chatFriend.txtChat.text);
         menu.chatFriend.inputChat.Text = "hi";
         menu.chatFriend.Send();
-        System.IO.BinaryReader line = Next(420);
-        Assert.Equal((44, "hi", "Bob"), (line.ReadInt32(), line.ReadString(), line.ReadString()));
+        System.IO.BinaryReader line = Next(751);
+        Assert.Equal((44, "hi"), (line.ReadInt32(), line.ReadString()));
         Send(751, 44, "yo", "Bob", 0, "icon");
         Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
 
