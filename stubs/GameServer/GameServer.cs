@@ -2,11 +2,12 @@
 // the client, sends "server connected" (packet 10) with a session id, answers the login request with
 // packet 30 (result 1 and the user record built from the name sent), and prints each other request
 // (type and body). It answers the rest of the login flow with a hero named after the user: the hero
-// asked for (53), the game servers (45, one), the versions (10005), the game's data (the packets of
-// data.json, see LoginData, then the hero, 53), entering the game (50, tutorial finished), choosing the
-// hero (51) and the reset of its configuration (10013), the hero's data once it is chosen (52, answered with
-// the hero, 71) and its energy (60: 40 of 60, the next point in 300 s); the other requests get no answer. On the
-// next port it serves the asset bundles over http: the art is missing, so every bundle is the one blank placeholder in bundles/.
+// asked for (53), the game servers (45), the versions (10005), the game's data (the packets of data.json,
+// see LoginData, then the hero, 53), entering the game (50, with the tutorial's state), choosing the hero (51)
+// and the reset of its configuration (10013), the hero's data once it is chosen (52, answered with the hero,
+// 71) and its energy (60); the values of 45, 10005, 50, 10013 and 60 come from data.json too. The other
+// requests get no answer. On the next port it serves the asset bundles over http: the art is missing, so every
+// bundle is the one blank placeholder in bundles/.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -115,19 +116,19 @@ public sealed class GameServer
         catch (ObjectDisposedException) { }
     }
 
-    static el Answer(int type, dm hero)
+    el Answer(int type, dm hero)
     {
         switch (type)
         {
             case 53:
             case 1000: return new el(53, hero);
-            case 45: return new el(45, (object)new[] { new eo { evg = 1, evh = "Server 1" } });
-            case 10005: return new el(10005, 1, 1);
-            case 50: return new el(50, hero, 1);
+            case 45: return new el(45, (object)data.servers);
+            case 10005: return new el(10005, data.versionData, data.versionImage);
+            case 50: return new el(50, hero, data.tutorialFinished);
             case 51: return new el(51, hero);
             case 52: return new el(71, hero);
-            case 60: return new el(60, 40, 60, 300);
-            case 10013: return new el(10013, 1);
+            case 60: return new el(60, data.energy, data.maxEnergy, data.energyTime);
+            case 10013: return new el(10013, data.resetResult);
             default: return null;
         }
     }

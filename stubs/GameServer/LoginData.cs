@@ -23,6 +23,10 @@ public sealed class LoginData
     public List<God> gods;
     public Dictionary<int, Skill> godSkills;
     public List<GodDeck> heroGods;
+    /// <summary>The answers of the login flow: the game servers (45), the versions (10005), the tutorial's state (50),
+    /// the reset of the hero's configuration (10013), the energy, its maximum and the seconds to the next point (60).</summary>
+    public eo[] servers;
+    public int versionData, versionImage, tutorialFinished, resetResult, energy, maxEnergy, energyTime;
 
     public static LoginData Load(string path)
     {
