@@ -23,9 +23,9 @@ public class LoginScreen : MonoBehaviour {
 		AppController.send(new A.el(10005));
 	}
 
-	/// <summary>Logs in with the fields.</summary>
+	/// <summary>Logs in with the account given (ConnectToServerChoice keeps it): a retry reloads this screen with empty fields.</summary>
 	public void SaveVersion(int versionData, int versionImage){
-		A.ad.aij(usernameLabel.Text, passwordLabel.Text);
+		A.ad.aij(A.k.aaq, A.k.aap);
 	}
 
 	/// <summary>Shows one entry per game server; a click on an entry chooses it.</summary>

@@ -68,9 +68,10 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void ReconnectClosesTheSocketAndGoToLoginConnectsAgain()
+    public void ATryAgainOnTheLoginScreenAfterTheServerIsChosenConnectsAgainAndLogsInWithTheAccountGiven()
     {
         Connect();
+        LoginScreen.loginSeq = 1;
         LockScene.Instance.LoadLevel("LoginScreen");
         Box.ShowInfoReconnect("lost", "Again", "Exit");
         Assert.False(AppController.Instance._socketClient.Connected);
@@ -78,7 +79,8 @@ public class ConnectionTests : Online
         A.k.yu = null;
         Box.button1.SimulateClick();
         Until(() => server.connections == 2 && A.k.yu != null);
-        Assert.Equal("LoginScreen", LockScene.currentScreen);
+        Assert.Equal(("LoginScreen", "Me"), (LockScene.currentScreen, A.k.yu.etm));
+        LoginScreen.loginSeq = 0;
     }
 
     [Fact]

@@ -10,7 +10,7 @@ public class LoginDataTests : Online
     {
         LoginScreen.loginSeq = 1;
         LockScene.Instance.LoadLevel("LoginScreen");
-        LoginScreen.Instance.usernameLabel.Text = "Me";
+        A.k.aaq = "Me";
         AppController.Instance.login();
         Until(() => LockScene.currentScreen == "MainMenuScreen");
         LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
