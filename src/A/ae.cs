@@ -1726,7 +1726,7 @@ namespace A {
                             continue;
                         }
 
-                        if (LockScene.currentScreen.Equals("InventorScreen")) {
+                        if (LockScene.currentScreen.Equals("InventorScreen") || LockScene.currentScreen.Equals("LoginScreen")) {
                             FbShareCard.lshareCards.Add(cards[i]);
                             continue;
                         }

@@ -11,6 +11,7 @@ public abstract class Frame
     {
         EngineLoop.Reset();
         Debug.echo = false;
+        FbShareCard.lshareCards.Clear();
     }
 
     /// <summary>A child object with the component, as a scene would hold it.</summary>

@@ -6,13 +6,15 @@ using Xunit;
 public class LoginDataTests : Online
 {
     [Fact]
-    public void TheLoginsDataReachesTheDeckScreenAGodPopupAnItemAndACardShare()
+    public void TheLoginsDataReachesTheDeckScreenAGodPopupAnItemAndACardShareAndItsFourStarCardWaitsForTheBundle()
     {
         LoginScreen.loginSeq = 1;
         LockScene.Instance.LoadLevel("LoginScreen");
         A.k.aaq = "Me";
         AppController.Instance.login();
         Until(() => LockScene.currentScreen == "MainMenuScreen");
+        Assert.Equal(new[] { 11, 12, 13, 14 }, Game.inventoryCards.TakeLast(4).Select(c => c.id));
+        Assert.Equal(14, FbShareCard.lshareCards.Single().id);
         LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
         Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleItem != null);
         Assert.Equal("Bosstexture/3512.unity3d", A.k.aar.Single());
