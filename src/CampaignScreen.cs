@@ -27,6 +27,7 @@ public class CampaignScreen : MonoBehaviour {
 	public InfoCardScript infoCardPrefab;
 
 	void Start(){
+		setEN(EnergyCount.Instance.getEnergy());
 		if(GameLogic.GameController.isTutorial){
 			InfoCardScript info = (InfoCardScript)Instantiate(infoCardPrefab);
 			info.gameObject.SetActive(true);

@@ -13,6 +13,12 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		instance = this;
 	}
 
+	/// <summary>The screen opens with the energy the game holds and the hero's data, which lifts the lock.</summary>
+	void Start(){
+		setEN(EnergyCount.Instance.getEnergy());
+		UpdateHero();
+	}
+
 	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
 	public InforTextChat chatFriend;
 	int privateLinesShown;
@@ -91,7 +97,9 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	public string creatorCurrentBuy = string.Empty;
 
+	/// <summary>The hero's data is there (on opening, or packet 71 after a reconnect in place): the lock is lifted.</summary>
 	public void UpdateHero(){
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	public void UpdatePercentLevel(int percent){

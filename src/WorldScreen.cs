@@ -11,6 +11,10 @@ public class WorldScreen : MonoBehaviour {
 	public tk2dTextMesh energyLabel;
 	public tk2dTextMesh energyTimeLabel;
 
+	void Start(){
+		setEN(EnergyCount.Instance.getEnergy());
+	}
+
 	public void setEN(int energy){
 		energyLabel.text = energy + "";
 	}

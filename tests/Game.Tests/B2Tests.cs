@@ -73,7 +73,7 @@ public class B2Tests : Online, IDisposable
             EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
             EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
         });
-        new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = events;
+        EngineLoop.Spawn<MainMenuScreen>().eventGroup = events;
         return events;
     }
 

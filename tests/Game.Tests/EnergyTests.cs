@@ -5,15 +5,19 @@ using static Scene;
 public class EnergyTests : Online
 {
     [Fact]
-    public void EnergyRisesEachIntervalUpToTheMaximumOnTheOpenScreen()
+    public void TheMainMenuOpensWithTheEnergyGotAtLoginWhichRisesEachIntervalUpToTheMaximum()
     {
         Connect();
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
-        LockScene.currentScreen = "MainMenuScreen";
-        EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
+        LockScene.currentScreen = "LoginScreen";
+        EnergyCount energy = EnergyCount.Instance;
+        energy.enabled = true;
         EngineLoop.Step(0.02f);
         Assert.Equal(60, Request().type);
-        Until(() => menu.energyLabel.text == "40");
+        Until(() => energy.getEnergy() == 40);
+        LockScene.Instance.LoadLevel("MainMenuScreen");
+        MainMenuScreen menu = MainMenuScreen.Instance;
+        EngineLoop.Step(0.02f);
+        Assert.Equal("40", menu.energyLabel.text);
         Send(60, 10, 12, 5);
         Assert.Equal("10", menu.energyLabel.text);
         Assert.Equal("00:04", menu.energyTimeLabel.text);
@@ -45,7 +49,8 @@ public class CountdownTests : Offline
         PvpScreen pvp = EngineLoop.Spawn<PvpScreen>();
         TempData.storeIndex = 1;
         TempData.maxEnergys = 0;
-        EnergyCount energy = EngineLoop.Spawn<EnergyCount>();
+        EnergyCount energy = EnergyCount.Instance;
+        energy.enabled = true;
         energy.setTimeBoss(3);
         energy.setTimeCD(2);
         LockScene.currentScreen = "MainMenuScreen";

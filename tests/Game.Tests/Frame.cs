@@ -11,6 +11,8 @@ public abstract class Frame
     {
         EngineLoop.Reset();
         Debug.echo = false;
+        // The energy timer the start keeps, whose energy the screens read on opening; stopped (no request, no tick) unless a test runs it.
+        EngineLoop.Spawn("EnergyCount", typeof(EnergyCount)).GetComponent<EnergyCount>().enabled = false;
         FbShareCard.lshareCards.Clear();
     }
 

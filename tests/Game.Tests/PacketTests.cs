@@ -15,7 +15,7 @@ public class LoginTests : Online
     }
 
     [Fact]
-    public void ChoosingAServerEntersTheGameAndAReconnectThereLogsInToTheSameServer()
+    public void ChoosingAServerEntersTheGameAndAReconnectThereLogsInToTheSameServerEachLiftingTheLock()
     {
         LoginScreen.loginSeq = 0;
         LockScene.Instance.LoadLevel("LoginScreen");
@@ -28,7 +28,7 @@ public class LoginTests : Online
         Assert.Equal("Server 1", GameObject.Find("server 1").GetComponent<tk2dTextMesh>().text);
 
         GameObject.Find("server 1").GetComponent<tk2dUIItem>().SimulateClick();
-        Until(() => LockScene.currentScreen == "MainMenuScreen");
+        Until(() => LockScene.currentScreen == "MainMenuScreen" && !LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { 10005, 1000, 50, 10013 }, new[] { Request().type, Request().type, Request().type, Request().type });
         Assert.Equal(1, k.zf);
         Assert.Equal(1, ab.ahm);
@@ -42,9 +42,8 @@ public class LoginTests : Online
         el choose = Waited();
         Assert.Equal((51, k.yv.eoj), (choose.type, Body(choose).ReadInt32()));
         Assert.Equal(52, Waited().type);
-        Until(() => k.yv.eom == "Ann" && LoginScreen.loginSeq == 2);
+        Until(() => k.yv.eom == "Ann" && LoginScreen.loginSeq == 2 && !LockScene.Instance.gameObject.activeSelf);
         Assert.False(ThongBao.Instance.gameObject.activeSelf);
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
         LoginScreen.loginSeq = 0;
     }
 }

@@ -18,7 +18,6 @@ public class WarClanTests : Online
     {
         LockScene.lastScreen = "PvpScreen";
         GameData.soundOn = 0;
-        EngineLoop.Spawn("EnergyCount", typeof(EnergyCount));
         WarClanScreen war = EngineLoop.Spawn<WarClanScreen>();
         war.listButtonLanes = new[] { new GameObject("Top"), new GameObject("Mid"), new GameObject("Bot") };
         war.spawnATT = new[] { Child<tk2dSpriteAnimator>(war.gameObject, "spawnATT") };
