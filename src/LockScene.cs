@@ -25,6 +25,23 @@ public class LockScene : MonoBehaviour {
 		currentScreenObject = GameObject.Find(levelName);
 	}
 
+	/// <summary>Puts under the screen one button per level named, which loads its level when clicked.</summary>
+	public static void LevelButtons(Transform screen, params string[] levels){
+		foreach(string level in levels) Button(screen, level, instance.gameObject, "LoadLevelOf");
+	}
+
+	/// <summary>A button under the screen, named, that sends the method to the target when clicked.</summary>
+	public static void Button(Transform screen, string name, GameObject target, string method){
+		tk2dUIItem button = new GameObject(name).AddComponent<tk2dUIItem>();
+		button.transform.parent = screen;
+		button.sendMessageTarget = target;
+		button.SendMessageOnClickMethodName = method;
+	}
+
+	void LoadLevelOf(tk2dUIItem button){
+		LoadLevel(button.name);
+	}
+
 	public static int indexCardShare;
 	public GameObject gray;
 

@@ -9,8 +9,12 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	public bool isChatFriend;
 	public string chatFriendName = string.Empty;
 
+	/// <summary>The event window is closed until its button opens it; one button leads to each screen of the game.</summary>
 	void Awake(){
 		instance = this;
+		eventGroup.gameObject.SetActive(false);
+		LockScene.LevelButtons(transform, "CampaignScreen", "EditDeckScreen", "UpgradeItemScreen", "InventorScreen", "ClanScreenNew", "MailScreen", "TowerMainScreen", "SettingScreen", "DemonScreen", "PvpScreen");
+		LockScene.Button(transform, "events", gameObject, "showEventGroup");
 	}
 
 	/// <summary>The screen opens with the energy the game holds and the hero's data, which lifts the lock.</summary>
@@ -90,6 +94,10 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	public EventGroup eventGroup;
+
+	public void showEventGroup(){
+		eventGroup.gameObject.SetActive(true);
+	}
 
 	public void hideEventGroup(){
 		eventGroup.gameObject.SetActive(false);

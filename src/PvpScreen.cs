@@ -6,6 +6,7 @@ public class PvpScreen : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
+		LockScene.LevelButtons(transform, "WarClanScreen", "FreeArenaScreen");
 	}
 
 	public tk2dTextMesh timeLoriaLabel;

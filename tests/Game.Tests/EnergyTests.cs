@@ -44,7 +44,7 @@ public class CountdownTests : Offline
     [Fact]
     public void BossCooldownMineAndLoriaCountdownsReachZero()
     {
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         DemonScreen demon = EngineLoop.Spawn<DemonScreen>();
         PvpScreen pvp = EngineLoop.Spawn<PvpScreen>();
         TempData.storeIndex = 1;

@@ -69,7 +69,7 @@ public class FirstPartTests : Frame
     }
 
     [Fact]
-    public void TheStartLogsInChoosesTheServerAndShowsTheMainMenu()
+    public void TheStartLogsInChoosesTheServerAndShowsTheMainMenuWithItsEnergyAndButtonsUnlockedWhichLeadToTheirScreens()
     {
         string settings = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Resources", "settings"));
         int port = int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"server=[^:]*:(\d+)").Groups[1].Value);
@@ -89,13 +89,20 @@ public class FirstPartTests : Frame
                 host.StandardInput.WriteLine("click server 1");
                 host.StandardInput.WriteLine("frames 150");
                 host.StandardInput.WriteLine("show");
+                host.StandardInput.WriteLine("click PvpScreen");
+                host.StandardInput.WriteLine("click FreeArenaScreen");
+                host.StandardInput.WriteLine("show");
                 host.StandardInput.WriteLine("quit");
                 string output = host.StandardOutput.ReadToEnd();
                 host.WaitForExit();
                 Assert.Equal(0, host.ExitCode);
                 Assert.Contains("  server 1: Server 1", output);
                 Assert.Contains("Send >>>>>>> 10013", output);
-                Assert.Matches("\nMainMenuScreen\r?\n(  .*\n)*  energyLabel", output);
+                string[] shown = output.Split("GUI Box Log");
+                Assert.Matches("\nMainMenuScreen\n(  .*\n)*  energyLabel: 40\n", shown[1]);
+                Assert.Contains("  CampaignScreen\n  EditDeckScreen\n  UpgradeItemScreen\n  InventorScreen\n  ClanScreenNew\n  MailScreen\n  TowerMainScreen\n  SettingScreen\n  DemonScreen\n  PvpScreen\n  events\n", shown[1]);
+                Assert.DoesNotContain("\nLockScene", shown[1]);
+                Assert.Contains("\nFreeArenaScreen\n", shown[2]);
                 Assert.DoesNotContain("Exception", output);
             }
         }
