@@ -46,6 +46,7 @@ public class CampaignScreen : MonoBehaviour {
 		ruaButton.OnClick += () => Ask(new el(3500));
 		dungeonButton.OnClick += () => Ask(new el(6000));
 		replayButton.OnClick += () => Ask(new el(136));
+		setEN(EnergyCount.Instance.getEnergy());
 		if(GameLogic.GameController.isTutorial){
 			infoCard = (InfoCardScript)Instantiate(infoCardPrefab);
 			infoCard.gameObject.SetActive(true);

@@ -9,9 +9,19 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	public bool isChatFriend;
 	public string chatFriendName = string.Empty;
 
+	/// <summary>The event window is closed until its button opens it; one button leads to each screen of the game.</summary>
 	void Awake(){
 		instance = this;
 		creatorButton.OnClick += showCreatorShop;
+		eventGroup.gameObject.SetActive(false);
+		LockScene.LevelButtons(transform, "CampaignScreen", "EditDeckScreen", "UpgradeItemScreen", "InventorScreen", "ClanScreenNew", "MailScreen", "TowerMainScreen", "SettingScreen", "DemonScreen", "PvpScreen");
+		LockScene.Button(transform, "events", gameObject, "showEventGroup");
+	}
+
+	/// <summary>The screen opens with the energy the game holds and the hero's data, which lifts the lock.</summary>
+	void Start(){
+		setEN(EnergyCount.Instance.getEnergy());
+		UpdateHero();
 	}
 
 	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
@@ -90,13 +100,19 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	public EventGroup eventGroup;
 
+	public void showEventGroup(){
+		eventGroup.gameObject.SetActive(true);
+	}
+
 	public void hideEventGroup(){
 		eventGroup.gameObject.SetActive(false);
 	}
 
 	public string creatorCurrentBuy = string.Empty;
 
+	/// <summary>The hero's data is there (on opening, or packet 71 after a reconnect in place): the lock is lifted.</summary>
 	public void UpdateHero(){
+		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	public void UpdatePercentLevel(int percent){

@@ -75,7 +75,7 @@ public class B2Tests : Online, IDisposable
             SecretShopItem row = ((GameObject)Resources.Load("SecretShopItem")).GetComponent<SecretShopItem>();
             if (row.button.GetComponent<tk2dUIItem>() == null) Button(row.button, row, "On_Click");
         });
-        EngineLoop.Spawn<MainMenuScreen>(m => { m.eventGroup.gameObject.SetActive(false); m.eventGroup = events; });
+        EngineLoop.Spawn<MainMenuScreen>().eventGroup = events;
         return events;
     }
 
