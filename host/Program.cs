@@ -72,7 +72,7 @@ public static class Program
                 if (target == null) { Console.WriteLine("no object " + arg); return true; }
                 if (parts[0] == "tap")
                     EasyTouch.RaiseSimpleTap(new Gesture { pickObject = target, position = target.transform.position });
-                else if (target.GetComponent<tk2dUIItem>() != null) target.GetComponent<tk2dUIItem>().SimulateClick();
+                else if (target.GetComponents<tk2dUIItem>().Length > 0) target.GetComponents<tk2dUIItem>()[0].SimulateClick();
                 else Console.WriteLine(arg + " has no UI item");
                 EngineLoop.Step(Step);
                 return true;

@@ -180,7 +180,7 @@ namespace UnityEngine
             EngineLoop.creatingAsset = true;
             try
             {
-                GameObject go = new GameObject(name);
+                GameObject go = new GameObject(name) { scene = true };
                 EngineLoop.FillFields(go.AddComponent(component), go.transform);
                 return go;
             }

@@ -60,6 +60,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfFlag = true;
         internal bool kept;
+        /// <summary>Built by the stand-in as a scene or prefab holds it: GetComponent adds what such an object carried.</summary>
+        internal bool scene;
 
         public GameObject(string name, params Type[] components)
         {
@@ -82,8 +84,9 @@ namespace UnityEngine
 
         public Component AddComponent(Type type) { return EngineLoop.AddComponent(this, type); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-        public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
+        public Component GetComponent(Type type) { return Held(type) ?? EngineLoop.Carry(this, type); }
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        internal Component Held(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)

@@ -120,13 +120,22 @@ namespace UnityEngine
             if (mb.enabledFlag && Live(mb) && mb.owner.activeInHierarchy) Call(mb, "OnEnable");
         }
 
-        internal static Component AddComponent(GameObject go, Type type)
+        /// <summary>Adds the component; one of the game's own, with a depth given, gets its fields filled before it wakes.</summary>
+        internal static Component AddComponent(GameObject go, Type type, int fill = -1)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
             go.components.Add(c);
+            if (fill >= 0 && type.Assembly != typeof(GameObject).Assembly) FillFields(c, go.transform, fill);
             if (c is MonoBehaviour mb && !IsAsset(go) && go.activeInHierarchy) Activate(mb);
             return c;
+        }
+
+        /// <summary>What GetComponent finds on an object built as a scene holds it that lacks it: the component, added then.</summary>
+        internal static Component Carry(GameObject go, Type type)
+        {
+            if (!go.scene || go.destroyed || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
+            return AddComponent(go, type, 1);
         }
 
         internal static void SetActive(GameObject go, bool value)
@@ -376,6 +385,7 @@ namespace UnityEngine
             {
                 GameObject g = new GameObject(t == src.transform ? src.name + "(Clone)" : t.name);
                 g.activeSelfFlag = t.gameObject.activeSelfFlag;
+                g.scene = t.gameObject.scene;
                 map[t.gameObject] = g;
                 map[t] = g.transform;
                 if (t != src.transform) g.transform.parent = (Transform)map[t.parent];
@@ -464,7 +474,7 @@ namespace UnityEngine
 
         static GameObject Spawn(string name, Type component, Action<Component> scene)
         {
-            GameObject go = new GameObject(name);
+            GameObject go = new GameObject(name) { scene = true };
             go.activeSelfFlag = false;
             if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component))
             {
@@ -481,9 +491,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Gives each unset public field that holds one GameObject or component a child object named after the
-        /// field, and each unset array of them placeholder children; the game's own parts get their fields filled
-        /// the same way; a part's field of a type that an object above it carries holds that one. A GameObject field
-        /// named XPrefab holds the prefab of the script named X (or XScript).
+        /// field, and each unset array of them placeholder children; an unset list of them gets a list, holding
+        /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
+        /// gather those at run time. An unset Material or Texture field gets a blank placeholder. The game's own
+        /// parts get their fields filled the same way; a part's field of a type that an object above it carries
+        /// holds that one. A GameObject field named XPrefab holds the prefab of the script named X (or XScript).
         /// </summary>
         public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
 
@@ -492,18 +504,27 @@ namespace UnityEngine
             for (Type t = screen.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                    bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+                    Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
                     bool one = ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
                     object value = f.GetValue(screen);
-                    if (!one || value is Array || (value as Object) != null) continue;
-                    if (!f.FieldType.IsArray)
+                    if (value is IList || (value as Object) != null) continue;
+                    if (f.FieldType == typeof(Material)) f.SetValue(screen, new Material((Shader)null) { objectName = f.Name });
+                    else if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(screen, new Texture2D(1, 1) { objectName = f.Name });
+                    else if (!one) continue;
+                    else if (list)
                     {
-                        f.SetValue(screen, Part(f.Name, ft, parent, depth));
-                        continue;
+                        IList parts = (IList)Activator.CreateInstance(f.FieldType);
+                        for (int i = 0; i < ArrayPlaceholders && ft.Assembly == typeof(GameObject).Assembly; i++) parts.Add(Part(f.Name + i, ft, parent, depth));
+                        f.SetValue(screen, parts);
                     }
-                    Array parts = Array.CreateInstance(ft, ArrayPlaceholders);
-                    for (int i = 0; i < parts.Length; i++) parts.SetValue(Part(f.Name + i, ft, parent, depth), i);
-                    f.SetValue(screen, parts);
+                    else if (!f.FieldType.IsArray) f.SetValue(screen, Part(f.Name, ft, parent, depth));
+                    else
+                    {
+                        Array parts = Array.CreateInstance(ft, ArrayPlaceholders);
+                        for (int i = 0; i < parts.Length; i++) parts.SetValue(Part(f.Name + i, ft, parent, depth), i);
+                        f.SetValue(screen, parts);
+                    }
                 }
         }
 
@@ -516,14 +537,12 @@ namespace UnityEngine
                     return Resources.Load(FindType(script) != null ? script : script + "Script");
             }
             for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
-                if (above.gameObject.GetComponent(type) != null) return above.gameObject.GetComponent(type);
-            GameObject child = new GameObject(name);
+                if (above.gameObject.Held(type) != null) return above.gameObject.Held(type);
+            GameObject child = new GameObject(name) { scene = true };
             child.transform.parent = parent;
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
-            Component part = child.AddComponent(type);
-            if (depth < 2 && type.Assembly != typeof(GameObject).Assembly) FillFields(part, child.transform, depth + 1);
-            return part;
+            return AddComponent(child, type, depth < 2 ? depth + 1 : -1);
         }
 
         /// <summary>Ends every object, kept ones too, and resets time, input and stored values (for tests).</summary>
