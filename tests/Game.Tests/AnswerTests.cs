@@ -15,7 +15,7 @@ public class AnswerTests : Online
         war.gameObject.SendMessage("ChoiceActhan");
         Next(5001);
         Run(1f);
-        Assert.All(war.listButtonLanes, lane => Assert.Equal(586f, lane.transform.localPosition.x));
+        Assert.All(war.listButtonLanes.Take(3), lane => Assert.Equal(586f, lane.transform.localPosition.x));
         Assert.InRange(war.listButtonLanes[0].transform.localPosition.y, 211f, 221f);
         Assert.InRange(war.listButtonLanes[2].transform.localPosition.y, -150f, -140f);
         LockScene.currentScreen = "WarClanScreen";

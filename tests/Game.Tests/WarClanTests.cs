@@ -17,12 +17,9 @@ public class WarClanTests : Online
     internal static WarClanScreen Build()
     {
         LockScene.lastScreen = "PvpScreen";
-        GameData.soundOn = 0;
+        Scene.Bundles();
         EngineLoop.Spawn("EnergyCount", typeof(EnergyCount));
         WarClanScreen war = EngineLoop.Spawn<WarClanScreen>();
-        war.listButtonLanes = new[] { new GameObject("Top"), new GameObject("Mid"), new GameObject("Bot") };
-        war.spawnATT = new[] { Child<tk2dSpriteAnimator>(war.gameObject, "spawnATT") };
-        war.spawnDEF = new[] { Child<tk2dSpriteAnimator>(war.gameObject, "spawnDEF") };
         war.listLogs = new List<string>();
         Child<tk2dTextMesh>(war.attPrefab.gameObject, "name");
         Child<tk2dTextMesh>(war.defPrefab.gameObject, "name");
@@ -62,8 +59,6 @@ public class WarClanTests : Online
         Send(5001, 1, 3, 4, 0);
         Assert.False(war.popupChoice.activeSelf);
         Assert.Equal("3/", war.labelTeam1.text);
-        new GameObject("left").transform.parent = war.startShowOject.transform;
-        new GameObject("right").transform.parent = war.startShowOject.transform;
         Send(5002, 7, 30);
         Assert.Equal("00:29", war.timeLabel2.text);
 

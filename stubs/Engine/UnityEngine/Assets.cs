@@ -175,8 +175,10 @@ namespace UnityEngine
             return loaded[key] = result;
         }
 
-        static GameObject Prefab(string name, Type component)
+        /// <summary>A prefab holding the component, its fields filled as a level's parts are.</summary>
+        internal static GameObject Prefab(string name, Type component)
         {
+            bool nested = EngineLoop.creatingAsset;
             EngineLoop.creatingAsset = true;
             try
             {
@@ -184,7 +186,7 @@ namespace UnityEngine
                 EngineLoop.FillFields(go.AddComponent(component), go.transform);
                 return go;
             }
-            finally { EngineLoop.creatingAsset = false; }
+            finally { EngineLoop.creatingAsset = nested; }
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }

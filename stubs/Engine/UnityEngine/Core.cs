@@ -187,7 +187,12 @@ namespace UnityEngine
         }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
+        /// <summary>An object built as a scene holds it answers a fixed index past its children with placeholder children, added then.</summary>
+        public Transform GetChild(int index)
+        {
+            while (gameObject.scene && index >= children.Count) new GameObject(name + children.Count) { scene = true }.transform.parent = this;
+            return children[index];
+        }
         public Transform FindChild(string name) { return Find(name); }
         public Transform Find(string name)
         {

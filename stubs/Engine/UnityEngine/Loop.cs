@@ -495,7 +495,8 @@ namespace UnityEngine
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
         /// gather those at run time. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
-        /// holds that one. A GameObject field named XPrefab holds the prefab of the script named X (or XScript).
+        /// holds that one. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
+        /// component field so named a prefab of its own holding that component (not in the level, filled in full).
         /// </summary>
         public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
 
@@ -530,6 +531,8 @@ namespace UnityEngine
 
         static object Part(string name, Type type, Transform parent, int depth)
         {
+            if (name.EndsWith("Prefab") && name.Length > 6 && type != typeof(GameObject) && type != typeof(Transform) && !creatingAsset)
+                return Resources.Prefab(type.Name, type).GetComponent(type);
             if (type == typeof(GameObject) && name.EndsWith("Prefab") && name.Length > 6)
             {
                 string script = char.ToUpperInvariant(name[0]) + name.Substring(1, name.Length - 7);
