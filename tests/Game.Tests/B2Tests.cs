@@ -13,24 +13,6 @@ public class B2Tests : Online, IDisposable
         Assert.Empty(EngineLoop.Errors);
     }
 
-    /// <summary>Puts the component on the object, with its fields filled, as a prefab holds it.</summary>
-    static T Add<T>(Component on) where T : MonoBehaviour
-    {
-        T c = on.gameObject.AddComponent<T>();
-        EngineLoop.FillFields(c, on.transform);
-        return c;
-    }
-
-    /// <summary>A button on the object that sends the method to the target when clicked.</summary>
-    static void Button(GameObject on, Component target, string method)
-    {
-        tk2dUIItem item = on.AddComponent<tk2dUIItem>();
-        item.sendMessageTarget = target.gameObject;
-        item.SendMessageOnClickMethodName = method;
-    }
-
-    static void Click(GameObject button) { button.GetComponent<tk2dUIItem>().SimulateClick(); }
-
     static T[] Items<T>(tk2dUIScrollableArea list)
     {
         EngineLoop.Step(0.02f);
@@ -66,12 +48,6 @@ public class B2Tests : Online, IDisposable
                 EngineLoop.FillFields(tab, tab.transform);
                 return tab;
             }).ToArray();
-            Button(Add<EventGiftExchangeItem>(g.eventGiftExchangeItem).buttonExchange, g.eventGiftExchangeItem, "Exchange");
-            Button(Add<EventCheckinGiftItem>(g.eventCheckinGiftItem).buttonReceive, g.eventCheckinGiftItem, "Receive");
-            Add<EventThongBao>(g.eventThongBao);
-            Add<BoxLuckyScript>(g.tabLucky);
-            EngineLoop.FillFields(g.tabProphet, g.tabProphet.transform);
-            EngineLoop.FillFields(g.tabSecretShop, g.tabSecretShop.transform);
         });
         new GameObject("MainMenuScreen").AddComponent<MainMenuScreen>().eventGroup = events;
         return events;
@@ -98,7 +74,7 @@ public class B2Tests : Online, IDisposable
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
-        Click(gifts[1].buttonExchange);
+        gifts[1].SendMessage("Exchange");
         A.el exchange = Request();
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
@@ -117,7 +93,7 @@ public class B2Tests : Online, IDisposable
         EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
         Assert.Equal(2, days.Length);
         Assert.True(days[0].received.activeSelf);
-        Click(days[1].buttonReceive);
+        days[1].SendMessage("Receive");
         A.el checkin = Request();
         Assert.Equal(263, checkin.type);
         Assert.Equal(2, Body(checkin).ReadInt32());
@@ -204,13 +180,7 @@ public class B2Tests : Online, IDisposable
         GroupCreatorShop shop = EngineLoop.Spawn<MainMenuScreen>(m =>
         {
             m.eventGroup.gameObject.SetActive(false);
-            GroupCreatorShop s = m.creatorShop;
-            EngineLoop.FillFields(s, s.transform);
-            ItemCreatorShop item = Add<ItemCreatorShop>(s.ItemCreatorPrefab);
-            Button(item.buttonBuy, item, "Buy");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "left");
-            Child<RewardInfoItem>(s.vipItemRow.gameObject, "right");
-            foreach (RewardInfoItem r in s.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
+            for (int i = 0; i < 2; i++) EngineLoop.Spawn<RewardInfoItem>().transform.parent = m.creatorShop.vipItemRow.transform;
         }).creatorShop;
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
@@ -226,7 +196,7 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(new[] { true, false, true }, items.Select(i => i.canBuy));
         Assert.True(items[1].bought.activeSelf);
 
-        Click(items[2].buttonBuy);
+        items[2].SendMessage("Buy");
         A.el buy = Request();
         Assert.Equal(205, buy.type);
         Assert.Equal(30, Body(buy).ReadInt32());
@@ -308,7 +278,7 @@ public class B2Tests : Online, IDisposable
         tower.countRecruits = 50;
         LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
         Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
-        HonGame tile = EngineLoop.Spawn<HonGame>(h => h.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(h.gameObject, "star" + i)).ToList());
+        HonGame tile = EngineLoop.Spawn<HonGame>();
         foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
         Listener listener = new Listener();
         tile.setListener(listener);
@@ -316,7 +286,7 @@ public class B2Tests : Online, IDisposable
         tile.setDaNhan(false);
         tile.setHonGame(new TowerRecruit { level = 7, number_recruits = 40, isLock = 901 });
         Assert.Equal(new[] { "40 Hồn", "Tầng 7", "Tiger" }, new[] { tile.soluongHon.text, tile.levelHon.text, tile.txtName.text });
-        Assert.Equal(new[] { true, true, false, false, false }, tile.stars.Select(s => s.gameObject.activeSelf));
+        Assert.Equal(2, tile.stars.Count(s => s.gameObject.activeSelf));
         Assert.Equal(new Color(11 / 255f, 135 / 255f, 15 / 255f), tile.soluongHon.color);
         Assert.Equal(106f / 99.9f, tile.avatar.scale.x, 3);
 

@@ -22,40 +22,9 @@ static class Scene
         return A.k.cardBases[id];
     }
 
-    public static GameObject CardPrefab()
-    {
-        CardGame c = Resources.Load<CardGame>("CardGame");
-        if (c.GetComponent<BoxCollider>() == null)
-        {
-            c.gameObject.AddComponent<BoxCollider>();
-            c.stars = Enumerable.Range(0, 5).Select(i => Asset<tk2dSprite>(c, "star").gameObject).ToArray();
-            c.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
-            c.preCard = null;
-        }
-        return c.gameObject;
-    }
+    public static GameObject CardPrefab() { return Resources.Load<CardGame>("CardGame").gameObject; }
 
-    /// <summary>The campaign entry prefab with its three stars.</summary>
-    public static void CampaignPrefab()
-    {
-        CampaignGame c = Resources.Load<CampaignGame>("CampaignGame");
-        if (c.stars == null) c.stars = Enumerable.Range(0, 3).Select(i => Asset<tk2dSprite>(c, "star")).ToArray();
-    }
-
-    public static GodGame GodPrefab()
-    {
-        GodGame g = Resources.Load<GodGame>("GodGame");
-        if (g.GetComponent<BoxCollider>() == null) { g.gameObject.AddComponent<BoxCollider>(); g.stars = new[] { Asset<tk2dSprite>(g, "star").gameObject }; }
-        return g;
-    }
-
-    /// <summary>A part of a prefab, kept with it from test to test.</summary>
-    static T Asset<T>(Component prefab, string name) where T : Component
-    {
-        T part = new GameObject(name).AddComponent<T>();
-        part.transform.parent = prefab.transform;
-        return part;
-    }
+    public static GodGame GodPrefab() { return Resources.Load<GodGame>("GodGame"); }
 
     public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
 
@@ -123,10 +92,6 @@ public class BattleTests : Online
         war.hitPrefab = Resources.Load<SkillGame>("SkillGame");
         war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
         war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
-        war.listSpriteEnding = new[] { new GameObject("e0").AddComponent<tk2dSprite>(), new GameObject("e1").AddComponent<tk2dSprite>() };
-        war.rewardGroup.AddComponent<tk2dSlicedSprite>();
-        war.avatarPlayer.gameObject.AddComponent<tk2dSprite>();
-        war.avatarEnemy.gameObject.AddComponent<tk2dSprite>();
         war.turnLabel.text = "0";
         war.lockTutorial = null;
         war.groupEnding.SetActive(false);
@@ -215,7 +180,6 @@ public class BattleTests : Online
         Scene.Tap(map);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(2, Next(131).ReadInt32());
-        Scene.CampaignPrefab();
         Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { "1", "2" }, CampaignScreen.Instance.entries.Select(e => e.name));

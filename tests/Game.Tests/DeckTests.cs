@@ -47,7 +47,6 @@ public class DeckTests : Online
         deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
         EngineLoop.FillFields(deck, go.transform);
         deck.lockTutorial = null;
-        deck.avatar.gameObject.AddComponent<tk2dSprite>();
         deck.deckGroup.AddNewToggleButtons(new[] { EngineLoop.Spawn<tk2dUIToggleButton>(), EngineLoop.Spawn<tk2dUIToggleButton>() });
         deck.deckGroup.sendMessageTarget = go;
         deck.deckGroup.SendMessageOnChangeMethodName = "ChoiceDeck";

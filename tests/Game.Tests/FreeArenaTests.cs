@@ -11,14 +11,6 @@ public class FreeArenaTests : Online
         MessageLogs.logFreeArenaChampions.Clear();
     }
 
-    /// <summary>A component on a child object, its own fields filled as a scene holds them.</summary>
-    static T Part<T>(GameObject parent) where T : Component
-    {
-        T part = Child<T>(parent, typeof(T).Name);
-        EngineLoop.FillFields(part, part.transform);
-        return part;
-    }
-
     static void Tap(Component item)
     {
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = item.gameObject });
@@ -28,10 +20,6 @@ public class FreeArenaTests : Online
     internal static FreeArenaScreenScript Arena()
     {
         FreeArenaScreenScript arena = EngineLoop.Spawn("FreeArenaScreen", typeof(FreeArenaScreenScript)).GetComponent<FreeArenaScreenScript>();
-        arena.itemFreeArenaPrefab = (GameObject)Resources.Load("ItemFreeArenaScript");
-        arena.popUpNext = Part<PopupNextScript>(arena.gameObject).gameObject;
-        arena.popupShowMatch = Part<PopUpShowMatch>(arena.gameObject).gameObject;
-        EngineLoop.FillFields(arena.infoChats, arena.infoChats.transform);
         EngineLoop.Step(0.02f);
         return arena;
     }
@@ -116,14 +104,6 @@ public class FreeArenaTests : Online
     internal static FreeArenaChampionScript Champion()
     {
         FreeArenaChampionScript champion = EngineLoop.Spawn("FreeArenaChampionScreen", typeof(FreeArenaChampionScript)).GetComponent<FreeArenaChampionScript>();
-        GameObject go = champion.gameObject;
-        champion.itemRace_18 = Enumerable.Range(0, 8).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
-        champion.itemRace_14 = Enumerable.Range(0, 4).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
-        champion.itemRace_12 = Enumerable.Range(0, 2).Select(_ => Part<ItemFreeArenaRaceScript>(go)).ToArray();
-        EngineLoop.FillFields(champion.itemRaceWin, champion.itemRaceWin.transform);
-        EngineLoop.FillFields(champion.popupBet, champion.popupBet.transform);
-        EngineLoop.FillFields(champion.infoChats, champion.infoChats.transform);
-        champion.popupShowMatch = Part<PopUpShowMatch>(go).gameObject;
         EngineLoop.Step(0.02f);
         return champion;
     }

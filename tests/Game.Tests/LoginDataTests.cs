@@ -45,7 +45,6 @@ public class LoginDataTests : Online
         item.AddComponent<ItemGame>().SetItemGame(24);
         Assert.Equal("24", item.GetComponent<SpriteRenderer>().sprite.texture.name);
 
-        Resources.Load<FbShareCard>("FbShareCard").stars = Scene.Many<tk2dSprite>(5);
         Send(1011, new[] { new A.bq { dxm = 21, dxl = 1 }, new A.bq { dxm = 22, dxl = 3 } }, 2);
         Assert.Equal(new[] { 21, 22 }, A.k.cards.Skip(A.k.cards.Count - 2).Select(c => c.id));
         Assert.EndsWith("Giao", Object.FindObjectOfType<FbShareCard>().fbDes1.text);

@@ -58,7 +58,6 @@ public class MatchTests : Online
     public void ARuaWinRecordsItsStarsAndADungeonWinOpensTheNextDungeon()
     {
         Prepare();
-        Scene.CampaignPrefab();
         LockScene.Instance.LoadLevel("CampaignScreen");
         Send(3500, new[] { new A.bl { id = 5, Level = 1, NumberOfStars = 1, avatarId = 24 } }, 0);
         CampaignScreen.Instance.GoToCampaignRua(CampaignScreen.listCampaignRuas[0], null);

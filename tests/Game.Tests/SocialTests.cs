@@ -12,13 +12,7 @@ public class SocialTests : Online
     [Fact]
     public void MailsAreAskedForOnOpenDeletedWhenMarkedAndConfirmedAndAnsweredFromTheOpenedMail()
     {
-        MailScreen screen = EngineLoop.Spawn<MailScreen>(m =>
-        {
-            m.mailRow.SetActive(false);
-            MailItemScripts row = m.mailRow.AddComponent<MailItemScripts>();
-            EngineLoop.FillFields(row, m.mailRow.transform);
-            row.iconDelete.transform.parent = Child<BoxCollider>(m.mailRow, "toggle").transform;
-        });
+        MailScreen screen = EngineLoop.Spawn<MailScreen>();
         Run(0.04f);
         Next(780);
         Send(780, 0, new[] { new dv { title = "Hi", content = "one", senderAvatar = -1 }, new dv { title = "Yo", content = "two", senderAvatar = -1, state = 1 } });
@@ -82,12 +76,7 @@ public class SocialTests : Online
     {
         Scene.Bundles();
         Data(1002, (object)new[] { new bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
-        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>(t =>
-        {
-            t.honPrefab.gameObject.SetActive(false);
-            EngineLoop.FillFields(t.honPrefab, t.honPrefab.transform);
-            t.honPrefab.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(t.honPrefab.gameObject, "star" + i)).ToList();
-        });
+        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
         Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
@@ -131,7 +120,6 @@ public class SocialTests : Online
         {
             PopupInfoMyItemHero popup = i.popupInfoMyItemHero;
             popup.gameObject.SetActive(false);
-            EngineLoop.FillFields(popup, popup.transform);
             EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
         });
         inventory.ShowItem(new cu { inventoryId = 8, heroTypeId = 2, level = 6 });
@@ -151,8 +139,6 @@ public class SocialTests : Online
         Scene.Bundles();
         FbShareCard.lshareCards.Clear();
         Data(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4, rectWidth = 50, rectHeight = 50 }, new bo { dwi = 8, dwn = 2 } });
-        FbShareCard panel = Resources.Load<FbShareCard>("FbShareCard");
-        panel.stars = Enumerable.Range(0, 5).Select(i => Child<tk2dSprite>(panel.gameObject, "star" + i)).ToArray();
         LockScene.currentScreen = "InventorScreen";
         EngineLoop.Spawn<InventorScreenScript>();
         Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
@@ -174,7 +160,6 @@ public class SocialTests : Online
         {
             m.eventGroup.gameObject.SetActive(false);
             m.chatFriend.gameObject.SetActive(false);
-            EngineLoop.FillFields(m.chatFriend, m.chatFriend.transform);
         });
         Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
         HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
@@ -204,14 +189,7 @@ public class SocialTests : Online
         Scene.Bundles();
         A.k.cardBases.Clear();
         Data(1002, Enumerable.Range(30, 13).Select(id => new bo { dwi = id }).ToList());
-        SettingScreen setting = EngineLoop.Spawn<SettingScreen>(s =>
-        {
-            ListAvatarController list = s.listAvatarController;
-            EngineLoop.FillFields(list, list.transform);
-            list.avatarPrefab.gameObject.SetActive(false);
-            EngineLoop.FillFields(list.avatarPrefab, list.avatarPrefab.transform);
-            list.avatarPrefab.avatar.gameObject.AddComponent<tk2dSprite>();
-        });
+        SettingScreen setting = EngineLoop.Spawn<SettingScreen>();
         Run(0.04f);
         DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
         Assert.Equal(Enumerable.Range(30, 13), avatars.Select(a => a.id).OrderBy(id => id));
@@ -232,11 +210,7 @@ public class SocialTests : Online
     public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
     {
         GameLogic.GameController.isTutorial = true;
-        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>(c =>
-        {
-            c.infoCardPrefab.gameObject.SetActive(false);
-            EngineLoop.FillFields(c.infoCardPrefab, c.infoCardPrefab.transform);
-        });
+        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
         Run(1.1f);
         GameLogic.GameController.isTutorial = false;
         InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();

@@ -24,7 +24,6 @@ public class WidgetRequestTests : Online
         Data(1008, new List<ItemData> { new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 } });
         LockScene.Instance.LoadLevel("CampaignScreen");
         CampaignGame prefab = Resources.Load<CampaignGame>("CampaignGame");
-        Scene.CampaignPrefab();
         prefab.grayMaterial = prefab.avatar.material;
         LockScene.Instance.gameObject.SetActive(true);
         Send(3500, new[] { new A.bl { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new A.bl { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
@@ -88,7 +87,6 @@ public class WidgetTests : Offline
         DragAvatar b = EngineLoop.Spawn<DragAvatar>();
         foreach (DragAvatar d in new[] { a, b })
         {
-            d.avatar.gameObject.AddComponent<tk2dSprite>();
             d.SetAvatar(24, list);
             d.khungChoice.SetActive(false);
         }
@@ -123,7 +121,7 @@ public class WidgetTests : Offline
         Assert.False(card.atk.gameObject.activeSelf);
 
         AvatarGame avatar = EngineLoop.Spawn<AvatarGame>();
-        tk2dSprite sprite = avatar.gameObject.AddComponent<tk2dSprite>();
+        tk2dSprite sprite = avatar.GetComponent<tk2dSprite>();
         Data(1008, new List<ItemData> { new ItemData { itemID = 30, textureWidth = 10, textureHeight = 20 } });
         avatar.SetAvatarGame(30);
         Assert.Equal(156f / 33.3f, sprite.scale.x, 3);
