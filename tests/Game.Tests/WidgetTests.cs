@@ -23,8 +23,6 @@ public class WidgetRequestTests : Online
         Scene.Bundles();
         Data(1008, new List<ItemData> { new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 } });
         LockScene.Instance.LoadLevel("CampaignScreen");
-        CampaignGame prefab = Resources.Load<CampaignGame>("CampaignGame");
-        prefab.grayMaterial = prefab.avatar.material;
         LockScene.Instance.gameObject.SetActive(true);
         Send(3500, new[] { new A.bl { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new A.bl { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
