@@ -81,17 +81,6 @@ public class BattleTests : Online
     /// <summary>What the match scene sets on the screen before it starts: its prefabs, lists and parts.</summary>
     internal static void Dress(WarScreen war)
     {
-        foreach (Object filled in new Object[] { war.cardPrefab, war.godPrefab, war.hitPrefab, war.hoithoaiPrefab, war.damEffectPrefab })
-            Object.Destroy(filled is Component part ? part.gameObject : filled);
-        war.listCardOnHandPlayer = new List<CardGame>();
-        war.listCardOnHandEnemy = new List<CardGame>();
-        war.listCardOnTablePlayer = new List<CardGame>();
-        war.listCardOnTableEnemy = new List<CardGame>();
-        war.cardPrefab = Scene.CardPrefab();
-        war.godPrefab = Scene.GodPrefab();
-        war.hitPrefab = Resources.Load<SkillGame>("SkillGame");
-        war.hoithoaiPrefab = Resources.Load<DialogController>("DialogController");
-        war.damEffectPrefab = Resources.Load<DamageEffect>("DamageEffect").gameObject;
         war.turnLabel.text = "0";
         war.lockTutorial = null;
         war.groupEnding.SetActive(false);
