@@ -6,6 +6,10 @@ public class EventProphet : MonoBehaviour {
 	public tk2dTextMesh timeLabel;
 	public tk2dTextMesh infoLabel;
 
+	void Awake(){
+		buttonReceive.GetComponent<tk2dUIItem>().OnClick += Receive;
+	}
+
 	public void setButtonReceive(bool canReceive){
 		buttonReceive.SetActive(canReceive);
 	}

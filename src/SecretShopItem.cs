@@ -10,6 +10,10 @@ public class SecretShopItem : MonoBehaviour {
 	SecretShopData item;
 	bool quest;
 
+	void Awake(){
+		button.GetComponent<tk2dUIItem>().OnClick += On_Click;
+	}
+
 	public void setItem(SecretShopGroup group, SecretShopData item, bool quest){
 		this.group = group;
 		this.item = item;

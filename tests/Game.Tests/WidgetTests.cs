@@ -23,9 +23,6 @@ public class WidgetRequestTests : Online
         Scene.Bundles();
         Data(1008, new List<ItemData> { new ItemData { itemID = 161, textureWidth = 50, textureHeight = 50 } });
         LockScene.Instance.LoadLevel("CampaignScreen");
-        CampaignGame prefab = Resources.Load<CampaignGame>("CampaignGame");
-        Scene.CampaignPrefab();
-        prefab.grayMaterial = prefab.avatar.material;
         EngineLoop.Step(0.02f);
         CampaignScreen.Instance.ruaButton.SimulateClick();
         Assert.Equal(3500, Request().type);
@@ -94,7 +91,6 @@ public class WidgetTests : Offline
         DragAvatar b = EngineLoop.Spawn<DragAvatar>();
         foreach (DragAvatar d in new[] { a, b })
         {
-            d.avatar.gameObject.AddComponent<tk2dSprite>();
             d.SetAvatar(24, list);
             d.khungChoice.SetActive(false);
         }
@@ -129,7 +125,7 @@ public class WidgetTests : Offline
         Assert.False(card.atk.gameObject.activeSelf);
 
         AvatarGame avatar = EngineLoop.Spawn<AvatarGame>();
-        tk2dSprite sprite = avatar.gameObject.AddComponent<tk2dSprite>();
+        tk2dSprite sprite = avatar.GetComponent<tk2dSprite>();
         Data(1008, new List<ItemData> { new ItemData { itemID = 30, textureWidth = 10, textureHeight = 20 } });
         avatar.SetAvatarGame(30);
         Assert.Equal(156f / 33.3f, sprite.scale.x, 3);

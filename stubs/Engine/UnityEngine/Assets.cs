@@ -175,16 +175,18 @@ namespace UnityEngine
             return loaded[key] = result;
         }
 
-        static GameObject Prefab(string name, Type component)
+        /// <summary>A prefab holding the component, its fields filled as a level's parts are.</summary>
+        internal static GameObject Prefab(string name, Type component)
         {
+            bool nested = EngineLoop.creatingAsset;
             EngineLoop.creatingAsset = true;
             try
             {
-                GameObject go = new GameObject(name);
+                GameObject go = new GameObject(name) { scene = true };
                 EngineLoop.FillFields(go.AddComponent(component), go.transform);
                 return go;
             }
-            finally { EngineLoop.creatingAsset = false; }
+            finally { EngineLoop.creatingAsset = nested; }
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
