@@ -60,7 +60,7 @@ public class B2Tests : Online, IDisposable
         Connect();
         TempData.listThongBao.Clear();
         LockScene.currentScreen = "MainMenuScreen";
-        EngineLoop.Spawn<MainMenuScreen>(m => m.eventGroup.gameObject.SetActive(false));
+        EngineLoop.Spawn<MainMenuScreen>();
         Send(4001, "Double gold this weekend");
         EventGroup g = Events();
         Assert.Equal(5, g.currentTab);

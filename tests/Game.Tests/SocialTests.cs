@@ -125,13 +125,7 @@ public class SocialTests : Online
     public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
     {
         LockScene.currentScreen = "InventorScreen";
-        InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>(i =>
-        {
-            PopupInfoMyItemHero popup = i.popupInfoMyItemHero;
-            popup.gameObject.SetActive(false);
-            EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
-            i.itemPrefab.gameObject.SetActive(false);
-        });
+        InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>();
         Run(0.04f);
         Next(600);
         Send(600, (object)new[] { new cu { inventoryId = 8, heroTypeId = 3, level = 6 }, new cu { inventoryId = 9, heroTypeId = 3, level = 1 } });
@@ -174,11 +168,7 @@ public class SocialTests : Online
     public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHeroAndAFriendRequestIsAnswered()
     {
         LockScene.currentScreen = "MainMenuScreen";
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m =>
-        {
-            m.eventGroup.gameObject.SetActive(false);
-            m.chatFriend.gameObject.SetActive(false);
-        });
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.chatFriend.gameObject.SetActive(false));
         HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
         tap.setName("Bob(Creator)");
         tap.touchRequestChatToFriend();

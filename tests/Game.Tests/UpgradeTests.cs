@@ -155,9 +155,6 @@ public class UpgradeTests : Online
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         PopupInfoItemHeroScript popup = up.popupInfoItemHeroScript;
-        EngineLoop.FillFields(popup, popup.transform);
-        EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
-        popup.gameObject.SetActive(false);
         up.ShowItem(new A.cu { inventoryId = 30, heroTypeId = 2, level = 6 });
         Assert.Equal(30, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40 });

@@ -495,7 +495,7 @@ namespace UnityEngine
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
         /// gather those at run time. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
-        /// holds that one. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
+        /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
         /// component field so named a prefab of its own holding that component (not in the level, filled in full).
         /// </summary>
         public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
@@ -541,7 +541,7 @@ namespace UnityEngine
             }
             for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
                 if (above.gameObject.Held(type) != null) return above.gameObject.Held(type);
-            GameObject child = new GameObject(name) { scene = true };
+            GameObject child = new GameObject(name) { scene = true, activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase) };
             child.transform.parent = parent;
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
