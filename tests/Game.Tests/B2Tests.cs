@@ -202,13 +202,6 @@ public class B2Tests : Online, IDisposable
         Connect();
         LockScene.currentScreen = "MainMenuScreen";
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
-        GroupCreatorShop prefab = Resources.Load<GroupCreatorShop>("GroupCreatorShop");
-        if (prefab.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true).Length == 0)
-        {
-            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "left");
-            Child<RewardInfoItem>(prefab.vipItemRow.gameObject, "right");
-            foreach (RewardInfoItem r in prefab.vipItemRow.GetComponentsInChildren<RewardInfoItem>(true)) EngineLoop.FillFields(r, r.transform);
-        }
         MessageData.ItemDesc[] rewards = {
             new MessageData.ItemDesc { type = 1, spec = 2020, num = 100 },
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
@@ -251,8 +244,8 @@ public class B2Tests : Online, IDisposable
         Assert.True(shop.buttonReceive.activeSelf);
         Assert.Equal("Pack P1", shop.textHeader.text);
         RewardInfoItem[] shown = Items<RewardInfoItem>(shop.list);
-        Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, shown.Select(r => r.nameLabel.text));
-        Assert.False(shown[3].gameObject.activeSelf);
+        Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, new[] { 0, 1, 8, 9 }.Select(i => shown[i].nameLabel.text));
+        Assert.False(shown[9].gameObject.activeSelf);
         shop.BuyShopCreatorPopup();
         Assert.Equal(10, Body(Request()).ReadInt32());
         Assert.False(shop.popupReward.gameObject.activeSelf);

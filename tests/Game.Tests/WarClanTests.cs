@@ -19,9 +19,6 @@ public class WarClanTests : Online
         LockScene.lastScreen = "PvpScreen";
         Scene.Bundles();
         WarClanScreen war = EngineLoop.Spawn<WarClanScreen>();
-        war.listLogs = new List<string>();
-        Child<tk2dTextMesh>(war.attPrefab.gameObject, "name");
-        Child<tk2dTextMesh>(war.defPrefab.gameObject, "name");
         EngineLoop.Step(0.02f);
         return war;
     }

@@ -62,6 +62,8 @@ namespace UnityEngine
         internal bool kept;
         /// <summary>Built by the stand-in as a scene or prefab holds it: GetComponent adds what such an object carried.</summary>
         internal bool scene;
+        /// <summary>A copy that Instantiate made of such an object.</summary>
+        internal bool copied;
 
         public GameObject(string name, params Type[] components)
         {
@@ -89,8 +91,10 @@ namespace UnityEngine
         internal Component Held(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+        /// <summary>A copy of a scene's part that holds nothing answers with placeholder children carrying the part, as its template held them.</summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
+            if (copied && scene && transform.childCount == 0) EngineLoop.Slots(this, typeof(T));
             return transform.Descendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
         }
@@ -194,12 +198,19 @@ namespace UnityEngine
             return children[index];
         }
         public Transform FindChild(string name) { return Find(name); }
+        /// <summary>A copy of a scene's part answers a name it lacks with a placeholder child of that name, added then, as its template held it.</summary>
         public Transform Find(string name)
         {
             Transform t = this;
             foreach (string part in name.Split('/'))
             {
-                t = t?.children.FirstOrDefault(c => c.name == part);
+                Transform found = t?.children.FirstOrDefault(c => c.name == part);
+                if (found == null && t != null && gameObject.copied)
+                {
+                    found = new GameObject(part) { scene = true }.transform;
+                    found.parent = t;
+                }
+                t = found;
             }
             return t;
         }

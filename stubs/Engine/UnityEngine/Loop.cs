@@ -138,6 +138,18 @@ namespace UnityEngine
             return AddComponent(go, type, 1);
         }
 
+        /// <summary>The parts of a kind that a copy of a scene's template held: placeholder children carrying it, enough for the fixed indices the screens use.</summary>
+        internal static void Slots(GameObject go, Type type)
+        {
+            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return;
+            for (int i = 0; i < ArrayPlaceholders; i++)
+            {
+                GameObject slot = new GameObject(type.Name + i) { scene = true };
+                slot.transform.parent = go.transform;
+                AddComponent(slot, type, 1);
+            }
+        }
+
         internal static void SetActive(GameObject go, bool value)
         {
             if (go.activeSelfFlag == value) return;
@@ -405,6 +417,7 @@ namespace UnityEngine
                 if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
             if (src.transform.parent != null && !IsAsset(src)) made[0].transform.parent = src.transform.parent;
             made[0].transform.localPosition = src.transform.localPosition;
+            made[0].copied = src.scene;
             foreach (GameObject g in made)
                 if (g.activeInHierarchy)
                     foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList()) Activate(mb);
@@ -493,7 +506,7 @@ namespace UnityEngine
         /// Gives each unset public field that holds one GameObject or component a child object named after the
         /// field, and each unset array of them placeholder children; an unset list of them gets a list, holding
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
-        /// gather those at run time. An unset Material or Texture field gets a blank placeholder. The game's own
+        /// gather those at run time; an unset list of strings or numbers is empty, as Unity's serializer leaves it. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
         /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
         /// component field so named a prefab of its own holding that component (not in the level, filled in full).
@@ -512,7 +525,7 @@ namespace UnityEngine
                     if (value is IList || (value as Object) != null) continue;
                     if (f.FieldType == typeof(Material)) f.SetValue(screen, new Material((Shader)null) { objectName = f.Name });
                     else if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(screen, new Texture2D(1, 1) { objectName = f.Name });
-                    else if (!one) continue;
+                    else if (!one) { if (list && (ft.IsPrimitive || ft == typeof(string))) f.SetValue(screen, Activator.CreateInstance(f.FieldType)); }
                     else if (list)
                     {
                         IList parts = (IList)Activator.CreateInstance(f.FieldType);
