@@ -2,7 +2,7 @@
 // objects the game keeps across levels, loads the level named on its command line and, on the login screen,
 // types the account of its settings into the fields and connects to the server address in its settings
 // (src/Resources/settings). Then it takes typed commands for a player's input: tap NAME, longtap NAME,
-// click NAME, frames N, show, quit.
+// click NAME, click NAME METHOD (the button a scene holds that sends METHOD to NAME), frames N, show, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -70,8 +70,12 @@ public static class Program
             case "longtap":
             case "click":
                 GameObject target = GameObject.Find(arg);
+                string method = null;
+                int cut = arg.LastIndexOf(' ');
+                if (target == null && cut > 0 && (target = GameObject.Find(arg.Substring(0, cut))) != null) method = arg.Substring(cut + 1);
                 if (target == null) { Console.WriteLine("no object " + arg); return true; }
-                if (parts[0] == "tap")
+                if (method != null && parts[0] == "click") target.SendMessage(method, null, SendMessageOptions.RequireReceiver);
+                else if (parts[0] == "tap")
                     EasyTouch.RaiseSimpleTap(new Gesture { pickObject = target, position = target.transform.position });
                 else if (parts[0] == "longtap")
                     EasyTouch.RaiseLongTap(new Gesture { pickObject = target, position = target.transform.position });
@@ -80,7 +84,7 @@ public static class Program
                 EngineLoop.Step(Step);
                 return true;
             default:
-                Console.WriteLine("commands: tap NAME, longtap NAME, click NAME, frames N, show, quit");
+                Console.WriteLine("commands: tap NAME, longtap NAME, click NAME, click NAME METHOD, frames N, show, quit");
                 return true;
         }
     }

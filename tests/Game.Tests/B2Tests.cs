@@ -37,21 +37,12 @@ public class B2Tests : Online, IDisposable
         return AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(dir.FullName, "stubs/GameServer/bundles/placeholder.bundle")));
     }
 
-    /// <summary>The event window with its tabs and list items, held by the main menu as the answers find it.</summary>
+    /// <summary>The main menu's event window, opened by its button.</summary>
     static EventGroup Events()
     {
-        EventGroup events = EngineLoop.Spawn<EventGroup>(g =>
-        {
-            g.tabs = Enumerable.Range(1, 7).Select(i =>
-            {
-                EventTab tab = Child<EventTab>(g.gameObject, "tab" + i);
-                tab.eventGroup = g;
-                EngineLoop.FillFields(tab, tab.transform);
-                return tab;
-            }).ToArray();
-        });
-        EngineLoop.Spawn<MainMenuScreen>().eventGroup = events;
-        return events;
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
+        menu.transform.Find("events").GetComponent<tk2dUIItem>().SimulateClick();
+        return menu.eventGroup;
     }
 
     [Fact]
