@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The chat box of the arena screens: shows the room's lines in their colours, each match line
-/// tappable for its replay, and hands what the player types to the screen listening to it.
+/// The chat box of the arena screens and the main menu: shows the room's lines in their colours, each match line
+/// tappable for its replay and each hero's name for the hero's popup, and hands what the player types to the screen
+/// listening to it.
 /// </summary>
 public class InforTextChat : MonoBehaviour {
 	public tk2dTextMesh txtChat;
@@ -36,6 +37,16 @@ public class InforTextChat : MonoBehaviour {
 			line.AddComponent<BoxCollider>();
 			line.AddComponent<FreeArenaMatch>().setMatch(message);
 		}
+	}
+
+	/// <summary>Adds a hero's line, with a label named after the hero over it, whose tap opens the hero's popup (HeroNameChat).</summary>
+	public void AddHeroText(string heroName, string message, string colorCode){
+		AddText(heroName + ": " + message, colorCode);
+		GameObject label = new GameObject(heroName);
+		label.transform.parent = txtChat.transform;
+		label.transform.localPosition = new Vector3(0, -(txtChat.text.Split('\n').Length - 2) * LINE_HEIGHT, 0);
+		label.AddComponent<BoxCollider>();
+		label.AddComponent<HeroNameChat>().heroNameTap = (HeroNameChatTapScript)Resources.Load("HeroNameChatTapScript", typeof(HeroNameChatTapScript));
 	}
 
 	public void AddMultiText(List<MessageLog> logs){

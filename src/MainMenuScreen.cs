@@ -18,11 +18,17 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		LockScene.Button(transform, "events", gameObject, "showEventGroup");
 	}
 
-	/// <summary>The screen opens with the energy the game holds and the hero's data, which lifts the lock.</summary>
+	/// <summary>The screen opens with the energy the game holds and the hero's data, which lifts the lock, and asks for the global chat room (752, kind 1).</summary>
 	void Start(){
 		setEN(EnergyCount.Instance.getEnergy());
 		UpdateHero();
+		MessageLogs.logGlobals.Clear();
+		AppController.send(new A.el(752, 1, string.Empty));
 	}
+
+	/// <summary>The global chat, whose heroes' names open the hero's popup (chat with the hero, ask for a friend), and the lines it shows so far.</summary>
+	public InforTextChat chatGlobal;
+	int globalLinesShown;
 
 	/// <summary>The chat box of the private chat, the private lines it shows so far, and the friends' panel (the friend requests' answers go to it).</summary>
 	public InforTextChat chatFriend;
@@ -44,6 +50,10 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	void Update(){
+		while(globalLinesShown < MessageLogs.logGlobals.Count){
+			A.df line = MessageLogs.logGlobals[globalLinesShown++];
+			chatGlobal.AddHeroText(line.emw, line.emv, "FFFFFFFF");
+		}
 		while(isChatFriend && privateLinesShown < MessageLogs.logPrivates.Count){
 			A.df line = MessageLogs.logPrivates[privateLinesShown++];
 			chatFriend.AddText(line.emw + ": " + line.emv, "FFFFFFFF");

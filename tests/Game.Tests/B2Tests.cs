@@ -37,10 +37,13 @@ public class B2Tests : Online, IDisposable
         return AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(dir.FullName, "stubs/GameServer/bundles/placeholder.bundle")));
     }
 
-    /// <summary>The main menu's event window, opened by its button.</summary>
-    static EventGroup Events()
+    /// <summary>The main menu's event window, opened by its button once the menu has asked for its chat room (and got the notice).</summary>
+    EventGroup Events(string notice = null)
     {
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
+        EngineLoop.Step(0.02f);
+        Next(752);
+        if (notice != null) Send(4001, notice);
         menu.transform.Find("events").GetComponent<tk2dUIItem>().SimulateClick();
         return menu.eventGroup;
     }
@@ -51,9 +54,7 @@ public class B2Tests : Online, IDisposable
         Connect();
         TempData.listThongBao.Clear();
         LockScene.currentScreen = "MainMenuScreen";
-        EngineLoop.Spawn<MainMenuScreen>();
-        Send(4001, "Double gold this weekend");
-        EventGroup g = Events();
+        EventGroup g = Events("Double gold this weekend");
         Assert.Equal(5, g.currentTab);
         Assert.True(g.tabs[4].selectIcon.activeSelf);
         Assert.False(g.tabs[0].selectIcon.activeSelf);

@@ -29,7 +29,7 @@ public class LoginTests : Online
 
         GameObject.Find("server 1").GetComponent<tk2dUIItem>().SimulateClick();
         Until(() => LockScene.currentScreen == "MainMenuScreen" && !LockScene.Instance.gameObject.activeSelf);
-        Assert.Equal(new[] { 10005, 1000, 50, 10013 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Assert.Equal(new[] { 10005, 1000, 50, 10013, 752 }, new[] { Request().type, Request().type, Request().type, Request().type, Request().type });
         Assert.Equal(1, k.zf);
         Assert.Equal(1, ab.ahm);
         Assert.Equal("Ann", k.yv.eom);

@@ -169,9 +169,12 @@ public class SocialTests : Online
     {
         LockScene.currentScreen = "MainMenuScreen";
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.chatFriend.gameObject.SetActive(false));
-        HeroNameChatTapScript tap = EngineLoop.Spawn<HeroNameChatTapScript>();
-        tap.setName("Bob(Creator)");
-        tap.touchRequestChatToFriend();
+        Run(0.04f);
+        Assert.Equal(1, Next(752).ReadInt32());
+        Send(752, 1, 7, new[] { new df { emw = "Bob(Creator)", emv = "hello all" } });
+        Assert.Contains("Bob(Creator): hello all", menu.chatGlobal.txtChat.text);
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Bob(Creator)") });
+        GameObject.Find("HeroNameChatTapScript(Clone)").SendMessage("touchRequestChatToFriend");
         System.IO.BinaryReader room = Next(752);
         Assert.Equal((3, "Bob"), (room.ReadInt32(), room.ReadString()));
         Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
@@ -184,9 +187,8 @@ public class SocialTests : Online
         Send(751, 44, "yo", "Bob", 0, "icon");
         Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
 
-        tap = EngineLoop.Spawn<HeroNameChatTapScript>();
-        tap.setName("Bob(Creator)");
-        tap.touchRequestFriend();
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Bob(Creator)") });
+        GameObject.Find("HeroNameChatTapScript(Clone)").SendMessage("touchRequestFriend");
         Assert.Equal("Bob", Next(912).ReadString());
         Send(912, 1);
         Assert.Empty(EngineLoop.Errors);
@@ -221,9 +223,10 @@ public class SocialTests : Online
     public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
     {
         Data(50, new A.dm(), 0);
-        CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
+        Until(() => MainMenuScreen.Instance != null);
+        GameObject.Find("CampaignScreen").GetComponent<tk2dUIItem>().SimulateClick();
         Run(1.1f);
-        Data(50, new A.dm(), 1);
+        A.ab.ahm = 1;
         InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);
