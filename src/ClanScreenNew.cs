@@ -10,12 +10,10 @@ public class ClanScreenNew : MonoBehaviour {
 		instance = this;
 	}
 
-	/// <summary>Asks for the clans, the members, the requests to join and the clan shop.</summary>
+	/// <summary>Asks for the members and the requests to join.</summary>
 	void Start(){
-		AppController.send(new el(315));
 		AppController.send(new el(317));
 		AppController.send(new el(318));
-		AppController.send(new el(329));
 	}
 
 	/// <summary>The slots that show the members and the heroes asking to join.</summary>
@@ -85,21 +83,16 @@ public class ClanScreenNew : MonoBehaviour {
 		AppController.send(new el(318));
 	}
 
-	/// <summary>Asks for the clans again; the server answers with packet 315.</summary>
 	public void changeSloganSuccess(){
-		AppController.send(new el(315));
 	}
 
 	public void donateSuccess(){
-		AppController.send(new el(315));
 	}
 
 	public void buyItemSuccess(int result){
 	}
 
-	/// <summary>Asks for the clan shop again; the server answers with packet 329.</summary>
 	public void resetCDBuySuccess(){
-		AppController.send(new el(329));
 	}
 
 	public void successBetting(int result){

@@ -65,7 +65,7 @@ public class SocialTests : Online
     {
         ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
         Run(0.04f);
-        Assert.Equal(new[] { 315, 317, 318, 329 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
         Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
         ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
