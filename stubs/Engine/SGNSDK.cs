@@ -12,17 +12,15 @@ public partial class SGNSDK : MonoBehaviour
     /// <summary>The text that goes with a shared picture.</summary>
     public string sharePhotoMessage = string.Empty;
 
-    /// <summary>The payments asked for, and the last answer.</summary>
+    /// <summary>The payments asked for.</summary>
     public int payments;
-    public bool lastPaymentPaid;
 
     void Awake() { instance = this; DontDestroyOnLoad(gameObject); }
 
     public void payment()
     {
         payments++;
-        lastPaymentPaid = false;
-        Debug.Log("SGNSDK payment: " + (lastPaymentPaid ? "paid" : "not paid"));
+        Debug.Log("SGNSDK payment: not paid");
     }
 
     /// <summary>Asks again for the payment that was asked for last.</summary>
