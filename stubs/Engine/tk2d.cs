@@ -4,7 +4,6 @@
 // input, with only the members the game's scripts call. Nothing is drawn.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public partial class tk2dSpriteCollectionData : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xunit;
-using static Scene;
 
 public class EnergyTests : Online
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using GameLogic;
 using UnityEngine;
 using Xunit;
 using static Scene;

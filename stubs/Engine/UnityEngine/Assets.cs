@@ -3,7 +3,6 @@
 // audio, colliders, Animation, AssetBundle (a zip of named entries), WWW (file:// and http://),
 // Caching, PlayerPrefs (in memory), Application and Input. Nothing is drawn or played.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
