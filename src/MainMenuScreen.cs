@@ -51,7 +51,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	/// <summary>What the player types in the private chat goes to the private room with the hero, as a chat line (751).</summary>
-	public new void SendMessage(string message){
+	public void SendMessage(string message){
 		if(isChatFriend) SendHeroPrivateMessage(chatFriendName, message);
 	}
 

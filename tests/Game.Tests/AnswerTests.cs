@@ -12,7 +12,7 @@ public class AnswerTests : Online
         Connect();
         WarClanScreen war = WarClanTests.Build();
         Run(0.5f);
-        war.gameObject.SendMessage("ChoiceActhan");
+        Click(war, "ChoiceActhan");
         Next(5001);
         Run(1f);
         Assert.All(war.listButtonLanes.Take(3), lane => Assert.Equal(586f, lane.transform.localPosition.x));

@@ -60,14 +60,14 @@ public class B2Tests : Online, IDisposable
         Assert.Equal("Double gold this weekend", Items<EventThongBao>(g.list).Single().content.text);
         TempData.listThongBao.Clear();
 
-        g.tabs[0].SendMessage("On_Click");
+        Click(g.tabs[0], "On_Click");
         Assert.Equal(260, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(260, (object)new[] { new GiftExchangeData { id = 7, name = "Sword", amount = 1 }, new GiftExchangeData { id = 8, name = "Shield", amount = 2, materialId = 4, materialCount = 1, materialRequire = 3 } });
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
-        gifts[1].SendMessage("Exchange");
+        Click(gifts[1], "Exchange");
         A.el exchange = Request();
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
@@ -75,13 +75,13 @@ public class B2Tests : Online, IDisposable
         Send(261, 8, 31, 2);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal("Item 31 x2", g.popupGetReward.info.text);
-        gifts[1].SendMessage("ShowMaterial");
+        Click(gifts[1], "ShowMaterial");
         Assert.Equal("Item 4: 1/3", g.popupGetReward.info.text);
         Assert.True(gifts[1].exchanged.activeSelf);
         Assert.False(gifts[1].buttonExchange.activeSelf);
         Assert.False(gifts[0].exchanged.activeSelf);
 
-        g.tabs[1].SendMessage("On_Click");
+        Click(g.tabs[1], "On_Click");
         Assert.Equal(262, Request().type);
         Assert.Equal(35f, g.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing);
         Send(262, 3, new[] { new CheckinGiftData { day = 1, isReceive = 1 }, new CheckinGiftData { day = 2, itemId = 40, amount = 5 } });
@@ -89,11 +89,11 @@ public class B2Tests : Online, IDisposable
         EventCheckinGiftItem[] days = Items<EventCheckinGiftItem>(g.list);
         Assert.Equal(2, days.Length);
         Assert.True(days[0].received.activeSelf);
-        days[1].SendMessage("Receive");
+        Click(days[1], "Receive");
         A.el checkin = Request();
         Assert.Equal(263, checkin.type);
         Assert.Equal(2, Body(checkin).ReadInt32());
-        days[1].SendMessage("ShowInfo");
+        Click(days[1], "ShowInfo");
         Assert.Equal("Item 40 x5", g.popupGetReward.info.text);
         Send(263, 2, 41, 6);
         Assert.Equal("Item 41 x6", g.popupGetReward.info.text);
@@ -137,7 +137,7 @@ public class B2Tests : Online, IDisposable
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         BoxLuckyScript box = g.tabLucky.GetComponent<BoxLuckyScript>();
         Assert.Equal(new[] { "3", "50" }, new[] { box.keyLabel.text, box.priceLabel.text });
-        box.SendMessage("Open");
+        Click(box, "Open");
         Assert.Equal(257, Request().type);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(257, 2, 1, 2020, 500, 1);
@@ -146,7 +146,7 @@ public class B2Tests : Online, IDisposable
         Send(257, 1, 2, 901);
         Assert.Equal("Tiger", box.rewardLabel.text);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
-        box.SendMessage("Buy");
+        Click(box, "Buy");
         Assert.Equal(259, Request().type);
         Send(259, 9);
         Assert.Equal("9", box.keyLabel.text);
@@ -218,7 +218,7 @@ public class B2Tests : Online, IDisposable
         Assert.Equal(new[] { true, false, true }, items.Select(i => i.canBuy));
         Assert.True(items[1].bought.activeSelf);
 
-        items[2].SendMessage("Buy");
+        Click(items[2], "Buy");
         A.el buy = Request();
         Assert.Equal(205, buy.type);
         Assert.Equal(30, Body(buy).ReadInt32());
@@ -229,8 +229,8 @@ public class B2Tests : Online, IDisposable
         Assert.True(items[2].bought.activeSelf);
         Assert.Equal(-1, shop.index);
 
-        items[0].SendMessage("ShowInfo");
-        items[0].SendMessage("ShowInfo");
+        Click(items[0], "ShowInfo");
+        Click(items[0], "ShowInfo");
         Assert.True(shop.popupReward.gameObject.activeSelf);
         Assert.True(shop.buttonReceive.activeSelf);
         Assert.Equal("Pack P1", shop.textHeader.text);

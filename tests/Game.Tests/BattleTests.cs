@@ -22,9 +22,9 @@ static class Scene
         return A.k.cardBases[id];
     }
 
-    public static GameObject CardPrefab() { return Resources.Load<CardGame>("CardGame").gameObject; }
+    public static GameObject CardPrefab() { return ((CardGame)Resources.Load("CardGame", typeof(CardGame))).gameObject; }
 
-    public static GodGame GodPrefab() { return Resources.Load<GodGame>("GodGame"); }
+    public static GodGame GodPrefab() { return (GodGame)Resources.Load("GodGame", typeof(GodGame)); }
 
     public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
 
@@ -244,7 +244,7 @@ public class BattleTests : Online
         GameController.isTutorial = true;
         PlayerSettings.tutorial = 6;
         Run(2);
-        DialogController dialog = Object.FindObjectOfType<DialogController>();
+        DialogController dialog = GameObject.Find("DialogController(Clone)").GetComponent<DialogController>();
         dialog.Close();
         Run(1);
         Assert.Equal("Than - all", war.nameGodLabel.text);

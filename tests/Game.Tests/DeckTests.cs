@@ -41,7 +41,6 @@ public class DeckTests : Online
         EditDeckScreen deck = go.AddComponent<EditDeckScreen>();
         deck.cardPrefab = Scene.CardPrefab();
         deck.godPrefab = Scene.GodPrefab().gameObject;
-        deck.radio = Resources.Load<tk2dUIToggleButton>("tk2dUIToggleButton");
         deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Locked(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
         deck.listTapCardEditsPart2 = Enumerable.Range(0, 12).Select(i => EngineLoop.Spawn<TapCardEdit>()).ToArray();
         deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
@@ -185,10 +184,10 @@ public class DeckTests : Online
         Open();
         Game.inventoryCards = Enumerable.Range(20, 12).Select(i => Owned(i, 1)).ToList();
         deck.GoToEditDeck();
-        deck.SendMessage("NextPageCard");
+        Click(deck, "NextPageCard");
         Run(0.5f);
         Assert.Equal(1, deck.pageCard);
-        deck.SendMessage("PrePageCard");
+        Click(deck, "PrePageCard");
         Run(0.5f);
         Assert.Equal(0, deck.pageCard);
         Scene.NoErrors();

@@ -48,7 +48,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 200, up.costLabel.text);
         Tap(up.listCard1Transform.FindChild("72"));
         Assert.True(up.listBtCuongHoa[2].activeSelf);
-        up.SendMessage("CreatCard");
+        Click(up, "CreatCard");
         var body = Next(703);
         Assert.Equal(new[] { 71, 72 }, new[] { body.ReadInt32(), body.ReadInt32() });
 
@@ -72,7 +72,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(2, Next(700).ReadInt32());
         Send(700, 2, 10);
         Tap(up.listCard1Transform.FindChild("11"));
-        up.SendMessage("UpgradeCard");
+        Click(up, "UpgradeCard");
         Assert.Equal(11, Next(702).ReadInt32());
         Send(702, 1);
         Run(1);
@@ -92,11 +92,11 @@ public class DeckUpgradeTests : Online
         Assert.True(up.listCard1Transform.gameObject.activeSelf);
         for (int i = 0; i < 4; i++)
         {
-            up.SendMessage("Next");
+            Click(up, "Next");
             Run(0.5f);
         }
         Assert.Equal((2, -1082f), (up.pageCard, up.listCard1Transform.position.x));
-        up.SendMessage("Pre");
+        Click(up, "Pre");
         Run(0.5f);
         Assert.Equal((1, -541f), (up.pageCard, up.listCard1Transform.position.x));
         Scene.NoErrors();
@@ -107,18 +107,18 @@ public class DeckUpgradeTests : Online
     {
         Open(Owned(71, 7, 3), Owned(81, 8, 9), Owned(72, 7, 5));
         up.GoToOderDeck1();
-        OderListCard popup = Object.FindObjectOfType<OderListCard>();
+        OderListCard popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();
         popup.star.SelectedIndex = 4;
-        popup.SendMessage("Choice");
+        Click(popup, "Choice");
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { "81", "72", "71" }, Listed());
-        Assert.Null(Object.FindObjectOfType<OderListCard>());
+        Assert.Null(GameObject.Find("OderListCard(Clone)"));
 
         A.k.imn(8).dwn = 2;
         up.GoToOderDeck2();
-        popup = Object.FindObjectOfType<OderListCard>();
+        popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();
         popup.star.SelectedIndex = 2;
-        popup.SendMessage("Choice");
+        Click(popup, "Choice");
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { "81" }, Listed());
         Scene.NoErrors();
@@ -159,12 +159,12 @@ public class DeckUpgradeTests : Online
         A.k.imn(2).dwr = 3;
         deck.GoToEditDeck();
         deck.GoToOderDeck3();
-        OderListCard popup = Object.FindObjectOfType<OderListCard>();
+        OderListCard popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();
         popup.star.SelectedIndex = 3;
-        popup.SendMessage("Choice");
+        Click(popup, "Choice");
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { 12 }, deck.listCardOrder.Select(c => c.id));
-        Assert.Null(Object.FindObjectOfType<OderListCard>());
+        Assert.Null(GameObject.Find("OderListCard(Clone)"));
         Scene.NoErrors();
     }
 }

@@ -24,6 +24,14 @@ public abstract class Frame
         return go.AddComponent<T>();
     }
 
+    /// <summary>Presses a button of the scene that sends the method to the object, as the start's click NAME METHOD does.</summary>
+    protected static void Click(Component target, string method)
+    {
+        tk2dUIItem button = new GameObject(method).AddComponent<tk2dUIItem>();
+        (button.sendMessageTarget, button.SendMessageOnClickMethodName) = (target.gameObject, method);
+        button.SimulateClick();
+    }
+
     protected static void Run(float seconds) { EngineLoop.Run(seconds, 0.02f); }
 
     protected static string Notice { get { return ThongBao.Instance.label.text; } }

@@ -27,9 +27,9 @@ public class LoginDataTests : Online
         deck.GoToEditGod();
         EngineLoop.Step(0.02f);
         Assert.Equal(6, deck.listCard1Transform.FindChild("6").GetComponent<GodGame>().deckGod.godId);
-        deck.SendMessage("DesTroyCard");
+        Click(deck, "DesTroyCard");
         deck.ChoiceCardOrGodToDestroy(6, true);
-        deck.SendMessage("DesTroyCard");
+        Click(deck, "DesTroyCard");
         Assert.Equal(new[] { 6 }, A.eh.izf(Next(709)));
         Send(709, 40);
         Assert.Equal(new[] { 5 }, DataDeck.instance.DeckGod().Select(g => g.godId));
@@ -37,7 +37,7 @@ public class LoginDataTests : Online
 
         LockScene.currentScreen = "MainMenuScreen";
         GodGame icon = deck.listGodGameInCurrentDeckPart1[0];
-        icon.godViewPrefab = Resources.Load<GodView>("GodView");
+        icon.godViewPrefab = (GodView)Resources.Load("GodView", typeof(GodView));
         icon.godViewPrefab.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
         Scene.Tap(icon);
         Assert.Equal(new[] { "Than Lua", "1", "all enemies" }, new[] { GodView.Instance.nameLabel.text, GodView.Instance.levelLabel.text, GodView.Instance.infoLabel.text });
@@ -50,7 +50,7 @@ public class LoginDataTests : Online
 
         Send(1011, new[] { new A.bq { dxm = 21, dxl = 1 }, new A.bq { dxm = 22, dxl = 3 } }, 2);
         Assert.Equal(new[] { 21, 22 }, A.k.cards.Skip(A.k.cards.Count - 2).Select(c => c.id));
-        Assert.EndsWith("Giao", Object.FindObjectOfType<FbShareCard>().fbDes1.text);
+        Assert.EndsWith("Giao", GameObject.Find("FbShareCard(Clone)").GetComponent<FbShareCard>().fbDes1.text);
     }
 
     [Fact]

@@ -12,7 +12,6 @@ public class MatchTests : Online
     [Fact]
     public void TheBossMatchEndsWithTheRewardsItsPacketSentAndABossCardShowsTheBuffsTheServerSends()
     {
-        Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab = Resources.Load<CardView>("CardView");
         LockScene.Instance.LoadLevel("DemonScreen");
         EngineLoop.Step(0.02f);
         DemonScreen.Instance.fightButton.SimulateClick();
@@ -34,7 +33,6 @@ public class MatchTests : Online
     [Fact]
     public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercent()
     {
-        Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab = Resources.Load<CardView>("CardView");
         A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
         (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
         (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);

@@ -62,7 +62,7 @@ public class PacketTests : Frame
         PopupManager popup = EngineLoop.Spawn<PopupManager>();
         Send(403, 2, "http://update", "new version");
         Assert.Equal("new version", popup.messageLabel.text);
-        popup.SendMessage("Ok");
+        Click(popup, "Ok");
         Assert.Equal("http://update#", Application.openedURL);
         Assert.False(popup.gameObject.activeSelf);
 

@@ -151,7 +151,7 @@ public class SocialTests : Online
         LockScene.currentScreen = "InventorScreen";
         EngineLoop.Spawn<InventorScreenScript>();
         Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
-        FbShareCard share = Object.FindObjectOfType<FbShareCard>();
+        FbShareCard share = GameObject.Find("FbShareCard(Clone)").GetComponent<FbShareCard>();
         Assert.EndsWith("Kiem", share.fbDes1.text);
         share.fbShare();
         System.IO.BinaryReader action = Next(1033);
@@ -160,7 +160,7 @@ public class SocialTests : Online
         Send(1033, 1);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Run(0.04f);
-        Assert.Null(Object.FindObjectOfType<FbShareCard>());
+        Assert.Null(GameObject.Find("FbShareCard(Clone)"));
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -224,7 +224,7 @@ public class SocialTests : Online
         CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
         Run(1.1f);
         Data(50, new A.dm(), 1);
-        InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();
+        InfoCardScript info = GameObject.Find("InfoCardScript(Clone)").GetComponent<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);
         Assert.True(info.hstar.gameObject.activeSelf);

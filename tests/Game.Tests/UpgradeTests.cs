@@ -14,7 +14,7 @@ public class UpgradeTests : Online
         up = Screen();
         Assert.Equal(2, Next(700).ReadInt32());
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Assert.Null(Object.FindObjectOfType<DialogController>());
+        Assert.Null(GameObject.Find("HoiThoai(Clone)"));
     }
 
     /// <summary>The upgrade screen as its scene holds it, on the card tab, with three gods and the cards owned (packet 1011; by default two of kind 7).</summary>
@@ -38,8 +38,6 @@ public class UpgradeTests : Online
         UpgradeItemScreen up = go.AddComponent<UpgradeItemScreen>();
         up.cardPrefab = Scene.CardPrefab();
         up.godPrefab = Scene.GodPrefab().gameObject;
-        up.itemPrefab = Resources.Load<ItemUpgrade>("ItemUpgrade");
-        up.statusUpgradePrefab = Resources.Load<StatusUpgrade>("StatusUpgrade");
         up.listBtCuongHoa = new[] { new GameObject("b0"), new GameObject("b1"), new GameObject("b2") };
         up.nguyenLieuLabel = Many<tk2dTextMesh>(3);
         up.nguyenLieu1Label = Many<tk2dTextMesh>(3);
@@ -87,7 +85,7 @@ public class UpgradeTests : Online
         CardGame[] shown = up.GetComponentsInChildren<CardGame>().Where(c => c.name.StartsWith("71(")).ToArray();
         Assert.Equal("HP 282", shown[1].hpLabel.text);
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 300, up.costLabel.text);
-        up.SendMessage("UpgradeCard");
+        Click(up, "UpgradeCard");
         A.el upgrade = Request();
         Assert.Equal((702, 71), (upgrade.type, Body(upgrade).ReadInt32()));
         Send(702, 1);
@@ -109,7 +107,7 @@ public class UpgradeTests : Online
             EngineLoop.Step(0.02f);
         }
         Assert.True(up.listBtCuongHoa[2].activeSelf);
-        up.SendMessage("CreatCard");
+        Click(up, "CreatCard");
         var body = Body(Request());
         Assert.Equal(new[] { 5, 6, 8 }, new[] { body.ReadInt32(), body.ReadInt32(), body.ReadInt32() });
         Send(707, 1);
@@ -133,20 +131,20 @@ public class UpgradeTests : Online
         Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 500, up.costLabel.text);
 
-        up.SendMessage("UpgradeItem");
+        Click(up, "UpgradeItem");
         var body = Body(Request());
         Assert.Equal(new[] { 30, 0 }, new[] { body.ReadInt32(), body.ReadInt32() });
         Send(701, -1);
         Assert.Equal("3/4", up.missLabel.text);
-        Assert.True(Object.FindObjectOfType<StatusUpgrade>().fail.activeSelf);
+        Assert.True(GameObject.Find("StatusUpgrade(Clone)").GetComponent<StatusUpgrade>().fail.activeSelf);
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
         Assert.Equal(711, Request().type);
 
         Send(200, (object)new[] { new A.cv { id = 20, golds = 5 } });
         up.amuontBua.text = "1";
-        up.SendMessage("Up1");
+        Click(up, "Up1");
         Assert.Equal("10", up.goldBua.text);
-        up.SendMessage("BuyBua");
+        Click(up, "BuyBua");
         A.el buy = Request();
         Assert.Equal((712, 2), (buy.type, Body(buy).ReadInt32()));
         Assert.True(LockScene.Instance.gameObject.activeSelf);

@@ -22,14 +22,6 @@ public class WarClanTests : Online
         return war;
     }
 
-    static void Click(WarClanScreen war, string method)
-    {
-        tk2dUIItem button = new GameObject(method).AddComponent<tk2dUIItem>();
-        button.sendMessageTarget = war.gameObject;
-        button.SendMessageOnClickMethodName = method;
-        button.SimulateClick();
-    }
-
     [Fact]
     public void JoiningTheWarTakesASideAndALaneAndTheCountdownsRun()
     {
