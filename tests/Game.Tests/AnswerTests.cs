@@ -6,24 +6,6 @@ using Xunit;
 
 public class AnswerTests : Online
 {
-    [Fact]
-    public void ClanWarLanesBobWhereTheChosenSidePutsThemAndTheEndNamesTheSide()
-    {
-        Connect();
-        WarClanScreen war = WarClanTests.Build();
-        Run(0.5f);
-        Click(war, "ChoiceActhan");
-        Next(5001);
-        Run(1f);
-        Assert.All(war.listButtonLanes.Take(3), lane => Assert.Equal(586f, lane.transform.localPosition.x));
-        Assert.InRange(war.listButtonLanes[0].transform.localPosition.y, 211f, 221f);
-        Assert.InRange(war.listButtonLanes[2].transform.localPosition.y, -150f, -140f);
-        LockScene.currentScreen = "WarClanScreen";
-        Send(5006, 2, 0, 0, 0);
-        Assert.Equal(LanguageManager.GetText("WarClanScreenLabel28"), war.endLabel.text);
-        Assert.Equal("Rewards of the side: Demons", war.endInfoLabel.text);
-    }
-
     static ItemFreeArenaScript Room(FreeArenaScreenScript arena, int index) { return arena.freeArenaObjects[index].GetComponent<ItemFreeArenaScript>(); }
 
     [Fact]

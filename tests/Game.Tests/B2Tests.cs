@@ -355,7 +355,9 @@ public class B2Tests : Online, IDisposable
         A.el claim = Request();
         Assert.Equal(857, claim.type);
         Assert.Equal(2, Body(claim).ReadInt32());
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(857, 2);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
         Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 2, 2);
         Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
         Assert.Equal(3, screen.levelList.childCount);

@@ -99,13 +99,10 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void BundlesAreFetchedFromTheBundleAddress()
+    public void ABundleMissingAtTheBundleAddressShowsTheConnectionLostAndKeepsTheBundleHeld()
     {
         var loader = LoadAssetFromAssetBundle.Instance;
-        string[] coroutines = { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadDialogImg", "SetDownloadSound", "SetDownloadItemImg", "SetDownloadSkillImg" };
-        foreach (string c in coroutines) loader.StartCoroutine(c);
-        Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleDialog != null && loader.bundleSound != null && loader.bundleItem != null && loader.bundleSkill != null);
-
+        Scene.Bundles();
         AssetBundle earlier = loader.bundle;
         RoomData.gameconfigChallengeJson += "missing/";
         loader.StartCoroutine("SetDownloadCardImg");

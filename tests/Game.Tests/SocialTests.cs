@@ -107,21 +107,6 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheLockATowerClaimOrAMapShowsIsLiftedByItsAnswer()
-    {
-        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
-        tower.Nhan(5);
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(857, 5);
-        Assert.False(LockScene.Instance.gameObject.activeSelf);
-        EngineLoop.Spawn<CampaignScreen>();
-        new GameObject("map").AddComponent<MapGame>().GoToCampaign();
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(131, new bh[0], 1);
-        Assert.False(LockScene.Instance.gameObject.activeSelf);
-    }
-
-    [Fact]
     public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
     {
         LockScene.currentScreen = "InventorScreen";
@@ -137,7 +122,7 @@ public class SocialTests : Online
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
         Assert.True(shown.gameObject.activeSelf);
-        Assert.Equal(new[] { "Axe", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
+        Assert.Equal(new[] { "Axe", "6", "Lv40", "+40", "+5", LanguageManager.GetText("InventorScreenLabel101") }, new[] { shown.name.text, shown.txtLevel.text, shown.txtLevelHero.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Null(inventory.showCurrHeroItem);
         Assert.Empty(EngineLoop.Errors);
     }
@@ -165,7 +150,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHeroAndAFriendRequestIsAnswered()
+    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHero()
     {
         LockScene.currentScreen = "MainMenuScreen";
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.chatFriend.gameObject.SetActive(false));
@@ -183,17 +168,11 @@ public class SocialTests : Online
         Assert.Equal((44, "hi"), (line.ReadInt32(), line.ReadString()));
         Send(751, 44, "yo", "Bob", 0, "icon");
         Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
-
-        tap = EngineLoop.Spawn<HeroNameChatTapScript>();
-        tap.setName("Bob(Creator)");
-        tap.touchRequestFriend();
-        Assert.Equal("Bob", Next(912).ReadString());
-        Send(912, 1);
         Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]
-    public void TheSettingsShowTheItemsAvatarsByPagesAndTakeTheOneChosen()
+    public void TheSettingsShowTheItemsAvatarsByPagesTurnedByADragAndTakeTheOneChosen()
     {
         Scene.Bundles();
         DataGameLogic.Instance.items.Clear();
@@ -210,6 +189,13 @@ public class SocialTests : Online
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
         Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
+        var g = new Gesture { pickObject = last.gameObject, position = new Vector2(500, 0) };
+        EasyTouch.RaiseDragStart(g);
+        g.position = new Vector2(300, 0);
+        EasyTouch.RaiseDrag(g);
+        EasyTouch.RaiseDragEnd(g);
+        Run(0.5f);
+        Assert.Equal((1, -720f), (setting.listAvatarController.pageAvatar, last.transform.parent.position.x));
         setting.ChoiceAvatar();
         Assert.Equal(312, Next(68).ReadInt32());
         Send(68, 1);

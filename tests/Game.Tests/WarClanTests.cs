@@ -23,7 +23,7 @@ public class WarClanTests : Online
     }
 
     [Fact]
-    public void JoiningTheWarTakesASideAndALaneAndTheCountdownsRun()
+    public void JoiningTheWarTakesASideAndALaneTheCountdownsRunAndTheEndNamesTheSide()
     {
         WarClanScreen war = Screen();
         System.IO.BinaryReader join = Next(5000);
@@ -66,6 +66,8 @@ public class WarClanTests : Online
         Assert.Equal("00:05", war.timeLanes.text);
         Run(5f);
         Assert.True(war.listButtonLanes[0].activeSelf);
+        Send(5006, 1, 0, 0, 0);
+        Assert.Equal(("Victory", "Rewards of the side: Alliance"), (war.endLabel.text, war.endInfoLabel.text));
     }
 
     [Fact]

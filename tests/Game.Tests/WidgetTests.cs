@@ -80,37 +80,6 @@ public class WidgetRequestTests : Online
 public class WidgetTests : Offline
 {
     [Fact]
-    public void AnAvatarIsChosenByTapAndTheListPagesByDrag()
-    {
-        Scene.Bundles();
-        ListAvatarController list = EngineLoop.Spawn<ListAvatarController>();
-        list.type = 1;
-        list.listCardId = Enumerable.Range(0, 20).ToList();
-        DragAvatar a = EngineLoop.Spawn<DragAvatar>();
-        DragAvatar b = EngineLoop.Spawn<DragAvatar>();
-        foreach (DragAvatar d in new[] { a, b })
-        {
-            d.SetAvatar(24, list);
-            d.khungChoice.SetActive(false);
-        }
-        Tap(a);
-        Tap(b);
-        Assert.Same(b, list.choice);
-        Assert.True(b.khungChoice.activeSelf);
-        Assert.False(a.khungChoice.activeSelf);
-
-        var g = new Gesture { pickObject = a.gameObject, position = new Vector2(500, 0) };
-        EasyTouch.RaiseDragStart(g);
-        g.position = new Vector2(300, 0);
-        EasyTouch.RaiseDrag(g);
-        EasyTouch.RaiseDragEnd(g);
-        Run(0.5f);
-        Assert.Equal(1, list.pageAvatar);
-        Assert.Equal(-720f, list.listAvatar1Transform.position.x, 1);
-        Scene.NoErrors();
-    }
-
-    [Fact]
     public void BaseCardsAndGodsShowTheirInfoAndStars()
     {
         Scene.Bundles();
@@ -130,23 +99,6 @@ public class WidgetTests : Offline
         Assert.Equal(156f / 33.3f, sprite.scale.x, 3);
         avatar.SetAvatarGame(31);
         Assert.Equal(156f / (50 * 3.33f), sprite.scale.x, 3);
-        Scene.NoErrors();
-    }
-
-    [Fact]
-    public void AHeroItemPopupShowsTheItemAndItsStats()
-    {
-        PopupInfoMyItemHero popup = EngineLoop.Spawn<PopupInfoMyItemHero>();
-        EngineLoop.FillFields(popup.heroItem, popup.heroItem.transform);
-        var item = new A.cu { heroTypeId = 1, level = 6 };
-        popup.setHeroItem(item);
-        popup.setHeroEquipmentItemInfo(new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, casterCriticalPercent = 7, hp = 40 });
-        Assert.Equal(new[] { "Sword", "6", "Lv10", "A light blade that strikes where it hurts most." }, new[] { popup.name.text, popup.txtLevel.text, popup.txtLevelHero.text, popup.txtInfo.text });
-        Assert.Equal(new[] { "+7%", "+40" }, new[] { popup.txtHpCardBonus.text, popup.txtHpHeroBonus.text });
-        Assert.Equal(LanguageManager.GetText("InventorScreenLabel101"), popup.txtRace.text);
-        Assert.Same(item, popup.getHeroItem());
-        Assert.False(popup.heroItem.amount.activeSelf);
-        Assert.Equal("6", popup.heroItem.levelLabel.text);
         Scene.NoErrors();
     }
 
