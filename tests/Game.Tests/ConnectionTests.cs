@@ -27,7 +27,7 @@ public class ConnectionTests : Online
         Box.ShowRetry("payment failed");
         EngineLoop.Step(0.02f);
         Box.button1.SimulateClick();
-        Assert.True(Box.gameObject.activeSelf);
+        Assert.Equal((true, 2), (Box.gameObject.activeSelf, SGNSDK.Instance.payments));
 
         Box.ShowPopupExit();
         Box.button2.SimulateClick();

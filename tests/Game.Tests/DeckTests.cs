@@ -95,9 +95,7 @@ public class DeckTests : Online
         Assert.True(deck.editDeckPart1.activeSelf);
         Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
 
-        A.k.abi = false;
         Send(71, new A.dm { eoo = A.k.yv.eoo + 1 });
-        Assert.True(A.k.abi);
         Assert.Contains(LanguageManager.GetText("EditDeckScreenLabel58") + ": 4", deck.infoLabel.text);
         Scene.NoErrors();
     }

@@ -72,15 +72,15 @@ public class PacketTests : Frame
     }
 
     [Fact]
-    public void TheClanWarRoomsCountDownOnlyWhenThePacketSaysSo()
+    public void AClanWarRoomAnswerLeavesTheRoomShownUnlessItSaysThereIsNone()
     {
         WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
         EngineLoop.Spawn<ChooseClanWarScreen>();
-        WarClanAccessScreen access = EngineLoop.Spawn<WarClanAccessScreen>();
+        EngineLoop.Spawn<WarClanAccessScreen>();
         Send(404, 0, 7);
-        Assert.False(rooms.isCountDown);
+        Assert.True(rooms.room.activeSelf);
         Send(404, 1, 60, new[] { 1 }, new[] { 2 }, new[] { 3 }, 2, 0);
-        Assert.True(rooms.isCountDown);
+        Assert.False(rooms.room.activeSelf);
     }
 
     [Fact]

@@ -87,7 +87,6 @@ public class SocialTests : Online
         Run(0.04f);
         Next(850);
         Next(855);
-        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
         Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
