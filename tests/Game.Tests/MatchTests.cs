@@ -1,4 +1,4 @@
-// Issue 11: the matches the server starts, played from their packets on the screens that ask for them.
+// The matches the server starts, played from their packets on the screens that ask for them.
 using System.Linq;
 using GameLogic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 6: the server's packets handed to the screens by A.ae.packetListened, and the login from the start.
+// The server's packets handed to the screens by A.ae.packetListened, and the login from the start.
 using System.Linq;
 using UnityEngine;
 using Xunit;

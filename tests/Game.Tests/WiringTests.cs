@@ -1,4 +1,3 @@
-// Part E: what ae.cs hands to a screen reaches the widget that shows it or the table the game reads.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,12 +1,12 @@
+// The rows that answers fill and their buttons (the main menu's event window and creator shop, the tower's
+// soul tiles and levels, a mail row) and the drags that turn the clan's, the maps' and the campaign's pages.
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class B2Tests : Online, IDisposable
+public class RowsAndPagesTests : Online, IDisposable
 {
-
     public new void Dispose()
     {
         base.Dispose();
@@ -29,13 +29,6 @@ public class B2Tests : Online, IDisposable
     }
 
     static void Tap(GameObject picked) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = picked }); }
-
-    static AssetBundle Placeholder()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
-        return AssetBundle.CreateFromMemoryImmediate(File.ReadAllBytes(Path.Combine(dir.FullName, "stubs/GameServer/bundles/placeholder.bundle")));
-    }
 
     /// <summary>The main menu's event window, opened by its button.</summary>
     static EventGroup Events()
@@ -111,7 +104,7 @@ public class B2Tests : Online, IDisposable
     public void ProphecyLuckyBoxAndSecretShopTabsAskTheServerShowTheAnswersAndTheirButtonsSendTheirRequests()
     {
         Connect();
-        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        Scene.Bundles();
         Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3 } });
         EventGroup g = Events();
         g.setTab(3);
@@ -300,7 +293,7 @@ public class B2Tests : Online, IDisposable
     {
         AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
         tower.countRecruits = 50;
-        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        Scene.Bundles();
         Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
         HonGame tile = EngineLoop.Spawn<HonGame>();
         foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
@@ -367,7 +360,7 @@ public class B2Tests : Online, IDisposable
     public void MailRowShowsItsMailSelectsAloneTogglesDeleteAndOpens()
     {
         MailScreen screen = EngineLoop.Spawn<MailScreen>();
-        LoadAssetFromAssetBundle.Instance.bundle = Placeholder();
+        Scene.Bundles();
         Data(1008, new[] { new ItemData { itemID = 3, x_axis = 30, y_axis = 10, textureWidth = 25, textureHeight = 20 } }.ToList());
         MailItemScripts first = MailRow(), row = MailRow();
         EngineLoop.Step(0.02f);
