@@ -27,7 +27,7 @@ public class ConnectionTests : Online
         Box.ShowRetry("payment failed");
         EngineLoop.Step(0.02f);
         Box.button1.SimulateClick();
-        Assert.True(Box.gameObject.activeSelf);
+        Assert.Equal((true, 2), (Box.gameObject.activeSelf, SGNSDK.Instance.payments));
 
         Box.ShowPopupExit();
         Box.button2.SimulateClick();
@@ -99,13 +99,10 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void BundlesAreFetchedFromTheBundleAddress()
+    public void ABundleMissingAtTheBundleAddressShowsTheConnectionLostAndKeepsTheBundleHeld()
     {
         var loader = LoadAssetFromAssetBundle.Instance;
-        string[] coroutines = { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadDialogImg", "SetDownloadSound", "SetDownloadItemImg", "SetDownloadSkillImg" };
-        foreach (string c in coroutines) loader.StartCoroutine(c);
-        Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleDialog != null && loader.bundleSound != null && loader.bundleItem != null && loader.bundleSkill != null);
-
+        Scene.Bundles();
         AssetBundle earlier = loader.bundle;
         RoomData.gameconfigChallengeJson += "missing/";
         loader.StartCoroutine("SetDownloadCardImg");
@@ -115,21 +112,19 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void HeroNamesInChatOpenThePopupAndRequestFriendship()
+    public void HeroNamesInTheMainMenusChatOpenThePopupAndRequestFriendship()
     {
         Connect();
         A.k.ze.heroName = "Me";
-        GameObject prefab = EngineLoop.Spawn("popup", typeof(HeroNameChatTapScript));
-        GameObject other = new GameObject("Ann(Creator 3)");
-        other.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
-        GameObject mine = new GameObject("Me(Creator 1)");
-        mine.AddComponent<HeroNameChat>().heroNameTap = prefab.GetComponent<HeroNameChatTapScript>();
+        EngineLoop.Spawn<MainMenuScreen>();
+        Run(0.04f);
+        Next(752);
+        Send(752, 1, 7, new[] { new A.df { emw = "Me(Creator 1)", emv = "hi" }, new A.df { emw = "Ann(Creator 3)", emv = "yo" } });
 
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = mine });
-        Assert.Null(GameObject.Find("popup(Clone)"));
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = other });
-        HeroNameChatTapScript popup = EngineLoop.AllObjects().First(o => o.name == "popup(Clone)").GetComponent<HeroNameChatTapScript>();
-        popup.touchRequestFriend();
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Me(Creator 1)") });
+        Assert.Null(GameObject.Find("HeroNameChatTapScript(Clone)"));
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Ann(Creator 3)") });
+        Click(GameObject.Find("HeroNameChatTapScript(Clone)").transform, "touchRequestFriend");
         Assert.Equal("Ann", A.eh.izj(Body(Request())));
     }
 }

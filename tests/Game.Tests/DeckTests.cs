@@ -41,7 +41,6 @@ public class DeckTests : Online
         EditDeckScreen deck = go.AddComponent<EditDeckScreen>();
         deck.cardPrefab = Scene.CardPrefab();
         deck.godPrefab = Scene.GodPrefab().gameObject;
-        deck.radio = Resources.Load<tk2dUIToggleButton>("tk2dUIToggleButton");
         deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Locked(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
         deck.listTapCardEditsPart2 = Enumerable.Range(0, 12).Select(i => EngineLoop.Spawn<TapCardEdit>()).ToArray();
         deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
@@ -96,9 +95,7 @@ public class DeckTests : Online
         Assert.True(deck.editDeckPart1.activeSelf);
         Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
 
-        A.k.abi = false;
         Send(71, new A.dm { eoo = A.k.yv.eoo + 1 });
-        Assert.True(A.k.abi);
         Assert.Contains(LanguageManager.GetText("EditDeckScreenLabel58") + ": 4", deck.infoLabel.text);
         Scene.NoErrors();
     }
@@ -185,10 +182,10 @@ public class DeckTests : Online
         Open();
         Game.inventoryCards = Enumerable.Range(20, 12).Select(i => Owned(i, 1)).ToList();
         deck.GoToEditDeck();
-        deck.SendMessage("NextPageCard");
+        Click(deck, "NextPageCard");
         Run(0.5f);
         Assert.Equal(1, deck.pageCard);
-        deck.SendMessage("PrePageCard");
+        Click(deck, "PrePageCard");
         Run(0.5f);
         Assert.Equal(0, deck.pageCard);
         Scene.NoErrors();

@@ -1,5 +1,4 @@
-// Issue 6: the server's packets handed to the screens by A.ae.packetListened, and the login from the start.
-using System.Collections.Generic;
+// The server's packets handed to the screens by A.ae.packetListened, and the login from the start.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -63,7 +62,7 @@ public class PacketTests : Frame
         PopupManager popup = EngineLoop.Spawn<PopupManager>();
         Send(403, 2, "http://update", "new version");
         Assert.Equal("new version", popup.messageLabel.text);
-        popup.SendMessage("Ok");
+        Click(popup, "Ok");
         Assert.Equal("http://update#", Application.openedURL);
         Assert.False(popup.gameObject.activeSelf);
 
@@ -73,15 +72,15 @@ public class PacketTests : Frame
     }
 
     [Fact]
-    public void TheClanWarRoomsCountDownOnlyWhenThePacketSaysSo()
+    public void AClanWarRoomAnswerLeavesTheRoomShownUnlessItSaysThereIsNone()
     {
         WarClanListRoomScreen rooms = EngineLoop.Spawn<WarClanListRoomScreen>();
         EngineLoop.Spawn<ChooseClanWarScreen>();
-        WarClanAccessScreen access = EngineLoop.Spawn<WarClanAccessScreen>();
+        EngineLoop.Spawn<WarClanAccessScreen>();
         Send(404, 0, 7);
-        Assert.False(rooms.isCountDown);
+        Assert.True(rooms.room.activeSelf);
         Send(404, 1, 60, new[] { 1 }, new[] { 2 }, new[] { 3 }, 2, 0);
-        Assert.True(rooms.isCountDown);
+        Assert.False(rooms.room.activeSelf);
     }
 
     [Fact]

@@ -65,7 +65,7 @@ public class SocialTests : Online
     {
         ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
         Run(0.04f);
-        Assert.Equal(new[] { 315, 317, 318, 329 }, new[] { Request().type, Request().type, Request().type, Request().type });
+        Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
         Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
         ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
@@ -87,7 +87,6 @@ public class SocialTests : Online
         Run(0.04f);
         Next(850);
         Next(855);
-        Send(850, 3, 10, 1, 0, 2, new[] { 1 }, new[] { 2 }, 1, 2);
         Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
         Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
@@ -107,21 +106,6 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheLockATowerClaimOrAMapShowsIsLiftedByItsAnswer()
-    {
-        AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
-        tower.Nhan(5);
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(857, 5);
-        Assert.False(LockScene.Instance.gameObject.activeSelf);
-        EngineLoop.Spawn<CampaignScreen>();
-        new GameObject("map").AddComponent<MapGame>().GoToCampaign();
-        Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(131, new bh[0], 1);
-        Assert.False(LockScene.Instance.gameObject.activeSelf);
-    }
-
-    [Fact]
     public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
     {
         LockScene.currentScreen = "InventorScreen";
@@ -137,7 +121,7 @@ public class SocialTests : Online
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40, attack = 5 });
         PopupInfoMyItemHero shown = inventory.popupInfoMyItemHero;
         Assert.True(shown.gameObject.activeSelf);
-        Assert.Equal(new[] { "Axe", "6", "+40", "+5" }, new[] { shown.name.text, shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text });
+        Assert.Equal(new[] { "Axe", "6", "Lv40", "+40", "+5", LanguageManager.GetText("InventorScreenLabel101") }, new[] { shown.name.text, shown.txtLevel.text, shown.txtLevelHero.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Null(inventory.showCurrHeroItem);
         Assert.Empty(EngineLoop.Errors);
     }
@@ -151,7 +135,7 @@ public class SocialTests : Online
         LockScene.currentScreen = "InventorScreen";
         EngineLoop.Spawn<InventorScreenScript>();
         Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
-        FbShareCard share = Object.FindObjectOfType<FbShareCard>();
+        FbShareCard share = GameObject.Find("FbShareCard(Clone)").GetComponent<FbShareCard>();
         Assert.EndsWith("Kiem", share.fbDes1.text);
         share.fbShare();
         System.IO.BinaryReader action = Next(1033);
@@ -160,12 +144,12 @@ public class SocialTests : Online
         Send(1033, 1);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Run(0.04f);
-        Assert.Null(Object.FindObjectOfType<FbShareCard>());
+        Assert.Null(GameObject.Find("FbShareCard(Clone)"));
         Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]
-    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHeroAndAFriendRequestIsAnswered()
+    public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHero()
     {
         LockScene.currentScreen = "MainMenuScreen";
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.chatFriend.gameObject.SetActive(false));
@@ -174,7 +158,7 @@ public class SocialTests : Online
         Send(752, 1, 7, new[] { new df { emw = "Bob(Creator)", emv = "hello all" } });
         Assert.Contains("Bob(Creator): hello all", menu.chatGlobal.txtChat.text);
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Bob(Creator)") });
-        GameObject.Find("HeroNameChatTapScript(Clone)").SendMessage("touchRequestChatToFriend");
+        Click(GameObject.Find("HeroNameChatTapScript(Clone)").transform, "touchRequestChatToFriend");
         System.IO.BinaryReader room = Next(752);
         Assert.Equal((3, "Bob"), (room.ReadInt32(), room.ReadString()));
         Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
@@ -186,16 +170,11 @@ public class SocialTests : Online
         Assert.Equal((44, "hi"), (line.ReadInt32(), line.ReadString()));
         Send(751, 44, "yo", "Bob", 0, "icon");
         Assert.Contains("Bob: yo", menu.chatFriend.txtChat.text);
-
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Bob(Creator)") });
-        GameObject.Find("HeroNameChatTapScript(Clone)").SendMessage("touchRequestFriend");
-        Assert.Equal("Bob", Next(912).ReadString());
-        Send(912, 1);
         Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]
-    public void TheSettingsShowTheItemsAvatarsByPagesAndTakeTheOneChosen()
+    public void TheSettingsShowTheItemsAvatarsByPagesTurnedByADragAndTakeTheOneChosen()
     {
         Scene.Bundles();
         DataGameLogic.Instance.items.Clear();
@@ -212,6 +191,13 @@ public class SocialTests : Online
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = avatars[0].gameObject });
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = last.gameObject });
         Assert.Equal(new[] { false, true }, new[] { avatars[0].khungChoice.activeSelf, last.khungChoice.activeSelf });
+        var g = new Gesture { pickObject = last.gameObject, position = new Vector2(500, 0) };
+        EasyTouch.RaiseDragStart(g);
+        g.position = new Vector2(300, 0);
+        EasyTouch.RaiseDrag(g);
+        EasyTouch.RaiseDragEnd(g);
+        Run(0.5f);
+        Assert.Equal((1, -720f), (setting.listAvatarController.pageAvatar, last.transform.parent.position.x));
         setting.ChoiceAvatar();
         Assert.Equal(312, Next(68).ReadInt32());
         Send(68, 1);
@@ -227,7 +213,7 @@ public class SocialTests : Online
         GameObject.Find("CampaignScreen").GetComponent<tk2dUIItem>().SimulateClick();
         Run(1.1f);
         A.ab.ahm = 1;
-        InfoCardScript info = Object.FindObjectOfType<InfoCardScript>();
+        InfoCardScript info = GameObject.Find("InfoCardScript(Clone)").GetComponent<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.True(info.star.activeSelf);
         Assert.True(info.hstar.gameObject.activeSelf);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -23,16 +22,8 @@ public class WarClanTests : Online
         return war;
     }
 
-    static void Click(WarClanScreen war, string method)
-    {
-        tk2dUIItem button = new GameObject(method).AddComponent<tk2dUIItem>();
-        button.sendMessageTarget = war.gameObject;
-        button.SendMessageOnClickMethodName = method;
-        button.SimulateClick();
-    }
-
     [Fact]
-    public void JoiningTheWarTakesASideAndALaneAndTheCountdownsRun()
+    public void JoiningTheWarTakesASideAndALaneTheCountdownsRunAndTheEndNamesTheSide()
     {
         WarClanScreen war = Screen();
         System.IO.BinaryReader join = Next(5000);
@@ -75,6 +66,8 @@ public class WarClanTests : Online
         Assert.Equal("00:05", war.timeLanes.text);
         Run(5f);
         Assert.True(war.listButtonLanes[0].activeSelf);
+        Send(5006, 1, 0, 0, 0);
+        Assert.Equal(("Victory", "Rewards of the side: Alliance"), (war.endLabel.text, war.endInfoLabel.text));
     }
 
     [Fact]

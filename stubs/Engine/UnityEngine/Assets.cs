@@ -3,7 +3,6 @@
 // audio, colliders, Animation, AssetBundle (a zip of named entries), WWW (file:// and http://),
 // Caching, PlayerPrefs (in memory), Application and Input. Nothing is drawn or played.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -143,7 +142,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type type)
         {
             string key = path + "|" + type.Name;
