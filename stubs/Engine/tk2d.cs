@@ -4,6 +4,7 @@
 // input, with only the members the game's scripts call. Nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public partial class tk2dSpriteCollectionData : MonoBehaviour
@@ -142,7 +143,20 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
         }
     }
 
-    void Awake() { AddNewToggleButtons(toggleBtns); }
+    /// <summary>A group built as a scene holds it, holding no toggles, holds placeholder toggles as its children, named after it, each with its on and off state objects. Which method a change sends is the scene's, left unset.</summary>
+    void Awake()
+    {
+        if (toggleBtns.Length == 0 && gameObject.scene)
+            toggleBtns = Enumerable.Range(0, EngineLoop.ArrayPlaceholders).Select(i => Toggle(Child(name + i))).ToArray();
+        AddNewToggleButtons(toggleBtns);
+    }
+
+    static tk2dUIToggleButton Toggle(GameObject go)
+    {
+        tk2dUIToggleButton b = go.AddComponent<tk2dUIToggleButton>();
+        (b.onStateGO, b.offStateGO) = (b.Child("on"), b.Child("off"));
+        return b;
+    }
 
     void Show()
     {

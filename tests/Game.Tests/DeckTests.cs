@@ -35,29 +35,9 @@ public class DeckTests : Online
     internal static EditDeckScreen Build()
     {
         Game.slotCard = -1;
-        LockScene.currentScreen = "EditDeckScreen";
-        GameObject go = new GameObject("EditDeckScreen");
-        go.SetActive(false);
-        EditDeckScreen deck = go.AddComponent<EditDeckScreen>();
-        deck.cardPrefab = Scene.CardPrefab();
-        deck.godPrefab = Scene.GodPrefab().gameObject;
-        deck.listSlotCardEditsPart1 = Enumerable.Range(0, 12).Select(i => Locked(new GameObject("slot").AddComponent<tk2dSprite>())).ToArray();
-        deck.listTapCardEditsPart2 = Enumerable.Range(0, 12).Select(i => EngineLoop.Spawn<TapCardEdit>()).ToArray();
-        deck.listTapGodEditsPart1 = Enumerable.Range(0, 4).Select(i => EngineLoop.Spawn<TapGodEdit>()).ToArray();
-        EngineLoop.FillFields(deck, go.transform);
-        deck.lockTutorial = null;
-        deck.deckGroup.AddNewToggleButtons(new[] { EngineLoop.Spawn<tk2dUIToggleButton>(), EngineLoop.Spawn<tk2dUIToggleButton>() });
-        deck.deckGroup.sendMessageTarget = go;
-        deck.deckGroup.SendMessageOnChangeMethodName = "ChoiceDeck";
-        go.SetActive(true);
+        LockScene.Instance.LoadLevel("EditDeckScreen");
         EngineLoop.Step(0.02f);
-        return deck;
-    }
-
-    static tk2dSprite Locked(tk2dSprite slot)
-    {
-        new GameObject("lock").transform.parent = slot.transform;
-        return slot;
+        return EditDeckScreen.Instance;
     }
 
     CardGame Page(int id) { return deck.listCard1Transform.FindChild(id + "").GetComponent<CardGame>(); }
@@ -137,9 +117,10 @@ public class DeckTests : Online
         Assert.Equal("2/8", deck.currentCostLabel.text);
         Run(1);
         Assert.Equal(7, Game.slotCard);
-        Assert.NotEqual("lock", deck.listSlotCardEditsPart1[6].transform.GetChild(0).name);
+        Assert.Equal(deck.unlockPrefab.name + "(Clone)", deck.listSlotCardEditsPart1[6].transform.GetChild(0).name);
 
         deck.deckGroup.SelectedIndex = 1;
+        Click(deck, "ChoiceDeck");
         Assert.Equal("6/8", deck.currentCostLabel.text);
         deck.GoToEditDeck();
         EngineLoop.Step(0.02f);

@@ -118,6 +118,13 @@ namespace UnityEngine
         public AudioSource audio { get { return owner?.audio; } }
         public Collider collider { get { return owner?.collider; } }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
+        /// <summary>A placeholder child, added as a scene holds it.</summary>
+        internal GameObject Child(string name)
+        {
+            GameObject go = new GameObject(name) { scene = true };
+            go.transform.parent = transform;
+            return go;
+        }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
     }
@@ -185,7 +192,7 @@ namespace UnityEngine
         /// <summary>An object built as a scene holds it answers a fixed index past its children with placeholder children, added then.</summary>
         public Transform GetChild(int index)
         {
-            while (gameObject.scene && index >= children.Count) new GameObject(name + children.Count) { scene = true }.transform.parent = this;
+            while (gameObject.scene && index >= children.Count) Child(name + children.Count);
             return children[index];
         }
         public Transform FindChild(string name) { return Find(name); }
@@ -196,11 +203,7 @@ namespace UnityEngine
             foreach (string part in name.Split('/'))
             {
                 Transform found = t?.children.FirstOrDefault(c => c.name == part);
-                if (found == null && t != null && gameObject.copied)
-                {
-                    found = new GameObject(part) { scene = true }.transform;
-                    found.parent = t;
-                }
+                if (found == null && t != null && gameObject.copied) found = t.Child(part).transform;
                 t = found;
             }
             return t;

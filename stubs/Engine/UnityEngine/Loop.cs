@@ -142,12 +142,7 @@ namespace UnityEngine
         internal static void Slots(GameObject go, Type type)
         {
             if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return;
-            for (int i = 0; i < ArrayPlaceholders; i++)
-            {
-                GameObject slot = new GameObject(type.Name + i) { scene = true };
-                slot.transform.parent = go.transform;
-                AddComponent(slot, type, 1);
-            }
+            for (int i = 0; i < ArrayPlaceholders; i++) AddComponent(go.transform.Child(type.Name + i), type, 1);
         }
 
         internal static void SetActive(GameObject go, bool value)
@@ -508,7 +503,8 @@ namespace UnityEngine
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
         /// gather those at run time; an unset list of strings or numbers is empty, as Unity's serializer leaves it. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
-        /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
+        /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups; a toggle group
+        /// holding no toggles holds placeholder toggles as its children (tk2d.cs), not wired to any method. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
         /// component field so named a prefab of its own holding that component (not in the level, filled in full).
         /// </summary>
         public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
