@@ -82,7 +82,6 @@ public class BattleTests : Online
     internal static void Dress(WarScreen war)
     {
         war.turnLabel.text = "0";
-        war.lockTutorial = null;
         war.groupEnding.SetActive(false);
     }
 

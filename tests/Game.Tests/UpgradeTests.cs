@@ -31,26 +31,10 @@ public class UpgradeTests : Online
         if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
         Send(1011, owned, 0);
         Data(1006, 0, 0, 0, 0, 0, decks, 0, 0, 0, 0);
-        LockScene.currentScreen = "UpgradeItemScreen";
         Send(50, A.k.yv ?? new A.dm(), 1);
-        GameObject go = new GameObject("UpgradeItemScreen");
-        go.SetActive(false);
-        UpgradeItemScreen up = go.AddComponent<UpgradeItemScreen>();
-        up.cardPrefab = Scene.CardPrefab();
-        up.godPrefab = Scene.GodPrefab().gameObject;
-        up.listBtCuongHoa = new[] { new GameObject("b0"), new GameObject("b1"), new GameObject("b2") };
-        up.nguyenLieuLabel = Many<tk2dTextMesh>(3);
-        up.nguyenLieu1Label = Many<tk2dTextMesh>(3);
-        up.nguyenLieuBg = Many<tk2dSprite>(3);
-        up.listLevelItemLabel = Many<tk2dTextMesh>(6);
-        up.listLevelItemBG = Many<tk2dSprite>(6);
-        EngineLoop.FillFields(up, go.transform);
-        up.godChoice1 = up.godChoice2 = up.godChoice3 = up.godCurrent1 = up.godCurrent2 = up.godCurrent3 = null;
-        up.cardChoice1 = up.cardChoice2 = up.cardCurrent1 = up.cardCurrent2 = null;
-        up.itemChoice = up.itemCurrent = null;
-        up.tabGroup.AddNewToggleButtons(Many<tk2dUIToggleButton>(4));
-        go.SetActive(true);
+        LockScene.Instance.LoadLevel("UpgradeItemScreen");
         EngineLoop.Step(0.02f);
+        UpgradeItemScreen up = UpgradeItemScreen.Instance;
         Scene.NoErrors();
         return up;
     }
@@ -128,7 +112,7 @@ public class UpgradeTests : Online
         A.el price = Request();
         Assert.Equal((711, 30), (price.type, Body(price).ReadInt32()));
         Send(711, 3, 2, 1, 500);
-        Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Select(l => l.text));
+        Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Take(3).Select(l => l.text));
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 500, up.costLabel.text);
 
         Click(up, "UpgradeItem");
@@ -137,7 +121,7 @@ public class UpgradeTests : Online
         Send(701, -1);
         Assert.Equal("3/4", up.missLabel.text);
         Assert.True(GameObject.Find("StatusUpgrade(Clone)").GetComponent<StatusUpgrade>().fail.activeSelf);
-        Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Select(l => l.text));
+        Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Take(3).Select(l => l.text));
         Assert.Equal(711, Request().type);
 
         Send(200, (object)new[] { new A.cv { id = 20, golds = 5 } });

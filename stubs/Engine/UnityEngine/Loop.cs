@@ -504,7 +504,9 @@ namespace UnityEngine
         /// gather those at run time; an unset list of strings or numbers is empty, as Unity's serializer leaves it. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
         /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups; a toggle group
-        /// holding no toggles holds placeholder toggles as its children (tk2d.cs), not wired to any method. A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
+        /// holding no toggles holds placeholder toggles as its children (tk2d.cs), not wired to any method. A field of one of
+        /// the game's scripts that the part also holds a prefab of (an XPrefab field of that type) stays empty: the part
+        /// makes its own from the prefab (a tutorial's lock, a chosen item). A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
         /// component field so named a prefab of its own holding that component (not in the level, filled in full).
         /// </summary>
         public static void FillFields(Component screen, Transform parent) { FillFields(screen, parent, 0); }
@@ -518,7 +520,7 @@ namespace UnityEngine
                     Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
                     bool one = ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
                     object value = f.GetValue(screen);
-                    if (value is IList || (value as Object) != null) continue;
+                    if (value is IList || (value as Object) != null || MadeFromPrefab(screen, f)) continue;
                     if (f.FieldType == typeof(Material)) f.SetValue(screen, new Material((Shader)null) { objectName = f.Name });
                     else if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(screen, new Texture2D(1, 1) { objectName = f.Name });
                     else if (!one) { if (list && (ft.IsPrimitive || ft == typeof(string))) f.SetValue(screen, Activator.CreateInstance(f.FieldType)); }
@@ -536,6 +538,12 @@ namespace UnityEngine
                         f.SetValue(screen, parts);
                     }
                 }
+        }
+
+        static bool MadeFromPrefab(Component c, FieldInfo f)
+        {
+            return f.FieldType.Assembly != typeof(GameObject).Assembly && !f.Name.EndsWith("Prefab")
+                && c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Any(p => p.Name.EndsWith("Prefab") && p.FieldType == f.FieldType);
         }
 
         static object Part(string name, Type type, Transform parent, int depth)
