@@ -155,6 +155,7 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
     {
         tk2dUIToggleButton b = go.AddComponent<tk2dUIToggleButton>();
         (b.onStateGO, b.offStateGO) = (b.Child("on"), b.Child("off"));
+        b.onStateGO.SetActive(false);
         return b;
     }
 
