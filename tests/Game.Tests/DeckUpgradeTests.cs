@@ -32,8 +32,6 @@ public class DeckUpgradeTests : Online
     [Fact]
     public void AFusionOffersTheOtherCopiesOfTheChosenKindAndFusesTwoOfThem()
     {
-        CardView view = Scene.CardPrefab().GetComponent<CardGame>().cardViewPrefab;
-        EngineLoop.FillFields(view, view.transform);
         Open(Owned(71, 7, 12), Owned(81, 8, 11), Owned(72, 7, 10));
         Tab(2);
         Send(700, 3, 6);

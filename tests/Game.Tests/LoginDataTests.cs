@@ -36,16 +36,12 @@ public class LoginDataTests : Online
         Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel47") + 40 + LanguageManager.GetText("EditDeckScreenLabel44"), ThongBao.Instance.label.text);
 
         LockScene.currentScreen = "MainMenuScreen";
-        GodGame icon = deck.listGodGameInCurrentDeckPart1[0];
-        icon.godViewPrefab = (GodView)Resources.Load("GodView", typeof(GodView));
-        icon.godViewPrefab.stars = new[] { new GameObject("s1"), new GameObject("s2"), new GameObject("s3") };
-        Scene.Tap(icon);
+        Scene.Tap(deck.listGodGameInCurrentDeckPart1[0]);
         Assert.Equal(new[] { "Than Lua", "1", "all enemies" }, new[] { GodView.Instance.nameLabel.text, GodView.Instance.levelLabel.text, GodView.Instance.infoLabel.text });
-        Assert.Equal(new[] { true, true, false }, GodView.Instance.stars.Select(s => s.activeSelf));
+        Assert.Equal(new[] { true, true, false }, GodView.Instance.stars.Take(3).Select(s => s.activeSelf));
 
-        GameObject item = new GameObject("item");
-        item.AddComponent<SpriteRenderer>();
-        item.AddComponent<ItemGame>().SetItemGame(24);
+        ItemGame item = EngineLoop.Spawn<ItemGame>();
+        item.SetItemGame(24);
         Assert.Equal("24", item.GetComponent<SpriteRenderer>().sprite.texture.name);
 
         Send(1011, new[] { new A.bq { dxm = 21, dxl = 1 }, new A.bq { dxm = 22, dxl = 3 } }, 2);
