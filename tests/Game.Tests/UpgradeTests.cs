@@ -31,9 +31,8 @@ public class UpgradeTests : Online
         if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
         Send(1011, owned, 0);
         Data(1006, 0, 0, 0, 0, 0, decks, 0, 0, 0, 0);
-        Send(50, A.k.yv ?? new A.dm(), 1);
         LockScene.Instance.LoadLevel("UpgradeItemScreen");
-        EngineLoop.Step(0.02f);
+        Send(50, A.k.yv ?? new A.dm(), 1);
         UpgradeItemScreen up = UpgradeItemScreen.Instance;
         Scene.NoErrors();
         return up;
