@@ -363,7 +363,7 @@ public class RowsAndPagesTests : Online, IDisposable
         MailScreen screen = EngineLoop.Spawn<MailScreen>();
         Scene.Bundles();
         Data(1008, new[] { new ItemData { itemID = 3, x_axis = 30, y_axis = 10, textureWidth = 25, textureHeight = 20 } }.ToList());
-        MailItemScripts first = MailRow(), row = MailRow();
+        MailItemScripts first = EngineLoop.Spawn<MailItemScripts>(), row = EngineLoop.Spawn<MailItemScripts>();
         EngineLoop.Step(0.02f);
         long date = (long)(new DateTime(2026, 3, 4, 5, 6, 7, DateTimeKind.Local).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
         Invitation mail = new Invitation { title = "Friend", content = "\n\n" + new string('a', 120) + "\nsecond", dateTime = date, senderAvatar = 3 };
@@ -393,16 +393,5 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Same(mail, screen.currentMail);
         Assert.True(screen.contentPopup.activeSelf);
         Assert.Same(row.avatar.Collection, screen.contentAvatar.Collection);
-    }
-
-    static MailItemScripts MailRow()
-    {
-        return EngineLoop.Spawn<MailItemScripts>(m =>
-        {
-            GameObject toggle = new GameObject("toggle");
-            toggle.transform.parent = m.transform;
-            toggle.AddComponent<BoxCollider>();
-            m.iconDelete.transform.parent = toggle.transform;
-        });
     }
 }

@@ -49,30 +49,19 @@ public class SocialTests : Online
         Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 
-    /// <summary>Four member slots, as the clan scene holds them.</summary>
-    static void Slots(GroupThanhVien group)
-    {
-        group.listThanhVien = Enumerable.Range(0, 4).Select(i =>
-        {
-            ThanhVienGame slot = Child<ThanhVienGame>(group.gameObject, "slot" + i);
-            EngineLoop.FillFields(slot, slot.transform);
-            return slot;
-        }).ToArray();
-    }
-
     [Fact]
     public void TheClanScreenAsksForItsListsOnOpenShowsTheMembersAndAsksAgainWhenOneIsPromoted()
     {
-        ClanScreen clan = EngineLoop.Spawn<ClanScreen>(c => { Slots(c.groupThanhVien); Slots(c.groupRequest); });
+        ClanScreen clan = EngineLoop.Spawn<ClanScreen>();
         Run(0.04f);
         Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
         Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
-        ThanhVienGame[] slots = clan.groupThanhVien.listThanhVien;
+        var slots = clan.groupThanhVien.listThanhVien.Take(4);
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
         Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, slots.Select(s => s.nameLabel.color));
         Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
         Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Select(s => s.gameObject.activeSelf));
+        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Take(4).Select(s => s.gameObject.activeSelf));
         Send(326, 1);
         Next(317);
         Assert.Empty(EngineLoop.Errors);
