@@ -4,7 +4,7 @@ using GameLogic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene pieces the deck, upgrade and match screens need: bundles, base data and the card prefab.</summary>
+/// <summary>Scene pieces the deck, upgrade and match screens need: bundles and base data.</summary>
 static class Scene
 {
     public static void Bundles()
@@ -22,13 +22,7 @@ static class Scene
         return A.k.cardBases[id];
     }
 
-    public static GameObject CardPrefab() { return ((CardGame)Resources.Load("CardGame", typeof(CardGame))).gameObject; }
-
-    public static GodGame GodPrefab() { return (GodGame)Resources.Load("GodGame", typeof(GodGame)); }
-
     public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
-
-    public static T[] Many<T>(int n) where T : Component { return Enumerable.Range(0, n).Select(i => EngineLoop.Spawn<T>()).ToArray(); }
 
     public static void NoErrors() { Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors)); }
 

@@ -8,23 +8,21 @@ public class FirstPartTests : Frame
     [Fact]
     public void AutoDestroyFadesTheFirstChildThenEndsTheObject()
     {
-        GameObject go = new GameObject("fx");
-        Child<MeshRenderer>(go, "sprite").material.SetColor("_Color", new Color(1, 1, 1, 1));
-        go.AddComponent<AutoDestroy>().destroyTime = 2f;
+        AutoDestroy fx = EngineLoop.Spawn<AutoDestroy>();
+        fx.destroyTime = 2f;
         Run(1f);
-        Assert.InRange(go.transform.GetChild(0).renderer.material.GetColor("_Color").a, 0.45f, 0.55f);
+        Assert.InRange(fx.transform.GetChild(0).renderer.material.GetColor("_Color").a, 0.45f, 0.55f);
         Run(1.1f);
-        Assert.True(go == null);
+        Assert.True(fx == null);
     }
 
     [Fact]
     public void LogIsKeptAcrossLevelsAndASecondOneEndsItself()
     {
-        Log first = new GameObject("Log").AddComponent<Log>();
+        Log first = EngineLoop.Spawn<Log>();
         first.text = "hello";
         EngineLoop.LoadLevel("Level1");
-        GameObject second = new GameObject("Log2");
-        second.AddComponent<Log>();
+        Log second = EngineLoop.Spawn<Log>();
         EngineLoop.Step(0.02f);
         Assert.Same(first, Log.Instance);
         Assert.True(second == null);
@@ -54,16 +52,14 @@ public class FirstPartTests : Frame
     [Fact]
     public void GodViewClosesOnATapOnItselfAndGivesWayToANewOne()
     {
-        GameObject first = new GameObject("GodView");
-        first.AddComponent<GodView>();
+        GodView first = EngineLoop.Spawn<GodView>();
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = new GameObject("elsewhere") });
         EngineLoop.Step(0.02f);
         Assert.False(first == null);
-        GameObject second = new GameObject("GodView2");
-        second.AddComponent<GodView>();
+        GodView second = EngineLoop.Spawn<GodView>();
         EngineLoop.Step(0.02f);
         Assert.True(first == null);
-        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = second });
+        EasyTouch.RaiseSimpleTap(new Gesture { pickObject = second.gameObject });
         EngineLoop.Step(0.02f);
         Assert.True(second == null);
     }

@@ -56,7 +56,6 @@ public class WidgetRequestTests : Online
         Data(1002, new List<A.bo> { new A.bo { dwi = 3, dwo = "Kiem", dwn = 2, rectWidth = 50, rectHeight = 50 } });
         Data(1014, new List<God> { new God { id = 6, name = "Than", star = 1 } }, 0, new List<GodDeck>());
         FbShareCard share = EngineLoop.Spawn<FbShareCard>();
-        share.stars = Many<tk2dSprite>(5);
         foreach (var s in share.stars) s.gameObject.SetActive(false);
         share.setCard(12, 3, false);
         Assert.EndsWith("Kiem", share.fbDes1.text);
@@ -70,7 +69,6 @@ public class WidgetRequestTests : Online
         Assert.Equal((1034, 12), (mission.type, Body(mission).ReadInt32()));
 
         FbShareCard god = EngineLoop.Spawn<FbShareCard>();
-        god.stars = share.stars;
         god.setCard(13, 6, true);
         Assert.EndsWith("Than", god.fbDes1.text);
         Scene.NoErrors();
@@ -84,7 +82,6 @@ public class WidgetTests : Offline
     {
         Scene.Bundles();
         CardBasic card = EngineLoop.Spawn<CardBasic>();
-        card.stars = Many<tk2dSprite>(5);
         card.setBaseCard(new baseCard { name = "Kiem", atk = 3, hp = 9, star = 7 });
         Assert.Equal(new[] { "Kiem", "AT 3", "HP 9" }, new[] { card.name.text, card.atk.text, card.hp.text });
         Assert.Equal(5, card.stars.Count(s => s.gameObject.activeSelf));
