@@ -31,22 +31,23 @@ public class InforTextChat : MonoBehaviour {
 		string[] words = message.Split(' ');
 		int type;
 		if(words.Length > 2 && int.TryParse(words[words.Length - 1], out type)){
-			GameObject line = new GameObject(message);
-			line.transform.parent = txtChat.transform;
-			line.transform.localPosition = new Vector3(0, -(txtChat.text.Split('\n').Length - 2) * LINE_HEIGHT, 0);
-			line.AddComponent<BoxCollider>();
-			line.AddComponent<FreeArenaMatch>().setMatch(message);
+			LastLine(message).AddComponent<FreeArenaMatch>().setMatch(message);
 		}
 	}
 
 	/// <summary>Adds a hero's line, with a label named after the hero over it, whose tap opens the hero's popup (HeroNameChat).</summary>
 	public void AddHeroText(string heroName, string message, string colorCode){
 		AddText(heroName + ": " + message, colorCode);
-		GameObject label = new GameObject(heroName);
-		label.transform.parent = txtChat.transform;
-		label.transform.localPosition = new Vector3(0, -(txtChat.text.Split('\n').Length - 2) * LINE_HEIGHT, 0);
-		label.AddComponent<BoxCollider>();
-		label.AddComponent<HeroNameChat>().heroNameTap = (HeroNameChatTapScript)Resources.Load("HeroNameChatTapScript", typeof(HeroNameChatTapScript));
+		LastLine(heroName).AddComponent<HeroNameChat>().heroNameTap = (HeroNameChatTapScript)Resources.Load("HeroNameChatTapScript", typeof(HeroNameChatTapScript));
+	}
+
+	/// <summary>A tappable object, named, over the last line of txtChat.</summary>
+	GameObject LastLine(string name){
+		GameObject line = new GameObject(name);
+		line.transform.parent = txtChat.transform;
+		line.transform.localPosition = new Vector3(0, -(txtChat.text.Split('\n').Length - 2) * LINE_HEIGHT, 0);
+		line.AddComponent<BoxCollider>();
+		return line;
 	}
 
 	public void AddMultiText(List<MessageLog> logs){
