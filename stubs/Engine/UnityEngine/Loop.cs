@@ -558,8 +558,8 @@ namespace UnityEngine
             }
             for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
                 if (above.gameObject.Held(type) != null) return above.gameObject.Held(type);
-            GameObject child = new GameObject(name) { scene = true, activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase) };
-            child.transform.parent = parent;
+            GameObject child = parent.Child(name);
+            child.activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase);
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
             return AddComponent(child, type, depth < 2 ? depth + 1 : -1);
