@@ -35,7 +35,7 @@ public class BattleTests : Online
 
     /// <summary>
     /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
-    /// dressed as its scene is and not yet started.
+    /// as its scene holds it and not yet started.
     /// </summary>
     internal static WarScreen Match(string screen, params A.el[] packets)
     {
@@ -43,7 +43,6 @@ public class BattleTests : Online
         LockScene.Instance.LoadLevel(screen);
         foreach (A.el pack in packets) A.ae.packetListened(pack);
         if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
-        Dress(WarScreen.Instance);
         return WarScreen.Instance;
     }
 
@@ -70,13 +69,6 @@ public class BattleTests : Online
             player2 = new MatchPlayer { userId = 2, username = "foe", healthPoints = 20 },
             deckGodPlayer1 = new[] { new GodDeck { godId = 3 } },
         };
-    }
-
-    /// <summary>What the match scene sets on the screen before it starts: its prefabs, lists and parts.</summary>
-    internal static void Dress(WarScreen war)
-    {
-        war.turnLabel.text = "0";
-        war.groupEnding.SetActive(false);
     }
 
     internal static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
@@ -198,9 +190,9 @@ public class BattleTests : Online
         A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
         A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
         war = WarScreen.Instance;
-        Dress(war);
         Run(1);
         Assert.Equal(new[] { 7 }, war.listCardOnHandPlayer.Select(c => c.card.dxm));
+        Assert.False(war.groupEnding.activeSelf);
         war.Auto();
         Assert.Equal(109, Request().type);
         Send(109, (object)new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });

@@ -112,7 +112,7 @@ public class FreeArenaTests : Online
         Send(5100, 1, FreeArenaChampionScript.TYPE_BET, fighters, string.Empty);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { "H1", "11", "Elf" }, new[] { champion.itemRace_18[4].txtName.text, champion.itemRace_18[4].txtLevel.text, champion.itemRace_18[4].txtRace.text });
-        Assert.True(champion.itemRace_18[0].bgSelected.gameObject.activeSelf);
+        Assert.Equal(new[] { true, false }, champion.itemRace_18.Take(2).Select(r => r.bgSelected.gameObject.activeSelf));
 
         Tap(champion.itemRace_18[1]);
         Assert.Equal("N2", champion.popupBet.txtName.text);

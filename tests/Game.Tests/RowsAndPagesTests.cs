@@ -229,8 +229,8 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.True(shop.buttonReceive.activeSelf);
         Assert.Equal("Pack P1", shop.textHeader.text);
         RewardInfoItem[] shown = Items<RewardInfoItem>(shop.list);
-        Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, new[] { 0, 1, 8, 9 }.Select(i => shown[i].nameLabel.text));
-        Assert.False(shown[9].gameObject.activeSelf);
+        Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, new[] { 0, 1, 2, 3 }.Select(i => shown[i].nameLabel.text));
+        Assert.False(shown[3].gameObject.activeSelf);
         shop.BuyShopCreatorPopup();
         Assert.Equal(10, Body(Request()).ReadInt32());
         Assert.False(shop.popupReward.gameObject.activeSelf);
@@ -297,7 +297,6 @@ public class RowsAndPagesTests : Online, IDisposable
         Scene.Bundles();
         Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
         HonGame tile = EngineLoop.Spawn<HonGame>();
-        foreach (tk2dSprite s in tile.stars) s.gameObject.SetActive(false);
         Listener listener = new Listener();
         tile.setListener(listener);
         tile.SetID(2);
@@ -387,6 +386,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.False(row.isSelectDelete);
         Assert.Equal("kochon", row.iconDelete.spriteName);
 
+        Assert.False(screen.contentPopup.activeSelf);
         row.showContent();
         Assert.Equal(1, mail.state);
         Assert.False(row.newMail.activeSelf);

@@ -141,7 +141,7 @@ public class SocialTests : Online
     public void ChattingWithAHeroOpensThePrivateChatWhoseLinesShowAndWhoseMessagesGoToTheHero()
     {
         LockScene.currentScreen = "MainMenuScreen";
-        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>(m => m.chatFriend.gameObject.SetActive(false));
+        MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         Run(0.04f);
         Assert.Equal(1, Next(752).ReadInt32());
         Send(752, 1, 7, new[] { new df { emw = "Bob(Creator)", emv = "hello all" } });
@@ -204,8 +204,7 @@ public class SocialTests : Online
         A.ab.ahm = 1;
         InfoCardScript info = GameObject.Find("InfoCardScript(Clone)").GetComponent<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
-        Assert.True(info.star.activeSelf);
-        Assert.True(info.hstar.gameObject.activeSelf);
+        Assert.Equal(new[] { true, true, false }, new[] { info.star.activeSelf, info.hstar.gameObject.activeSelf, info.thelenh.activeSelf });
         Run(5f);
         Assert.Equal(new[] { false, true }, new[] { info.star.activeSelf, info.thelenh.activeSelf });
         Run(15f);

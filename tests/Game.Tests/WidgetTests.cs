@@ -56,7 +56,6 @@ public class WidgetRequestTests : Online
         Data(1002, new List<A.bo> { new A.bo { dwi = 3, dwo = "Kiem", dwn = 2, rectWidth = 50, rectHeight = 50 } });
         Data(1014, new List<God> { new God { id = 6, name = "Than", star = 1 } }, 0, new List<GodDeck>());
         FbShareCard share = EngineLoop.Spawn<FbShareCard>();
-        foreach (var s in share.stars) s.gameObject.SetActive(false);
         share.setCard(12, 3, false);
         Assert.EndsWith("Kiem", share.fbDes1.text);
         Assert.Equal(2, share.stars.Count(s => s.gameObject.activeSelf));
@@ -103,7 +102,6 @@ public class WidgetTests : Offline
     public void TheAuctionCountdownRuns()
     {
         EventDauGiaScreen auction = EngineLoop.Spawn<EventDauGiaScreen>();
-        auction.listCardGame = new CardGame[3];
         Run(1);
         Assert.Equal("Time countdown 2:46:39", auction.timeLabel.text);
         Scene.NoErrors();

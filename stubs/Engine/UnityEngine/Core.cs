@@ -57,6 +57,8 @@ namespace UnityEngine
         internal bool scene;
         /// <summary>A copy that Instantiate made of such an object.</summary>
         internal bool copied;
+        /// <summary>How many placeholder parts a copy of such an object answers GetComponentsInChildren with (SceneStart).</summary>
+        internal int slots = EngineLoop.ArrayPlaceholders;
 
         public GameObject(string name, params Type[] components)
         {

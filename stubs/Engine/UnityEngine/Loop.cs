@@ -142,7 +142,7 @@ namespace UnityEngine
         internal static void Slots(GameObject go, Type type)
         {
             if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return;
-            for (int i = 0; i < ArrayPlaceholders; i++) AddComponent(go.transform.Child(type.Name + i), type, 1);
+            for (int i = 0; i < go.slots; i++) AddComponent(go.transform.Child(type.Name + i), type, 1);
         }
 
         internal static void SetActive(GameObject go, bool value)
@@ -393,6 +393,7 @@ namespace UnityEngine
                 GameObject g = new GameObject(t == src.transform ? src.name + "(Clone)" : t.name);
                 g.activeSelfFlag = t.gameObject.activeSelfFlag;
                 g.scene = t.gameObject.scene;
+                g.slots = t.gameObject.slots;
                 map[t.gameObject] = g;
                 map[t] = g.transform;
                 if (t != src.transform) g.transform.parent = (Transform)map[t.parent];
@@ -470,29 +471,16 @@ namespace UnityEngine
         /// An object built as a scene holds it: named, carrying the component (when given), whose unset
         /// public fields get their child objects before it wakes.
         /// </summary>
-        public static GameObject Spawn(string name, Type component) { return Spawn(name, component, null); }
-
-        public static T Spawn<T>() where T : Component { return Spawn(typeof(T).Name, typeof(T)).GetComponent<T>(); }
-
-        /// <summary>Spawn, with what the scene sets on the screen (arrays, prefabs, inactive parts) done before it wakes.</summary>
-        public static T Spawn<T>(Action<T> scene) where T : Component
-        {
-            return Spawn(typeof(T).Name, typeof(T), c => scene((T)c)).GetComponent<T>();
-        }
-
-        static GameObject Spawn(string name, Type component, Action<Component> scene)
+        public static GameObject Spawn(string name, Type component)
         {
             GameObject go = new GameObject(name) { scene = true };
             go.activeSelfFlag = false;
-            if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component))
-            {
-                Component screen = AddComponent(go, component);
-                FillFields(screen, go.transform);
-                scene?.Invoke(screen);
-            }
+            if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component)) FillFields(AddComponent(go, component), go.transform);
             SetActive(go, true);
             return go;
         }
+
+        public static T Spawn<T>() where T : Component { return Spawn(typeof(T).Name, typeof(T)).GetComponent<T>(); }
 
         /// <summary>How many placeholder children an unset array field gets: enough for the fixed indices the screens use.</summary>
         public const int ArrayPlaceholders = 8;
@@ -503,7 +491,8 @@ namespace UnityEngine
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
         /// gather those at run time; an unset list of strings or numbers is empty, as Unity's serializer leaves it. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
-        /// holds that one; a part for a field named popup... starts hidden, as a scene holds its popups; a toggle group
+        /// holds that one; a part starts as SceneStart lists it (hidden, a label's text, a count of slots) and one for a field
+        /// named popup... starts hidden, as a scene holds its popups; a toggle group
         /// holding no toggles holds placeholder toggles as its children (tk2d.cs), not wired to any method. A field of one of
         /// the game's scripts that the part also holds a prefab of (an XPrefab field of that type) stays empty: the part
         /// makes its own from the prefab (a tutorial's lock, a chosen item). A GameObject field named XPrefab holds the prefab of the script named X (or XScript), a
@@ -520,6 +509,7 @@ namespace UnityEngine
                     Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
                     bool one = ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
                     object value = f.GetValue(screen);
+                    string start = SceneStart.Of(t, f.Name);
                     if (value is IList || (value as Object) != null || MadeFromPrefab(screen, f)) continue;
                     if (f.FieldType == typeof(Material)) f.SetValue(screen, new Material((Shader)null) { objectName = f.Name });
                     else if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(screen, new Texture2D(1, 1) { objectName = f.Name });
@@ -527,14 +517,14 @@ namespace UnityEngine
                     else if (list)
                     {
                         IList parts = (IList)Activator.CreateInstance(f.FieldType);
-                        for (int i = 0; i < ArrayPlaceholders && ft.Assembly == typeof(GameObject).Assembly; i++) parts.Add(Part(f.Name + i, ft, parent, depth));
+                        for (int i = 0; i < SceneStart.Slots(start) && ft.Assembly == typeof(GameObject).Assembly; i++) parts.Add(Part(f.Name + i, ft, parent, depth, start));
                         f.SetValue(screen, parts);
                     }
-                    else if (!f.FieldType.IsArray) f.SetValue(screen, Part(f.Name, ft, parent, depth));
+                    else if (!f.FieldType.IsArray) f.SetValue(screen, Part(f.Name, ft, parent, depth, start));
                     else
                     {
-                        Array parts = Array.CreateInstance(ft, ArrayPlaceholders);
-                        for (int i = 0; i < parts.Length; i++) parts.SetValue(Part(f.Name + i, ft, parent, depth), i);
+                        Array parts = Array.CreateInstance(ft, SceneStart.Slots(start));
+                        for (int i = 0; i < parts.Length; i++) parts.SetValue(Part(f.Name + i, ft, parent, depth, start), i);
                         f.SetValue(screen, parts);
                     }
                 }
@@ -546,7 +536,7 @@ namespace UnityEngine
                 && c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Any(p => p.Name.EndsWith("Prefab") && p.FieldType == f.FieldType);
         }
 
-        static object Part(string name, Type type, Transform parent, int depth)
+        static object Part(string name, Type type, Transform parent, int depth, string start)
         {
             if (name.EndsWith("Prefab") && name.Length > 6 && type != typeof(GameObject) && type != typeof(Transform) && !creatingAsset)
                 return Resources.Prefab(type.Name, type).GetComponent(type);
@@ -559,10 +549,13 @@ namespace UnityEngine
             for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
                 if (above.gameObject.Held(type) != null) return above.gameObject.Held(type);
             GameObject child = parent.Child(name);
-            child.activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase);
+            child.activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase) && !SceneStart.Hidden(start);
+            child.slots = SceneStart.Slots(start);
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
-            return AddComponent(child, type, depth < 2 ? depth + 1 : -1);
+            Component part = AddComponent(child, type, depth < 2 ? depth + 1 : -1);
+            if (SceneStart.Text(start) != null) ((tk2dTextMesh)part).text = SceneStart.Text(start);
+            return part;
         }
 
         /// <summary>Ends every object, kept ones too, and resets time, input and stored values (for tests).</summary>
