@@ -81,18 +81,18 @@ public class CampaignScreen : MonoBehaviour {
 		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
 	}
 
-	/// <summary>The map shown (DragMap turns it) and the page of maps, one a map, whose list DragPage drags.</summary>
-	public int mapIndex;
+	/// <summary>The map shown, the page of maps, one a map, whose list DragPage drags; DragMap, which the screen holds, turns it too.</summary>
 	public int page;
 	public Transform listPage;
 	public float pageWidth = 400f;
+	public DragMap dragMap;
 
 	public void NextCampaign(){
-		mapIndex++;
+		NextPage();
 	}
 
 	public void PreviewCampaign(){
-		if(mapIndex > 0) mapIndex--;
+		PreviewPage();
 	}
 
 	public void NextPage(){
@@ -157,12 +157,18 @@ public class CampaignScreen : MonoBehaviour {
 		return entry;
 	}
 
-	/// <summary>The replays (answer 136): an entry each, showing its name, whose click asks for it by its id (answer 137).</summary>
+	List<GameObject> replays = new List<GameObject>();
+
+	/// <summary>The replays (answer 136): an entry each in place of the earlier ones, showing its name, whose click asks for it by its id (answer 137).</summary>
 	public void ShowListReplay(string[] replayIds, string[] replayNames){
+		foreach(GameObject replay in replays) Destroy(replay);
+		replays.Clear();
 		for(int i = 0; i < replayIds.Length; i++){
 			string id = replayIds[i];
 			GameObject entry = new GameObject("replay " + id);
 			entry.transform.parent = transform;
+			entry.transform.localPosition = new Vector3(i * pageWidth / 4f, 0f, 0f);
+			replays.Add(entry);
 			entry.AddComponent<tk2dTextMesh>().text = replayNames[i];
 			entry.AddComponent<tk2dUIItem>().OnClick += () => AppController.send(new el(137, id));
 		}

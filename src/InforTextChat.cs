@@ -25,9 +25,14 @@ public class InforTextChat : MonoBehaviour {
 	/// <summary>The height of a line of txtChat.</summary>
 	public const float LINE_HEIGHT = 20f;
 
+	/// <summary>Adds the line as it is (the main menu's chat).</summary>
+	public void AddLine(string message, string colorCode){
+		txtChat.text += "^C" + colorCode + message + "\n";
+	}
+
 	/// <summary>Adds the line; a match line ("... code type") gets a FreeArenaMatch over it, whose tap asks for the match's replay.</summary>
 	public void AddText(string message, string colorCode){
-		txtChat.text += "^C" + colorCode + message + "\n";
+		AddLine(message, colorCode);
 		string[] words = message.Split(' ');
 		int type;
 		if(words.Length > 2 && int.TryParse(words[words.Length - 1], out type)){
@@ -37,7 +42,7 @@ public class InforTextChat : MonoBehaviour {
 
 	/// <summary>Adds a hero's line, with a label named after the hero over it, whose tap opens the hero's popup (HeroNameChat).</summary>
 	public void AddHeroText(string heroName, string message, string colorCode){
-		AddText(heroName + ": " + message, colorCode);
+		AddLine(heroName + ": " + message, colorCode);
 		LastLine(heroName).AddComponent<HeroNameChat>().heroNameTap = (HeroNameChatTapScript)Resources.Load("HeroNameChatTapScript", typeof(HeroNameChatTapScript));
 	}
 

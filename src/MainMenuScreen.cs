@@ -56,7 +56,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		}
 		while(isChatFriend && privateLinesShown < MessageLogs.logPrivates.Count){
 			A.df line = MessageLogs.logPrivates[privateLinesShown++];
-			chatFriend.AddText(line.emw + ": " + line.emv, "FFFFFFFF");
+			chatFriend.AddLine(line.emw + ": " + line.emv, "FFFFFFFF");
 		}
 	}
 

@@ -20,4 +20,9 @@ public class PopupRotateFinish : MonoBehaviour {
 	public void setShowCheckinRewardInfo(int itemId, int amount){
 		setExchangeItemInfo(itemId, amount);
 	}
+
+	/// <summary>The close button: hides the popup.</summary>
+	public void Close(){
+		gameObject.SetActive(false);
+	}
 }

@@ -6,7 +6,7 @@ public class PvpScreen : MonoBehaviour {
 
 	void Awake(){
 		instance = this;
-		LockScene.LevelButtons(transform, "WarClanScreen", "FreeArenaScreen");
+		LockScene.LevelButtons(transform, "WarClanScreen", "FreeArenaScreen", "RankScreen", "ThachDau2Screen");
 	}
 
 	public tk2dTextMesh timeLoriaLabel;

@@ -392,6 +392,7 @@ public class ThongBao : MonoBehaviour {
 			else
 				AppController.Instance.login_vfrg();
 			LockScene.Instance.LoadLevel("LoginScreen");
+			gameObject.SetActive(false);
 		}
 		else
         {

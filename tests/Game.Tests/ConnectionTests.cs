@@ -54,7 +54,8 @@ public class ConnectionTests : Online
         Assert.False(Box.gameObject.activeSelf);
         foreach ((string screen, int request, string shown) in new[] { ("CampaignScreen", 135, "textExploreBought"), ("RankScreen", 507, "4"), ("ThachDau2Screen", 508, "4") })
         {
-            LockScene.Instance.LoadLevel(screen);
+            LockScene.Instance.LoadLevel(screen == "CampaignScreen" ? screen : "PvpScreen");
+            if (screen != "CampaignScreen") GameObject.Find(screen).GetComponent<tk2dUIItem>().SimulateClick();
             GameObject.Find(screen == "CampaignScreen" ? "buyExploreButton" : "buyButton").GetComponent<tk2dUIItem>().SimulateClick();
             EngineLoop.Step(0.02f);
             Box.button1.SimulateClick();
@@ -79,7 +80,7 @@ public class ConnectionTests : Online
         A.k.yu = null;
         Box.button1.SimulateClick();
         Until(() => server.connections == 2 && A.k.yu != null);
-        Assert.Equal(("LoginScreen", "Me"), (LockScene.currentScreen, A.k.yu.etm));
+        Assert.Equal(("LoginScreen", "Me", false), (LockScene.currentScreen, A.k.yu.etm, Box.gameObject.activeSelf));
         LoginScreen.loginSeq = 0;
     }
 
@@ -119,7 +120,8 @@ public class ConnectionTests : Online
         EngineLoop.Spawn<MainMenuScreen>();
         Run(0.04f);
         Next(752);
-        Send(752, 1, 7, new[] { new A.df { emw = "Me(Creator 1)", emv = "hi" }, new A.df { emw = "Ann(Creator 3)", emv = "yo" } });
+        Send(752, 1, 7, new[] { new A.df { emw = "Me(Creator 1)", emv = "hi" }, new A.df { emw = "Ann(Creator 3)", emv = "see you at 8" } });
+        Assert.Null(MainMenuScreen.Instance.chatGlobal.GetComponentInChildren<FreeArenaMatch>());
 
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Me(Creator 1)") });
         Assert.Null(GameObject.Find("HeroNameChatTapScript(Clone)"));

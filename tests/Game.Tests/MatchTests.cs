@@ -38,9 +38,13 @@ public class MatchTests : Online
         (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);
         LockScene.Instance.LoadLevel("CampaignScreen");
         EngineLoop.Step(0.02f);
-        CampaignScreen.Instance.replayButton.SimulateClick();
-        Assert.Equal(136, Request().type);
-        Send(136, 1, "r1", "Tran 1");
+        for (int press = 0; press < 2; press++)
+        {
+            CampaignScreen.Instance.replayButton.SimulateClick();
+            Assert.Equal(136, Request().type);
+            Send(136, 1, "r1", "Tran 1");
+        }
+        Assert.Single(EngineLoop.AllObjects(), o => o.name == "replay r1");
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         GameObject.Find("replay r1").GetComponent<tk2dUIItem>().SimulateClick();
         Assert.Equal("r1", A.eh.izj(Next(137)));

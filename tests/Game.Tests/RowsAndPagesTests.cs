@@ -71,6 +71,8 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal("Item 31 x2", g.popupGetReward.info.text);
         Click(gifts[1], "ShowMaterial");
         Assert.Equal("Item 4: 1/3", g.popupGetReward.info.text);
+        Click(g.popupGetReward, "Close");
+        Assert.False(g.popupGetReward.gameObject.activeSelf);
         Assert.True(gifts[1].exchanged.activeSelf);
         Assert.False(gifts[1].buttonExchange.activeSelf);
         Assert.False(gifts[0].exchanged.activeSelf);
@@ -256,14 +258,17 @@ public class RowsAndPagesTests : Online, IDisposable
         Tap(clanItem);
         Assert.Equal(4, Next(131).ReadInt32());
 
-        GameObject map = Child<DragMap>(new GameObject("maps"), "map").gameObject;
+        GameObject map = campaign.dragMap.gameObject;
         GameData.k.stopTouch = true;
         Drag(map, 0, -250);
-        Assert.Equal(0, campaign.mapIndex);
+        Assert.Equal(0, campaign.page);
         GameData.k.stopTouch = false;
         Drag(map, 0, -250);
-        Assert.Equal(1, campaign.mapIndex);
+        Drag(map, 0, -250);
+        Assert.Equal((1, -400f), (campaign.page, campaign.listPage.localPosition.x));
         Assert.Equal(new Vector3(0, 45, 0), map.transform.parent.localPosition);
+        Drag(map, 0, 250);
+        Assert.Equal(0, campaign.page);
 
         GameObject page = GameObject.Find("map 2");
         Drag(page, 0, -120);
