@@ -50,7 +50,7 @@ public class Answers {
 		return true;
 	}
 
-	/// <summary>The event window's tabs: 260 the gifts to exchange, 261 the one exchanged and the item it gave, 262 the check-in days, 263 the day taken and its reward, 264 the prophecy, 265 the secret shop's quests and items, 266 the item bought, 267 the prophecy's energy taken, 268 the quest's reward taken.</summary>
+	/// <summary>The event window's tabs: 260 the gifts to exchange, 261 the one exchanged, 262 the check-in days, 263 the day taken, 264 the prophecy, 265 the secret shop's quests and items, 266 the item bought, 267 the prophecy's energy taken, 268 the quest's reward taken.</summary>
 	static void events(EventGroup group, int type, BinaryReader reader){
 		switch(type){
 		case 260:
@@ -58,14 +58,12 @@ public class Answers {
 			break;
 		case 261:
 			group.getExchangeItem(eh.izh(reader));
-			group.showExchangeItemInfo(eh.izh(reader), eh.izh(reader));
 			break;
 		case 262:
 			group.getListEventCheckin(eh.izh(reader), read<CheckinGiftData[]>(reader));
 			break;
 		case 263:
 			group.getReceiveCheckinGift(eh.izh(reader));
-			group.showCheckinRewardInfo(eh.izh(reader), eh.izh(reader));
 			break;
 		case 264:
 			group.getProphetShow(eh.izh(reader), eh.izj(reader), eh.izh(reader), eh.izh(reader), eh.izh(reader));

@@ -23,7 +23,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		setEN(EnergyCount.Instance.getEnergy());
 		UpdateHero();
 		MessageLogs.logGlobals.Clear();
-		AppController.send(new A.el(752, 1, string.Empty));
+		Cmd.OPEN_FIGHTING_ROOM(1);
 	}
 
 	/// <summary>The global chat, whose heroes' names open the hero's popup (chat with the hero, ask for a friend), and the lines it shows so far.</summary>

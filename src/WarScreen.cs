@@ -1527,7 +1527,13 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			ButtonAutoEnable();
 		}
 		turnLabel.text = (turn + 1) + "";
-		if (playerCard) foreach (CardGame c in listCardOnHandPlayer) c.MinusTurnCard();
+		if (playerCard)
+		{
+			foreach (CardGame c in listCardOnHandPlayer)
+			{
+				c.MinusTurnCard();
+			}
+		}
 		if (card != null)
 		{
 			Vector3 position;
