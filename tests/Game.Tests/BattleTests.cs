@@ -15,11 +15,12 @@ static class Scene
         Frame.Data(1008, new List<ItemData> { new ItemData { itemID = 24, textureWidth = 50, textureHeight = 50 } });
     }
 
-    public static A.bo Base(int id, int cost = 1)
+    /// <summary>Sends the kind of card (packet 1002), with the values the test gives it.</summary>
+    public static void Base(int id, int cost = 1, System.Action<A.bo> with = null)
     {
         A.bo b = new A.bo { dwi = id, dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        with?.Invoke(b);
         Frame.Data(1002, new List<A.bo> { b });
-        return A.k.cardBases[id];
     }
 
     public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }

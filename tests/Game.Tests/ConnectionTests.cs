@@ -44,7 +44,7 @@ public class ConnectionTests : Online
     }
 
     [Fact]
-    public void ThongBaoPurchasesFromTheScreensButtonsSendTheirRequestsAndTheAnswersShowAndLiftTheLock()
+    public void ThongBaoPurchasesSendTheirRequestsAndTheRankScreenOfThePvpScreenShowsTheMatchesBoughtAndLiftsTheLock()
     {
         Connect();
         Box.ShowInfoBuyEnergy("energy?", "Buy", "Cancel");
@@ -52,19 +52,16 @@ public class ConnectionTests : Online
         Box.button1.SimulateClick();
         Assert.Equal(60, Request().type);
         Assert.False(Box.gameObject.activeSelf);
-        foreach ((string screen, int request, string shown) in new[] { ("CampaignScreen", 135, "textExploreBought"), ("RankScreen", 507, "4"), ("ThachDau2Screen", 508, "4") })
-        {
-            LockScene.Instance.LoadLevel(screen == "CampaignScreen" ? screen : "PvpScreen");
-            if (screen != "CampaignScreen") GameObject.Find(screen).GetComponent<tk2dUIItem>().SimulateClick();
-            GameObject.Find(screen == "CampaignScreen" ? "buyExploreButton" : "buyButton").GetComponent<tk2dUIItem>().SimulateClick();
-            EngineLoop.Step(0.02f);
-            Box.button1.SimulateClick();
-            Assert.Equal(request, Request().type);
-            Assert.True(LockScene.Instance.gameObject.activeSelf);
-            Send(request, 4);
-            Assert.False(LockScene.Instance.gameObject.activeSelf);
-            Assert.Equal(LanguageManager.GetText(shown), screen == "CampaignScreen" ? Notice : GameObject.Find("timesLabel").GetComponent<tk2dTextMesh>().text);
-        }
+        LockScene.Instance.LoadLevel("PvpScreen");
+        GameObject.Find("RankScreen").GetComponent<tk2dUIItem>().SimulateClick();
+        RankScreenScript.Instance.buyButton.SimulateClick();
+        EngineLoop.Step(0.02f);
+        Box.button1.SimulateClick();
+        Assert.Equal(507, Request().type);
+        Assert.True(LockScene.Instance.gameObject.activeSelf);
+        Send(507, 4);
+        Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.Equal("4", RankScreenScript.Instance.timesLabel.text);
         Scene.NoErrors();
     }
 

@@ -24,7 +24,6 @@ public class DeckTests : Online
         Scene.Base(2, 3);
         Scene.Base(3, 4);
         Data(1014, new List<God> { new God { id = 5, baseId = 5, star = 1 }, new God { id = 6, baseId = 6, star = 1 } }, 0, new List<GodDeck> { new GodDeck { godId = 5 }, new GodDeck { godId = 6 } });
-        Game.inventoryCards = new List<A.bq>();
         Send(1011, new[] { Owned(11, 1), Owned(12, 2), Owned(13, 3) }, 0);
         var decks = new List<DeckSever> { new DeckSever { id = 1, listCard = { Game.inventoryCards[0] }, listGod = { new GodDeck { godId = 5 } } }, new DeckSever { id = 2 } };
         Data(1006, 1, 5, 6, 2, 2, decks, 0, 0, 0, 0);
@@ -161,7 +160,7 @@ public class DeckTests : Online
     public void NextAndPreviousPageMoveThroughTheCards()
     {
         Open();
-        Game.inventoryCards = Enumerable.Range(20, 12).Select(i => Owned(i, 1)).ToList();
+        Send(1011, Enumerable.Range(20, 12).Select(i => Owned(i, 1)).ToArray(), 0);
         deck.GoToEditDeck();
         Click(deck, "NextPageCard");
         Run(0.5f);

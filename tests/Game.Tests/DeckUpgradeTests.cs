@@ -62,11 +62,8 @@ public class DeckUpgradeTests : Online
     public void ACardInADeckIsNotOfferedForFusionAndItsLevelUpReachesTheDeck()
     {
         Connect();
-        EditDeckScreen deck = DeckTests.Screen();
-        Send(1006, 1, 8, 7, 2, 2, new List<DeckSever> { new DeckSever { id = 1, listCard = { Owned(11, 1, 12) } } }, 0, 0, 0, 0);
-        List<DeckSever> decks = Game.listDecks;
-        Object.Destroy(deck.gameObject);
-        up = UpgradeTests.Screen(decks, Owned(11, 1, 12), Owned(12, 1, 12));
+        Scene.Base(1);
+        up = UpgradeTests.Screen(new List<DeckSever> { new DeckSever { id = 1, listCard = { Owned(11, 1, 12) } } }, Owned(11, 1, 12), Owned(12, 1, 12));
         Assert.Equal(2, Next(700).ReadInt32());
         Send(700, 2, 10);
         Tap(up.listCard1Transform.FindChild("11"));
@@ -112,7 +109,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(new[] { "81", "72", "71" }, Listed());
         Assert.Null(GameObject.Find("OderListCard(Clone)"));
 
-        A.k.imn(8).dwn = 2;
+        Scene.Base(8, with: b => b.dwn = 2);
         up.GoToOderDeck2();
         popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();
         popup.star.SelectedIndex = 2;
@@ -154,7 +151,7 @@ public class DeckUpgradeTests : Online
     {
         Connect();
         EditDeckScreen deck = DeckTests.Screen();
-        A.k.imn(2).dwr = 3;
+        Scene.Base(2, 3, b => b.dwr = 3);
         deck.GoToEditDeck();
         deck.GoToOderDeck3();
         OderListCard popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();

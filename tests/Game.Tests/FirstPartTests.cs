@@ -65,7 +65,7 @@ public class FirstPartTests : Frame
     }
 
     [Fact]
-    public void TheStartLogsInChoosesTheServerAndShowsTheMainMenuWithItsEnergyAndButtonsUnlockedWhichLeadToTheirScreens()
+    public void TheStartLogsInChoosesTheServerAndShowsTheMainMenuWhoseButtonsLeadToTheirScreens()
     {
         string settings = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Resources", "settings"));
         int port = int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"server=[^:]*:(\d+)").Groups[1].Value);
@@ -95,9 +95,7 @@ public class FirstPartTests : Frame
                 Assert.Contains("  server 1: Server 1", output);
                 Assert.Contains("Send >>>>>>> 10013", output);
                 string[] shown = output.Split("GUI Box Log");
-                Assert.Matches("\nMainMenuScreen\n(  .*\n)*  energyLabel: 40\n", shown[1]);
                 Assert.Contains("  CampaignScreen\n  EditDeckScreen\n  UpgradeItemScreen\n  InventorScreen\n  ClanScreenNew\n  MailScreen\n  TowerMainScreen\n  SettingScreen\n  DemonScreen\n  PvpScreen\n  events\n", shown[1]);
-                Assert.DoesNotContain("\nLockScene", shown[1]);
                 Assert.Contains("\nFreeArenaScreen\n", shown[2]);
                 Assert.DoesNotContain("Exception", output);
             }

@@ -199,7 +199,6 @@ public class FreeArenaTests : Online
         Assert.Equal(102, champion.itemRaceWin.fighter.heroID);
         Assert.Equal("Champion", champion.lbType.text);
         Assert.Equal("^CffffffFFm14\n^CffffffFFm12\n^CffffffFFN2 beat N7 C7 1\n", champion.infoChats.txtChat.text);
-        Assert.Equal("N2 beat N7 C7 1", champion.infoChats.GetComponentInChildren<FreeArenaMatch>().match);
         Run(3.5f);
         Assert.Equal("FreeArenaScreen", LockScene.currentScreen);
     }

@@ -49,7 +49,7 @@ public class MatchTests : Online
         GameObject.Find("replay r1").GetComponent<tk2dUIItem>().SimulateClick();
         Assert.Equal("r1", A.eh.izj(Next(137)));
         WarScreen war = Match("CampaignScreen", new A.el(137, 0, match));
-        Scene.Base(8).dwr = 2;
+        Scene.Base(8, with: b => b.dwr = 2);
         Run(20);
         Scene.Tap(war.listCardOnTablePlayer.Single());
         Assert.Equal(("AT 5", "HP 10"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));

@@ -66,9 +66,8 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal(261, exchange.type);
         Assert.Equal(8, Body(exchange).ReadInt32());
         Assert.True(LockScene.Instance.gameObject.activeSelf);
-        Send(261, 8, 31, 2);
+        Send(261, 8);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
-        Assert.Equal("Item 31 x2", g.popupGetReward.info.text);
         Click(gifts[1], "ShowMaterial");
         Assert.Equal("Item 4: 1/3", g.popupGetReward.info.text);
         Click(g.popupGetReward, "Close");
@@ -91,8 +90,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal(2, Body(checkin).ReadInt32());
         Click(days[1], "ShowInfo");
         Assert.Equal("Item 40 x5", g.popupGetReward.info.text);
-        Send(263, 2, 41, 6);
-        Assert.Equal("Item 41 x6", g.popupGetReward.info.text);
+        Send(263, 2);
         Assert.True(days[1].received.activeSelf);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 

@@ -166,12 +166,11 @@ public class SocialTests : Online
     public void TheSettingsShowTheItemsAvatarsByPagesTurnedByADragAndTakeTheOneChosen()
     {
         Scene.Bundles();
-        DataGameLogic.Instance.items.Clear();
-        Data(1008, Enumerable.Range(300, 13).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
+        Data(1008, Enumerable.Range(301, 12).Select(id => new ItemData { itemID = id, textureWidth = id }).ToList());
         SettingScreen setting = EngineLoop.Spawn<SettingScreen>();
         Run(0.04f);
         DragAvatar[] avatars = setting.listAvatarController.GetComponentsInChildren<DragAvatar>();
-        Assert.Equal(Enumerable.Range(300, 13), avatars.Select(a => a.id).OrderBy(id => id));
+        Assert.Equal(Enumerable.Range(301, 12).Prepend(24), avatars.Select(a => a.id).OrderBy(id => id));
         DragAvatar last = avatars.Single(a => a.id == 312);
         Assert.Same(setting.listAvatarController.listAvatar1Transform, last.transform.parent);
         Assert.Equal(720f, last.transform.localPosition.x);
@@ -201,7 +200,6 @@ public class SocialTests : Online
         Until(() => MainMenuScreen.Instance != null);
         GameObject.Find("CampaignScreen").GetComponent<tk2dUIItem>().SimulateClick();
         Run(1.1f);
-        A.ab.ahm = 1;
         InfoCardScript info = GameObject.Find("InfoCardScript(Clone)").GetComponent<InfoCardScript>();
         Assert.Equal(1, InfoCardScript.indexInfoCard);
         Assert.Equal(new[] { true, true, false }, new[] { info.star.activeSelf, info.hstar.gameObject.activeSelf, info.thelenh.activeSelf });
@@ -211,5 +209,6 @@ public class SocialTests : Online
         Assert.True(info == null);
         Assert.Equal(0, InfoCardScript.indexInfoCard);
         Assert.Empty(EngineLoop.Errors);
+        Data(50, new A.dm(), 1); // the tutorial is over at the next login
     }
 }

@@ -27,7 +27,6 @@ public class UpgradeTests : Online
         Scene.Base(7);
         Data(1014, new[] { 5, 6, 8 }.Select(id => new God { id = id, star = 1 }).ToList(), 0, new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } });
         Data(1005, 1, 40, new MainMaterial());
-        Game.inventoryCards = new List<A.bq>();
         if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
         Send(1011, owned, 0);
         Data(1006, 0, 0, 0, 0, 0, decks, 0, 0, 0, 0);
@@ -52,8 +51,7 @@ public class UpgradeTests : Online
     public void ACardIsLevelledUpWithItsMaterialAndTheCapIsRefused()
     {
         Open();
-        A.bo kind = A.k.imn(7);
-        (kind.dwu, kind.dww) = (250, 8);
+        Scene.Base(7, with: b => (b.dwu, b.dww) = (250, 8));
         Send(700, 2, 10);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Tap(Listed<CardGame>("72"));

@@ -14,7 +14,6 @@ public class WiringTests : Frame
     [Fact]
     public void TheHeroCardsTheServerAddsAndRemovesAreTheInventory()
     {
-        Game.inventoryCards = new System.Collections.Generic.List<bq>();
         Send(1009, new bq { id = 1 });
         Send(1009, new bq { id = 2 });
         Send(1012, 1, 0, 0);
