@@ -81,11 +81,10 @@ public class CampaignScreen : MonoBehaviour {
 		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
 	}
 
-	/// <summary>The map shown, the page of maps, one a map, whose list DragPage drags; DragMap, which the screen holds, turns it too.</summary>
+	/// <summary>The page of maps shown, one a map, whose list DragPage drags; the level's DragMap turns it too.</summary>
 	public int page;
 	public Transform listPage;
 	public float pageWidth = 400f;
-	public DragMap dragMap;
 
 	public void NextCampaign(){
 		NextPage();
@@ -152,7 +151,7 @@ public class CampaignScreen : MonoBehaviour {
 	CampaignGame Entry(int index){
 		CampaignGame entry = Instantiate(Resources.Load("CampaignGame", typeof(CampaignGame))) as CampaignGame;
 		entry.transform.parent = listPage;
-		entry.transform.localPosition = new Vector3(index * pageWidth / 4f, 0f, 0f);
+		entry.transform.localPosition = new Vector3(page * pageWidth + index * pageWidth / 4f, 0f, 0f);
 		entries.Add(entry);
 		return entry;
 	}

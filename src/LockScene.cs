@@ -79,4 +79,9 @@ public class LockScene : MonoBehaviour {
 	public void ShowPopupBuyTickerSuccess(){
 		popupBuyTicketSuccess.SetActive(true);
 	}
+
+	/// <summary>The popup's close button.</summary>
+	public void ClosePopupBuyTicketSuccess(){
+		popupBuyTicketSuccess.SetActive(false);
+	}
 }

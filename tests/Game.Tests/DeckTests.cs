@@ -49,6 +49,7 @@ public class DeckTests : Online
         deck.GoToEditDeck();
         EngineLoop.Step(0.02f);
         Assert.True(Page(11).isGray);
+        Assert.Equal(1, Page(12).stars.Count(s => s.activeSelf));
         Tap(Page(12));
         Assert.Equal("5/5", deck.currentCostLabel.text);
         Tap(Page(13));

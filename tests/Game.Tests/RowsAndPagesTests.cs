@@ -230,22 +230,21 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal("Pack P1", shop.textHeader.text);
         RewardInfoItem[] shown = Items<RewardInfoItem>(shop.list);
         Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, new[] { 0, 1, 2, 3 }.Select(i => shown[i].nameLabel.text));
-        Assert.False(shown[3].gameObject.activeSelf);
+        Assert.Equal((true, false, false), (shown[2].gameObject.activeInHierarchy, shown[3].gameObject.activeSelf, shop.vipItemRow.gameObject.activeSelf));
         shop.BuyShopCreatorPopup();
         Assert.Equal(10, Body(Request()).ReadInt32());
         Assert.False(shop.popupReward.gameObject.activeSelf);
     }
 
     [Fact]
-    public void DragsTurnClanPagesMapsAndCampaignPagesPastTheirBoundsAndTapsOpenTheMap()
+    public void DragsTurnClanPagesMapsAndCampaignPagesPastTheirBoundsAndTapsOpenTheMapOnThePageShown()
     {
         Connect();
-        ClanScreen clan = EngineLoop.Spawn<ClanScreen>();
-        Data(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 0);
+        ClanScreenNew clan = EngineLoop.Spawn<ClanScreenNew>();
+        Data(1001, new[] { new CampaignMap { id = 2 }, new CampaignMap { id = 3 } }, 1);
         CampaignScreen campaign = EngineLoop.Spawn<CampaignScreen>();
         EngineLoop.Step(0.02f);
-        GameObject clanItem = Child<DragItemClan>(new GameObject("items"), "item").gameObject;
-        clanItem.AddComponent<MapGame>().ID = 4;
+        GameObject clanItem = clan.GetComponentInChildren<DragItemClan>().gameObject;
         Drag(clanItem, 0, -150);
         Assert.Equal(0, clan.itemPage);
         Drag(clanItem, 0, -250);
@@ -253,10 +252,8 @@ public class RowsAndPagesTests : Online, IDisposable
         Drag(clanItem, 0, 250);
         Assert.Equal(1, clan.itemPage);
         Assert.Equal(new Vector3(0, 5, 0), clanItem.transform.parent.localPosition);
-        Tap(clanItem);
-        Assert.Equal(4, Next(131).ReadInt32());
 
-        GameObject map = campaign.dragMap.gameObject;
+        GameObject map = campaign.GetComponentInChildren<DragMap>().gameObject;
         GameData.k.stopTouch = true;
         Drag(map, 0, -250);
         Assert.Equal(0, campaign.page);
@@ -264,7 +261,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Drag(map, 0, -250);
         Drag(map, 0, -250);
         Assert.Equal((1, -400f), (campaign.page, campaign.listPage.localPosition.x));
-        Assert.Equal(new Vector3(0, 45, 0), map.transform.parent.localPosition);
+        Assert.Equal((new Vector3(0, 45, 0), Vector3.zero), (map.transform.parent.localPosition, campaign.transform.position));
         Drag(map, 0, 250);
         Assert.Equal(0, campaign.page);
 
@@ -277,9 +274,12 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal(1, campaign.page);
         Assert.Equal(-400f, campaign.listPage.localPosition.x);
         GameData.k.stopTouch = true;
-        Tap(page);
+        Tap(GameObject.Find("map 3"));
         GameData.k.stopTouch = false;
-        Assert.Equal(2, Body(Request()).ReadInt32());
+        Assert.Equal(3, Next(131).ReadInt32());
+        Scene.Bundles();
+        Send(131, new[] { new A.bh { id = 8, mapId = 3, avatarId = 24 }, new A.bh { id = 9, mapId = 3, avatarId = 24 } }, 0);
+        Assert.All(campaign.entries, e => Assert.InRange(e.transform.position.x, 0f, campaign.pageWidth));
     }
 
     sealed class Listener : HonGameInterface
@@ -354,6 +354,9 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(857, 2);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
+        Assert.True(LockScene.Instance.popupBuyTicketSuccess.activeInHierarchy);
+        Click(LockScene.Instance, "ClosePopupBuyTicketSuccess");
+        Assert.False(LockScene.Instance.popupBuyTicketSuccess.activeSelf);
         Send(850, 3, 3, 1, 0, 2, new[] { 1 }, new[] { 2 }, 2, 2);
         Assert.Equal(new[] { true, true, false }, levels.Select(l => l.daNhan.activeSelf));
         Assert.Equal(3, screen.levelList.childCount);

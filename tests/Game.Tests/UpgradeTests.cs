@@ -122,7 +122,6 @@ public class UpgradeTests : Online
         Assert.Equal(711, Request().type);
 
         Send(200, (object)new[] { new A.cv { id = 20, golds = 5 } });
-        up.amuontBua.text = "1";
         Click(up, "Up1");
         Assert.Equal("10", up.goldBua.text);
         Click(up, "BuyBua");

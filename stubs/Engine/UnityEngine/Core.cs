@@ -53,6 +53,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfFlag = true;
         internal bool kept;
+        /// <summary>The object that a root part stands beside (SceneStart), kept across levels as that one is.</summary>
+        internal GameObject beside;
         /// <summary>Built by the stand-in as a scene or prefab holds it: GetComponent adds what such an object carried.</summary>
         internal bool scene;
         /// <summary>A copy that Instantiate made of such an object.</summary>
@@ -90,8 +92,15 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             if (copied && scene && transform.childCount == 0) EngineLoop.Slots(this, typeof(T));
-            return transform.Descendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
+            return transform.Descendants().Where(t => includeInactive || ActiveBelow(t))
                 .SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
+        }
+
+        /// <summary>The object called on is always searched; a child when it and its parents up to that object are active.</summary>
+        bool ActiveBelow(Transform t)
+        {
+            for (; t != transform; t = t.parent) if (!t.gameObject.activeSelfFlag) return false;
+            return true;
         }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }

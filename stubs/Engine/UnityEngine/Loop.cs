@@ -461,7 +461,7 @@ namespace UnityEngine
         /// </summary>
         public static GameObject LoadLevel(string name)
         {
-            foreach (GameObject root in Roots().Where(r => !r.kept).ToList()) DestroyNow(root);
+            foreach (GameObject root in Roots().Where(r => !(r.beside ?? r).kept).ToList()) DestroyNow(root);
             pendingDestroys.RemoveAll(o => o.destroyed);
             loadedLevel = name;
             return Spawn(name, FindType(name) ?? FindType(name + "Script") ?? (name.EndsWith("Screen") ? FindType(name.Substring(0, name.Length - 6) + "Script") : null));
@@ -469,13 +469,15 @@ namespace UnityEngine
 
         /// <summary>
         /// An object built as a scene holds it: named, carrying the component (when given), whose unset
-        /// public fields get their child objects before it wakes.
+        /// public fields get their child objects before it wakes, and the scripts SceneStart says it holds.
         /// </summary>
         public static GameObject Spawn(string name, Type component)
         {
             GameObject go = new GameObject(name) { scene = true };
             go.activeSelfFlag = false;
             if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component)) FillFields(AddComponent(go, component), go.transform);
+            foreach (Type held in component == null ? Type.EmptyTypes : SceneStart.Held(component))
+                AddComponent(go.transform.Child(held.Name + "Holder").transform.Child(held.Name), held);
             SetActive(go, true);
             return go;
         }
@@ -491,7 +493,7 @@ namespace UnityEngine
         /// placeholders for the engine's parts (sprites, objects) and empty for the game's own scripts, which
         /// gather those at run time; an unset list of strings or numbers is empty, as Unity's serializer leaves it. An unset Material or Texture field gets a blank placeholder. The game's own
         /// parts get their fields filled the same way; a part's field of a type that an object above it carries
-        /// holds that one; a part starts as SceneStart lists it (hidden, a label's text, a count of slots) and one for a field
+        /// holds that one; a part starts as SceneStart lists it (hidden, a label's text, a count of slots, beside) and one for a field
         /// named popup... starts hidden, as a scene holds its popups; a toggle group
         /// holding no toggles holds placeholder toggles as its children (tk2d.cs), not wired to any method. A field of one of
         /// the game's scripts that the part also holds a prefab of (an XPrefab field of that type) stays empty: the part
@@ -548,7 +550,7 @@ namespace UnityEngine
             }
             for (Transform above = parent; above != null && type != typeof(GameObject) && type != typeof(Transform); above = above.parent)
                 if (above.gameObject.Held(type) != null) return above.gameObject.Held(type);
-            GameObject child = parent.Child(name);
+            GameObject child = SceneStart.Beside(start) ? new GameObject(name) { scene = true, beside = parent.root.gameObject } : parent.Child(name);
             child.activeSelfFlag = !name.StartsWith("popup", StringComparison.OrdinalIgnoreCase) && !SceneStart.Hidden(start);
             child.slots = SceneStart.Slots(start);
             if (type == typeof(GameObject)) return child;

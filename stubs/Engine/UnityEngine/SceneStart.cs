@@ -1,7 +1,10 @@
 // Stand-in for what the game's scenes and prefabs held at the start (scenes are not written): the starting
-// states that the game's scripts rely on, one line a part, "Script.field state". A state is "hidden" (the part
-// starts hidden until the code shows it), "text VALUE" (a label's starting text) or "slots N" (how many
-// placeholders a list of slots holds, or how many a copy of the part answers GetComponentsInChildren with).
+// states that the game's scripts rely on, one line a part, "Script.field states" (states parted by ", "). A state
+// is "hidden" (the part starts hidden until the code shows it), "text VALUE" (a label's starting text), "slots N"
+// (how many placeholders a list of slots holds, or how many a copy of the part answers GetComponentsInChildren
+// with) or "beside" (the part is a root object beside the script's own, kept across levels as that one is).
+// A line "Script holds Other" names a script that the scene carried on the level's object and no field names:
+// the level holds it on an object of its own under a holder of its own.
 // The level build and a prefab's fill (EngineLoop.FillFields) read it; a part named popup... starts hidden too.
 using System;
 using System.Collections.Generic;
@@ -42,7 +45,13 @@ namespace UnityEngine
             "EditDeckScreen.editDeckPart2 hidden",
             "EventDauGiaScreen.listCardGame slots 3",
             "GroupThanhVien.listThanhVien slots 4",
-            "GroupCreatorShop.vipItemRow slots 2",
+            "GroupCreatorShop.vipItemRow hidden, slots 2",
+            "CardGame.stars hidden",
+            "GodGame.stars hidden",
+            "UpgradeItemScreen.amuontBua text 1",
+            "LockScene.popupBuyTicketSuccess beside",
+            "CampaignScreen holds DragMap",
+            "ClanScreenNew holds DragItemClan",
         };
 
         static readonly Dictionary<string, string> states = Lines.Select(l => l.Split(new[] { ' ' }, 2)).ToDictionary(p => p[0], p => p[1]);
@@ -53,10 +62,22 @@ namespace UnityEngine
             return states.TryGetValue(script.Name + "." + field, out string state) ? state : string.Empty;
         }
 
-        internal static bool Hidden(string state) { return state == "hidden"; }
+        /// <summary>The scripts that the level of the screen (or of a screen it derives from) holds.</summary>
+        internal static IEnumerable<Type> Held(Type screen)
+        {
+            for (Type t = screen; t != null; t = t.BaseType)
+                foreach (string held in Parts(states.GetValueOrDefault(t.Name, string.Empty)))
+                    if (held.StartsWith("holds ")) yield return EngineLoop.FindType(held.Substring(6));
+        }
 
-        internal static string Text(string state) { return state.StartsWith("text ") ? state.Substring(5) : null; }
+        static string[] Parts(string state) { return state.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries); }
 
-        internal static int Slots(string state) { return state.StartsWith("slots ") ? int.Parse(state.Substring(6)) : EngineLoop.ArrayPlaceholders; }
+        internal static bool Hidden(string state) { return Parts(state).Contains("hidden"); }
+
+        internal static bool Beside(string state) { return Parts(state).Contains("beside"); }
+
+        internal static string Text(string state) { return Parts(state).Where(p => p.StartsWith("text ")).Select(p => p.Substring(5)).FirstOrDefault(); }
+
+        internal static int Slots(string state) { return Parts(state).Where(p => p.StartsWith("slots ")).Select(p => int.Parse(p.Substring(6))).DefaultIfEmpty(EngineLoop.ArrayPlaceholders).First(); }
     }
 }
