@@ -1,13 +1,13 @@
 using A;
 
-/// <summary>Requests sent from the free arena screen.</summary>
+/// <summary>Requests sent from the free arena screen, and the chat room requests the main menu sends too.</summary>
 public class Cmd {
 	/// <summary>Asks where the arena stands in its day: the server answers with the phase and its time.</summary>
 	public static void GetServerTime(){
 		AppController.send(new el(5103));
 	}
 
-	/// <summary>Enters the arena room and its chat; the server answers with packet 752.</summary>
+	/// <summary>Enters the chat room of that kind (2 the arena's, 1 the main menu's global room); the server answers with packet 752.</summary>
 	public static void OPEN_FIGHTING_ROOM(int roomId){
 		AppController.send(new el(752, roomId));
 	}
