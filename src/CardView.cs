@@ -8,6 +8,23 @@ public class CardView : MonoBehaviour {
 		instance = this;
 	}
 
+	/// <summary>A tap on the view closes it, and Instance is cleared so that another card's view can open.</summary>
+	void OnEnable(){
+		EasyTouch.On_SimpleTap += On_SimpleTap;
+	}
+
+	void OnDisable(){
+		EasyTouch.On_SimpleTap -= On_SimpleTap;
+	}
+
+	void OnDestroy(){
+		if(instance == this) instance = null;
+	}
+
+	void On_SimpleTap(Gesture gesture){
+		if(gesture.pickObject == gameObject) Destroy(gameObject);
+	}
+
 	public A.bq card;
 	public bool showLock;
 	public int atAdd;

@@ -6,7 +6,7 @@ using Xunit;
 public class LoginDataTests : Online
 {
     [Fact]
-    public void TheLoginsDataReachesTheDeckScreenAGodPopupAnItemAndACardShareAndItsFourStarCardWaitsForTheBundle()
+    public void TheLoginsDataReachesTheDeckScreenItsCardViewsAGodPopupAnItemAndACardShareAndItsFourStarCardWaitsForTheBundle()
     {
         LoginScreen.loginSeq = 1;
         LockScene.Instance.LoadLevel("LoginScreen");
@@ -24,6 +24,15 @@ public class LoginDataTests : Online
         Assert.Equal("2/10", deck.currentCostLabel.text);
         Assert.Equal((6, 3, 5), (Game.slotCard, EditDeckScreen.raceAttAdd, EditDeckScreen.raceHpAdd));
         Assert.Equal(5, deck.listGodGameInCurrentDeckPart1[0].deckGod.godId);
+        deck.GoToEditDeck();
+        EngineLoop.Step(0.02f);
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = deck.listCard1Transform.FindChild("11").gameObject });
+        Assert.Equal(("AT 3", "HP 4"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
+        Scene.Tap(CardView.Instance);
+        EngineLoop.Step(0.02f);
+        Assert.Null(CardView.Instance);
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = deck.listCard1Transform.FindChild("14").gameObject });
+        Assert.Equal(("AT 4", "HP 3"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
         deck.GoToEditGod();
         EngineLoop.Step(0.02f);
         Assert.Equal(6, deck.listCard1Transform.FindChild("6").GetComponent<GodGame>().deckGod.godId);
