@@ -107,4 +107,9 @@ public class InventorScreenScript : MonoBehaviour {
 			showCurrHeroItem = null;
 		});
 	}
+
+	/// <summary>The popup's close button: hides the popup, so that the next item's details show.</summary>
+	private void ClosePopup(){
+		popupInfoMyItemHero.gameObject.SetActive(false);
+	}
 }

@@ -95,7 +95,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
+    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopupWhoseCloseLetsTheNextOneShow()
     {
         LockScene.currentScreen = "InventorScreen";
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>();
@@ -112,6 +112,13 @@ public class SocialTests : Online
         Assert.True(shown.gameObject.activeSelf);
         Assert.Equal(new[] { "Axe", "6", "Lv40", "+40", "+5", LanguageManager.GetText("InventorScreenLabel101") }, new[] { shown.name.text, shown.txtLevel.text, shown.txtLevelHero.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Null(inventory.showCurrHeroItem);
+        Click(inventory, "ClosePopup");
+        Assert.False(shown.gameObject.activeSelf);
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[1].gameObject });
+        Assert.Equal(9, Next(610).ReadInt32());
+        Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 1, hp = 20, attack = 3 });
+        Assert.True(shown.gameObject.activeSelf);
+        Assert.Equal(new[] { "1", "+20", "+3", LanguageManager.GetText("InventorScreenLabel100") }, new[] { shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Empty(EngineLoop.Errors);
     }
 
