@@ -36,13 +36,13 @@ public class BattleTests : Online
 
     /// <summary>
     /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
-    /// as its scene holds it and not yet started.
+    /// as its scene holds it and not yet started, the tutorial over (packet 50).
     /// </summary>
     internal static WarScreen Match(string screen, params A.el[] packets)
     {
         Prepare();
         LockScene.Instance.LoadLevel(screen);
-        foreach (A.el pack in packets) A.ae.packetListened(pack);
+        foreach (A.el pack in packets.Prepend(new A.el(50, A.k.yv, 1))) A.ae.packetListened(pack);
         if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
         return WarScreen.Instance;
     }
@@ -57,7 +57,6 @@ public class BattleTests : Online
         GameController.soundEffect = 0;
         GameController.turnCount = 0;
         GameController.playerDrawTurn = GameController.enemyDrawTurn = GameController.castTurn = GameController.battleTurn = null;
-        GameController.isTutorial = false;
     }
 
     /// <summary>A match as the server sends it: me (user 1) against user 2, user 1 winning.</summary>
@@ -116,9 +115,7 @@ public class BattleTests : Online
         Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
         war.Attack();
-        A.el attack = Request();
-        Assert.Equal(103, attack.type);
-        Assert.Equal(new[] { 0 }, A.eh.izd(attack.getBody()));
+        Assert.Equal(new[] { 0 }, A.eh.izf(Next(103)));
         Assert.Empty(war.listCardOnHandPlayer);
 
         A.ae.packetListened(new A.el(104, Turn(1, null, null)));
@@ -227,7 +224,7 @@ public class BattleTests : Online
         Data(1014, new List<God> { new God { id = 3, name = "Than", skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
         Connect();
         war = Match("WarBossScreen", new A.el(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
-        GameController.isTutorial = true;
+        A.ae.packetListened(new A.el(50, A.k.yv, 0));
         PlayerSettings.tutorial = 6;
         Run(2);
         DialogController dialog = GameObject.Find("DialogController(Clone)").GetComponent<DialogController>();

@@ -113,7 +113,6 @@ public class ConnectionTests : Online
     public void HeroNamesInTheMainMenusChatOpenThePopupAndRequestFriendship()
     {
         Connect();
-        A.k.ze.heroName = "Me";
         EngineLoop.Spawn<MainMenuScreen>();
         Run(0.04f);
         Next(752);

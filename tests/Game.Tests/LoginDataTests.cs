@@ -8,12 +8,12 @@ public class LoginDataTests : Online
     [Fact]
     public void TheLoginsDataReachesTheDeckScreenItsCardViewsAGodPopupAnItemAndACardShareAndItsFourStarCardWaitsForTheBundle()
     {
+        Connect();
         LoginScreen.loginSeq = 1;
         LockScene.Instance.LoadLevel("LoginScreen");
-        A.k.aaq = "Me";
         AppController.Instance.login();
         Until(() => LockScene.currentScreen == "MainMenuScreen");
-        Assert.Equal(new[] { 11, 12, 13, 14 }, Game.inventoryCards.TakeLast(4).Select(c => c.id));
+        Assert.Equal(new[] { 11, 12, 13, 14 }, Game.inventoryCards.Select(c => c.id));
         Assert.Equal(14, FbShareCard.lshareCards.Single().id);
         LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
         Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleItem != null);

@@ -89,7 +89,7 @@ public class PacketTests : Frame
         ae.packetListened(null);
         Assert.Contains("Packet null", Debug.lines);
 
-        k.yv = new dm { eoj = 3 };
+        Data(53, new dm { eoj = 3 });
         ae.packetListened(new el(53, new byte[] { 1, 2 }));
         Assert.Equal(3, k.yv.eoj);
         Assert.Contains(Debug.lines, l => l.Contains("EndOfStreamException"));

@@ -56,12 +56,12 @@ public class SocialTests : Online
         Run(0.04f);
         Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
         Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
-        var slots = clan.groupThanhVien.listThanhVien.Take(4);
+        var slots = clan.groupThanhVien.listThanhVien;
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
         Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, slots.Select(s => s.nameLabel.color));
         Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
         Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Take(4).Select(s => s.gameObject.activeSelf));
+        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Select(s => s.gameObject.activeSelf));
         Send(326, 1);
         Next(317);
         Assert.Empty(EngineLoop.Errors);
@@ -216,6 +216,5 @@ public class SocialTests : Online
         Assert.True(info == null);
         Assert.Equal(0, InfoCardScript.indexInfoCard);
         Assert.Empty(EngineLoop.Errors);
-        Data(50, new A.dm(), 1); // the tutorial is over at the next login
     }
 }
