@@ -56,12 +56,12 @@ public class SocialTests : Online
         Run(0.04f);
         Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
         Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
-        var slots = clan.groupThanhVien.listThanhVien.Take(4);
+        var slots = clan.groupThanhVien.listThanhVien;
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
         Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, slots.Select(s => s.nameLabel.color));
         Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
         Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Take(4).Select(s => s.gameObject.activeSelf));
+        Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Select(s => s.gameObject.activeSelf));
         Send(326, 1);
         Next(317);
         Assert.Empty(EngineLoop.Errors);
@@ -95,7 +95,7 @@ public class SocialTests : Online
     }
 
     [Fact]
-    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopup()
+    public void TheInventoryAsksForItsItemsOnOpenListsThemAndALongTapOnOneOpensItsPopupWhoseCloseLetsTheNextOneShow()
     {
         LockScene.currentScreen = "InventorScreen";
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>();
@@ -112,6 +112,13 @@ public class SocialTests : Online
         Assert.True(shown.gameObject.activeSelf);
         Assert.Equal(new[] { "Axe", "6", "Lv40", "+40", "+5", LanguageManager.GetText("InventorScreenLabel101") }, new[] { shown.name.text, shown.txtLevel.text, shown.txtLevelHero.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Null(inventory.showCurrHeroItem);
+        Click(inventory, "ClosePopup");
+        Assert.False(shown.gameObject.activeSelf);
+        EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[1].gameObject });
+        Assert.Equal(9, Next(610).ReadInt32());
+        Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 1, hp = 20, attack = 3 });
+        Assert.True(shown.gameObject.activeSelf);
+        Assert.Equal(new[] { "1", "+20", "+3", LanguageManager.GetText("InventorScreenLabel100") }, new[] { shown.txtLevel.text, shown.txtHpHeroBonus.text, shown.txtHpCardBonus.text, shown.txtRace.text });
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -209,6 +216,5 @@ public class SocialTests : Online
         Assert.True(info == null);
         Assert.Equal(0, InfoCardScript.indexInfoCard);
         Assert.Empty(EngineLoop.Errors);
-        Data(50, new A.dm(), 1); // the tutorial is over at the next login
     }
 }
