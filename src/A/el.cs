@@ -46,7 +46,13 @@ namespace A {
 
         /// <summary>The next packet on the stream, or null once it has ended.</summary>
         public static el read(Stream stream) {
-            var reader = new BinaryReader(stream);
+            BinaryReader reader;
+            try {
+                reader = new BinaryReader(stream);
+            } catch (System.ArgumentException) {
+                // A connection closed from this side has ended too: its stream can no longer be read.
+                return null;
+            }
             byte[] frame;
             try {
                 var length = reader.ReadInt32();
