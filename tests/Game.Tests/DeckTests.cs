@@ -125,9 +125,7 @@ public class DeckTests : Online
         deck.GoToEditDeck();
         EngineLoop.Step(0.02f);
         ThongBao.Instance.button1.SimulateClick();
-        A.el select = Request();
-        Assert.Equal(1025, select.type);
-        Assert.Equal(2, Body(select).ReadInt32());
+        Asked(1025, 2);
         Send(1025, 1);
         Assert.Equal(2, EditDeckScreen.deckId);
         Assert.True(deck.editDeckPart2.activeSelf);

@@ -121,6 +121,13 @@ public abstract class Online : Frame, System.IDisposable
         return pack;
     }
 
+    /// <summary>Asserts that the next request the server got is of that type and begins with that value.</summary>
+    protected void Asked(int type, int value)
+    {
+        A.el pack = Request();
+        Assert.Equal((type, value), (pack.type, Body(pack).ReadInt32()));
+    }
+
     /// <summary>The body of the next request of that type the server got, skipping others.</summary>
     protected System.IO.BinaryReader Next(int type)
     {

@@ -62,9 +62,7 @@ public class RowsAndPagesTests : Online, IDisposable
         EventGiftExchangeItem[] gifts = Items<EventGiftExchangeItem>(g.list);
         Assert.Equal(new[] { "Sword x1", "Shield x2" }, gifts.Select(x => x.nameLabel.text));
         Click(gifts[1], "Exchange");
-        A.el exchange = Request();
-        Assert.Equal(261, exchange.type);
-        Assert.Equal(8, Body(exchange).ReadInt32());
+        Asked(261, 8);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(261, 8);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
@@ -85,9 +83,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal(2, days.Length);
         Assert.True(days[0].received.activeSelf);
         Click(days[1], "Receive");
-        A.el checkin = Request();
-        Assert.Equal(263, checkin.type);
-        Assert.Equal(2, Body(checkin).ReadInt32());
+        Asked(263, 2);
         Click(days[1], "ShowInfo");
         Assert.Equal("Item 40 x5", g.popupGetReward.info.text);
         Send(263, 2);
@@ -155,9 +151,7 @@ public class RowsAndPagesTests : Online, IDisposable
         SecretShopItem[] items = g.tabSecretShop.shopList.GetComponentsInChildren<SecretShopItem>();
         Assert.Equal(new[] { "1/3", "Win 3", "60", "Elixir", "9" }, new[] { g.tabSecretShop.questLabel.text, quest.nameLabel.text, g.tabSecretShop.timeLabel.text, items[1].nameLabel.text, items[1].priceLabel.text });
         Click(items[1].button);
-        A.el buy = Request();
-        Assert.Equal(266, buy.type);
-        Assert.Equal(5, Body(buy).ReadInt32());
+        Asked(266, 5);
         Send(266, 5);
         Assert.Equal(new[] { false, true }, items.Select(i => i.done.activeSelf));
         Assert.False(items[1].button.activeSelf);
@@ -213,9 +207,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.True(items[1].bought.activeSelf);
 
         Click(items[2], "Buy");
-        A.el buy = Request();
-        Assert.Equal(205, buy.type);
-        Assert.Equal(30, Body(buy).ReadInt32());
+        Asked(205, 30);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(205, 12, "", packs);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
@@ -348,9 +340,7 @@ public class RowsAndPagesTests : Online, IDisposable
         levels[2].button.SimulateClick();
         Assert.False(server.requests.TryTake(out _, 200));
         levels[1].button.SimulateClick();
-        A.el claim = Request();
-        Assert.Equal(857, claim.type);
-        Assert.Equal(2, Body(claim).ReadInt32());
+        Asked(857, 2);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(857, 2);
         Assert.False(LockScene.Instance.gameObject.activeSelf);

@@ -59,16 +59,14 @@ public class UpgradeTests : Online
         Assert.Equal("Bài quá giới hạn nâng cấp", ThongBao.Instance.label.text);
 
         Tap(Listed<CardGame>("71"));
-        A.el require = Request();
-        Assert.Equal((705, 71), (require.type, Body(require).ReadInt32()));
+        Asked(705, 71);
         Send(705, 4, 300);
         Assert.Equal("10/4", up.nguyenThachLabel.text);
         CardGame[] shown = up.GetComponentsInChildren<CardGame>().Where(c => c.name.StartsWith("71(")).ToArray();
         Assert.Equal("HP 282", shown[1].hpLabel.text);
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 300, up.costLabel.text);
         Click(up, "UpgradeCard");
-        A.el upgrade = Request();
-        Assert.Equal((702, 71), (upgrade.type, Body(upgrade).ReadInt32()));
+        Asked(702, 71);
         Send(702, 1);
         Run(1);
         Scene.NoErrors();
@@ -106,8 +104,7 @@ public class UpgradeTests : Online
         Send(700, 1, new[] { new A.cu { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
         Assert.Equal("2/4", up.missLabel.text);
         Tap(up.listItem1Transform.GetChild(0).GetComponent<ItemUpgrade>());
-        A.el price = Request();
-        Assert.Equal((711, 30), (price.type, Body(price).ReadInt32()));
+        Asked(711, 30);
         Send(711, 3, 2, 1, 500);
         Assert.Equal(new[] { "9/3", "9/2", "1/1" }, up.nguyenLieu1Label.Take(3).Select(l => l.text));
         Assert.Equal(LanguageManager.GetText("UpgradeItemScreenLabel1") + 500, up.costLabel.text);
@@ -125,8 +122,7 @@ public class UpgradeTests : Online
         Click(up, "Up1");
         Assert.Equal("10", up.goldBua.text);
         Click(up, "BuyBua");
-        A.el buy = Request();
-        Assert.Equal((712, 2), (buy.type, Body(buy).ReadInt32()));
+        Asked(712, 2);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Send(712, 1);
         Assert.Equal("3", up.nguyenLieuLabel[2].text);

@@ -64,8 +64,7 @@ public class WidgetRequestTests : Online
         Assert.Equal("look", SGNSDK.Instance.sharePhotoMessage);
         var action = Body(Request());
         Assert.Equal(new[] { 12, 1 }, new[] { action.ReadInt32(), action.ReadInt32() });
-        A.el mission = Request();
-        Assert.Equal((1034, 12), (mission.type, Body(mission).ReadInt32()));
+        Asked(1034, 12);
 
         FbShareCard god = EngineLoop.Spawn<FbShareCard>();
         god.setCard(13, 6, true);
