@@ -62,12 +62,10 @@ namespace UnityEngine
             return states.TryGetValue(script.Name + "." + field, out string state) ? state : string.Empty;
         }
 
-        /// <summary>The scripts that the level of the screen (or of a screen it derives from) holds.</summary>
+        /// <summary>The scripts that the level of the screen holds.</summary>
         internal static IEnumerable<Type> Held(Type screen)
         {
-            for (Type t = screen; t != null; t = t.BaseType)
-                foreach (string held in Parts(states.GetValueOrDefault(t.Name, string.Empty)))
-                    if (held.StartsWith("holds ")) yield return EngineLoop.FindType(held.Substring(6));
+            return Parts(states.GetValueOrDefault(screen.Name, string.Empty)).Where(p => p.StartsWith("holds ")).Select(p => EngineLoop.FindType(p.Substring(6)));
         }
 
         static string[] Parts(string state) { return state.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries); }
