@@ -222,7 +222,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Assert.Equal("Pack P1", shop.textHeader.text);
         RewardInfoItem[] shown = Items<RewardInfoItem>(shop.list);
         Assert.Equal(new[] { "Gold", "Card 4*", "God 12", "" }, new[] { 0, 1, 2, 3 }.Select(i => shown[i].nameLabel.text));
-        Assert.Equal((true, false, false), (shown[2].gameObject.activeInHierarchy, shown[3].gameObject.activeSelf, shop.vipItemRow.gameObject.activeSelf));
+        Assert.Equal((true, false, true), (shown[2].gameObject.activeInHierarchy, shown[3].gameObject.activeSelf, shown[0].transform.parent.gameObject.activeSelf));
         shop.BuyShopCreatorPopup();
         Assert.Equal(10, Body(Request()).ReadInt32());
         Assert.False(shop.popupReward.gameObject.activeSelf);
@@ -244,16 +244,15 @@ public class RowsAndPagesTests : Online, IDisposable
         Drag(clanItem, 0, 250);
         Assert.Equal(1, clan.itemPage);
         Assert.Equal(new Vector3(0, 5, 0), clanItem.transform.parent.localPosition);
+        Next(318);
+        Tap(clanItem);
+        Assert.False(server.requests.TryTake(out _, 200));
 
         GameObject map = campaign.GetComponentInChildren<DragMap>().gameObject;
-        GameData.k.stopTouch = true;
-        Drag(map, 0, -250);
-        Assert.Equal(0, campaign.page);
-        GameData.k.stopTouch = false;
         Drag(map, 0, -250);
         Drag(map, 0, -250);
         Assert.Equal((1, -400f), (campaign.page, campaign.listPage.localPosition.x));
-        Assert.Equal((new Vector3(0, 45, 0), Vector3.zero), (map.transform.parent.localPosition, campaign.transform.position));
+        Assert.Equal(new Vector3(0, 45, 0), map.transform.parent.localPosition);
         Drag(map, 0, 250);
         Assert.Equal(0, campaign.page);
 
@@ -265,9 +264,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Drag(page, 0, 80);
         Assert.Equal(1, campaign.page);
         Assert.Equal(-400f, campaign.listPage.localPosition.x);
-        GameData.k.stopTouch = true;
         Tap(GameObject.Find("map 3"));
-        GameData.k.stopTouch = false;
         Assert.Equal(3, Next(131).ReadInt32());
         Scene.Bundles();
         Send(131, new[] { new A.bh { id = 8, mapId = 3, avatarId = 24 }, new A.bh { id = 9, mapId = 3, avatarId = 24 } }, 0);

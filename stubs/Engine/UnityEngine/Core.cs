@@ -88,19 +88,15 @@ namespace UnityEngine
         internal Component Held(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-        /// <summary>A copy of a scene's part that holds nothing answers with placeholder children carrying the part, as its template held them.</summary>
+        /// <summary>
+        /// As Unity's: the object called on is always searched, a child only when it is active in the hierarchy. A copy
+        /// of a scene's part that holds nothing answers with placeholder children carrying the part, as its template held them.
+        /// </summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             if (copied && scene && transform.childCount == 0) EngineLoop.Slots(this, typeof(T));
-            return transform.Descendants().Where(t => includeInactive || ActiveBelow(t))
+            return transform.Descendants().Where(t => includeInactive || t == transform || t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
-        }
-
-        /// <summary>The object called on is always searched; a child when it and its parents up to that object are active.</summary>
-        bool ActiveBelow(Transform t)
-        {
-            for (; t != transform; t = t.parent) if (!t.gameObject.activeSelfFlag) return false;
-            return true;
         }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }

@@ -477,7 +477,12 @@ namespace UnityEngine
             go.activeSelfFlag = false;
             if (component != null && typeof(MonoBehaviour).IsAssignableFrom(component)) FillFields(AddComponent(go, component), go.transform);
             foreach (Type held in component == null ? Type.EmptyTypes : SceneStart.Held(component))
-                AddComponent(go.transform.Child(held.Name + "Holder").transform.Child(held.Name), held);
+            {
+                // The object a held script sits on carries that script alone: GetComponent finds only what it holds.
+                GameObject holder = go.transform.Child(held.Name + "Holder").transform.Child(held.Name);
+                holder.scene = false;
+                AddComponent(holder, held);
+            }
             SetActive(go, true);
             return go;
         }

@@ -1,8 +1,8 @@
 // Stand-in for what the game's scenes and prefabs held at the start (scenes are not written): the starting
-// states that the game's scripts rely on, one line a part, "Script.field states" (states parted by ", "). A state
-// is "hidden" (the part starts hidden until the code shows it), "text VALUE" (a label's starting text), "slots N"
-// (how many placeholders a list of slots holds, or how many a copy of the part answers GetComponentsInChildren
-// with) or "beside" (the part is a root object beside the script's own, kept across levels as that one is).
+// states that the game's scripts rely on, one line a part, "Script.field state". A state is "hidden" (the part
+// starts hidden until the code shows it), "text VALUE" (a label's starting text), "slots N" (how many
+// placeholders a list of slots holds, or how many a copy of the part answers GetComponentsInChildren with) or
+// "beside" (the part is a root object beside the script's own, kept across levels as that one is).
 // A line "Script holds Other" names a script that the scene carried on the level's object and no field names:
 // the level holds it on an object of its own under a holder of its own.
 // The level build and a prefab's fill (EngineLoop.FillFields) read it; a part named popup... starts hidden too.
@@ -45,7 +45,7 @@ namespace UnityEngine
             "EditDeckScreen.editDeckPart2 hidden",
             "EventDauGiaScreen.listCardGame slots 3",
             "GroupThanhVien.listThanhVien slots 4",
-            "GroupCreatorShop.vipItemRow hidden, slots 2",
+            "GroupCreatorShop.vipItemRow slots 2",
             "CardGame.stars hidden",
             "GodGame.stars hidden",
             "UpgradeItemScreen.amuontBua text 1",
@@ -65,17 +65,16 @@ namespace UnityEngine
         /// <summary>The scripts that the level of the screen holds.</summary>
         internal static IEnumerable<Type> Held(Type screen)
         {
-            return Parts(states.GetValueOrDefault(screen.Name, string.Empty)).Where(p => p.StartsWith("holds ")).Select(p => EngineLoop.FindType(p.Substring(6)));
+            string state = states.GetValueOrDefault(screen.Name, string.Empty);
+            return state.StartsWith("holds ") ? new[] { EngineLoop.FindType(state.Substring(6)) } : Type.EmptyTypes;
         }
 
-        static string[] Parts(string state) { return state.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries); }
+        internal static bool Hidden(string state) { return state == "hidden"; }
 
-        internal static bool Hidden(string state) { return Parts(state).Contains("hidden"); }
+        internal static bool Beside(string state) { return state == "beside"; }
 
-        internal static bool Beside(string state) { return Parts(state).Contains("beside"); }
+        internal static string Text(string state) { return state.StartsWith("text ") ? state.Substring(5) : null; }
 
-        internal static string Text(string state) { return Parts(state).Where(p => p.StartsWith("text ")).Select(p => p.Substring(5)).FirstOrDefault(); }
-
-        internal static int Slots(string state) { return Parts(state).Where(p => p.StartsWith("slots ")).Select(p => int.Parse(p.Substring(6))).DefaultIfEmpty(EngineLoop.ArrayPlaceholders).First(); }
+        internal static int Slots(string state) { return state.StartsWith("slots ") ? int.Parse(state.Substring(6)) : EngineLoop.ArrayPlaceholders; }
     }
 }
