@@ -59,7 +59,8 @@ public static class Program
             case "": return true;
             case "quit": return false;
             case "frames":
-                for (int i = int.Parse(arg); i > 0; i--)
+                if (!int.TryParse(arg, out int count)) goto default;
+                for (int i = count; i > 0; i--)
                 {
                     EngineLoop.Step(Step);
                     Thread.Sleep((int)(Step * 1000));

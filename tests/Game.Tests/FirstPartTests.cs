@@ -80,6 +80,7 @@ public class FirstPartTests : Frame
         {
             using (Process host = Process.Start(start))
             {
+                host.StandardInput.WriteLine("frames x");
                 host.StandardInput.WriteLine("frames 60");
                 host.StandardInput.WriteLine("show");
                 host.StandardInput.WriteLine("click server 1");
@@ -92,6 +93,7 @@ public class FirstPartTests : Frame
                 string output = host.StandardOutput.ReadToEnd();
                 host.WaitForExit();
                 Assert.Equal(0, host.ExitCode);
+                Assert.Contains("commands: tap NAME", output);
                 Assert.Contains("  server 1: Server 1", output);
                 Assert.Contains("Send >>>>>>> 10013", output);
                 string[] shown = output.Split("GUI Box Log");
