@@ -36,13 +36,13 @@ public class BattleTests : Online
 
     /// <summary>
     /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
-    /// as its scene holds it and not yet started, the tutorial over (packet 50).
+    /// as its scene holds it and not yet started.
     /// </summary>
     internal static WarScreen Match(string screen, params A.el[] packets)
     {
         Prepare();
         LockScene.Instance.LoadLevel(screen);
-        foreach (A.el pack in packets.Prepend(new A.el(50, A.k.yv, 1))) A.ae.packetListened(pack);
+        foreach (A.el pack in packets) A.ae.packetListened(pack);
         if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
         return WarScreen.Instance;
     }

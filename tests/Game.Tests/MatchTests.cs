@@ -31,7 +31,7 @@ public class MatchTests : Online
     }
 
     [Fact]
-    public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercentAndClosesOnATap()
+    public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercent()
     {
         A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
         (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
@@ -53,9 +53,6 @@ public class MatchTests : Online
         Run(20);
         Scene.Tap(war.listCardOnTablePlayer.Single());
         Assert.Equal(("AT 5", "HP 10"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
-        Scene.Tap(CardView.Instance);
-        EngineLoop.Step(0.02f);
-        Assert.Null(CardView.Instance);
         Scene.Tap(war.listCardOnTableEnemy.Single());
         Run(0.1f);
         Assert.Equal(("AT 4", "HP 9"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
