@@ -90,9 +90,8 @@ public partial class EnergyCount : MonoBehaviour
 				// After the first refill the interval is fixed at 600 seconds; before that it is
 				// whatever applyEnergy set, so the first tick can come sooner.
 				this.energyTiming = 600f;
-				// Energy is added without clamping, so one tick can push currentEnergy past
-				// TempData.maxEnergys by up to energyAmount.
-				this.currentEnergy += this.energyAmount;
+				// Energy is added up to TempData.maxEnergys and no further.
+				this.currentEnergy = Math.Min(this.currentEnergy + this.energyAmount, TempData.maxEnergys);
 				if (currentScreen.Equals("MainMenuScreen"))
 				{
 					MainMenuScreen.Instance.setEN(this.currentEnergy);

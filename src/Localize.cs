@@ -192,9 +192,8 @@ public class Localize : MonoBehaviour {
 					keyset0 = loadConvert(keyset0);
 					valuep = loadConvert(valuep);
 
-					// Add throws on a duplicate key. The catch in initI18nSupport then ends
-					// loading at that line.
-					properties.Add(keyset0, valuep);
+					// A duplicate key keeps the value read last.
+					properties[keyset0] = valuep;
 				}
 		}
 		}
@@ -248,7 +247,8 @@ public class Localize : MonoBehaviour {
 			            // Read the xxxx
 			            int value = 0;
 					for(int i=0;i<4;i++){
-						aChar = theString[x++];
+						// An escape cut short by the end of the text reads as a bad digit.
+						aChar = x < len ? theString[x++] : '\0';
 							switch (aChar){
 			                  case '0':
 			                  case '1':

@@ -87,7 +87,7 @@ public class MailItemScripts : MonoBehaviour {
 				ts.pixelsPerMeter = 1.0f;
 				// The previous generated collection is destroyed before a new one is made, so
 				// calling setItem again does not pile them up.
-				if(texture2c != null) Destroy(texture2c);
+				if(texture2c != null) Destroy(texture2c.gameObject);
 				this.texture2c = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(texture, ts, r, pivot);
 				
 				

@@ -503,6 +503,7 @@ public class ThongBao : MonoBehaviour {
 		button1.transform.localPosition = new Vector3(165f,-315f,-1f);
 		button1.gameObject.SetActive(true);
 		button2.gameObject.SetActive(true);
+		if(close != null)
 		close.enabled = true;
 		gameObject.SetActive(true);
 		LockScene.Instance.gameObject.SetActive(false);
@@ -542,16 +543,18 @@ public class ThongBao : MonoBehaviour {
 
 	/// <summary>
 	/// Fires once after 5 seconds of scaled time. The wait is scaled, so with timeScale 0 the box
-	/// never closes by itself.
+	/// never closes by itself. Every other prompt shows button1, so a prompt shown since then is
+	/// left open.
 	/// </summary>
 	IEnumerator autoHide(){
 		yield return new WaitForSeconds(5);
+		if(!button1.gameObject.activeSelf)
 		Close();
 	}
 
 	/// <summary>
 	/// Both buttons are hidden, so only the timer or the close item can dismiss this box. A
-	/// repeated call starts another timer without stopping the earlier one.
+	/// repeated call stops the earlier timer and starts its own.
 	/// </summary>
 	public void ShowInfoAutoClose(string text ){
 
@@ -562,6 +565,7 @@ public class ThongBao : MonoBehaviour {
 			if(close != null)
 			close.enabled = true;
 			gameObject.SetActive(true);
+			StopCoroutine("autoHide");
 			StartCoroutine("autoHide");
 		});
 	}

@@ -30,7 +30,7 @@ namespace A {
                     } else if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXEditor
                                || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsEditor
                                || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsPlayer) {
-                        ad.aij(k.yu.etm, "123");
+                        ad.aij(k.yu.etm, k.aap);
                     } else {
                         ad.aij(k.aaq, k.aap);
                     }
@@ -1707,7 +1707,7 @@ namespace A {
                 case 1009: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    var card = (bq)eh.euv(pack.getBody(), typeof(bq));
+                    var card = (bq)eh.euv(binaryReader, typeof(bq));
                     var cardValue = eh.izh(binaryReader);
                     k.abp(card, cardValue);
                     break;
@@ -1765,7 +1765,7 @@ namespace A {
                 case 1013: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    var card = (bq)eh.euv(pack.getBody(), typeof(bq));
+                    var card = (bq)eh.euv(binaryReader, typeof(bq));
                     var cardValue = eh.izh(binaryReader);
                     k.abp(card, cardValue);
                     break;
@@ -1773,7 +1773,7 @@ namespace A {
                 case 1016: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    var skill = (bw)eh.euv(pack.getBody(), typeof(bw));
+                    var skill = (bw)eh.euv(binaryReader, typeof(bw));
                     var skillValue = eh.izh(binaryReader);
                     k.abp(skill, skillValue);
                     break;
@@ -1813,7 +1813,7 @@ namespace A {
                 case 1019: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    var skill = (bw)eh.euv(pack.getBody(), typeof(bw));
+                    var skill = (bw)eh.euv(binaryReader, typeof(bw));
                     var skillValue = eh.izh(binaryReader);
                     k.abp(skill, skillValue);
                     break;

@@ -94,6 +94,11 @@ public class ConnectionTests : Online
         Box.ShowInfo("stays");
         Run(6f);
         Assert.True(Box.gameObject.activeSelf);
+        Box.ShowInfoAutoClose("wait");
+        Run(1f);
+        Box.ShowInfo("asks", "Yes", "No", Box.gameObject, "Ok", "Ok");
+        Run(6f);
+        Assert.Equal((true, "asks"), (Box.gameObject.activeSelf, Box.label.text));
     }
 
     [Fact]

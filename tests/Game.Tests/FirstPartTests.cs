@@ -38,6 +38,14 @@ public class FirstPartTests : Frame
         Assert.Equal("Xin ch\u00e0o", Localize.getString("greeting"));
         Assert.Equal("???", Localize.getString("# Strings that Localize.getString reads (a properties file)."));
         Assert.Equal("???", Localize.getString("no.such.key"));
+
+        string shipped = Resources.root;
+        Resources.root = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(Resources.root, "edited.txt"), "a=1\na=2\ncut=\\u00e\nlast=3\n");
+        Assert.True(Localize.initI18nSupport("edited"));
+        Assert.Equal(new[] { "2", "???", "3" }, new[] { Localize.getString("a"), Localize.getString("cut"), Localize.getString("last") });
+        Resources.root = shipped;
+        Localize.initI18nSupport();
     }
 
     [Fact]
