@@ -30,13 +30,6 @@ public class CardBasic : MonoBehaviour {
     /// </summary>
     public void SetAvatarGame(int ID)
     {
-        // Each call builds a new sprite collection, so the previous one is destroyed first or it
-        // would stay in the scene.
-        if (_data != null)
-        {
-            Destroy (_data.gameObject);
-        }
-           
         try
         {
             _texture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + ID, typeof(Texture2D)) as Texture2D;
@@ -51,7 +44,14 @@ public class CardBasic : MonoBehaviour {
             // At one pixel per unit the sprite is 333 by 480 units before any transform scale.
             size.pixelsPerMeter = 1.0f;
 
-            _data = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(_texture, size, rect, anchor);
+            tk2dSpriteCollectionData data = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(_texture, size, rect, anchor);
+            // Each call builds a new sprite collection, so the previous one is destroyed once the
+            // new one is made, or it would stay in the scene.
+            if (_data != null)
+            {
+                Destroy (_data.gameObject);
+            }
+            _data = data;
 
             // Create sprite
             sprite.SetSprite(_data, 0);

@@ -571,7 +571,7 @@ public class CardGame : MonoBehaviour {
 				}
 				else
 				{
-					iTween.MoveTo(gameObject,iTween.Hash("y",100,"time",0.05f, "islocal", true, "easeType", iTween.EaseType.linear));
+					iTween.MoveTo(gameObject,iTween.Hash("y",105,"time",0.05f, "islocal", true, "easeType", iTween.EaseType.linear));
 				}
 				
 				choiceKhung.gameObject.SetActive(false);

@@ -65,7 +65,7 @@ public class DragDisGod : MonoBehaviour {
 		if(EditDeckScreen.Instance.editCard != 2) return;
 		
 		if (gesture.pickObject == gameObject) {
-			if(Vector2.Distance(transform.position, dragStartCard) > 100){
+			if(Vector2.Distance(transform.localPosition, dragStartCard) > 100){
 				EditDeckScreen.Instance.RemoveGodInEdit(GetComponent<GodGame>());
 			}
 			else{

@@ -537,11 +537,6 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < listGodInDeckCurrentPart1.childCount; i++)
-        {
-            GameObject.Destroy(listGodInDeckCurrentPart1.GetChild(i).gameObject);
-        }
-
         ThongBao.Instance.gameObject.SetActive(false);
         int _deckId = Game.listDecks[deckGroup.SelectedIndex].id;
         // A deck with no cards cannot have gods edited; the dialog sends the player to card
@@ -559,6 +554,13 @@ public class EditDeckScreen : MonoBehaviour
                 LanguageManager.GetText("EditDeckScreenLabel37"), LanguageManager.GetText("EditDeckScreenLabel55"), gameObject, "SetDeckChoice");
             _callbackAfterContinue = GoToEditGod;
             return;
+        }
+
+        // The part-one god icons are rebuilt below, so they are cleared only once nothing returns
+        // early.
+        for (int i = 0; i < listGodInDeckCurrentPart1.childCount; i++)
+        {
+            GameObject.Destroy(listGodInDeckCurrentPart1.GetChild(i).gameObject);
         }
 
         oderBar.SetActive(false);
@@ -1030,6 +1032,9 @@ public class EditDeckScreen : MonoBehaviour
         editCard = 0;
 
         StopAllCoroutines();
+        // A page scroll stopped here no longer frees the scroll lock itself.
+        DragCardPage.isScroll = false;
+        DragGodPage.isScroll = false;
     }
     /// <summary>
     /// xoá hoặc add list card xuống mục 
@@ -2652,7 +2657,7 @@ public class EditDeckScreen : MonoBehaviour
             if (CheckEditCard() || CheckEditGod())
             {
                 ThongBao.Instance.ShowInfo(LanguageManager.GetText("EditDeckScreenLabel64"),
-                    LanguageManager.GetText("EditDeckScreenLabel23"), LanguageManager.GetText("EditDeckScreenLabel55"), this.gameObject, "EditCard", "GoToEditDeck");
+                    LanguageManager.GetText("EditDeckScreenLabel23"), LanguageManager.GetText("EditDeckScreenLabel55"), this.gameObject, "EditCard", "Cancel");
                 // Save first. The save reply sees this flag and calls DesTroyCard again to enter
                 // discard mode.
                 saveBeforeDestroy = true;
@@ -2705,7 +2710,7 @@ public class EditDeckScreen : MonoBehaviour
         {
                 // Leaving discard mode rebuilds the full lists that discard mode trimmed.
                 isDestroying = false;
-                labelDestroy.text = LanguageManager.GetText("EditDeckScreenLabel27");
+                labelDestroy.text = LanguageManager.GetText(editCard == 2 ? "EditDeckScreenLabel39" : "EditDeckScreenLabel27");
                 iTween.MoveTo(groupButtonPart1, iTween.Hash("y", -404, "time", .25f, "easeType", iTween.EaseType.linear));
                 iTween.MoveTo(groupButtonPart2, iTween.Hash("y", -316, "time", .25f, "easeType", iTween.EaseType.linear));
                 if (editCard == 1)
@@ -3203,7 +3208,7 @@ public class EditDeckScreen : MonoBehaviour
         {
             Destroy(lockTutorial.gameObject);
         }
-        _instance = null;
+        if (_instance == this) _instance = null;
     }
 
     /// <summary>

@@ -133,11 +133,10 @@ public class FbShareCard : MonoBehaviour
 
 	public void updateStar(int star)
 	{
-		// Stars are only switched on here, never off, so a reused panel keeps stars from the card
-		// before; a star count above the array length throws.
-		for (int i = 0; i < star; i++)
+		// Each star is switched on or off, so a reused panel shows none from the card before.
+		for (int i = 0; i < this.stars.Length; i++)
 		{
-			this.stars[i].gameObject.SetActive(true);
+			this.stars[i].gameObject.SetActive(i < star);
 		}
 	}
 

@@ -63,7 +63,7 @@ public class GodView : MonoBehaviour
     {
         //Huy dang ky nhan su kien
         UnsubscribeEvent();
-        instance = null;
+        if (instance == this) instance = null;
     }
 
     void UnsubscribeEvent()

@@ -37,11 +37,11 @@ public class InfoCardScript : MonoBehaviour {
 	public tk2dSprite hsatthuong;
 
 	/// <summary>
-	/// Unlike showInfo, this sets the local index only; setHand still reads indexInfoCard, so the
-	/// hand chosen may not match this step.
+	/// Shows the step given. The step is kept in indexInfoCard, as showInfo keeps it, so setHand
+	/// blinks that step's hand.
 	/// </summary>
 	public void showInfoCard(int index){
-		this.index=index;
+		this.index=indexInfoCard=index;
 
 		if(index==1){
 			star.gameObject.SetActive(true);

@@ -137,9 +137,9 @@ public class ItemUpgrade : MonoBehaviour {
         {
             currentID = -1;
 
-            // With 10 items per page, a next page exists while pageItem is below Count/10; e.g. 25
-            // items allow pages 0 to 2.
-            if (UpgradeItemScreen.Instance.pageItem < UpgradeItemScreen.Instance.listItem.Count/10)
+            // With 10 items per page, a next page exists while pageItem is below (Count-1)/10; e.g.
+            // 25 items allow pages 0 to 2, and 10 items one page.
+            if (UpgradeItemScreen.Instance.pageItem < (UpgradeItemScreen.Instance.listItem.Count - 1)/10)
             {
                 // A drag more than 100 units left moves all lists one page width of 541 left.
                 if (UpgradeItemScreen.Instance.listItem1Transform.position.x - startList1Position.x < -100)

@@ -1084,15 +1084,16 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public void UndoChoiceItem()
     {
         // Nothing to undo when no item was ever picked. itemCurrent is not cleared here, so
-        // itemChoice can already have been destroyed.
-        if (itemCurrent == null) return;
+        // itemChoice can already have been destroyed; an item preselected from the inventory has
+        // no itemCurrent.
+        if (itemCurrent == null && itemChoice == null) return;
         for (var i = 0; i < 6; i++)
         {
             listLevelItemLabel[i].text = string.Empty;
             listLevelItemBG[i].SetSprite("1");
         }
-        itemCurrent.SetColorNormal();
-        Destroy(itemChoice.gameObject);
+        if (itemCurrent != null) itemCurrent.SetColorNormal();
+        if (itemChoice != null) Destroy(itemChoice.gameObject);
         useBua.gameObject.SetActive(false);
         useBua.IsOn = false;
         listBtCuongHoa[0].SetActive(false);
@@ -1702,7 +1703,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
 
     private void OnDestroy()
     {
-        instance = null;
+        if (instance == this) instance = null;
     }
 
     public void GotoIntro()

@@ -1362,7 +1362,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			// In TEST matches, campaignReward stays null, so campaign stars are never touched.
 			campaignReward = _campaignReward;
 			StartCoroutine(SetFinish());
-			if (type != VSRUA && type != VSDUNGEON)
+			if (type != VSRUA && type != VSDUNGEON && type != MULTI)
 			{
 				Campaign campaign = CampaignScreen.listCampaigns.Find (delegate(Campaign c)
 				{
@@ -1868,8 +1868,8 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			Destroy(lockTutorial.gameObject);
 		}
 		// Clearing _instance stops callbacks that arrive after the scene is unloaded from reaching
-		// a destroyed screen.
-		_instance = null;
+		// a destroyed screen; a newer screen's _instance stays.
+		if (_instance == this) _instance = null;
 	}
 
 	public void setTutFinished()

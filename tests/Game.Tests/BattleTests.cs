@@ -137,6 +137,8 @@ public class BattleTests : Online
         war.Auto();
         Assert.Equal(109, Request().type);
         Assert.True(war.auto);
+        Send(101, new A.bk { winnerId = 1, star = 3 });
+        Scene.NoErrors();
     }
 
     [Fact]

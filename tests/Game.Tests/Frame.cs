@@ -14,9 +14,10 @@ public abstract class Frame
         // The energy timer the start keeps, whose energy the screens read on opening; stopped (no request, no tick) unless a test runs it.
         EngineLoop.Spawn("EnergyCount", typeof(EnergyCount)).GetComponent<EnergyCount>().enabled = false;
         FbShareCard.lshareCards.Clear();
-        // As in a new program, the hero owns no cards and the game knows no items until the login's packets (1011, 1008) come.
+        // As in a new program, the hero owns no cards and the game knows no items until the login's packets (1011, 1008) come, nor campaigns until a map's (131).
         Game.inventoryCards = new System.Collections.Generic.List<A.bq>();
         DataGameLogic.Instance.items.Clear();
+        CampaignScreen.listCampaigns.Clear();
     }
 
     /// <summary>A child object with the component, as a scene would hold it.</summary>

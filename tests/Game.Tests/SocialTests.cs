@@ -215,6 +215,11 @@ public class SocialTests : Online
         Run(15f);
         Assert.True(info == null);
         Assert.Equal(0, InfoCardScript.indexInfoCard);
+        InfoCardScript hints = (InfoCardScript)Object.Instantiate(CampaignScreen.Instance.infoCardPrefab);
+        hints.showInfoCard(1);
+        Run(0.1f);
+        Assert.Equal(new[] { true, true }, new[] { hints.star.activeSelf, hints.hstar.gameObject.activeSelf });
+        Run(1f);
         Assert.Empty(EngineLoop.Errors);
     }
 }

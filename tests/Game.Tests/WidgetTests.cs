@@ -97,6 +97,24 @@ public class WidgetTests : Offline
         Scene.NoErrors();
     }
 
+    /// <summary>A screen woken while an older copy lives destroys that copy, whose OnDestroy at the frame's end leaves the new screen the instance.</summary>
+    [Fact]
+    public void AScreenWokenOverAnOlderCopyStaysTheInstance()
+    {
+        Scene.Bundles();
+        Woken(() => EditDeckScreen.Instance);
+        Woken(() => UpgradeItemScreen.Instance);
+        Woken(() => WarScreen.Instance);
+    }
+
+    static void Woken<T>(System.Func<T> instance) where T : Component
+    {
+        EngineLoop.Spawn<T>();
+        T second = EngineLoop.Spawn<T>();
+        EngineLoop.Step(0.02f);
+        Assert.Same(second, instance());
+    }
+
     [Fact]
     public void TheAuctionCountdownRuns()
     {

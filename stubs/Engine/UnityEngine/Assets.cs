@@ -20,7 +20,7 @@ namespace UnityEngine
         static void Write(string s) { lock (lines) lines.Add(s); if (echo) Console.WriteLine(s); }
         public static void Log(object message) { Write(message + string.Empty); }
         public static void LogError(object message) { Write("Error: " + message); }
-        public static void LogException(Exception e) { Write("Exception: " + e); }
+        public static void LogException(Exception e) { EngineLoop.Errors.Add(e); Write("Exception: " + e); }
     }
 
     public static partial class GUI

@@ -48,7 +48,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         internal static bool creatingAsset;
 
-        /// <summary>Exceptions thrown by the scripts' messages, logged as Unity does and kept here.</summary>
+        /// <summary>Exceptions thrown by the scripts' messages, logged as Unity does, and those a script logs with Debug.LogException, kept here.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
         sealed class Invocation
