@@ -60,6 +60,6 @@ public class EventDauGiaScreen : MonoBehaviour {
 
     void OnDestroy()
     {
-        instance = null;
+        if (instance == this) instance = null;
     }
 }

@@ -55,8 +55,8 @@ public class FreeArenaChampionScript : MonoBehaviour, ItemFreeArenaRaceInterface
 
 	void Awake()
 	{
-		// Only one screen may be live. An older instance is destroyed and its OnDestroy sends the
-		// close message and clears instance before this one takes the slot.
+		// Only one screen may be live. An older instance is destroyed; its OnDestroy, which runs
+		// at the frame's end, sends the close message and leaves this one in the slot.
 		if (instance != null) Destroy(instance.gameObject);
 		instance = this;
 	}
@@ -389,10 +389,10 @@ public class FreeArenaChampionScript : MonoBehaviour, ItemFreeArenaRaceInterface
 
 		Debug.Log("nameMyBetnameMyBetnameMyBet:" + nameMyBet);
 
-		// Only a non-empty server bet replaces the static nameMyBet, so an empty value keeps any
-		// bet already held.
+		// The server's bet replaces the static nameMyBet, so an empty value drops the bet of an
+		// earlier championship.
+		nameMyBet  = _nameMyBet;
 		if(!_nameMyBet.Equals(string.Empty)){
-			nameMyBet  = _nameMyBet;
 			setDatcuoc(nameMyBet);
 
 			checkMyBet_18();
@@ -719,6 +719,7 @@ public class FreeArenaChampionScript : MonoBehaviour, ItemFreeArenaRaceInterface
 	public void setStartTime(int countTime){
 		maxCount = countTime;
 		count = 0;
+		CancelInvoke ("CountDownTime") ; 
 		InvokeRepeating ("CountDownTime", 0f , 1f) ; 
 	}
 
@@ -978,7 +979,7 @@ public class FreeArenaChampionScript : MonoBehaviour, ItemFreeArenaRaceInterface
 	/// </summary>
 	private void OnDestroy(){
 		MessageHandler.Free_Arena_Champions_Close();
-		instance = null;
+		if (instance == this) instance = null;
 	}
 
 

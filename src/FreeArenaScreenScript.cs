@@ -603,7 +603,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     public void showResult16(string[] _list_tour32, int[] _round16Loser, int time)
     {
         LockScene.Instance.gameObject.SetActive(false);
-        txtTime.text = "Vòng 1/16";
+        lbTime.text = "Vòng 1/16";
         CancelCountDownTime();
         setStartTime(15);
         list_tour32 = _list_tour32;
@@ -929,7 +929,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     void OnDestroy()
     {
 
-        instance = null;
+        if (instance == this) instance = null;
 
     }
 

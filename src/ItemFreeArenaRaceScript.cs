@@ -130,19 +130,18 @@ public class ItemFreeArenaRaceScript : MonoBehaviour {
     {
         if (fighter != null)
         {
-            // The inactive sprite for each race follows its own mapping, which is not the same as
-            // the pairing used in setActive.
+            // The inactive sprite for each race is the dark form of the one setActive uses.
             if (fighter.heroRace == 1)
-            {
-                bg.SetSprite("huyetdt");
-            }
-            else if (fighter.heroRace == 2)
             {
                 bg.SetSprite("nhandt");
             }
-            else if (fighter.heroRace == 3)
+            else if (fighter.heroRace == 2)
             {
                 bg.SetSprite("yeudt");
+            }
+            else if (fighter.heroRace == 3)
+            {
+                bg.SetSprite("huyetdt");
             }
         }
     }

@@ -203,14 +203,16 @@ public class WarClanScreen : MonoBehaviour {
 	       	 	} else {
 					this.timeLabel1.text = string.Empty;					
 				}
-				// Each call adds another repeating invoke without cancelling the running one,
-				// unlike ShowStartLane.
+				// Each call cancels the running countdowns before it starts them again, as
+				// ShowStartLane does.
+				CancelInvoke("CountDownTime1");
 				InvokeRepeating("CountDownTime1", 0.0f, 1.0f);
 				if(this.count2 > 0){
 					this.timeLabel2.text = GameData.FormatDuration(this.count2, false);
 	       	 	} else {
 					this.timeLabel2.text = string.Empty;					
 				}
+				CancelInvoke("CountDownTime2");
 				InvokeRepeating("CountDownTime2", 0.0f, 1.0f);
 			}
 			LockScene.Instance.gameObject.SetActive(false);
@@ -660,7 +662,7 @@ public class WarClanScreen : MonoBehaviour {
 	}
 	
 	void OnDestroy() {
-		WarClanScreen.instance = null;
+		if (WarClanScreen.instance == this) WarClanScreen.instance = null;
 	}
 	
 	void SendLoriaEncourage(){

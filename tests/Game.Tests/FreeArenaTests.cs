@@ -138,7 +138,7 @@ public class FreeArenaTests : Online
         EngineLoop.Run(14.5f, 0.1f);
         Assert.Equal("You win!", match.txtResult.text);
         EngineLoop.Run(32f, 0.1f);
-        Assert.Equal("nhandt", champion.itemRace_18[4].bg.spriteName);
+        Assert.Equal("yeudt", champion.itemRace_18[4].bg.spriteName);
         Assert.Equal("You lose.", match.txtResult.text);
         Assert.Equal(102, champion.itemRaceWin.fighter.heroID);
         Assert.True(champion.itemRaceWin.bgSelected.gameObject.activeSelf);

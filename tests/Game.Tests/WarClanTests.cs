@@ -68,6 +68,11 @@ public class WarClanTests : Online
         Assert.True(war.listButtonLanes[0].activeSelf);
         Send(5006, 1, 0, 0, 0);
         Assert.Equal(("Victory", "Rewards of the side: Alliance"), (war.endLabel.text, war.endInfoLabel.text));
+
+        Send(5000, 1, 7, 9, 0, 0, 0, 1, 0, 0);
+        Send(5000, 1, 7, 9, 0, 0, 0, 1, 0, 0);
+        Run(2f);
+        Assert.Equal("00:06", war.timeLabel1.text);
     }
 
     [Fact]

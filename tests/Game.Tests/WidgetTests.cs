@@ -105,6 +105,10 @@ public class WidgetTests : Offline
         Woken(() => EditDeckScreen.Instance);
         Woken(() => UpgradeItemScreen.Instance);
         Woken(() => WarScreen.Instance);
+        Woken(() => EventDauGiaScreen.Instance);
+        Woken(() => FreeArenaChampionScript.Instance);
+        Woken(() => FreeArenaScreenScript.Instance);
+        Woken(() => WarClanScreen.Instance);
     }
 
     static void Woken<T>(System.Func<T> instance) where T : Component
