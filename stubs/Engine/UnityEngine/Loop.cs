@@ -48,7 +48,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         internal static bool creatingAsset;
 
-        /// <summary>Exceptions thrown by the scripts' messages, logged as Unity does, and those a script logs with Debug.LogException, kept here.</summary>
+        /// <summary>Exceptions logged with Debug.LogException, kept here: those the scripts' messages throw, logged as Unity does, and those a script logs itself.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
         sealed class Invocation
@@ -107,7 +107,6 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Errors.Add(e.InnerException);
                 Debug.LogException(e.InnerException);
             }
         }
@@ -231,7 +230,6 @@ namespace UnityEngine
                 try { more = e.MoveNext(); }
                 catch (Exception ex)
                 {
-                    Errors.Add(ex);
                     Debug.LogException(ex);
                     c.done = true;
                     return;
