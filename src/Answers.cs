@@ -1,10 +1,10 @@
 using System.IO;
-using A;
+using Net;
 
 /// <summary>
-/// The network reader's packets: the answers that A.ae has no case for are handed here to the screen
+/// The network reader's packets: the answers that Net.PacketHandler has no case for are handed here to the screen
 /// method that takes them, with the values of its parameters read in order; every other packet goes on
-/// to A.ae.packetListened. An answer comes back under the number of the request it answers: the event
+/// to Net.PacketHandler.packetListened. An answer comes back under the number of the request it answers: the event
 /// window's tabs (260 to 268, whose answers lift the lock the tab showed), the hammers bought (712), the
 /// arena's state and rounds (5103, a kind first), the arena room joined (5105, a kind first), the arena
 /// champion's fighters and rounds (5100, a kind first), the bet (5102) and the card shared (1033, 1034: the
@@ -15,9 +15,9 @@ public class Answers {
 	/// <summary>The colour of the lines that others say in the arena's room.</summary>
 	public const string CHAT_COLOR = "ffffffFF";
 
-	public static void packetListened(el pack){
+	public static void packetListened(Packet pack){
 		if(pack == null || !answer(pack.type, new BinaryReader(new MemoryStream(pack.getBody())))){
-			ae.packetListened(pack);
+			PacketHandler.packetListened(pack);
 		}
 		if(pack != null && pack.type == 751) arenaChat(new BinaryReader(new MemoryStream(pack.getBody())));
 	}
@@ -25,23 +25,23 @@ public class Answers {
 	static bool answer(int type, BinaryReader reader){
 		switch(type){
 		case 712:
-			if(UpgradeItemScreen.Instance != null) UpgradeItemScreen.Instance.BuyBuaSuccess(eh.izh(reader));
+			if(UpgradeItemScreen.Instance != null) UpgradeItemScreen.Instance.BuyBuaSuccess(PacketBody.readInt(reader));
 			return true;
 		case 5100:
-			if(FreeArenaChampionScript.Instance != null) champion(FreeArenaChampionScript.Instance, eh.izh(reader), reader);
+			if(FreeArenaChampionScript.Instance != null) champion(FreeArenaChampionScript.Instance, PacketBody.readInt(reader), reader);
 			return true;
 		case 5102:
-			if(FreeArenaChampionScript.Instance != null) FreeArenaChampionScript.Instance.Fighting_Betting(eh.izh(reader) == 1);
+			if(FreeArenaChampionScript.Instance != null) FreeArenaChampionScript.Instance.Fighting_Betting(PacketBody.readInt(reader) == 1);
 			return true;
 		case 1033:
 		case 1034:
 			LockScene.Instance.gameObject.SetActive(false);
 			return true;
 		case 5103:
-			if(FreeArenaScreenScript.Instance != null) arena(FreeArenaScreenScript.Instance, eh.izh(reader), reader);
+			if(FreeArenaScreenScript.Instance != null) arena(FreeArenaScreenScript.Instance, PacketBody.readInt(reader), reader);
 			return true;
 		case 5105:
-			if(FreeArenaScreenScript.Instance != null) arenaRoom(FreeArenaScreenScript.Instance, eh.izh(reader), reader);
+			if(FreeArenaScreenScript.Instance != null) arenaRoom(FreeArenaScreenScript.Instance, PacketBody.readInt(reader), reader);
 			return true;
 		}
 		if(type < 260 || type > 268) return false;
@@ -57,29 +57,29 @@ public class Answers {
 			group.getListEventGiftExchange(read<GiftExchangeData[]>(reader));
 			break;
 		case 261:
-			group.getExchangeItem(eh.izh(reader));
+			group.getExchangeItem(PacketBody.readInt(reader));
 			break;
 		case 262:
-			group.getListEventCheckin(eh.izh(reader), read<CheckinGiftData[]>(reader));
+			group.getListEventCheckin(PacketBody.readInt(reader), read<CheckinGiftData[]>(reader));
 			break;
 		case 263:
-			group.getReceiveCheckinGift(eh.izh(reader));
+			group.getReceiveCheckinGift(PacketBody.readInt(reader));
 			break;
 		case 264:
-			group.getProphetShow(eh.izh(reader), eh.izj(reader), eh.izh(reader), eh.izh(reader), eh.izh(reader));
+			group.getProphetShow(PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readInt(reader));
 			break;
 		case 265:
-			group.getListQuest(eh.izh(reader), eh.izh(reader), eh.izh(reader), read<SecretShopData[]>(reader));
-			group.getListShop(eh.izh(reader), read<SecretShopData[]>(reader));
+			group.getListQuest(PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), read<SecretShopData[]>(reader));
+			group.getListShop(PacketBody.readInt(reader), read<SecretShopData[]>(reader));
 			break;
 		case 266:
-			group.buySecretShopSuccess(eh.izh(reader));
+			group.buySecretShopSuccess(PacketBody.readInt(reader));
 			break;
 		case 267:
-			group.getProphetEnergy(eh.izh(reader));
+			group.getProphetEnergy(PacketBody.readInt(reader));
 			break;
 		case 268:
-			group.receiveSecretQuestReward(eh.izh(reader));
+			group.receiveSecretQuestReward(PacketBody.readInt(reader));
 			break;
 		}
 	}
@@ -87,21 +87,21 @@ public class Answers {
 	/// <summary>Where the arena stands (5103): the waiting time, the rooms' states, the rounds of 32, 16 and 8, and the move to the champion.</summary>
 	static void arena(FreeArenaScreenScript arena, int kind, BinaryReader reader){
 		switch(kind){
-		case 1: arena.joinFightingRoom(eh.izh(reader)); break;
-		case 2: arena.myjoinFightingRoom(eh.izh(reader), eh.izh(reader)); break;
-		case 3: arena.listRoomStatus(eh.izf(reader), eh.izf(reader), eh.izf(reader)); break;
-		case 4: arena.fighting_list_room_waiting(eh.izf(reader)); break;
-		case 5: arena.fighting_list_room_fighting(eh.izf(reader)); break;
-		case 6: arena.setRoomFighting(eh.izh(reader)); break;
-		case 7: arena.ShowPopupThongbao(eh.izj(reader)); break;
-		case 8: arena.ShowPopupNextRound(eh.izh(reader)); break;
-		case 9: arena.setTimeNextRound32(eh.izh(reader)); break;
-		case 10: arena.fighting_list_tour32(eh.izg(reader), eh.izh(reader)); break;
-		case 11: arena.fighting_tour32_choose(eh.izh(reader), eh.izh(reader)); break;
-		case 12: arena.fighting_tour32_result(eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader)); break;
-		case 13: arena.showResult16(eh.izg(reader), eh.izf(reader), eh.izh(reader)); break;
-		case 14: arena.fighting_tour16_result(eh.izg(reader), eh.izf(reader), eh.izf(reader), eh.izh(reader)); break;
-		case 15: arena.fighting_tour16_result(eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader)); break;
+		case 1: arena.joinFightingRoom(PacketBody.readInt(reader)); break;
+		case 2: arena.myjoinFightingRoom(PacketBody.readInt(reader), PacketBody.readInt(reader)); break;
+		case 3: arena.listRoomStatus(PacketBody.readInts(reader), PacketBody.readInts(reader), PacketBody.readInts(reader)); break;
+		case 4: arena.fighting_list_room_waiting(PacketBody.readInts(reader)); break;
+		case 5: arena.fighting_list_room_fighting(PacketBody.readInts(reader)); break;
+		case 6: arena.setRoomFighting(PacketBody.readInt(reader)); break;
+		case 7: arena.ShowPopupThongbao(PacketBody.readString(reader)); break;
+		case 8: arena.ShowPopupNextRound(PacketBody.readInt(reader)); break;
+		case 9: arena.setTimeNextRound32(PacketBody.readInt(reader)); break;
+		case 10: arena.fighting_list_tour32(PacketBody.readStrings(reader), PacketBody.readInt(reader)); break;
+		case 11: arena.fighting_tour32_choose(PacketBody.readInt(reader), PacketBody.readInt(reader)); break;
+		case 12: arena.fighting_tour32_result(PacketBody.readInts(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readStrings(reader)); break;
+		case 13: arena.showResult16(PacketBody.readStrings(reader), PacketBody.readInts(reader), PacketBody.readInt(reader)); break;
+		case 14: arena.fighting_tour16_result(PacketBody.readStrings(reader), PacketBody.readInts(reader), PacketBody.readInts(reader), PacketBody.readInt(reader)); break;
+		case 15: arena.fighting_tour16_result(PacketBody.readInts(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readStrings(reader)); break;
 		case 16: arena.fighting_change_session(); break;
 		}
 	}
@@ -109,10 +109,10 @@ public class Answers {
 	/// <summary>The arena room joined (5105): the join's outcome, a fight at once, the fight in the own room, the loss.</summary>
 	static void arenaRoom(FreeArenaScreenScript arena, int kind, BinaryReader reader){
 		switch(kind){
-		case 1: arena.fightFighting(eh.izh(reader), eh.izh(reader)); break;
-		case 2: arena.myfightFighting(eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izj(reader)); break;
-		case 3: arena.fighting_room_fighting(eh.izh(reader), eh.izj(reader), eh.izj(reader)); break;
-		case 4: arena.fighting_room_loser(eh.izh(reader), eh.izh(reader)); break;
+		case 1: arena.fightFighting(PacketBody.readInt(reader), PacketBody.readInt(reader)); break;
+		case 2: arena.myfightFighting(PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readString(reader)); break;
+		case 3: arena.fighting_room_fighting(PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readString(reader)); break;
+		case 4: arena.fighting_room_loser(PacketBody.readInt(reader), PacketBody.readInt(reader)); break;
 		}
 	}
 
@@ -120,28 +120,28 @@ public class Answers {
 	static void champion(FreeArenaChampionScript champion, int kind, BinaryReader reader){
 		switch(kind){
 		case 1:
-			champion.FightingTour2(eh.izh(reader), read<Hero[]>(reader), eh.izj(reader));
+			champion.FightingTour2(PacketBody.readInt(reader), read<Hero[]>(reader), PacketBody.readString(reader));
 			break;
 		case 2:
-			champion.initFightingTour8Result(eh.izh(reader), read<Hero[]>(reader));
+			champion.initFightingTour8Result(PacketBody.readInt(reader), read<Hero[]>(reader));
 			break;
 		case 3:
-			champion.FightingTour8Result(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izg(reader), eh.izg(reader));
+			champion.FightingTour8Result(PacketBody.readInts(reader), PacketBody.readInts(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readStrings(reader), PacketBody.readStrings(reader), PacketBody.readStrings(reader));
 			break;
 		case 4:
-			champion.FightingTour8Result2FinishNow(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izg(reader), eh.izg(reader), eh.izh(reader));
+			champion.FightingTour8Result2FinishNow(PacketBody.readInts(reader), PacketBody.readInts(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readStrings(reader), PacketBody.readStrings(reader), PacketBody.readStrings(reader), PacketBody.readInt(reader));
 			break;
 		case 5:
-			champion.FightingTour8Result2FinishEnd(eh.izf(reader), eh.izf(reader), eh.izh(reader), eh.izh(reader), eh.izj(reader), eh.izg(reader), eh.izh(reader));
+			champion.FightingTour8Result2FinishEnd(PacketBody.readInts(reader), PacketBody.readInts(reader), PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readString(reader), PacketBody.readStrings(reader), PacketBody.readInt(reader));
 			break;
 		}
 	}
 
 	/// <summary>A line of 751 (room, text, sender, sender's value, icon) said in the arena's room, on the arena screen open.</summary>
 	static void arenaChat(BinaryReader reader){
-		var roomId = eh.izh(reader);
-		var message = eh.izj(reader);
-		var line = eh.izj(reader) + " : " + message;
+		var roomId = PacketBody.readInt(reader);
+		var message = PacketBody.readString(reader);
+		var line = PacketBody.readString(reader) + " : " + message;
 		if(roomId != MessageLogs.roomLienDau) return;
 		if(FreeArenaScreenScript.Instance != null){
 			FreeArenaScreenScript.Instance.ChatReceiveMessage(line, CHAT_COLOR);
@@ -151,6 +151,6 @@ public class Answers {
 	}
 
 	static T read<T>(BinaryReader reader){
-		return (T)eh.euv(reader, typeof(T));
+		return (T)PacketBody.read(reader, typeof(T));
 	}
 }

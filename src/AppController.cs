@@ -4,11 +4,11 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>
 /// The connection to the game server: one TCP socket to the address in the settings, a background
-/// reader (app) that queues each packet it receives on the main thread for Answers (then A.ae), and the requests sent on it.
+/// reader (app) that queues each packet it receives on the main thread for Answers (then Net.PacketHandler), and the requests sent on it.
 /// </summary>
 public class AppController : MonoBehaviour {
 	static AppController instance;
@@ -89,8 +89,8 @@ public class AppController : MonoBehaviour {
 	void read(TcpClient client){
 		try{
 			var stream = client.GetStream();
-			el pack;
-			while((pack = el.read(stream)) != null){
+			Packet pack;
+			while((pack = Packet.read(stream)) != null){
 				var received = pack;
 				ThreadControl.QueueOnMainThread(() => Answers.packetListened(received));
 			}
@@ -103,8 +103,8 @@ public class AppController : MonoBehaviour {
 	}
 
 	/// <summary>Sends a request on the connection, in the session the server gave.</summary>
-	public static void send(el pack){
-		pack.sessionId = k.yt;
+	public static void send(Packet pack){
+		pack.sessionId = ClientState.sessionId;
 		var controller = Instance;
 		if(controller == null || controller._socketClient == null || !controller.isConnected){
 			Debug.Log("Not connected: request " + pack.type + " is not sent");
@@ -126,14 +126,14 @@ public class AppController : MonoBehaviour {
 	}
 
 	public void buyRefreshExplore(){
-		send(new el(135));
+		send(new Packet(135));
 	}
 
 	public void buyRefreshRankMatch(){
-		send(new el(507));
+		send(new Packet(507));
 	}
 
 	public void buyRefreshRobot(){
-		send(new el(508));
+		send(new Packet(508));
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	static AssassinScreen instance;
@@ -16,17 +16,17 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 
 	/// <summary>Asks for the tower's levels (850) and its souls (855) on opening.</summary>
 	void Start(){
-		AppController.send(new el(850));
+		AppController.send(new Packet(850));
 		UpdateTime();
 	}
 
 	/// <summary>Claims the reward of the level; the server answers with packet 857.</summary>
 	public void Nhan(int level){
 		LockScene.Instance.gameObject.SetActive(true);
-		AppController.send(new el(857, level));
+		AppController.send(new Packet(857, level));
 	}
 
-	public void initListShop(be[] items){
+	public void initListShop(TowerShopItem[] items){
 	}
 
 	/// <summary>Marks the tower's reward levels: claimed up to lastTimePass, claimable up to level.</summary>
@@ -73,7 +73,7 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 	public int selectedHon = -1;
 	float listStart;
 
-	public void ShowHero(bf[] heroes, int soulCount, int[] received){
+	public void ShowHero(TowerHero[] heroes, int soulCount, int[] received){
 		countRecruits = soulCount;
 		HonGame[] tiles = honList.GetComponentsInChildren<HonGame>();
 		if(tiles.Length == 0){
@@ -97,12 +97,12 @@ public class AssassinScreen : MonoBehaviour, HonGameInterface {
 
 	/// <summary>Asks for the recruits again; the server answers with packet 855.</summary>
 	public void UpdateTime(){
-		AppController.send(new el(855));
+		AppController.send(new Packet(855));
 	}
 
 	/// <summary>Takes the souls of the tile chosen; the server answers with packet 853.</summary>
 	public void NhanHon(){
-		if(selectedHon >= 0) AppController.send(new el(853, selectedHon));
+		if(selectedHon >= 0) AppController.send(new Packet(853, selectedHon));
 	}
 
 	public void On_DragStart(){

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The auction market and the tab shown.</summary>
 public class AuctionScreen : MonoBehaviour {
@@ -16,7 +16,7 @@ public class AuctionScreen : MonoBehaviour {
 
 	/// <summary>Asks for the items of the tab; the server answers with packet 222.</summary>
 	public void reloadData(){
-		AppController.send(new el(222, tabType));
+		AppController.send(new Packet(222, tabType));
 	}
 
 	public void setStateBtnTab(){

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The screen of the gifts for topping up.</summary>
 public class AwardNapThe : MonoBehaviour {
@@ -10,6 +10,6 @@ public class AwardNapThe : MonoBehaviour {
 		instance = this;
 	}
 
-	public void ReciveListGiftCode(ei[] giftCodeInfos, int score){
+	public void ReciveListGiftCode(IRecord[] giftCodeInfos, int score){
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The level rewards screen.</summary>
 public class AwardScreen : MonoBehaviour {
@@ -10,6 +10,6 @@ public class AwardScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public void ReciveListGiftAward(ei[] rewardInfos, int currentLevel, int currentExp, int currentCrystal){
+	public void ReciveListGiftAward(IRecord[] rewardInfos, int currentLevel, int currentExp, int currentCrystal){
 	}
 }

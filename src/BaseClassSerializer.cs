@@ -2,12 +2,12 @@ using System;
 using System.IO;
 
 /// <summary>A record read from a reply, field by field.</summary>
-public class BaseClassSerializer : A.ei {
+public class BaseClassSerializer : Net.IRecord {
 	public static int DeserializeInt(BinaryReader reader){
-		return A.eh.izh(reader);
+		return Net.PacketBody.readInt(reader);
 	}
 
 	public static BaseClassSerializer[] DeserializeSerial(BinaryReader reader, Type type){
-		return Array.ConvertAll(A.eh.izc(reader, type), o => (BaseClassSerializer)o);
+		return Array.ConvertAll(Net.PacketBody.readRecords(reader, type), o => (BaseClassSerializer)o);
 	}
 }

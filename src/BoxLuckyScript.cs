@@ -1,5 +1,5 @@
 using System.IO;
-using A;
+using Net;
 using UnityEngine;
 
 /// <summary>
@@ -18,8 +18,8 @@ public class BoxLuckyScript : MonoBehaviour {
 	/// <summary>256: the keys, the price of a key.</summary>
 	public void EventBoxLuckyShow(byte[] packetbody){
 		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
-		setKeys(eh.izh(reader));
-		price = eh.izh(reader);
+		setKeys(PacketBody.readInt(reader));
+		price = PacketBody.readInt(reader);
 		priceLabel.text = "" + price;
 		LockScene.Instance.gameObject.SetActive(false);
 	}
@@ -27,22 +27,22 @@ public class BoxLuckyScript : MonoBehaviour {
 	/// <summary>257: the keys left, then what the box gave, which the event window shows: 1 an item (its id, amount and background), 2 a card (its base id).</summary>
 	public void EventBoxLuckySubmit(byte[] packetbody){
 		BinaryReader reader = new BinaryReader(new MemoryStream(packetbody));
-		setKeys(eh.izh(reader));
+		setKeys(PacketBody.readInt(reader));
 		EventGroup group = MainMenuScreen.Instance.eventGroup;
-		if(eh.izh(reader) == 2) group.setShowCardBoxLucky(eh.izh(reader));
-		else group.setShowItemBoxLucky(eh.izh(reader), eh.izh(reader), eh.izh(reader));
+		if(PacketBody.readInt(reader) == 2) group.setShowCardBoxLucky(PacketBody.readInt(reader));
+		else group.setShowItemBoxLucky(PacketBody.readInt(reader), PacketBody.readInt(reader), PacketBody.readInt(reader));
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 
 	/// <summary>258: the names of the ranked heroes, best first.</summary>
 	public void EventBoxLuckyRank(byte[] packetbody){
-		string[] names = eh.izg(new BinaryReader(new MemoryStream(packetbody)));
+		string[] names = PacketBody.readStrings(new BinaryReader(new MemoryStream(packetbody)));
 		rankLabel.text = string.Join("\n", names);
 	}
 
 	/// <summary>259: the keys after buying.</summary>
 	public void EventLuckyBuy(byte[] packetbody){
-		setKeys(eh.izh(new BinaryReader(new MemoryStream(packetbody))));
+		setKeys(PacketBody.readInt(new BinaryReader(new MemoryStream(packetbody))));
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 

@@ -1,5 +1,5 @@
 /// <summary>A campaign map and the stars won on it.</summary>
-public class CampaignMap : A.ei {
+public class CampaignMap : Net.IRecord {
 	public int id;
 	public int star;
 }

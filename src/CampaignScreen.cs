@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using A;
+using Net;
 
 public class CampaignScreen : MonoBehaviour {
 	static CampaignScreen instance;
@@ -43,9 +43,9 @@ public class CampaignScreen : MonoBehaviour {
 			if(i <= unlockMap) map.AddComponent<MapGame>().ID = listMaps[i].id;
 			map.AddComponent<DragPage>();
 		}
-		ruaButton.OnClick += () => Ask(new el(3500));
-		dungeonButton.OnClick += () => Ask(new el(6000));
-		replayButton.OnClick += () => Ask(new el(136));
+		ruaButton.OnClick += () => Ask(new Packet(3500));
+		dungeonButton.OnClick += () => Ask(new Packet(6000));
+		replayButton.OnClick += () => Ask(new Packet(136));
 		setEN(EnergyCount.Instance.getEnergy());
 		if(GameLogic.GameController.isTutorial){
 			infoCard = (InfoCardScript)Instantiate(infoCardPrefab);
@@ -55,7 +55,7 @@ public class CampaignScreen : MonoBehaviour {
 	}
 
 	/// <summary>Shows the lock and sends the request; its answer lifts the lock.</summary>
-	void Ask(el request){
+	void Ask(Packet request){
 		LockScene.Instance.gameObject.SetActive(true);
 		AppController.send(request);
 	}
@@ -68,17 +68,17 @@ public class CampaignScreen : MonoBehaviour {
 
 	public void GoToCampaign(Campaign campaign, bool canExploreMatch, GameObject avatar){
 		currentCampaign = campaign.id;
-		AppController.send(new el(100, campaign.id, WarScreen.VSBOT));
+		AppController.send(new Packet(100, campaign.id, WarScreen.VSBOT));
 	}
 
 	public void GoToCampaignRua(CampaignRua campaignRua, GameObject avatar){
 		currentCampaign = campaignRua.id;
-		AppController.send(new el(100, campaignRua.id, WarScreen.VSRUA));
+		AppController.send(new Packet(100, campaignRua.id, WarScreen.VSRUA));
 	}
 
 	public void GoToCampaignDungeon(int dungeonId){
 		currentCampaign = dungeonId;
-		AppController.send(new el(100, dungeonId, WarScreen.VSDUNGEON));
+		AppController.send(new Packet(100, dungeonId, WarScreen.VSDUNGEON));
 	}
 
 	/// <summary>The page of maps shown, one a map, whose list DragPage drags; the level's DragMap turns it too.</summary>
@@ -114,7 +114,7 @@ public class CampaignScreen : MonoBehaviour {
 
 	/// <summary>The campaigns of the map tapped (answer 131): an entry each, playable once the one before has a star,
 	/// explorable with all three; the lock the tap showed is lifted.</summary>
-	public void ShowListCampaign(List<bh> maps, int value){
+	public void ShowListCampaign(List<CampaignItem> maps, int value){
 		listCampaigns = maps.ConvertAll<Campaign>(c => c);
 		ClearEntries();
 		for(int i = 0; i < maps.Count; i++){
@@ -123,7 +123,7 @@ public class CampaignScreen : MonoBehaviour {
 		DisableLockScreen();
 	}
 
-	public void ShowListCampaignRua(List<bl> maps, int value){
+	public void ShowListCampaignRua(List<CampaignRuaItem> maps, int value){
 		listCampaignRuas = maps.ConvertAll<CampaignRua>(c => c);
 		ClearEntries();
 		for(int i = 0; i < maps.Count; i++){
@@ -169,7 +169,7 @@ public class CampaignScreen : MonoBehaviour {
 			entry.transform.localPosition = new Vector3(i * pageWidth / 4f, 0f, 0f);
 			replays.Add(entry);
 			entry.AddComponent<tk2dTextMesh>().text = replayNames[i];
-			entry.AddComponent<tk2dUIItem>().OnClick += () => AppController.send(new el(137, id));
+			entry.AddComponent<tk2dUIItem>().OnClick += () => AppController.send(new Packet(137, id));
 		}
 		DisableLockScreen();
 	}
@@ -187,12 +187,12 @@ public class CampaignScreen : MonoBehaviour {
 		ThongBao.Instance.ShowInfo(LanguageManager.GetText("textExploreBought"));
 	}
 
-	/// <summary>Plays the match in A.k.yx.</summary>
+	/// <summary>Plays the match in Net.ClientState.match.</summary>
 	public void ShowNextScreenVsBot(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}
 
-	/// <summary>Plays the replay in A.k.yx.</summary>
+	/// <summary>Plays the replay in Net.ClientState.match.</summary>
 	public void ShowNextScreenReplay(int replayValue){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class CardBasic : MonoBehaviour {
 	public tk2dSprite sprite;

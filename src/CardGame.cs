@@ -46,7 +46,7 @@ public class CardGame : MonoBehaviour {
 	public int race;
 	public int starCount;
 	List<SkillGame> effectList = new List<SkillGame >();
-	public A.bq card;
+	public Card card;
 	
 	SkillGame skillGameShow = null;
 	public CardView cardViewPrefab;
@@ -183,27 +183,27 @@ public class CardGame : MonoBehaviour {
 			yield return new WaitForSeconds(.1f);
 		}
 	
-		public void SetCardGame(A.bq _card, A.bo baseCard,bool _playerCard)
+		public void SetCardGame(Card _card, CardBase baseCard,bool _playerCard)
 		{
 			card = _card;
-			ATstart = 	card.dxn;
-			HPstart = 	card.dxo;
+			ATstart = 	card.attack;
+			HPstart = 	card.health;
 			
-			race = baseCard.dwr;
-			starCount = baseCard.dwn;
+			race = baseCard.race;
+			starCount = baseCard.star;
 			playerCard = _playerCard;
 			STATUS = CardGame.CARD_ON_CASE;
 			
-			nameLabel.text = baseCard.dxh();
-			levelLabel.text = "" + card.dxq;
-			if (card.dxr == 1)
+			nameLabel.text = baseCard.getName();
+			levelLabel.text = "" + card.cardLevel;
+			if (card.type == 1)
 			{
-				costLabel.text = "" + card.dxu ;
+				costLabel.text = "" + card.unCost ;
 				nameLabel.color = Color.yellow;
 			}
 			else
 			{
-				costLabel.text = "" + baseCard.dwp;
+				costLabel.text = "" + baseCard.cost;
 			}
 				
 			ShowSmall(baseCard);
@@ -221,10 +221,10 @@ public class CardGame : MonoBehaviour {
 			STATUS = cardGame.STATUS;
 			
 			nameLabel.text = cardGame.nameLabel.text;
-			levelLabel.text = "" + cardGame.card.dxq;
-			if (card.dxr == 1)
+			levelLabel.text = "" + cardGame.card.cardLevel;
+			if (card.type == 1)
 			{
-				costLabel.text = "" + card.dxu ;
+				costLabel.text = "" + card.unCost ;
 				nameLabel.color = Color.yellow;
 			}
 			else
@@ -244,7 +244,7 @@ public class CardGame : MonoBehaviour {
 			{
 				if(STATUS == CARD_ON_HAND) 
 				{
-					if(WarScreen.Instance.auto == false && card.dxs <= 0)
+					if(WarScreen.Instance.auto == false && card.costTurn <= 0)
 					{
 						if(WarScreen.Instance.attacking == false && playerCard)
 						{
@@ -628,32 +628,32 @@ public class CardGame : MonoBehaviour {
 				effect.GetComponent<DamageEffect>().SetText("-"+dam, Color.red);
 				
 				
-				float hp = card.dxo;
-				if(card.dxo - dam > 0)
+				float hp = card.health;
+				if(card.health - dam > 0)
 				{
-					card.dxo -= dam;
+					card.health -= dam;
 				}
 				else
 				{
-					card.dxo = 0;
+					card.health = 0;
 				}
 				
 				// Colour rule, against the starting value: above start is green; from a third of
 				// start up to start is yellow; below a third is red; exactly at start is white.
 				// The third uses integer division, so HPstart 150 gives 50.
-				if(card.dxo > HPstart)
+				if(card.health > HPstart)
 				{
 					hpLabel.color = Color.green;
 				}
-				else if(card.dxo < HPstart && card.dxo >= HPstart/3)
+				else if(card.health < HPstart && card.health >= HPstart/3)
 				{
 					hpLabel.color = Color.yellow;
 				}
-				else if(card.dxo < HPstart/3)
+				else if(card.health < HPstart/3)
 				{
 					hpLabel.color = Color.red;
 				}
-				else if(card.dxo == HPstart)
+				else if(card.health == HPstart)
 				{
 					hpLabel.color = Color.white;
 				}
@@ -661,8 +661,8 @@ public class CardGame : MonoBehaviour {
 				// The label counts down at 2*dt per second, so the count takes about half a second
 				// whatever the size of the change. For example, 150→90 ticks through 120 after
 				// about 0.25 s.
-				float dt = hp - card.dxo;
-				while (hp > card.dxo) 
+				float dt = hp - card.health;
+				while (hp > card.health) 
 						{ 
 							hpLabel.text = "HP: " + hp.ToString("0");
 							hp -= Time.deltaTime * dt * 2; 
@@ -670,7 +670,7 @@ public class CardGame : MonoBehaviour {
 						} 
 						// The exact final value is written last, because the float count can
 						// overshoot.
-						hpLabel.text = "HP: " + card.dxo;
+						hpLabel.text = "HP: " + card.health;
 
 				}
 			}
@@ -686,40 +686,40 @@ public class CardGame : MonoBehaviour {
 				{
 					yield return StartCoroutine(MoveToShow());
 
-				if(A.k.aam == 1)
+				if(Net.ClientState.sound == 1)
 					WarScreen.Instance.audio.PlayOneShot(LoadAssetFromAssetBundle.Instance.bundleSound.Load("buff") as AudioClip);
 
 				GameObject effect = Instantiate(damEffectPrefab, transform.position + new Vector3(25,-80,-105),Quaternion.identity) as GameObject;
 				effect.GetComponent<DamageEffect>().SetText("+"+dam, Color.green);
 				
-				float hp = card.dxo;
-				card.dxo += dam;
+				float hp = card.health;
+				card.health += dam;
 				
-				if(card.dxo > HPstart)
+				if(card.health > HPstart)
 				{
 					hpLabel.color = Color.green;
 				}
-				else if(card.dxo < HPstart && card.dxo >= HPstart/3)
+				else if(card.health < HPstart && card.health >= HPstart/3)
 				{
 					hpLabel.color = Color.yellow;
 				}
-				else if(card.dxo < HPstart/3)
+				else if(card.health < HPstart/3)
 				{
 					hpLabel.color = Color.red;
 				}
-				else if(card.dxo == HPstart)
+				else if(card.health == HPstart)
 				{
 					hpLabel.color = Color.white;
 				}
 
-				float dt = card.dxo - hp;
-				while (hp < card.dxo) 
+				float dt = card.health - hp;
+				while (hp < card.health) 
 						{ 
 							hpLabel.text = "HP: " + hp.ToString("0");
 							hp += Time.deltaTime * dt * 2; 
 							yield return new WaitForSeconds(Time.deltaTime / 2f); 
 						} 
-						hpLabel.text = "HP: " + card.dxo;
+						hpLabel.text = "HP: " + card.health;
 				}
 		}
 	
@@ -739,43 +739,43 @@ public class CardGame : MonoBehaviour {
 					effect.GetComponent<DamageEffect>().SetText("-"+value, new Color(173f/255f,43f/255f,144f/255f));
 
 
-					float att = card.dxn;
-					if(card.dxn - value > 0)
+					float att = card.attack;
+					if(card.attack - value > 0)
 					{
-						card.dxn -= value;
+						card.attack -= value;
 					}
 					else
 					{
-						card.dxn = 0;
+						card.attack = 0;
 					}
 
 					//set color att
-					if(card.dxn > ATstart)
+					if(card.attack > ATstart)
 					{
 						atLabel.color = Color.green;
 					}
-					else if(card.dxn < ATstart && card.dxn >= ATstart/3)
+					else if(card.attack < ATstart && card.attack >= ATstart/3)
 					{
 						atLabel.color = Color.yellow;
 					}
-					else if(card.dxn < ATstart/3)
+					else if(card.attack < ATstart/3)
 					{
 						atLabel.color = Color.red;
 					}
-					else if(card.dxn == ATstart)
+					else if(card.attack == ATstart)
 					{
 						atLabel.color = Color.white;
 					}
 
-					float dt = att - card.dxn;
-					while (att > card.dxn) 
+					float dt = att - card.attack;
+					while (att > card.attack) 
 						{ 
 							atLabel.text = "AT: " + att.ToString("0");
 							att -= Time.deltaTime * dt * 2; 
 							yield return new WaitForSeconds(Time.deltaTime / 2f); 
 						} 
 						
-						atLabel.text = "AT: " + card.dxn;
+						atLabel.text = "AT: " + card.attack;
 
 				}
 			}
@@ -790,42 +790,42 @@ public class CardGame : MonoBehaviour {
 				{
 					yield return StartCoroutine(MoveToShow());
 
-					if(A.k.aam == 1)
+					if(Net.ClientState.sound == 1)
 						WarScreen.Instance.audio.PlayOneShot(LoadAssetFromAssetBundle.Instance.bundleSound.Load("buff") as AudioClip);
 
 					GameObject effect = Instantiate(damEffectPrefab, transform.position + new Vector3(70,-70,-105),Quaternion.identity) as GameObject;
 					effect.GetComponent<DamageEffect>().SetText("+"+value, Color.blue);
 					
-					float att = card.dxn;
-					card.dxn += value;
+					float att = card.attack;
+					card.attack += value;
 					
 					//set color att
-					if(card.dxn > ATstart)
+					if(card.attack > ATstart)
 					{
 						atLabel.color = Color.green;
 					}
-					else if(card.dxn < ATstart && card.dxn >= ATstart/3)
+					else if(card.attack < ATstart && card.attack >= ATstart/3)
 					{
 						atLabel.color = Color.yellow;
 					}
-					else if(card.dxn < ATstart/3)
+					else if(card.attack < ATstart/3)
 					{
 						atLabel.color = Color.red;
 					}
-					else if(card.dxn == ATstart)
+					else if(card.attack == ATstart)
 					{
 						atLabel.color = Color.white;
 					}
 					
-					float dt = card.dxn - att;
-					while (att < card.dxn) 
+					float dt = card.attack - att;
+					while (att < card.attack) 
 						{ 
 							atLabel.text = "AT: " + att.ToString("0");
 							att += Time.deltaTime * dt * 2; 
 							yield return new WaitForSeconds(Time.deltaTime / 2f); 
 						} 
 						
-					atLabel.text = "AT: " + card.dxn;
+					atLabel.text = "AT: " + card.attack;
 				}
 		}
 	
@@ -897,9 +897,9 @@ public class CardGame : MonoBehaviour {
 			}
 			
 			// The skill text is empty when the skill id is not found.
-			A.cb skillObj = A.k.imm(skillId);
+			Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 			string value = string.Empty; 
-			if(skillObj != null){value = skillObj.eag();}
+			if(skillObj != null){value = skillObj.getName();}
 			float skillTime = skillGameShow.SetSkillGame(skillId,false, value);
 			yield return new WaitForSeconds(skillTime);
 			
@@ -967,8 +967,8 @@ public class CardGame : MonoBehaviour {
 			
 			// Stats go back to their start values and all attached effects are removed, because
 			// the card re-enters the hand as new.
-			card.dxn = ATstart;
-			card.dxo = HPstart;
+			card.attack = ATstart;
+			card.health = HPstart;
 			atLabel.color = Color.white;
 			hpLabel.color = Color.white;
 			
@@ -987,9 +987,9 @@ public class CardGame : MonoBehaviour {
 			}
 			effectList.Clear();
 			
-			A.bo baseCard = A.k.imn(card.dxl);
+			CardBase baseCard = Net.ClientState.getCardBase(card.baseId);
 			// The turn counter restarts from the base card's value.
-			card.dxs = baseCard.dwq;
+			card.costTurn = baseCard.costTurn;
 			SetCardGame(card, baseCard, playerCard);
 			
 			yield return StartCoroutine(MoveCardToHand());
@@ -1013,9 +1013,9 @@ public class CardGame : MonoBehaviour {
 				skillGameShow.gameObject.SetActive(true);
 			}
 			
-			A.cb skillObj = A.k.imm(skillId);
+			Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 			string value = string.Empty; 
-			if(skillObj != null){value = skillObj.eag();}
+			if(skillObj != null){value = skillObj.getName();}
 			float skillTime = skillGameShow.SetSkillGame(skillId,false, value);
 			yield return new WaitForSeconds(skillTime);
 			
@@ -1077,8 +1077,8 @@ public class CardGame : MonoBehaviour {
 				atLabel.anchor = TextAnchor.MiddleRight;
 				hpLabel.transform.localPosition = new Vector3(-54,-76,-0.3f);
 				hpLabel.anchor = TextAnchor.MiddleLeft;
-				card.dxn = ATstart;
-				card.dxo = HPstart;
+				card.attack = ATstart;
+				card.health = HPstart;
 				atLabel.text = "AT " + ATstart;
 				hpLabel.text = "HP " + HPstart;
 				atLabel.color = Color.white;
@@ -1148,8 +1148,8 @@ public class CardGame : MonoBehaviour {
 				atLabel.anchor = TextAnchor.MiddleRight;
 				hpLabel.transform.localPosition = new Vector3(-54,-76,-0.3f);
 				hpLabel.anchor = TextAnchor.MiddleLeft;
-				card.dxn = ATstart;
-				card.dxo = HPstart;
+				card.attack = ATstart;
+				card.health = HPstart;
 				atLabel.text = "AT " + ATstart;
 				hpLabel.text = "HP " + HPstart;
 				atLabel.color = Color.white;
@@ -1224,9 +1224,9 @@ public class CardGame : MonoBehaviour {
 				{
 					skillGameShow.gameObject.SetActive(true);
 				}
-				A.cb skillObj = A.k.imm(skillId);
+				Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 				string value2 = string.Empty; 
-				if(skillObj != null){value2 = skillObj.eag();}
+				if(skillObj != null){value2 = skillObj.getName();}
 				
 				float time = skillGameShow.SetSkillGame(skillId,false, value2);
 
@@ -1276,9 +1276,9 @@ public class CardGame : MonoBehaviour {
 					effectList.Add(skillGame);
 				}
 				
-				A.cb skillObj = A.k.imm(skillId);
+				Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 				string value2 = string.Empty; 
-				if(skillObj != null){value2 = skillObj.eag();}
+				if(skillObj != null){value2 = skillObj.getName();}
 				float time;
 				
 				time = skillGame.SetSkillGame(skillId, true, value2, isGodEffect);
@@ -1319,8 +1319,8 @@ public class CardGame : MonoBehaviour {
 	
 		/// <summary>
 		/// The detail view gets the player's buff set for player cards and the enemy's for enemy
-		/// cards. On the boss screen, an enemy card also shows the lock screen and calls A.ad.alt
-		/// with the card's dxm.
+		/// cards. On the boss screen, an enemy card also shows the lock screen and calls Net.Requests.getBossCardInfo
+		/// with the card's id.
 		/// </summary>
 		public void ShowCardAddBuffWarScreen()
 		{
@@ -1328,16 +1328,16 @@ public class CardGame : MonoBehaviour {
 
 			if(playerCard)
 			{
-				cardView.SetCardView(card, A.k.yx.elx, A.k.yx.ely, A.k.yx.elz, A.k.yx.ema, false);
+				cardView.SetCardView(card, Net.ClientState.match.playerAtAdd, Net.ClientState.match.playerHpAdd, Net.ClientState.match.playerRaceAttAdd, Net.ClientState.match.playerRaceHpAdd, false);
 			}
 			else
 			{
-				cardView.SetCardView(card, A.k.yx.emb, A.k.yx.emc, 
-					A.k.yx.emd, A.k.yx.eme, false);
+				cardView.SetCardView(card, Net.ClientState.match.enemyAtAdd, Net.ClientState.match.enemyHpAdd, 
+					Net.ClientState.match.enemyRaceAttAdd, Net.ClientState.match.enemyRaceHpAdd, false);
 				if(WarScreen.Instance.type == WarScreen.BOSS)
 				{
 					LockScene.Instance.gameObject.SetActive(true);
-					A.ad.alt(card.dxm);
+					Net.Requests.getBossCardInfo(card.id);
 				}
 			}
 		}
@@ -1437,7 +1437,7 @@ public class CardGame : MonoBehaviour {
 			preCard = null;
 			open.material = defaultMaterial;
 			choiceKhung.gameObject.SetActive(false);
-			turnLabel.text = "" + card.dxs;
+			turnLabel.text = "" + card.costTurn;
 		}
 	
 		/// <summary>
@@ -1445,35 +1445,35 @@ public class CardGame : MonoBehaviour {
 		/// </summary>
 		public void MinusTurnCard()
 		{
-			if(card.dxs>0)
+			if(card.costTurn>0)
 			{
-				card.dxs--;
+				card.costTurn--;
 			}
 			else
 			{
-				card.dxs = 0;
+				card.costTurn = 0;
 			}
-			turnLabel.text = "" + card.dxs;
+			turnLabel.text = "" + card.costTurn;
 		}
 	
-		public void SetCardGameShowInEditScene1(A.bq _card, A.bo baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
+		public void SetCardGameShowInEditScene1(Card _card, CardBase baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
 		{
 			SetCardGameShowInEditScene1(_card, baseCard);
 
 			// A race bonus applies when the race matches or the bonus race is 9, which matches
 			// every race. AT bonus is flat and only shown when positive. HP bonus is a percent of
 			// HP, floored: hpAdd 20 on HP 150 shows 150+30 = 180.
-			if(baseCard.dwr == raceAttAdd || raceAttAdd == 9)
+			if(baseCard.race == raceAttAdd || raceAttAdd == 9)
 			{
 				if(atAdd > 0)
 				{
-					atLabel.text = "AT " + (_card.dxn + atAdd);
+					atLabel.text = "AT " + (_card.attack + atAdd);
 				}
 			}
 			
-			if(baseCard.dwr == raceHpAdd || raceHpAdd == 9)
+			if(baseCard.race == raceHpAdd || raceHpAdd == 9)
 			{
-				hpLabel.text = "HP " + (_card.dxo + Mathf.FloorToInt((float)hpAdd * _card.dxo / 100f));
+				hpLabel.text = "HP " + (_card.health + Mathf.FloorToInt((float)hpAdd * _card.health / 100f));
 			}
 		}
 	
@@ -1481,100 +1481,100 @@ public class CardGame : MonoBehaviour {
 		/// Same bonus display as above, applied to an already built card without rebuilding its
 		/// layout.
 		/// </summary>
-		public void ReSetCardGameShowInEditScene1(A.bq _card, A.bo baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
+		public void ReSetCardGameShowInEditScene1(Card _card, CardBase baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
 	{
 		card = _card;
-		if(baseCard.dwr == raceAttAdd || raceAttAdd == 9)
+		if(baseCard.race == raceAttAdd || raceAttAdd == 9)
 		{
 			if(atAdd > 0)
 			{
-				atLabel.text = "AT " + (card.dxn + atAdd);
+				atLabel.text = "AT " + (card.attack + atAdd);
 			}
 		}
 		
-		if(baseCard.dwr == raceHpAdd || raceHpAdd == 9)
+		if(baseCard.race == raceHpAdd || raceHpAdd == 9)
 		{
-			hpLabel.text = "HP " + (card.dxo + Mathf.FloorToInt((float)hpAdd * card.dxo / 100f));
+			hpLabel.text = "HP " + (card.health + Mathf.FloorToInt((float)hpAdd * card.health / 100f));
 		}
 	}
 	
-		public void SetCardGameShowInEditScene1(A.bq _card, A.bo baseCard)
+		public void SetCardGameShowInEditScene1(Card _card, CardBase baseCard)
 		{
 			card = _card;
-			starCount = baseCard.dwn;
-			race = baseCard.dwr;
+			starCount = baseCard.star;
+			race = baseCard.race;
 			STATUS = CardGame.CARD_ON_SHOW_1;
 			
-			nameLabel.text = baseCard.dxh();
-			levelLabel.text = "" + card.dxq;
-			if (card.dxr == 1)
+			nameLabel.text = baseCard.getName();
+			levelLabel.text = "" + card.cardLevel;
+			if (card.type == 1)
 				{
-					costLabel.text = "" + card.dxu ;
+					costLabel.text = "" + card.unCost ;
 					nameLabel.color = Color.yellow;
 				}
 			else
 			{
-				costLabel.text = "" + baseCard.dwp;
+				costLabel.text = "" + baseCard.cost;
 			}
 
 			ShowBigNotWarScreen();
 			
 		}
 	
-		public void SetCardGameShowInEditScene2(A.bq _card, A.bo baseCard)
+		public void SetCardGameShowInEditScene2(Card _card, CardBase baseCard)
 		{
 			card = _card;
-			starCount = baseCard.dwn;
-			race = baseCard.dwr;
+			starCount = baseCard.star;
+			race = baseCard.race;
 			STATUS = CardGame.CARD_ON_SHOW_2;
 			
-			nameLabel.text = baseCard.dxh();
-			levelLabel.text = "" + card.dxq;
-			if (card.dxr == 1)
+			nameLabel.text = baseCard.getName();
+			levelLabel.text = "" + card.cardLevel;
+			if (card.type == 1)
 			{
-				costLabel.text = "" + card.dxu ;
+				costLabel.text = "" + card.unCost ;
 				nameLabel.color = Color.yellow;
 			}
 			else
 			{
-				costLabel.text = "" + baseCard.dwp;
+				costLabel.text = "" + baseCard.cost;
 			}
 
 			ShowSmall(baseCard);
 		}
 	
-		public void SetCardGameShowInEditScene2(A.bq _card, A.bo baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
+		public void SetCardGameShowInEditScene2(Card _card, CardBase baseCard, int atAdd, int hpAdd, int raceAttAdd, int raceHpAdd)
 		{
 			card = _card;
-			starCount = baseCard.dwn;
-			race = baseCard.dwr;
+			starCount = baseCard.star;
+			race = baseCard.race;
 			STATUS = CardGame.CARD_ON_SHOW_2;
 			
-			nameLabel.text = baseCard.dxh();
-			levelLabel.text = "" + card.dxq;
-			if (card.dxr == 1)
+			nameLabel.text = baseCard.getName();
+			levelLabel.text = "" + card.cardLevel;
+			if (card.type == 1)
 			{
-				costLabel.text = "" + card.dxu ;
+				costLabel.text = "" + card.unCost ;
 				nameLabel.color = Color.yellow;
 			}
 			else
 			{
-				costLabel.text = "" + baseCard.dwp;
+				costLabel.text = "" + baseCard.cost;
 			}
 
 			ShowSmall(baseCard);
 			
-			if(baseCard.dwr == raceAttAdd || raceAttAdd == 9)
+			if(baseCard.race == raceAttAdd || raceAttAdd == 9)
 			{
 				if(atAdd > 0)
 				{
-					atLabel.text = "AT " + (card.dxn + atAdd);
+					atLabel.text = "AT " + (card.attack + atAdd);
 				}
 			}
 			
-			if(baseCard.dwr == raceHpAdd || raceHpAdd == 9)
+			if(baseCard.race == raceHpAdd || raceHpAdd == 9)
 			{
-				hpLabel.text = "HP " + (card.dxo + Mathf.FloorToInt((float)hpAdd * card.dxo / 100f));
+				hpLabel.text = "HP " + (card.health + Mathf.FloorToInt((float)hpAdd * card.health / 100f));
 			}
 		}
 	
@@ -1616,8 +1616,8 @@ public class CardGame : MonoBehaviour {
 			hpLabel.transform.localPosition = new Vector3(-54,-76,-0.3f);
 			hpLabel.anchor = TextAnchor.MiddleLeft;			
 			
-			atLabel.text = "AT " + card.dxn;
-			hpLabel.text = "HP " + card.dxo;
+			atLabel.text = "AT " + card.attack;
+			hpLabel.text = "HP " + card.health;
 			
 			
 			
@@ -1627,7 +1627,7 @@ public class CardGame : MonoBehaviour {
 			// and then reused.
 			if(itemTexture == null)
 			{
-			itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.dxl , typeof(Texture2D)) as Texture2D;
+			itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.baseId , typeof(Texture2D)) as Texture2D;
 			}
 			if(itemTexture != null)
 			{
@@ -1679,17 +1679,17 @@ public class CardGame : MonoBehaviour {
 			stars[i].SetActive(true);
 		}
 		
-		atLabel.text = "AT " + card.dxn;
-		hpLabel.text = "HP " + card.dxo;
+		atLabel.text = "AT " + card.attack;
+		hpLabel.text = "HP " + card.health;
 		
-		turnLabel.text = "" + card.dxs;
+		turnLabel.text = "" + card.costTurn;
 		turnLabel.scale = new Vector3(0.65f, 0.65f, 1);
 		atLabel.scale = new Vector3(0.65f, 0.65f, 1);
 		hpLabel.scale = new Vector3(0.65f, 0.65f, 1);
 		GetComponent<BoxCollider>().size = new Vector3(130,190,1);
 			if(itemTexture == null)
 			{
-			itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.dxl , typeof(Texture2D)) as Texture2D;
+			itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.baseId , typeof(Texture2D)) as Texture2D;
 			}
 			if(itemTexture != null)
 			{
@@ -1699,12 +1699,12 @@ public class CardGame : MonoBehaviour {
 			}
 	}
 	
-		void ShowSmall(A.bo baseCard)
+		void ShowSmall(CardBase baseCard)
 		{
 			// The crop rect is given in percent of a 333x480 picture, and y is flipped because the
-			// rect is measured from the bottom. For example, dxa 10, dxb 20, dxc 30, dxd 40 gives
+			// rect is measured from the bottom. For example, cropX 10, cropY 20, cropWidth 30, cropHeight 40 gives
 			// x 33.3, y (100-20-40)*4.8 = 192, w 99.9, h 192.
-			midRect = new Rect(baseCard.dxa*333f/100f,(100-baseCard.dxb-baseCard.dxd)*480f/100f,baseCard.dxc*333f/100f,baseCard.dxd*480f/100f);
+			midRect = new Rect(baseCard.cropX*333f/100f,(100-baseCard.cropY-baseCard.cropHeight)*480f/100f,baseCard.cropWidth*333f/100f,baseCard.cropHeight*480f/100f);
 			ShowSmall();
 		}
 	
@@ -1747,15 +1747,15 @@ public class CardGame : MonoBehaviour {
 			{
 				stars[i].SetActive(false);
 			}
-			atLabel.text = "AT " + card.dxn;
-			hpLabel.text = "HP " + card.dxo;
+			atLabel.text = "AT " + card.attack;
+			hpLabel.text = "HP " + card.health;
 			
-			turnLabel.text = "" + card.dxs;
+			turnLabel.text = "" + card.costTurn;
 			
 			GetComponent<BoxCollider>().size = new Vector3(130,130,1);
 			if(itemTexture == null)
 			{
-				itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.dxl , typeof(Texture2D)) as Texture2D;
+				itemTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + card.baseId , typeof(Texture2D)) as Texture2D;
 			}
 			if(itemTexture != null)
 			{
@@ -1828,9 +1828,9 @@ public class CardGame : MonoBehaviour {
 				skillGameShow.gameObject.SetActive(true);
 			}
 			
-			A.cb skillObj = A.k.imm(skillId);
+			Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 			string value = string.Empty; 
-			if(skillObj != null){value = skillObj.eag();}
+			if(skillObj != null){value = skillObj.getName();}
 			float skillTime = skillGameShow.SetSkillGame(skillId,false, value);
 			yield return new WaitForSeconds(skillTime);
 			
@@ -1838,24 +1838,24 @@ public class CardGame : MonoBehaviour {
 			effect.GetComponent<DamageEffect>().SetText("-2",Color.blue);
 			
 			int matht;
-			matht = card.dxs - 2;
+			matht = card.costTurn - 2;
 			if(matht > 0)
 			{
-				card.dxs -= 2;
+				card.costTurn -= 2;
 			}
 			else
 			{
-				card.dxs = 0;
+				card.costTurn = 0;
 			}
-			turnLabel.text = "" + card.dxs;
+			turnLabel.text = "" + card.costTurn;
 			yield return new WaitForSeconds(0.1f);
 		}
 	
 		public void LevelUp()
 		{
-			levelLabel.text = "" + card.dxq;
-			atLabel.text = "AT " + card.dxn;
-			hpLabel.text = "HP " + card.dxo;
+			levelLabel.text = "" + card.cardLevel;
+			atLabel.text = "AT " + card.attack;
+			hpLabel.text = "HP " + card.health;
 		}
 	
 		/// <summary>
@@ -1864,12 +1864,12 @@ public class CardGame : MonoBehaviour {
 		/// </summary>
 		public void LevelUpFake()
 		{
-			A.bo base2 = A.k.imn(card.dxl);
+			CardBase base2 = Net.ClientState.getCardBase(card.baseId);
 			
-			levelLabel.text = "" +(card.dxq+1);
+			levelLabel.text = "" +(card.cardLevel+1);
 
-			atLabel.text = "AT " + ( base2.dwt + (card.dxq+1) * (base2.dwv) );
-			hpLabel.text = "HP " + ( base2.dwu + (card.dxq+1) * (base2.dww) );
+			atLabel.text = "AT " + ( base2.atk + (card.cardLevel+1) * (base2.atkUpgrade) );
+			hpLabel.text = "HP " + ( base2.def + (card.cardLevel+1) * (base2.defUpgrade) );
 		}
 	
 		public void SetStarInEditDeck()
@@ -2004,9 +2004,9 @@ public class CardGame : MonoBehaviour {
 				skillGameShow.gameObject.SetActive(true);
 			}
 			
-			A.cb skillObj = A.k.imm(skillId);
+			Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 			string value = string.Empty; 
-			if(skillObj != null){value = skillObj.eag();}
+			if(skillObj != null){value = skillObj.getName();}
 			
 			float skillTime = skillGameShow.SetSkillGame(skillId,false, value);
 			yield return new WaitForSeconds(skillTime);

@@ -25,7 +25,7 @@ public class CardView : MonoBehaviour {
 		if(gesture.pickObject == gameObject) Destroy(gameObject);
 	}
 
-	public A.bq card;
+	public Card card;
 	public bool showLock;
 	public int atAdd;
 	public int hpAdd;
@@ -35,11 +35,11 @@ public class CardView : MonoBehaviour {
 	public tk2dTextMesh hpLabel;
 	public GameObject lockObject;
 
-	public void SetCardView(A.bq _card, bool _showLock){
+	public void SetCardView(Card _card, bool _showLock){
 		SetCardView(_card, 0, 0, 0, 0, _showLock);
 	}
 
-	public void SetCardView(A.bq _card, int _atAdd, int _hpAdd, int _raceAttAdd, int _raceHpAdd, bool _showLock){
+	public void SetCardView(Card _card, int _atAdd, int _hpAdd, int _raceAttAdd, int _raceHpAdd, bool _showLock){
 		card = _card;
 		atAdd = _atAdd;
 		hpAdd = _hpAdd;
@@ -47,11 +47,11 @@ public class CardView : MonoBehaviour {
 		raceHpAdd = _raceHpAdd;
 		showLock = _showLock;
 		// The buffs count as CardGame shows them: only for the race they name (9: every race), AT when positive, HP as a percent.
-		A.bo baseCard = A.k.imn(card.dxl);
-		bool atRace = baseCard.dwr == raceAttAdd || raceAttAdd == 9;
-		bool hpRace = baseCard.dwr == raceHpAdd || raceHpAdd == 9;
-		atLabel.text = "AT " + (card.dxn + (atRace && atAdd > 0 ? atAdd : 0));
-		hpLabel.text = "HP " + (card.dxo + (hpRace ? Mathf.FloorToInt((float)hpAdd * card.dxo / 100f) : 0));
+		CardBase baseCard = Net.ClientState.getCardBase(card.baseId);
+		bool atRace = baseCard.race == raceAttAdd || raceAttAdd == 9;
+		bool hpRace = baseCard.race == raceHpAdd || raceHpAdd == 9;
+		atLabel.text = "AT " + (card.attack + (atRace && atAdd > 0 ? atAdd : 0));
+		hpLabel.text = "HP " + (card.health + (hpRace ? Mathf.FloorToInt((float)hpAdd * card.health / 100f) : 0));
 		lockObject.SetActive(showLock);
 	}
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The clans: the members and requests to join of the hero's clan, and the clan tournament's packets.</summary>
 public class ClanScreenNew : MonoBehaviour {
@@ -12,8 +12,8 @@ public class ClanScreenNew : MonoBehaviour {
 
 	/// <summary>Asks for the members and the requests to join.</summary>
 	void Start(){
-		AppController.send(new el(317));
-		AppController.send(new el(318));
+		AppController.send(new Packet(317));
+		AppController.send(new Packet(318));
 	}
 
 	/// <summary>The slots that show the members and the heroes asking to join.</summary>
@@ -32,24 +32,24 @@ public class ClanScreenNew : MonoBehaviour {
 
 	/// <summary>A member was promoted: asks for the clan's members again (packet 317).</summary>
 	public void UpdateThangCap(){
-		AppController.send(new el(317));
+		AppController.send(new Packet(317));
 	}
 
 	/// <summary>A member was demoted: asks for the clan's members again (packet 317).</summary>
 	public void UpdateHaCap(){
-		AppController.send(new el(317));
+		AppController.send(new Packet(317));
 	}
 
-	public void getClanSuccess(cn[] clans, cn myClan){
+	public void getClanSuccess(Clan[] clans, Clan myClan){
 	}
 
-	public void createClanSuccess(cn clan){
+	public void createClanSuccess(Clan clan){
 	}
 
-	public void upgradeSuccess(cn clan){
+	public void upgradeSuccess(Clan clan){
 	}
 
-	public void changeLeaderSuccess(cn clan){
+	public void changeLeaderSuccess(Clan clan){
 	}
 
 	public void outClanSuccess(){
@@ -58,29 +58,29 @@ public class ClanScreenNew : MonoBehaviour {
 	public void applyClanSuccess(){
 	}
 
-	public void setListMember(co[] members){
+	public void setListMember(ClanMemberInfo[] members){
 		groupThanhVien.SetListThanhVien(members);
 	}
 
-	public void setListRequest(cs[] requests){
+	public void setListRequest(ClanRequest[] requests){
 		groupRequest.SetListThanhVien(requests);
 	}
 
-	public void setListShopClanItem(ei[] items){
+	public void setListShopClanItem(IRecord[] items){
 	}
 
 	/// <summary>Asks for the clan's members again; the server answers with packet 317.</summary>
 	public void kickMemberSuccess(){
-		AppController.send(new el(317));
+		AppController.send(new Packet(317));
 	}
 
 	/// <summary>Asks for the requests to join again; the server answers with packet 318.</summary>
 	public void acceptSuccess(){
-		AppController.send(new el(318));
+		AppController.send(new Packet(318));
 	}
 
 	public void rejectSuccess(){
-		AppController.send(new el(318));
+		AppController.send(new Packet(318));
 	}
 
 	public void changeSloganSuccess(){
@@ -113,15 +113,15 @@ public class ClanScreenNew : MonoBehaviour {
 	public void Tour2(){
 	}
 
-	public void result(int winPoint, bc[] fighters, string messRoundResult){
+	public void result(int winPoint, ClanWarFighter[] fighters, string messRoundResult){
 	}
 
 	public void isTour3(int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string[] match14, string[] match12, string[] match11, string idIcon){
 	}
 
-	public void resultTour2(bc[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] match14, string[] match12, string[] match11, int currentClanId){
+	public void resultTour2(ClanWarFighter[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] match14, string[] match12, string[] match11, int currentClanId){
 	}
 
-	public void resultEnd(bc[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] matchEnds, int currentClanId){
+	public void resultEnd(ClanWarFighter[] fighters, int[] sumTotal1, int[] sumTotal2, int winRace, int winPoint, string idIcon, string[] matchEnds, int currentClanId){
 	}
 }

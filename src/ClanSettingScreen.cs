@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The clan's settings: the tab shown.</summary>
 public class ClanSettingScreen : MonoBehaviour {
@@ -16,7 +16,7 @@ public class ClanSettingScreen : MonoBehaviour {
 
 	/// <summary>Asks for the clan's members again; the server answers with packet 317.</summary>
 	public void reloadData(){
-		AppController.send(new el(317));
+		AppController.send(new Packet(317));
 	}
 
 	public void setStateBtnTab(){

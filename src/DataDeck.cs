@@ -2,18 +2,18 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The hero's decks and owned cards (those of Game) and gods, as the upgrade screen reads them: a card
-/// there has its kind under id and its own id under code (A.bq.Kind), while the deck screen reads its
+/// there has its kind under id and its own id under code (Card.Kind), while the deck screen reads its
 /// own id under id.
 /// </summary>
 public class DataDeck {
 	public static readonly DataDeck instance = new DataDeck();
 	/// <summary>The hero's decks as of the last DeckCard(), their cards read as the upgrade screen reads them.</summary>
 	public List<DeckSever> listDeck = new List<DeckSever>();
-	public List<CardDeckInfo> cards { get { return Game.inventoryCards; } }
+	public List<Card> cards { get { return Game.inventoryCards; } }
 	public List<DeckGod> gods = new List<DeckGod>();
-	List<CardDeckInfo> removedCards = new List<CardDeckInfo>();
+	List<Card> removedCards = new List<Card>();
 
-	public List<CardDeckInfo> DeckCard(){
+	public List<Card> DeckCard(){
 		listDeck = Game.listDecks.ConvertAll(d => new DeckSever { id = d.id, listCard = d.listCard.ConvertAll(c => c.Kind()), listGod = d.listGod });
 		return cards.ConvertAll(c => c.Kind());
 	}
@@ -23,7 +23,7 @@ public class DataDeck {
 	}
 
 	public void RemoveCard(int code){
-		CardDeckInfo card = cards.Find(c => c.id == code);
+		Card card = cards.Find(c => c.id == code);
 		if (card != null)
 		{
 			cards.Remove(card);
@@ -32,7 +32,7 @@ public class DataDeck {
 	}
 
 	public void RestoreCard(int code){
-		CardDeckInfo card = removedCards.Find(c => c.id == code);
+		Card card = removedCards.Find(c => c.id == code);
 		if (card != null)
 		{
 			removedCards.Remove(card);

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using A;
+using Net;
 
 /// <summary>The game's master data as the upgrade screen reads it: card kinds, shop items and tutorial steps.</summary>
 public class DataMaster {
@@ -8,12 +8,12 @@ public class DataMaster {
 	public int[] tutorialSteps = new int[10];
 	public Dictionary<int, ShopItemData> shopItems = new Dictionary<int, ShopItemData>();
 
-	public Dictionary<int, bo> GetCharactersDictionary(){
-		return k.cardBases;
+	public Dictionary<int, CardBase> GetCharactersDictionary(){
+		return ClientState.cardBases;
 	}
 
-	public bo GetAtkDefByCardType(int cardType){
-		return k.imn(cardType);
+	public CardBase GetAtkDefByCardType(int cardType){
+		return ClientState.getCardBase(cardType);
 	}
 
 	public ShopItemData GetShopItemsById(int id){

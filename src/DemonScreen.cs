@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class DemonScreen : MonoBehaviour {
 	static DemonScreen instance;
@@ -15,7 +15,7 @@ public class DemonScreen : MonoBehaviour {
 	public tk2dUIItem fightButton;
 
 	void Start(){
-		fightButton.OnClick += () => AppController.send(new el(656));
+		fightButton.OnClick += () => AppController.send(new Packet(656));
 	}
 
 	public void setTimeBoss(string time){
@@ -44,10 +44,10 @@ public class DemonScreen : MonoBehaviour {
 	public void showRank(string[] rankNames, int rankValue1, int rankValue2, int rankValue3){
 	}
 
-	public void showGift(ei[] gifts, ei[] topGifts){
+	public void showGift(IRecord[] gifts, IRecord[] topGifts){
 	}
 
-	/// <summary>Plays the match against the boss in A.k.yx.</summary>
+	/// <summary>Plays the match against the boss in Net.ClientState.match.</summary>
 	public void goToMatch(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

@@ -45,12 +45,12 @@ public class EditDeckScreen : MonoBehaviour
     /// <summary>
     /// SHOW LIST CARD.
     /// </summary>
-    public List<CardSever> listCard;
+    public List<Card> listCard;
     /// <summary>
     /// Filtered and sorted view of listCard that the inventory pages are built from. DesTroyCard
     /// and OderListCardByOder rebuild or trim it; listCard itself keeps the full inventory.
     /// </summary>
-    public List<CardSever> listCardOrder;
+    public List<Card> listCardOrder;
 
     /// <summary>
     /// SHOW LIST GOD.
@@ -269,7 +269,7 @@ public class EditDeckScreen : MonoBehaviour
         for (int i = 0; i < deck.listCard.Count; i++)
         {
 
-            CardSever card = deck.listCard[i];
+            Card card = deck.listCard[i];
             // Cards are laid out six per row. The seventh card starts the second row at the same
             // x.
             if (count == 6)
@@ -383,11 +383,11 @@ public class EditDeckScreen : MonoBehaviour
             listCard = Game.GetInventoryCard(); 
 
             if (listCard != null)
-                listCardOrder = new List<CardSever>(listCard);
+                listCardOrder = new List<Card>(listCard);
             else
             {
-                listCard = new List<CardSever>();
-                listCardOrder = new List<CardSever>();
+                listCard = new List<Card>();
+                listCardOrder = new List<Card>();
             }
         }
 
@@ -449,7 +449,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                 {
 
-                    CardSever card = Game.listDecks[i].listCard[j];
+                    Card card = Game.listDecks[i].listCard[j];
                     // Part 2 uses a 148-unit step and its own row start, so positions differ from
                     // part 1.
                     if (count == 6)
@@ -516,11 +516,11 @@ public class EditDeckScreen : MonoBehaviour
             listCard = Game.GetInventoryCard();
 
             if (listCard != null)
-                listCardOrder = new List<CardSever>(listCard);
+                listCardOrder = new List<Card>(listCard);
             else
             {
-                listCard = new List<CardSever>();
-                listCardOrder = new List<CardSever>();
+                listCard = new List<Card>();
+                listCardOrder = new List<Card>();
             }
         }
 
@@ -601,7 +601,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                 {
 
-                    CardSever card = Game.listDecks[i].listCard[j];
+                    Card card = Game.listDecks[i].listCard[j];
                     if (count == 6)
                     {
                         pos.x = -246;
@@ -696,7 +696,7 @@ public class EditDeckScreen : MonoBehaviour
         Vector3 pos = new Vector3(-190, -164, 0);
         for (int i = 0; i < listCardOrder.Count; i++)
         {
-            CardSever card = listCardOrder[i];
+            Card card = listCardOrder[i];
             // Every five items the x position resets to the left edge, since each container holds
             // one page of five.
             if (i % 5 == 0) { pos = new Vector3(-190, -164, 0); }
@@ -1239,7 +1239,7 @@ public class EditDeckScreen : MonoBehaviour
                         {
                             if(s.listCard[k].id > s.listCard[j].id)
                             {
-                                CardSever tmp = s.listCard[k];
+                                Card tmp = s.listCard[k];
                                 s.listCard[k] = s.listCard[j];
                                 s.listCard[j] = tmp;
                             }
@@ -1281,7 +1281,7 @@ public class EditDeckScreen : MonoBehaviour
                     {
                         for (int j = 0; j < d.listCard.Count; j++)
                         {
-                            CardSever c = d.listCard[j];
+                            Card c = d.listCard[j];
                             // Relies on ShowDataDeck having created "card"+id children for this
                             // deck. A card missing from that view makes FindChild return null.
                             CardGame cg = listCardInDeckCurrentPart1.FindChild("card" + c.id).GetComponent<CardGame>();
@@ -1368,7 +1368,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int j = 0; j < deck.listCard.Count; j++)
                 {
 
-                    CardSever card = deck.listCard[j];
+                    Card card = deck.listCard[j];
                     if (count == 6) { pos.x = -243; pos.y = -125; }
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
@@ -1506,7 +1506,7 @@ public class EditDeckScreen : MonoBehaviour
                         {
                             // Looks up the saved ids in listCard, so a card no longer in the
                             // inventory gives a null entry.
-                            CardSever card = listCard.Find(x => x.id == listCardInDeckCurrent2[k]);
+                            Card card = listCard.Find(x => x.id == listCardInDeckCurrent2[k]);
                             Game.listDecks[i].listCard.Add(card);
                             
                             if (count == 6) { pos.x = -243; pos.y = -125; }
@@ -1649,7 +1649,7 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
         // Only cards still in listCard are placed. If the lookup fails, slot i stays empty.
-        CardSever cr = listCard.Find(c => c.id == newCard.card.id);
+        Card cr = listCard.Find(c => c.id == newCard.card.id);
         if (cr != null)
         {
 
@@ -2044,7 +2044,7 @@ public class EditDeckScreen : MonoBehaviour
                 }
                 for (int i = pageCard * 5 + 5; i < maxCardGet; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2123,7 +2123,7 @@ public class EditDeckScreen : MonoBehaviour
                 }
                 for (int i = pageCard * 5 + 5; i < maxCardGet; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2199,7 +2199,7 @@ public class EditDeckScreen : MonoBehaviour
                 }
                 for (int i = pageCard * 5 + 5; i < maxCardGet; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2405,7 +2405,7 @@ public class EditDeckScreen : MonoBehaviour
             {
                 for (int i = minCardGet; i < pageCard * 5; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2473,7 +2473,7 @@ public class EditDeckScreen : MonoBehaviour
             {
                 for (int i = minCardGet; i < pageCard * 5; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2541,7 +2541,7 @@ public class EditDeckScreen : MonoBehaviour
             {
                 for (int i = minCardGet; i < pageCard * 5; i++)
                 {
-                    CardSever card = listCardOrder[i];
+                    Card card = listCardOrder[i];
                     GameObject cardGO = GameObject.Instantiate(cardPrefab) as GameObject;
                     cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragCardPage dragCardPage = cardGO.AddComponent<DragCardPage>();
@@ -2677,7 +2677,7 @@ public class EditDeckScreen : MonoBehaviour
                 {
                     for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                     {
-                        CardSever c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
+                        Card c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
                         bool result = listCardOrder.Remove(c);
                     }
                 }
@@ -2900,7 +2900,7 @@ public class EditDeckScreen : MonoBehaviour
                 }
                 break;
             default:
-                listCardOrder = new List<CardSever>(listCard);
+                listCardOrder = new List<Card>(listCard);
                 break;
         }
 
@@ -2994,7 +2994,7 @@ public class EditDeckScreen : MonoBehaviour
             {
                 for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                 {
-                    CardSever c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
+                    Card c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
                     bool result = listCardOrder.Remove(c);
                 }
             }
@@ -3224,7 +3224,7 @@ public class EditDeckScreen : MonoBehaviour
             DeckSever d = Game.listDecks.Find(x => x.id == deckId);
             for (int j = 0; j < d.listCard.Count; j++)
             {
-                CardSever c = d.listCard[j];
+                Card c = d.listCard[j];
                 atkAdd += c.att;
                 hpAdd += c.hpMax;
 
@@ -3334,12 +3334,12 @@ public class EditDeckScreen : MonoBehaviour
                 labelDestroy.text = LanguageManager.GetText("EditDeckScreenLabel27");
                 iTween.MoveTo(groupButtonPart1, iTween.Hash("y", -404, "time", .25f, "easeType", iTween.EaseType.linear));
                 iTween.MoveTo(groupButtonPart2, iTween.Hash("y", -316, "time", .25f, "easeType", iTween.EaseType.linear));
-                CardSever card;
+                Card card;
                 for (int i = 0; i < listCardCanDestroy.Count; i++)
                 {
                     card = listCard.Find(x => x.id == listCardCanDestroy[i]);
                     bool result = listCard.Remove(card);
-                    listCardOrder = new List<CardSever>(listCard);
+                    listCardOrder = new List<Card>(listCard);
                 }
                 OderListCardByOder(OderListCard.tangGiamIndex);
             }

@@ -36,7 +36,7 @@ public class FbShareCard : MonoBehaviour
 
 	private bool isShareNormal;
 
-	public static List<ShareCardData> lshareCards = new List<ShareCardData>();
+	public static List<Card> lshareCards = new List<Card>();
 
 	private void Start()
 	{
@@ -94,7 +94,7 @@ public class FbShareCard : MonoBehaviour
 		float num2 = 0f;
 		if (!this.isGod)
 		{
-			CardData cardData = TempData.getCard(this.baseCardId);
+			CardBase cardData = TempData.getCard(this.baseCardId);
 			int star = cardData.star;
 			this.updateStar(star);
 			this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + this.baseCardId, typeof(Texture2D)) as Texture2D);
@@ -150,7 +150,7 @@ public class FbShareCard : MonoBehaviour
 		this.cardId = cardId;
 		this.isGod = false;
 		this.isShareNormal = true;
-		CardData cardData = TempData.getCard(baseCardId);
+		CardBase cardData = TempData.getCard(baseCardId);
 		int star = cardData.star;
 		this.updateStar(star);
 		this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + baseCardId, typeof(Texture2D)) as Texture2D);

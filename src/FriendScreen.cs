@@ -45,7 +45,7 @@ public class FriendScreen : MonoBehaviour {
 	public void deleteFriendSuccess(int result){
 	}
 
-	/// <summary>Plays the match in A.k.yx.</summary>
+	/// <summary>Plays the match in Net.ClientState.match.</summary>
 	public void goToMatch(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

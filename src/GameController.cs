@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace GameLogic {
 	/// <summary>The match being played: its data, the turns waiting to be shown and the match settings.</summary>
 	public class GameController {
-		public static MatchData match { get { return A.k.yx; } set { A.k.yx = value; } }
-		public static MatchPlayer currentUser { get { return A.k.yu; } }
-		public static Card firstCard { get { return A.k.yy; } set { A.k.yy = value; } }
-		public static int turnCount { get { return A.k.yz; } set { A.k.yz = value; } }
+		public static MatchData match { get { return Net.ClientState.match; } set { Net.ClientState.match = value; } }
+		public static MatchPlayer currentUser { get { return Net.ClientState.user; } }
+		public static Card firstCard { get { return Net.ClientState.firstCard; } set { Net.ClientState.firstCard = value; } }
+		public static int turnCount { get { return Net.ClientState.turnCount; } set { Net.ClientState.turnCount = value; } }
 		public static TurnData playerDrawTurn;
 		public static TurnData enemyDrawTurn;
 		public static TurnData castTurn;
@@ -16,13 +16,13 @@ namespace GameLogic {
 		public static int soundEffect = 1;
 		public static Language language = Language.Vietnamese;
 		public static string conditionInfo = string.Empty;
-		public static int bossExp { get { return A.k.aai; } set { A.k.aai = value; } }
-		public static int bossSilver { get { return A.k.aaj; } set { A.k.aaj = value; } }
-		public static int bossSoul { get { return A.k.aak; } set { A.k.aak = value; } }
+		public static int bossExp { get { return Net.ClientState.bossExp; } set { Net.ClientState.bossExp = value; } }
+		public static int bossSilver { get { return Net.ClientState.bossSilver; } set { Net.ClientState.bossSilver = value; } }
+		public static int bossSoul { get { return Net.ClientState.bossSoul; } set { Net.ClientState.bossSoul = value; } }
 		public static Dictionary<int, Skill> skills = new Dictionary<int, Skill>();
 
-		public static CardSkill GetCardSkill(int skillId){
-			return A.k.imn(skillId);
+		public static CardBase GetCardSkill(int skillId){
+			return Net.ClientState.getCardBase(skillId);
 		}
 
 		public static GodInfo GetGod(int godId){

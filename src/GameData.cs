@@ -3,7 +3,7 @@ public class GameData {
 	public static Hero playerInfo { get { return UserManager.INSTANCE.MY_HERO; } }
 	public static int soundOn = 1;
 	/// <summary>The replay the server sent last (packet 418), and the match of it being watched.</summary>
-	public static object replayData { get { return A.k.yx; } }
+	public static object replayData { get { return Net.ClientState.match; } }
 	public static int watchedMatch;
 
 	public static string FormatDuration(int seconds, bool withHours){

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The hero's info.</summary>
 public class HeroInfoScreenScript : MonoBehaviour {
@@ -13,6 +13,6 @@ public class HeroInfoScreenScript : MonoBehaviour {
 	public void ShowUpdateMessage(string code, string data){
 	}
 
-	public void ShowInfo(string saleTitle, cy[] items, int vipLevel){
+	public void ShowInfo(string saleTitle, RewardItem[] items, int vipLevel){
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The choice of the hero.</summary>
 public class HeroSelectScreen : MonoBehaviour {
@@ -12,6 +12,6 @@ public class HeroSelectScreen : MonoBehaviour {
 
 	/// <summary>Asks for the account's hero again once one is deleted.</summary>
 	public void deleteHeroSuccess(){
-		ad.ain();
+		Requests.getHero();
 	}
 }

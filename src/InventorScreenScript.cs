@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class InventorScreenScript : MonoBehaviour {
 	static InventorScreenScript instance;
@@ -16,13 +16,13 @@ public class InventorScreenScript : MonoBehaviour {
 
 	void Update(){
 		if(share == null && FbShareCard.lshareCards.Count > 0){
-			ShareCardData card = FbShareCard.lshareCards[0];
+			Card card = FbShareCard.lshareCards[0];
 			share = Instantiate(Resources.Load("FbShareCard", typeof(FbShareCard))) as FbShareCard;
-			share.setShareNormal(card.dxm, k.imn(card.dxl).dwi);
+			share.setShareNormal(card.id, ClientState.getCardBase(card.baseId).id);
 		}
 	}
 
-	public void Inventory_Use_Equipment_Resutl(cu[] equipments){
+	public void Inventory_Use_Equipment_Resutl(HeroItem[] equipments){
 	}
 
 	/// <summary>The tiles of the hero's items (the 600 answer), in itemList, made from itemPrefab.</summary>
@@ -31,7 +31,7 @@ public class InventorScreenScript : MonoBehaviour {
 
 	/// <summary>Asks for the items on opening; the server answers with packet 600.</summary>
 	void Start(){
-		AppController.send(new el(600));
+		AppController.send(new Packet(600));
 	}
 
 	void OnEnable(){
@@ -49,7 +49,7 @@ public class InventorScreenScript : MonoBehaviour {
 	}
 
 	public void inventor_List(byte[] body){
-		ei[] items = eh.izb(body, typeof(HeroItem));
+		IRecord[] items = PacketBody.readRecords(body, typeof(HeroItem));
 		for(int i = 0; i < itemList.childCount; i++){
 			Destroy(itemList.GetChild(i).gameObject);
 		}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Upgrade item tile that drags all three item lists together to page them.
 /// </summary>
 public class ItemUpgrade : MonoBehaviour {
-    public MainMaterialItem item;
+    public HeroItem item;
     public tk2dTextMesh levelLabel;
     private Texture2D spriteIcon = null;
     public tk2dSprite khung;
@@ -30,7 +30,7 @@ public class ItemUpgrade : MonoBehaviour {
     public Material grayMaterial;
     private bool isUndo = false;
 
-    public void SetItem(MainMaterialItem _item)
+    public void SetItem(HeroItem _item)
     {
         item = _item;
         spriteIcon = LoadAssetFromAssetBundle.Instance.bundleItem.Load("" + item.main_material_item_id, typeof(Texture2D)) as Texture2D;

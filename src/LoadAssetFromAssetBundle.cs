@@ -217,7 +217,7 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
         // dot give the colour key. For "3512.unity3d" the key is 35; only "4091" and "4092" keep
         // three digits, giving 409. A name shorter than two characters makes Substring throw, and
         // non-digits make int.Parse throw, both before any download starts.
-        string[] url = A.k.aar[A.k.chapter].ToString().Split('/');
+        string[] url = Net.ClientState.bossPacks[Net.ClientState.chapter].ToString().Split('/');
         var dataImgJ = url[url.Length - 1];
         var a = dataImgJ.Split('.');
         var strId = a[0].Substring(0, 2);
@@ -259,11 +259,11 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
             // absent.
             if (level == 0)
             {
-                TypeManager.dictColor.TryGetValue(id, out A.k.headColor);
+                TypeManager.dictColor.TryGetValue(id, out Net.ClientState.headColor);
             }
             else
             {
-                TypeManager.dictColor.TryGetValue((id * 10 + level), out A.k.headColor);
+                TypeManager.dictColor.TryGetValue((id * 10 + level), out Net.ClientState.headColor);
             }
         }
     }
@@ -312,8 +312,8 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
         File.Delete(Application.persistentDataPath + "/link.bytes");
         // These are cleared so that no stale entry from the failed session is reused before
         // reconnecting.
-        A.k.aar = null;
-        A.k.aas = null;
+        Net.ClientState.bossPacks = null;
+        Net.ClientState.bundleLinks = null;
         // The player chooses here between reconnecting and exiting; this method does not retry by
         // itself.
         ThongBao.Instance.ShowInfoReconnect(LanguageManager.GetText("disconnectionLog"), LanguageManager.GetText("tryAgain"), LanguageManager.GetText("textExit"));

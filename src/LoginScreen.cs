@@ -20,47 +20,47 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>Asks for the versions; the server answers with packet 10005.</summary>
 	public void GetVersion(){
-		AppController.send(new A.el(10005));
+		AppController.send(new Net.Packet(10005));
 	}
 
 	/// <summary>Logs in with the account given (ConnectToServerChoice keeps it): a retry reloads this screen with empty fields.</summary>
 	public void SaveVersion(int versionData, int versionImage){
-		A.ad.aij(A.k.aaq, A.k.aap);
+		Net.Requests.login(Net.ClientState.username, Net.ClientState.password);
 	}
 
 	/// <summary>Shows one entry per game server; a click on an entry chooses it.</summary>
-	public void getListServer(A.eo[] servers){
-		foreach(A.eo server in servers){
-			var entry = new GameObject("server " + server.evg);
+	public void getListServer(Net.ServerInfo[] servers){
+		foreach(Net.ServerInfo server in servers){
+			var entry = new GameObject("server " + server.id);
 			entry.transform.parent = transform;
-			entry.AddComponent<tk2dTextMesh>().text = server.evh;
+			entry.AddComponent<tk2dTextMesh>().text = server.name;
 			var chosen = server;
 			entry.AddComponent<tk2dUIItem>().OnClick += () => ChooseServer(chosen);
 		}
 	}
 
 	/// <summary>Keeps the server chosen and logs in to it again: the version check, the game's data, then the game.</summary>
-	public void ChooseServer(A.eo server){
-		A.k.zf = server.evg;
+	public void ChooseServer(Net.ServerInfo server){
+		Net.ClientState.serverId = server.id;
 		loginSeq = 1;
 		AppController.Instance.login_vfrg();
 	}
 
 	/// <summary>Saves the account the hero logged in with and asks for the game servers to choose from; the server answers with packet 45.</summary>
 	public void ConnectToServerChoice(){
-		A.k.aaq = usernameLabel.Text;
-		A.k.aap = passwordLabel.Text;
-		AppController.send(new A.el(45));
+		Net.ClientState.username = usernameLabel.Text;
+		Net.ClientState.password = passwordLabel.Text;
+		AppController.send(new Net.Packet(45));
 	}
 
 	/// <summary>Asks for the game's data for the hero; the server answers with packets 1000 and on.</summary>
 	public void DataConfig(string heroId){
-		AppController.send(new A.el(1000, heroId));
+		AppController.send(new Net.Packet(1000, heroId));
 	}
 
 	/// <summary>Asks to reset the hero's configuration; the server answers with packet 10013.</summary>
 	public void ResetConfigHero(){
-		AppController.send(new A.el(10013));
+		AppController.send(new Net.Packet(10013));
 	}
 
 	/// <summary>Goes to the main menu.</summary>
@@ -75,17 +75,17 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>The text a match shows when the hero does not meet its conditions: one string.</summary>
 	public void SaveDataCondition(byte[] body){
-		GameController.conditionInfo = A.eh.izj(Reader(body));
+		GameController.conditionInfo = Net.PacketBody.readString(Reader(body));
 	}
 
 	/// <summary>The campaign's maps with the stars won on each, then the index of the map to unlock next.</summary>
 	public void SaveDataCampaign(byte[] body){
 		BinaryReader reader = Reader(body);
 		CampaignScreen.listMaps = new List<CampaignMap>();
-		foreach(CampaignMap map in A.eh.izc(reader, typeof(CampaignMap))){
+		foreach(CampaignMap map in Net.PacketBody.readRecords(reader, typeof(CampaignMap))){
 			CampaignScreen.listMaps.Add(map);
 		}
-		CampaignScreen.unlockMap = A.eh.izh(reader);
+		CampaignScreen.unlockMap = Net.PacketBody.readInt(reader);
 	}
 
 	public void SaveDataCityPage(byte[] body){
@@ -98,22 +98,22 @@ public class LoginScreen : MonoBehaviour {
 	}
 
 	public void SaveDataBaseCard(byte[] body){
-		foreach(A.bo card in A.eh.izb(body, typeof(A.bo))){
-			A.k.cardBases[card.dwi] = card;
+		foreach(CardBase card in Net.PacketBody.readRecords(body, typeof(CardBase))){
+			Net.ClientState.cardBases[card.id] = card;
 		}
 	}
 
 	public void SaveDataSkill(byte[] body){
-		foreach(A.cb skill in A.eh.izb(body, typeof(A.cb))){
-			A.k.cardSkills[skill.eae] = skill;
+		foreach(Net.SkillInfo skill in Net.PacketBody.readRecords(body, typeof(Net.SkillInfo))){
+			Net.ClientState.cardSkills[skill.id] = skill;
 		}
 	}
 
 	/// <summary>The boss texture packs, one a chapter, then the other links (two string arrays); starts the art downloads.</summary>
 	public void SaveBundleLink(byte[] body){
 		BinaryReader reader = Reader(body);
-		A.k.aar = A.eh.izg(reader);
-		A.k.aas = A.eh.izg(reader);
+		Net.ClientState.bossPacks = Net.PacketBody.readStrings(reader);
+		Net.ClientState.bundleLinks = Net.PacketBody.readStrings(reader);
 		LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
 		foreach (string download in new[] { "SetDownloadCardImg", "SetDownloadGodImg", "SetDownloadItemImg", "SetDownloadSound", "SetDownloadSkillImg", "SetDownloadDialogImg" }) {
 			loader.StartCoroutine(download);
@@ -122,7 +122,7 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>The art items: an array of ItemData, found by their itemID.</summary>
 	public void SaveDataItem(byte[] body){
-		foreach (ItemData item in (List<ItemData>)A.eh.euv(body, typeof(List<ItemData>))) {
+		foreach (ItemData item in (List<ItemData>)Net.PacketBody.read(body, typeof(List<ItemData>))) {
 			DataGameLogic.Instance.items[item.itemID] = item;
 		}
 	}
@@ -135,23 +135,23 @@ public class LoginScreen : MonoBehaviour {
 	/// <summary>The hero's decks and their limits, in the form EditDeckScreen.CheckUnlockSlotCard reads.</summary>
 	public void SaveDataDeck(byte[] body){
 		BinaryReader reader = Reader(body);
-		EditDeckScreen.deckId = A.eh.izh(reader);
-		EditDeckScreen.limitCost = A.eh.izh(reader);
-		EditDeckScreen.deckLimit = A.eh.izh(reader);
-		EditDeckScreen.godLimit = A.eh.izh(reader);
-		A.eh.izh(reader);
-		Game.listDecks = (List<DeckSever>)A.eh.euv(reader, typeof(List<DeckSever>));
-		EditDeckScreen.atAdd = A.eh.izh(reader);
-		int raceAdd = A.eh.izh(reader);
-		EditDeckScreen.hpAdd = A.eh.izh(reader);
-		EditDeckScreen.hpHeroAdd = A.eh.izh(reader);
+		EditDeckScreen.deckId = Net.PacketBody.readInt(reader);
+		EditDeckScreen.limitCost = Net.PacketBody.readInt(reader);
+		EditDeckScreen.deckLimit = Net.PacketBody.readInt(reader);
+		EditDeckScreen.godLimit = Net.PacketBody.readInt(reader);
+		Net.PacketBody.readInt(reader);
+		Game.listDecks = (List<DeckSever>)Net.PacketBody.read(reader, typeof(List<DeckSever>));
+		EditDeckScreen.atAdd = Net.PacketBody.readInt(reader);
+		int raceAdd = Net.PacketBody.readInt(reader);
+		EditDeckScreen.hpAdd = Net.PacketBody.readInt(reader);
+		EditDeckScreen.hpHeroAdd = Net.PacketBody.readInt(reader);
 		if (raceAdd > 9) {
 			EditDeckScreen.raceAttAdd = int.Parse((raceAdd + "")[0] + "");
 			EditDeckScreen.raceHpAdd = int.Parse((raceAdd + "")[1] + "");
 		}
 	}
 
-	public void SaveDataRuneDatas(A.el pack){
+	public void SaveDataRuneDatas(Net.Packet pack){
 	}
 
 	public void SaveSkillImage(byte[] body){
@@ -160,11 +160,11 @@ public class LoginScreen : MonoBehaviour {
 	/// <summary>The kinds of god (an array of God, found by id), their skills (a count, then each id and its Skill) and the hero's gods (an array of GodDeck).</summary>
 	public void SaveDataGod(byte[] body){
 		BinaryReader reader = Reader(body);
-		foreach (God god in (List<God>)A.eh.euv(reader, typeof(List<God>))) {
+		foreach (God god in (List<God>)Net.PacketBody.read(reader, typeof(List<God>))) {
 			GodDatabase.gods[god.id] = god;
 		}
 		Keyed(reader, GameController.skills);
-		DataDeck.instance.gods = (List<GodDeck>)A.eh.euv(reader, typeof(List<GodDeck>));
+		DataDeck.instance.gods = (List<GodDeck>)Net.PacketBody.read(reader, typeof(List<GodDeck>));
 	}
 
 	static BinaryReader Reader(byte[] body){
@@ -173,9 +173,9 @@ public class LoginScreen : MonoBehaviour {
 
 	/// <summary>Reads a count, then each id and its record, into the table.</summary>
 	static void Keyed<T>(BinaryReader reader, Dictionary<int, T> table){
-		for (int i = A.eh.izh(reader); i > 0; i--) {
-			int id = A.eh.izh(reader);
-			table[id] = (T)A.eh.euv(reader, typeof(T));
+		for (int i = Net.PacketBody.readInt(reader); i > 0; i--) {
+			int id = Net.PacketBody.readInt(reader);
+			table[id] = (T)Net.PacketBody.read(reader, typeof(T));
 		}
 	}
 

@@ -28,21 +28,21 @@ public class MailScreen : MonoBehaviour {
 	}
 
 	/// <summary>The mails and the rows that show them.</summary>
-	public A.ei[] mails = new A.ei[0];
+	public Net.IRecord[] mails = new Net.IRecord[0];
 	public GameObject mailRow;
 	public Transform mailList;
 
 	/// <summary>Asks for the mails; the server answers with packet 780.</summary>
 	void requestMails(){
-		AppController.send(new A.el(780));
+		AppController.send(new Net.Packet(780));
 	}
 
-	public void getMail(int mailValue, A.ei[] mails){
+	public void getMail(int mailValue, Net.IRecord[] mails){
 		this.mails = mails;
 		for(int i = 0; i < mailList.childCount; i++){
 			Destroy(mailList.GetChild(i).gameObject);
 		}
-		foreach(A.ei mail in mails){
+		foreach(Net.IRecord mail in mails){
 			GameObject row = (GameObject)Instantiate(mailRow);
 			row.transform.parent = mailList;
 			row.GetComponent<MailItemScripts>().setItem((Invitation)mail);
@@ -72,7 +72,7 @@ public class MailScreen : MonoBehaviour {
 		for(int i = 0; i < all.Length; i++){
 			if(all[i].isSelectDelete) marked.Add(System.Array.IndexOf(mails, all[i].getItem()));
 		}
-		AppController.send(new A.el(782, marked.ToArray()));
+		AppController.send(new Net.Packet(782, marked.ToArray()));
 	}
 
 	void cancleDelete(){
@@ -83,7 +83,7 @@ public class MailScreen : MonoBehaviour {
 	/// <summary>The buttons of the opened mail; the server answers each with packet 781 and the button's type.</summary>
 	void mailButton(int type){
 		contentPopup.SetActive(false);
-		AppController.send(new A.el(781, type, System.Array.IndexOf(mails, currentMail)));
+		AppController.send(new Net.Packet(781, type, System.Array.IndexOf(mails, currentMail)));
 	}
 
 	public void watchReplay(){ mailButton(1); }
@@ -108,7 +108,7 @@ public class MailScreen : MonoBehaviour {
 		requestMails();
 	}
 
-	/// <summary>Plays the replay in A.k.yx.</summary>
+	/// <summary>Plays the replay in Net.ClientState.match.</summary>
 	public void replayMatch(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

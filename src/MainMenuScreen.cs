@@ -41,7 +41,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 		chatFriendName = heroName.Contains("(Creator") ? heroName.Substring(0, heroName.LastIndexOf("(Creator")) : heroName;
 		if(open){
 			MessageLogs.logPrivates.Clear();
-			AppController.send(new A.el(752, 3, chatFriendName));
+			AppController.send(new Net.Packet(752, 3, chatFriendName));
 		}
 		chatFriend.gameObject.SetActive(open);
 		chatFriend.setMessageListener(this);
@@ -51,12 +51,12 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	void Update(){
 		while(globalLinesShown < MessageLogs.logGlobals.Count){
-			A.df line = MessageLogs.logGlobals[globalLinesShown++];
-			chatGlobal.AddHeroText(line.emw, line.emv, "FFFFFFFF");
+			Net.ChatLine line = MessageLogs.logGlobals[globalLinesShown++];
+			chatGlobal.AddHeroText(line.nickName, line.message, "FFFFFFFF");
 		}
 		while(isChatFriend && privateLinesShown < MessageLogs.logPrivates.Count){
-			A.df line = MessageLogs.logPrivates[privateLinesShown++];
-			chatFriend.AddLine(line.emw + ": " + line.emv, "FFFFFFFF");
+			Net.ChatLine line = MessageLogs.logPrivates[privateLinesShown++];
+			chatFriend.AddLine(line.nickName + ": " + line.message, "FFFFFFFF");
 		}
 	}
 
@@ -148,7 +148,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 	}
 
 	/// <summary>The creator packs (shop type 12) after a purchase: the shop lists them, marks the one bought and lifts the lock.</summary>
-	public void BuyItemListSuccess(A.ei[] items, int shopType){
+	public void BuyItemListSuccess(Net.IRecord[] items, int shopType){
 		creatorShop.setVipPack(System.Array.ConvertAll(items, item => (MessageData.VipPackage)item), creatorCurrentBuy);
 		creatorShop.buyCreatorSuccess();
 		LockScene.Instance.gameObject.SetActive(false);
@@ -176,7 +176,7 @@ public class MainMenuScreen : MonoBehaviour, MessageInterface {
 
 	/// <summary>One notice, kept for the events' notice tab.</summary>
 	public void receiveNotice(byte[] body){
-		TempData.listThongBao.Add(A.eh.izj(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
+		TempData.listThongBao.Add(Net.PacketBody.readString(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
 	}
 
 	public void HeroBoxShopSpecial(byte[] body){

@@ -1,4 +1,4 @@
-using A;
+using Net;
 using UnityEngine;
 
 /// <summary>A map on the campaign screen; a tap asks the server for its campaigns (answer 131).</summary>
@@ -7,6 +7,6 @@ public class MapGame : MonoBehaviour {
 
 	public void GoToCampaign(){
 		LockScene.Instance.gameObject.SetActive(true);
-		AppController.send(new el(131, ID));
+		AppController.send(new Packet(131, ID));
 	}
 }

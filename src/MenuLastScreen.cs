@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The last menu, shown when the server says so (A.k.aao).</summary>
+/// <summary>The last menu, shown when the server says so (Net.ClientState.menuLast).</summary>
 public class MenuLastScreen : MonoBehaviour {
 	static MenuLastScreen instance;
 	public static MenuLastScreen Instance { get { return instance; } }

@@ -1,4 +1,4 @@
-using A;
+using Net;
 
 /// <summary>Requests sent from the arena screens.</summary>
 public class MessageHandler {
@@ -8,17 +8,17 @@ public class MessageHandler {
 
 	/// <summary>Asks for the arena champion's fighters and rounds.</summary>
 	public static void Free_Arena_Champions_Request(){
-		AppController.send(new el(5100));
+		AppController.send(new Packet(5100));
 	}
 
 	/// <summary>Tells the server the champion screen is closed.</summary>
 	public static void Free_Arena_Champions_Close(){
-		AppController.send(new el(5101));
+		AppController.send(new Packet(5101));
 	}
 
 	/// <summary>Bets on the fighter of that hero id.</summary>
 	public static void Free_Arena_Champions_Bet_Send(int heroID){
-		AppController.send(new el(5102, heroID));
+		AppController.send(new Packet(5102, heroID));
 	}
 
 	public static void SendMessageToChatOnline(int roomId, string message){

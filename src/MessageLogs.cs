@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using A;
+using Net;
 
 public class MessageLogs {
 	/// <summary>The chat lines of the free arena and of the arena champion, kept while their screens are left.</summary>
@@ -8,7 +8,7 @@ public class MessageLogs {
 
 	/// <summary>The chat rooms' ids, and the messages of each.</summary>
 	public static int roomGlobalId, roomPrivateId, roomRaceId, roomLienDau;
-	public static List<df> logGlobals = new List<df>();
-	public static List<df> logPrivates = new List<df>();
-	public static List<df> logRaces = new List<df>();
+	public static List<ChatLine> logGlobals = new List<ChatLine>();
+	public static List<ChatLine> logPrivates = new List<ChatLine>();
+	public static List<ChatLine> logRaces = new List<ChatLine>();
 }

@@ -4,8 +4,8 @@ public class PlayerData {
 	public static PlayerData Instance { get { return instance; } }
 
 	/// <summary>The name of the logged-in hero, as the server addressed it.</summary>
-	public string heroofUserName { get { return A.k.ze.heroName; } }
+	public string heroofUserName { get { return Net.ClientState.route.heroName; } }
 
 	/// <summary>The level of the hero in play.</summary>
-	public static int level { get { return A.k.yv != null ? A.k.yv.eoo : 0; } }
+	public static int level { get { return Net.ClientState.hero != null ? Net.ClientState.hero.level : 0; } }
 }

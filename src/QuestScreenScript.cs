@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The quests and their rewards.</summary>
 public class QuestScreenScript : MonoBehaviour {
@@ -11,7 +11,7 @@ public class QuestScreenScript : MonoBehaviour {
 		instance = this;
 	}
 
-	public void receiveQuestList(int activityPoint, List<dq> quests, int[] rewards){
+	public void receiveQuestList(int activityPoint, List<Quest> quests, int[] rewards){
 	}
 
 	public void receiveQuestSuccess(int activityPoint){

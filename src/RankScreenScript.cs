@@ -36,7 +36,7 @@ public class RankScreenScript : MonoBehaviour {
 
 	/// <summary>The matches left after the purchase (answer 507): shown, and the lock the purchase showed is lifted.</summary>
 	public void receiveRankBuyCount(byte[] body){
-		receiveRankTime(A.eh.izh(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
+		receiveRankTime(Net.PacketBody.readInt(new System.IO.BinaryReader(new System.IO.MemoryStream(body))));
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 }

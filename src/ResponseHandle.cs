@@ -4,6 +4,6 @@ using System.IO;
 /// <summary>Reads one record from a reply.</summary>
 public class ResponseHandle {
 	public static object GetObjectAtBigDataOption(BinaryReader reader, Type type){
-		return A.eh.euv(reader, type);
+		return Net.PacketBody.read(reader, type);
 	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The room's messages, as the server sends them.</summary>
 public class RoomSeq : MonoBehaviour {
@@ -11,9 +11,9 @@ public class RoomSeq : MonoBehaviour {
 		instance = this;
 	}
 
-	public List<el> messages = new List<el>();
+	public List<Packet> messages = new List<Packet>();
 
-	public void ShowMessage(el pack){
+	public void ShowMessage(Packet pack){
 		messages.Add(pack);
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The settings: the gift code button and the avatar chosen.</summary>
 public class SettingScreen : MonoBehaviour {
@@ -16,7 +16,7 @@ public class SettingScreen : MonoBehaviour {
 		giftCodeButton.SetActive(show != 0);
 	}
 
-	public void getInviteInfo(int inviteValue, dt[] invites){
+	public void getInviteInfo(int inviteValue, InviteInfo[] invites){
 	}
 
 	/// <summary>The avatars the player may take (CardHeroManager.listAvatarUser), to choose one.</summary>
@@ -29,7 +29,7 @@ public class SettingScreen : MonoBehaviour {
 
 	/// <summary>Takes the avatar chosen; the server answers with packet 68.</summary>
 	public void ChoiceAvatar(){
-		if(listAvatarController.choice != null) AppController.send(new el(68, listAvatarController.choice.id));
+		if(listAvatarController.choice != null) AppController.send(new Packet(68, listAvatarController.choice.id));
 	}
 
 	/// <summary>The answer to the avatar chosen (68): on success (1) the hero's avatar is the one chosen; the result is said.</summary>

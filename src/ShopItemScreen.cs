@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class ShopItemScreen : MonoBehaviour {
 	static ShopItemScreen instance;
@@ -17,17 +17,17 @@ public class ShopItemScreen : MonoBehaviour {
 	public bool showEveryDay;
 	public GameObject everyDayList;
 
-	public void BuyItemListSuccess(ei[] items){
+	public void BuyItemListSuccess(IRecord[] items){
 	}
 
 	public void setVipCurrentBuy(string currentBuy){
 	}
 
-	public void BuyItemVipSuccess(ei[] items){
+	public void BuyItemVipSuccess(IRecord[] items){
 	}
 
 	public void BuyItemVipSuccess(){
-		BuyItemVipSuccess(new ei[0]);
+		BuyItemVipSuccess(new IRecord[0]);
 	}
 
 	public void BuyVipSuccess(){
@@ -36,7 +36,7 @@ public class ShopItemScreen : MonoBehaviour {
 	public void BuyReward(){
 	}
 
-	public void setCardAfterBuy(int cardType, ei[] cards){
+	public void setCardAfterBuy(int cardType, IRecord[] cards){
 	}
 
 	public void getBalance(){

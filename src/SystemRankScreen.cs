@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The world boss's rank screen.</summary>
 public class SystemRankScreen : MonoBehaviour {
@@ -10,7 +10,7 @@ public class SystemRankScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	public void reciveInfoRank(int gold, ei[] ranks){
+	public void reciveInfoRank(int gold, IRecord[] ranks){
 	}
 
 	public void reciveGoldUpdateBoss(int gold){
@@ -22,7 +22,7 @@ public class SystemRankScreen : MonoBehaviour {
 	public void reciveBossHPUpdate(int hp, string iconSender, int rank, int hpMax, int numAttack){
 	}
 
-	public void reciveListAnnouncement(ei[] announcements){
+	public void reciveListAnnouncement(IRecord[] announcements){
 	}
 
 	public void reciveScrollTop(int currentPosition){

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using A;
+using Net;
 
 public class TempData {
 	public static int maxEnergys = 100;
 	public static int storeIndex;
 
-	public static CardData getCard(int baseCardId){
-		return k.imn(baseCardId);
+	public static CardBase getCard(int baseCardId){
+		return ClientState.getCardBase(baseCardId);
 	}
 
 	public static GodCardData getGodCard(int baseCardId){

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The test of a deck: the test match.</summary>
 public class TestDeck : MonoBehaviour {
@@ -10,10 +10,10 @@ public class TestDeck : MonoBehaviour {
 		instance = this;
 	}
 
-	public void getListHeroTest(ei[] heroes){
+	public void getListHeroTest(IRecord[] heroes){
 	}
 
-	/// <summary>Plays the match in A.k.yx.</summary>
+	/// <summary>Plays the match in Net.ClientState.match.</summary>
 	public void goToTestMatch(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

@@ -26,7 +26,7 @@ public class ThachDau2Screen : MonoBehaviour {
 
 	/// <summary>The challenges left after the purchase (answer 508): shown, and the lock the purchase showed is lifted.</summary>
 	public void receiveChallengeBuyCount(byte[] body){
-		timesLabel.text = "" + A.eh.izh(new System.IO.BinaryReader(new System.IO.MemoryStream(body)));
+		timesLabel.text = "" + Net.PacketBody.readInt(new System.IO.BinaryReader(new System.IO.MemoryStream(body)));
 		LockScene.Instance.gameObject.SetActive(false);
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 public class Tuantra : MonoBehaviour {
 	static Tuantra instance;
@@ -21,7 +21,7 @@ public class Tuantra : MonoBehaviour {
 	public void getListPatrolShuffle(string[] patrols){
 	}
 
-	public void setReward(ei[] rewards){
+	public void setReward(IRecord[] rewards){
 	}
 
 	public void exchangeSuccess(int result){
@@ -29,6 +29,6 @@ public class Tuantra : MonoBehaviour {
 
 	/// <summary>Asks for the patrols again; the server answers with packet 510.</summary>
 	public void getReward(){
-		AppController.send(new el(510));
+		AppController.send(new Packet(510));
 	}
 }

@@ -11,11 +11,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public GameObject upgradeItemPart1;
     public GameObject upgradeItemPart2;
     public GameObject upgradeItemPart3;
-    public List<CardDeckInfo> listCard;
-    public List<CardDeckInfo> listCardOrder;
+    public List<Card> listCard;
+    public List<Card> listCardOrder;
     public List<DeckGod> listGod;
     public List<DeckGod> listGodOrder;
-    public List<HeroItemInfo> listItem;
+    public List<HeroItem> listItem;
     public Transform listItem1Transform;
     public Transform listItem2Transform;
     public Transform listItem3Transform;
@@ -77,7 +77,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     public tk2dTextMesh textSilver;
     private OderListCard oderListCard;
     public static int itemInventorId = -1;
-    public HeroItemInfo showCurrHeroItem;
+    public HeroItem showCurrHeroItem;
     private GameObject handTouch;
     public GameObject handTouchPrefab;
     public tk2dTextMesh amuontBua;
@@ -100,15 +100,15 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     {
         textGold.text = FBInstantConnectScript.instance.balance.gold.ToString();
         textSilver.text = FBInstantConnectScript.instance.balance.silver.ToString();
-        listItem = new List<HeroItemInfo>();
+        listItem = new List<HeroItem>();
         listCard = DataDeck.instance.DeckCard();
         // The sort and filter lists start as copies so that reordering never changes the master
         // lists. A null deck gives empty lists, which keeps later Count and Find calls valid.
-        if (listCard != null) listCardOrder = new List<CardDeckInfo>(listCard);
+        if (listCard != null) listCardOrder = new List<Card>(listCard);
         else
         {
-            listCard = new List<CardDeckInfo>();
-            listCardOrder = new List<CardDeckInfo>();
+            listCard = new List<Card>();
+            listCardOrder = new List<Card>();
         }
         listGod = DataDeck.instance.DeckGod();
         if (listGod != null) listGodOrder = new List<DeckGod>(listGod);
@@ -214,7 +214,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             upgradeItemPart1.SetActive(false);
             upgradeItemPart3.SetActive(false);
             // Level-up lists every card, including cards in decks.
-            listCardOrder = new List<CardDeckInfo>(listCard);
+            listCardOrder = new List<Card>(listCard);
             ShowListAllCard();
             if (itemChoice != null) Destroy(itemChoice.gameObject);
             if (cardChoice1 != null) Destroy(cardChoice1.gameObject);
@@ -253,7 +253,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             upgradeItemPart1.SetActive(false);
             upgradeItemPart2.SetActive(false);
             // Only cards of level 10 or more, or cards already fused, can be fused.
-            listCardOrder = new List<CardDeckInfo>();
+            listCardOrder = new List<Card>();
             for (var i = 0; i < listCard.Count; i++)
             {
                 if (listCard[i].level >= 10 || listCard[i].isCreate == 1)
@@ -349,7 +349,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     {
     }
 
-    public void ShowListAllItem(List<HeroItemInfo> _listItem, Dictionary<int, int> _listNguyenLieu, int _currentMiss)
+    public void ShowListAllItem(List<HeroItem> _listItem, Dictionary<int, int> _listNguyenLieu, int _currentMiss)
     {
         ThreadControl.QueueOnMainThread(delegate
         {
@@ -817,8 +817,8 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         // After a base card is chosen, the list keeps only other copies of the same card id.
         // Copies that are in a deck or in use are left out, and they are sorted by level from
         // highest to lowest.
-        listCardOrder = new List<CardDeckInfo>();
-        CardDeckInfo cardTemp = null;
+        listCardOrder = new List<Card>();
+        Card cardTemp = null;
         foreach (var c in listCard)
         {
             if (c.id == cardChoice1.card.id && cardChoice1.card.code != c.code)
@@ -840,7 +840,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
                 if(cardChoice1.card.code != listCardOrder[i].code) listCardOrder.RemoveAt(i);
             }
         }
-        listCardOrder.Sort(delegate (CardDeckInfo c1, CardDeckInfo c2)
+        listCardOrder.Sort(delegate (Card c1, Card c2)
         {
             int compare;
             compare = c2.level.CompareTo(c1.level);
@@ -939,7 +939,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         cardChoice1 = null;
         // Rebuilds the fusion list by the same rule as the fusion tab: level 10 or more, or
         // already fused, and not in any deck.
-        listCardOrder = new List<CardDeckInfo>();
+        listCardOrder = new List<Card>();
         for (var i = 0; i < listCard.Count; i++)
         {
             if (listCard[i].level >= 10 || listCard[i].isCreate == 1)
@@ -1407,7 +1407,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         cardChoice2 = null;
         // The fusion list is rebuilt so the material card is gone and the fused base card is
         // listed again under the normal rule.
-        listCardOrder = new List<CardDeckInfo>();
+        listCardOrder = new List<Card>();
         for (var i = 0; i < listCard.Count; i++)
         {
             if (listCard[i].level >= 10 || listCard[i].isCreate == 1)
@@ -1617,7 +1617,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
         }
         else
-            listCardOrder = new List<CardDeckInfo>(listCard);
+            listCardOrder = new List<Card>(listCard);
         var charactersDictionary = DataMaster.instance.GetCharactersDictionary();
         //Star
         if (OderListCard.starIndex != 0)
@@ -1644,7 +1644,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         if (tangGiamSelectedIndex == 0) tangGiamSelectedIndex = -1;
         if (OderListCard.oderIndex == 1)
         {
-            listCardOrder.Sort(delegate(CardDeckInfo c1, CardDeckInfo c2)
+            listCardOrder.Sort(delegate(Card c1, Card c2)
             {
                 var compare = -tangGiamSelectedIndex * (c1.atk - c2.atk);
                 if (compare == 0)
@@ -1656,7 +1656,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         }
         else if (OderListCard.oderIndex == 2)
         {
-            listCardOrder.Sort(delegate (CardDeckInfo c1, CardDeckInfo c2)
+            listCardOrder.Sort(delegate (Card c1, Card c2)
             {
                 var compare = -tangGiamSelectedIndex * (c1.def - c2.def);
                 if (compare == 0)
@@ -1667,7 +1667,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             });
         }
         else if (OderListCard.oderIndex == 3)
-            listCardOrder.Sort(delegate(CardDeckInfo c1, CardDeckInfo c2)
+            listCardOrder.Sort(delegate(Card c1, Card c2)
             {
                 var x1 = charactersDictionary[c1.id].grade;
                 // A fused card is ranked by its uncreate value in place of its base grade.
@@ -1682,7 +1682,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
                 return compare;
             });
         else if (OderListCard.oderIndex == 4)
-            listCardOrder.Sort(delegate(CardDeckInfo c1, CardDeckInfo c2)
+            listCardOrder.Sort(delegate(Card c1, Card c2)
             {
                 var compare = -tangGiamSelectedIndex * (c1.level - c2.level);
                 if (compare == 0)
@@ -1692,7 +1692,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
                 return compare;
             });
         else
-            listCardOrder.Sort(delegate(CardDeckInfo c1, CardDeckInfo c2)
+            listCardOrder.Sort(delegate(Card c1, Card c2)
             {
                 return -tangGiamSelectedIndex *
                        string.Compare(charactersDictionary[c1.id].GetItemName(),
@@ -1730,7 +1730,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         }
     }
 
-    public void ShowItem(HeroItemInfo item)
+    public void ShowItem(HeroItem item)
     {
         // Only one info request can be in flight. The next tap is ignored until the reply clears
         // showCurrHeroItem.
@@ -1851,7 +1851,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             cardGO.transform.parent = listCard1Transform;
             cardGO.transform.localPosition = new Vector3(-200 + i % 4 * 135 + i / 4 * 541, 0, 0);
             var cg = cardGO.GetComponent<CardGame>();
-            cg.SetCardGameShowInEditScene1(card, A.k.imn(card.baseId));
+            cg.SetCardGameShowInEditScene1(card, Net.ClientState.getCardBase(card.baseId));
             cardGO.AddComponent<DragCardPage>();
         }
     }

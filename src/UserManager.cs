@@ -4,6 +4,6 @@ public class UserManager {
 
 	/// <summary>The hero the server addresses the packets to.</summary>
 	public Hero MY_HERO {
-		get { return new Hero { heroID = A.k.ze.heroId, heroName = A.k.ze.heroName, nickName = A.k.ze.heroName }; }
+		get { return new Hero { heroID = Net.ClientState.route.heroId, heroName = Net.ClientState.route.heroName, nickName = Net.ClientState.route.heroName }; }
 	}
 }

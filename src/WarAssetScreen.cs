@@ -1,5 +1,5 @@
 using UnityEngine;
-using A;
+using Net;
 
 /// <summary>The war for assets: the deck choice and the replay.</summary>
 public class WarAssetScreen : MonoBehaviour {
@@ -12,10 +12,10 @@ public class WarAssetScreen : MonoBehaviour {
 
 	public GameObject choiceDeckPopup;
 
-	public void UpdateInfos(cm[] mines, int mineValue1, int mineValue2, int mineValue3, int mineValue4){
+	public void UpdateInfos(Mine[] mines, int mineValue1, int mineValue2, int mineValue3, int mineValue4){
 	}
 
-	public void UpdateInfos(cm mine){
+	public void UpdateInfos(Mine mine){
 	}
 
 	public void ChangeMineSuccess(int money){
@@ -29,7 +29,7 @@ public class WarAssetScreen : MonoBehaviour {
 		choiceDeckPopup.SetActive(true);
 	}
 
-	/// <summary>Plays the replay in A.k.yx.</summary>
+	/// <summary>Plays the replay in Net.ClientState.match.</summary>
 	public void ShowNextScreenReplay(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

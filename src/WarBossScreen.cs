@@ -9,7 +9,7 @@ public class WarBossScreen : MonoBehaviour {
 		instance = this;
 	}
 
-	/// <summary>Plays the match in A.k.yx.</summary>
+	/// <summary>Plays the match in Net.ClientState.match.</summary>
 	public void goToMatch(){
 		LockScene.Instance.LoadLevel("WarScreen");
 	}

@@ -1545,7 +1545,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
             	g = Instantiate(cardPrefab, position, Quaternion.identity) as GameObject;
 				g.transform.parent = transform;
 				CardGame c = g.GetComponent<CardGame>();
-	            CardSkill skill = GameController.GetCardSkill(card.skillId);
+	            CardBase skill = GameController.GetCardSkill(card.skillId);
 	            c.SetCardGame(card, skill, playerCard);
 	            yield return StartCoroutine(c.MoveCardToHand());
             }
@@ -1555,7 +1555,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 				g = Instantiate(cardPrefab, position, Quaternion.identity) as GameObject;
 				g.transform.parent = transform;
 				CardGame c = g.GetComponent<CardGame>();
-	            CardSkill skill = GameController.GetCardSkill(card.skillId);
+	            CardBase skill = GameController.GetCardSkill(card.skillId);
 	            c.SetCardGame(card, skill, playerCard);
 	            yield return StartCoroutine(c.MoveCardToHand());
             }
@@ -1930,7 +1930,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 					yield return StartCoroutine(target.Skill(hitPrefab, battle.skillId, battle.value));
 					yield return StartCoroutine(target.showHealthDam(battle.value));
 				}
-				if (target.STATUS == CardGame.CARD_ON_TABLE && target.card.dxo <= 0)
+				if (target.STATUS == CardGame.CARD_ON_TABLE && target.card.health <= 0)
 				{
 					yield return StartCoroutine(target.MoveCardToGrave());
 				}

@@ -14,7 +14,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using A;
+using Net;
 
 public sealed class GameServer
 {
@@ -24,7 +24,7 @@ public sealed class GameServer
     readonly LoginData data = LoginData.Load(Path.Combine(AppContext.BaseDirectory, "data.json"));
 
     /// <summary>Each request other than the login, as it came.</summary>
-    public readonly BlockingCollection<el> requests = new BlockingCollection<el>();
+    public readonly BlockingCollection<Packet> requests = new BlockingCollection<Packet>();
     /// <summary>The clients that have connected so far.</summary>
     public int connections;
     public readonly int port;
@@ -79,31 +79,31 @@ public sealed class GameServer
             using (client)
             {
                 NetworkStream stream = client.GetStream();
-                new el(10) { sessionId = session }.write(stream);
-                dm hero = new dm { eoj = session, eom = string.Empty, eoo = 1 };
-                el pack;
-                while ((pack = el.read(stream)) != null)
+                new Packet(10) { sessionId = session }.write(stream);
+                HeroData hero = new HeroData { id = session, name = string.Empty, level = 1 };
+                Packet pack;
+                while ((pack = Packet.read(stream)) != null)
                 {
                     if (pack.type == 30)
                     {
                         BinaryReader body = new BinaryReader(new MemoryStream(pack.getBody()));
-                        ec user = new ec { etl = session, etm = eh.izj(body) };
-                        Console.WriteLine("login " + user.etm);
-                        hero.eom = user.etm;
-                        new el(30, 1, user) { sessionId = session }.write(stream);
+                        User user = new User { userId = session, username = PacketBody.readString(body) };
+                        Console.WriteLine("login " + user.username);
+                        hero.name = user.username;
+                        new Packet(30, 1, user) { sessionId = session }.write(stream);
                         continue;
                     }
                     Console.WriteLine("request " + pack.type + " " + BitConverter.ToString(pack.getBody()));
                     requests.Add(pack);
                     if (pack.type == 1000)
                     {
-                        foreach (el part in data.Packets())
+                        foreach (Packet part in data.Packets())
                         {
                             part.sessionId = session;
                             part.write(stream);
                         }
                     }
-                    el answer = Answer(pack.type, hero);
+                    Packet answer = Answer(pack.type, hero);
                     if (answer != null)
                     {
                         answer.sessionId = session;
@@ -116,19 +116,19 @@ public sealed class GameServer
         catch (ObjectDisposedException) { }
     }
 
-    el Answer(int type, dm hero)
+    Packet Answer(int type, HeroData hero)
     {
         switch (type)
         {
             case 53:
-            case 1000: return new el(53, hero);
-            case 45: return new el(45, (object)data.servers);
-            case 10005: return new el(10005, data.versionData, data.versionImage);
-            case 50: return new el(50, hero, data.tutorialFinished);
-            case 51: return new el(51, hero);
-            case 52: return new el(71, hero);
-            case 60: return new el(60, data.energy, data.maxEnergy, data.energyTime);
-            case 10013: return new el(10013, data.resetResult);
+            case 1000: return new Packet(53, hero);
+            case 45: return new Packet(45, (object)data.servers);
+            case 10005: return new Packet(10005, data.versionData, data.versionImage);
+            case 50: return new Packet(50, hero, data.tutorialFinished);
+            case 51: return new Packet(51, hero);
+            case 52: return new Packet(71, hero);
+            case 60: return new Packet(60, data.energy, data.maxEnergy, data.energyTime);
+            case 10013: return new Packet(10013, data.resetResult);
             default: return null;
         }
     }

@@ -4,17 +4,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
-using A;
+using Net;
 
 public sealed class LoginData
 {
     public string condition;
     public CampaignMap[] maps;
     public int unlockMap;
-    public List<bo> cards;
-    public List<bq> heroCards;
-    public List<cv> shop;
-    public List<cb> skills;
+    public List<CardBase> cards;
+    public List<Card> heroCards;
+    public List<ShopItem> shop;
+    public List<SkillInfo> skills;
     public string[] bossPacks, links;
     public List<ItemData> items;
     public Dictionary<int, MainMaterial> materials;
@@ -25,7 +25,7 @@ public sealed class LoginData
     public List<GodDeck> heroGods;
     /// <summary>The answers of the login flow: the game servers (45), the versions (10005), the tutorial's state (50),
     /// the reset of the hero's configuration (10013), the energy, its maximum and the seconds to the next point (60).</summary>
-    public eo[] servers;
+    public ServerInfo[] servers;
     public int versionData, versionImage, tutorialFinished, resetResult, energy, maxEnergy, energyTime;
 
     public static LoginData Load(string path)
@@ -34,21 +34,21 @@ public sealed class LoginData
     }
 
     /// <summary>The data packets, in the order the login reads them.</summary>
-    public el[] Packets()
+    public Packet[] Packets()
     {
         return new[]
         {
-            new el(1000, condition),
-            new el(1001, maps, unlockMap),
-            new el(1002, cards),
-            new el(1003, skills),
-            new el(1011, heroCards, 0),
-            new el(39, bossPacks, links),
-            new el(1008, items),
-            new el(200, shop),
-            new el(1005, Keyed(materials)),
-            new el(1006, deckId, limitCost, deckLimit, godLimit, decks.Count, decks, atAdd, raceAdd, hpAdd, hpHeroAdd),
-            new el(1014, new object[] { gods }.Concat(Keyed(godSkills)).Append(heroGods).ToArray()),
+            new Packet(1000, condition),
+            new Packet(1001, maps, unlockMap),
+            new Packet(1002, cards),
+            new Packet(1003, skills),
+            new Packet(1011, heroCards, 0),
+            new Packet(39, bossPacks, links),
+            new Packet(1008, items),
+            new Packet(200, shop),
+            new Packet(1005, Keyed(materials)),
+            new Packet(1006, deckId, limitCost, deckLimit, godLimit, decks.Count, decks, atAdd, raceAdd, hpAdd, hpHeroAdd),
+            new Packet(1014, new object[] { gods }.Concat(Keyed(godSkills)).Append(heroGods).ToArray()),
         };
     }
 

@@ -16,18 +16,18 @@ static class Scene
     }
 
     /// <summary>Sends the kind of card (packet 1002), with the values the test gives it.</summary>
-    public static void Base(int id, int cost = 1, System.Action<A.bo> with = null)
+    public static void Base(int id, int cost = 1, System.Action<Net.CardBase> with = null)
     {
-        A.bo b = new A.bo { dwi = id, dwo = "card" + id, dwn = 1, dwp = cost, dxc = 50, dxd = 50 };
+        Net.CardBase b = new Net.CardBase { id = id, name = "card" + id, star = 1, cost = cost, cropWidth = 50, cropHeight = 50 };
         with?.Invoke(b);
-        Frame.Data(1002, new List<A.bo> { b });
+        Frame.Data(1002, new List<Net.CardBase> { b });
     }
 
     public static void Tap(Component c) { EasyTouch.RaiseSimpleTap(new Gesture { pickObject = c.gameObject }); }
 
     public static void NoErrors() { Assert.True(EngineLoop.Errors.Count == 0, string.Join("\n", EngineLoop.Errors)); }
 
-    public static A.bq Card(int id, int att, int hp) { return new A.bq { dxm = id, dxl = id, dxn = att, dxo = hp }; }
+    public static Net.Card Card(int id, int att, int hp) { return new Net.Card { id = id, baseId = id, attack = att, health = hp }; }
 }
 
 public class BattleTests : Online
@@ -38,11 +38,11 @@ public class BattleTests : Online
     /// The match screen that the packets load from the screen shown (the next frame for an answer that is queued),
     /// as its scene holds it and not yet started.
     /// </summary>
-    internal static WarScreen Match(string screen, params A.el[] packets)
+    internal static WarScreen Match(string screen, params Net.Packet[] packets)
     {
         Prepare();
         LockScene.Instance.LoadLevel(screen);
-        foreach (A.el pack in packets) A.ae.packetListened(pack);
+        foreach (Net.Packet pack in packets) Net.PacketHandler.packetListened(pack);
         if (WarScreen.Instance == null) EngineLoop.Step(0.02f);
         return WarScreen.Instance;
     }
@@ -60,9 +60,9 @@ public class BattleTests : Online
     }
 
     /// <summary>A match as the server sends it: me (user 1) against user 2, user 1 winning.</summary>
-    internal static A.dc Record(int type, params A.de[] turns)
+    internal static Net.MatchData Record(int type, params Net.TurnData[] turns)
     {
-        return new A.dc
+        return new Net.MatchData
         {
             type = type, winnerId = 1, listTurns = turns.ToList(),
             player1 = new MatchPlayer { userId = 1, username = "me", healthPoints = 20 },
@@ -71,9 +71,9 @@ public class BattleTests : Online
         };
     }
 
-    internal static A.de Turn(int user, A.bq card, int[] cast, params BattleData[] battles)
+    internal static Net.TurnData Turn(int user, Net.Card card, int[] cast, params BattleData[] battles)
     {
-        return new A.de { userId = user, card = card, cardIndexs = cast, listBattles = battles.ToList() };
+        return new Net.TurnData { userId = user, card = card, cardIndexs = cast, listBattles = battles.ToList() };
     }
 
     internal static BattleData Hit(int user, int index, int skill, int targetUser, int target, int value)
@@ -85,7 +85,7 @@ public class BattleTests : Online
     public void AReplayPacketPlaysItsTurnsToTheEnding()
     {
         Connect();
-        war = Match("CampaignScreen", new A.el(134, 5, Record(WarScreen.VSBOT,
+        war = Match("CampaignScreen", new Net.Packet(134, 5, Record(WarScreen.VSBOT,
             Turn(1, Scene.Card(7, 3, 5), new[] { 0 }),
             Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, 0, 5, 1, 0, 2), Hit(2, 0, 5, 1, -1, 4)),
             Turn(1, null, new int[0], Hit(1, 0, 5, 2, 0, 9), Hit(1, 0, 9, 1, -1, -3), Hit(1, 0, 9, 1, 0, -1)))));
@@ -94,10 +94,10 @@ public class BattleTests : Online
         Assert.Equal(WarScreen.REPLAY, war.type);
         Assert.True(war.groupEnding.activeSelf);
         CardGame mine = war.listCardOnTablePlayer[0];
-        Assert.Equal(4, mine.card.dxo);
+        Assert.Equal(4, mine.card.health);
         Assert.Equal(CardGame.CARD_ON_TABLE, mine.STATUS);
-        Assert.Equal(new[] { 8 }, war.listCardDieEnemy.Select(c => c.card.dxm));
-        Assert.Equal(0, war.listCardDieEnemy[0].card.dxo);
+        Assert.Equal(new[] { 8 }, war.listCardDieEnemy.Select(c => c.card.id));
+        Assert.Equal(0, war.listCardDieEnemy[0].card.health);
         Assert.Equal(19, war.healthPlayer);
         Assert.Equal("19/20", war.healthPlayerLabel.text);
         Assert.InRange(war.healthPlayerSprite.ClipRect.width, 0.9f, 0.96f);
@@ -110,26 +110,26 @@ public class BattleTests : Online
     public void AMultiplayerMatchBuffersTurnsByParityAndSendsTheMoves()
     {
         Connect();
-        war = Match("FriendScreen", new A.el(915, Record(WarScreen.MULTI)), new A.el(102, Scene.Card(7, 3, 5)));
+        war = Match("FriendScreen", new Net.Packet(915, Record(WarScreen.MULTI)), new Net.Packet(102, Scene.Card(7, 3, 5)));
         Run(1);
         Scene.Tap(war.listCardOnHandPlayer.Single());
         Run(1);
         war.Attack();
-        Assert.Equal(new[] { 0 }, A.eh.izf(Next(103)));
+        Assert.Equal(new[] { 0 }, Net.PacketBody.readInts(Next(103)));
         Assert.Empty(war.listCardOnHandPlayer);
 
-        A.ae.packetListened(new A.el(104, Turn(1, null, null)));
+        Net.PacketHandler.packetListened(new Net.Packet(104, Turn(1, null, null)));
         Assert.Equal(1, GameController.turnCount);
-        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
-        A.ae.packetListened(new A.el(103, new[] { 0 }));
-        A.ae.packetListened(new A.el(104, Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4))));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(8, 4, 6)));
+        Net.PacketHandler.packetListened(new Net.Packet(103, new[] { 0 }));
+        Net.PacketHandler.packetListened(new Net.Packet(104, Turn(2, null, null, Hit(2, 0, 5, 1, -1, 4))));
         Run(1);
         Assert.Single(war.listCardOnHandEnemy);
         Assert.Empty(war.listCardOnTableEnemy);
-        A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(7, 3, 5)));
         Run(5);
         Scene.NoErrors();
-        Assert.Equal(8, war.listCardOnTableEnemy.Single().card.dxm);
+        Assert.Equal(8, war.listCardOnTableEnemy.Single().card.id);
         Assert.Equal("16/20", war.healthPlayerLabel.text);
         Assert.Single(war.listCardOnHandPlayer);
         Assert.Null(GameController.castTurn);
@@ -137,7 +137,7 @@ public class BattleTests : Online
         war.Auto();
         Assert.Equal(109, Request().type);
         Assert.True(war.auto);
-        Send(101, new A.bk { winnerId = 1, star = 3 });
+        Send(101, new Net.CampaignReward { winnerId = 1, star = 3 });
         Scene.NoErrors();
     }
 
@@ -145,20 +145,20 @@ public class BattleTests : Online
     public void AHandCardIsPlacedOnceItsWaitHasPassed()
     {
         Connect();
-        A.bq waiting = Scene.Card(7, 3, 5);
-        waiting.dxs = 1;
-        war = Match("FriendScreen", new A.el(915, Record(WarScreen.MULTI)), new A.el(102, waiting));
+        Net.Card waiting = Scene.Card(7, 3, 5);
+        waiting.costTurn = 1;
+        war = Match("FriendScreen", new Net.Packet(915, Record(WarScreen.MULTI)), new Net.Packet(102, waiting));
         Run(1);
         CardGame card = war.listCardOnHandPlayer.Single();
         Scene.Tap(card);
         Run(1);
         Assert.Equal(CardGame.CARD_ON_HAND, card.STATUS);
         war.Attack();
-        A.ae.packetListened(new A.el(104, Turn(1, null, null)));
-        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
-        A.ae.packetListened(new A.el(103, new int[0]));
-        A.ae.packetListened(new A.el(104, Turn(2, null, null)));
-        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        Net.PacketHandler.packetListened(new Net.Packet(104, Turn(1, null, null)));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(8, 4, 6)));
+        Net.PacketHandler.packetListened(new Net.Packet(103, new int[0]));
+        Net.PacketHandler.packetListened(new Net.Packet(104, Turn(2, null, null)));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(8, 4, 6)));
         Run(5);
         Assert.Equal("0", card.turnLabel.text);
         Scene.Tap(card);
@@ -179,7 +179,7 @@ public class BattleTests : Online
         Scene.Tap(GameObject.Find("map 2").transform);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(2, Next(131).ReadInt32());
-        Send(131, new[] { new A.bh { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new A.bh { id = 9, mapId = 2, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", avatarId = 24 } }, 0);
+        Send(131, new[] { new Net.CampaignItem { id = 8, mapId = 2, Level = 1, NumberOfStars = 2, avatarId = 24 }, new Net.CampaignItem { id = 9, mapId = 2, Level = 2, VietnameseName = "Ai", NameInChapter = "Rung", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { "1", "2" }, CampaignScreen.Instance.entries.Select(e => e.name));
         Assert.Equal("Ai.Rung", CampaignScreen.Instance.entries[1].nameLabel.text);
@@ -187,21 +187,21 @@ public class BattleTests : Online
         Scene.Tap(CampaignScreen.Instance.entries[1]);
         System.IO.BinaryReader request = Next(100);
         Assert.Equal((9, WarScreen.VSBOT), (request.ReadInt32(), request.ReadInt32()));
-        A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
-        A.ae.packetListened(new A.el(102, Scene.Card(7, 3, 5)));
+        Net.PacketHandler.packetListened(new Net.Packet(100, Record(WarScreen.VSBOT)));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(7, 3, 5)));
         war = WarScreen.Instance;
         Run(1);
-        Assert.Equal(new[] { 7 }, war.listCardOnHandPlayer.Select(c => c.card.dxm));
+        Assert.Equal(new[] { 7 }, war.listCardOnHandPlayer.Select(c => c.card.id));
         Assert.False(war.groupEnding.activeSelf);
         war.Auto();
         Assert.Equal(109, Request().type);
         Send(109, (object)new[] { Turn(1, null, new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(1, 0, 5, 2, -1, 7)) });
-        Send(101, new A.bk { winnerId = 1, star = 3, exp = 30, silver = 40 });
+        Send(101, new Net.CampaignReward { winnerId = 1, star = 3, exp = 30, silver = 40 });
         Run(10);
         Scene.NoErrors();
         Assert.Equal("13/20", war.healthEnemyLabel.text);
-        Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.dxm));
-        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.dxm));
+        Assert.Equal(new[] { 7 }, war.listCardOnTablePlayer.Select(c => c.card.id));
+        Assert.Equal(new[] { 8 }, war.listCardOnTableEnemy.Select(c => c.card.id));
         Assert.True(war.groupEndingWin.activeSelf);
         Assert.Equal(new[] { "30", "40" }, new[] { war.labelEndingExp.text, war.labelEndingSilver.text });
         Assert.Equal(3, CampaignScreen.listCampaigns[1].star);
@@ -213,10 +213,10 @@ public class BattleTests : Online
     public void TheTestMatchPacketOpensWarScreenAsATestMatchWithTheFirstCardInHand()
     {
         Connect();
-        war = Match("TestDeck", new A.el(10002, Record(WarScreen.VSBOT)), new A.el(102, Scene.Card(7, 3, 5)));
+        war = Match("TestDeck", new Net.Packet(10002, Record(WarScreen.VSBOT)), new Net.Packet(102, Scene.Card(7, 3, 5)));
         Run(1);
         Assert.Equal(WarScreen.TEST, war.type);
-        Assert.Equal(7, war.listCardOnHandPlayer.Single().card.dxm);
+        Assert.Equal(7, war.listCardOnHandPlayer.Single().card.id);
         Scene.NoErrors();
     }
 
@@ -225,8 +225,8 @@ public class BattleTests : Online
     {
         Data(1014, new List<God> { new God { id = 3, name = "Than", skillId = 8 } }, 1, 8, new Skill { target = "all" }, new List<GodDeck>());
         Connect();
-        war = Match("WarBossScreen", new A.el(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
-        A.ae.packetListened(new A.el(50, A.k.yv, 0));
+        war = Match("WarBossScreen", new Net.Packet(2007, Record(WarScreen.TRAILER, Turn(2, Scene.Card(8, 4, 6), new[] { 0 }, Hit(2, -1, 3, 1, -1, 2)))));
+        Net.PacketHandler.packetListened(new Net.Packet(50, Net.ClientState.hero, 0));
         PlayerSettings.tutorial = 6;
         Run(2);
         DialogController dialog = GameObject.Find("DialogController(Clone)").GetComponent<DialogController>();

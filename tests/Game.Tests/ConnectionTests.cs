@@ -74,10 +74,10 @@ public class ConnectionTests : Online
         Box.ShowInfoReconnect("lost", "Again", "Exit");
         Assert.False(AppController.Instance._socketClient.Connected);
         Until(() => !AppController.Instance.isConnected);
-        A.k.yu = null;
+        Net.ClientState.user = null;
         Box.button1.SimulateClick();
-        Until(() => server.connections == 2 && A.k.yu != null);
-        Assert.Equal(("LoginScreen", "Me", false), (LockScene.currentScreen, A.k.yu.etm, Box.gameObject.activeSelf));
+        Until(() => server.connections == 2 && Net.ClientState.user != null);
+        Assert.Equal(("LoginScreen", "Me", false), (LockScene.currentScreen, Net.ClientState.user.username, Box.gameObject.activeSelf));
         LoginScreen.loginSeq = 0;
     }
 
@@ -121,13 +121,13 @@ public class ConnectionTests : Online
         EngineLoop.Spawn<MainMenuScreen>();
         Run(0.04f);
         Next(752);
-        Send(752, 1, 7, new[] { new A.df { emw = "Me(Creator 1)", emv = "hi" }, new A.df { emw = "Ann(Creator 3)", emv = "see you at 8" } });
+        Send(752, 1, 7, new[] { new Net.ChatLine { nickName = "Me(Creator 1)", message = "hi" }, new Net.ChatLine { nickName = "Ann(Creator 3)", message = "see you at 8" } });
         Assert.Null(MainMenuScreen.Instance.chatGlobal.GetComponentInChildren<FreeArenaMatch>());
 
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Me(Creator 1)") });
         Assert.Null(GameObject.Find("HeroNameChatTapScript(Clone)"));
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Ann(Creator 3)") });
         Click(GameObject.Find("HeroNameChatTapScript(Clone)").transform, "touchRequestFriend");
-        Assert.Equal("Ann", A.eh.izj(Body(Request())));
+        Assert.Equal("Ann", Net.PacketBody.readString(Body(Request())));
     }
 }

@@ -8,7 +8,7 @@ public class DeckTests : Online
 {
     EditDeckScreen deck;
 
-    internal static A.bq Owned(int id, int baseId) { return new A.bq { dxm = id, dxl = baseId, dxn = 2, hpMax = 5, dxo = 5 }; }
+    internal static Net.Card Owned(int id, int baseId) { return new Net.Card { id = id, baseId = baseId, attack = 2, hpMax = 5, health = 5 }; }
 
     void Open()
     {
@@ -64,18 +64,18 @@ public class DeckTests : Online
         Assert.Equal("5/5", deck.currentCostLabel.text);
         Assert.False(Page(13).isGray);
         deck.EditCard();
-        A.el save = Request();
+        Net.Packet save = Request();
         Assert.Equal(1007, save.type);
         var body = Body(save);
         Assert.Equal(1, body.ReadInt32());
-        Assert.Equal(new[] { 11, 12 }, A.eh.izf(body));
+        Assert.Equal(new[] { 11, 12 }, Net.PacketBody.readInts(body));
 
         Send(1007, 1);
         Assert.Equal(new[] { 11, 12 }, Game.listDecks[0].listCard.Select(c => c.id));
         Assert.True(deck.editDeckPart1.activeSelf);
         Assert.NotNull(deck.listCardInDeckCurrentPart1.FindChild("card12"));
 
-        Send(71, new A.dm { eoo = A.k.yv.eoo + 1 });
+        Send(71, new Net.HeroData { level = Net.ClientState.hero.level + 1 });
         Assert.Contains(LanguageManager.GetText("EditDeckScreenLabel58") + ": 4", deck.infoLabel.text);
         Scene.NoErrors();
     }
@@ -95,11 +95,11 @@ public class DeckTests : Online
         Assert.Null(deck.listGodGameInCurrentDeckPart1[0]);
         Tap(deck.listCard1Transform.FindChild("6").GetComponent<GodGame>());
         deck.EditCard();
-        A.el save = Request();
+        Net.Packet save = Request();
         Assert.Equal(708, save.type);
         var body = Body(save);
         Assert.Equal(1, body.ReadInt32());
-        Assert.Equal(new[] { 6 }, A.eh.izf(body));
+        Assert.Equal(new[] { 6 }, Net.PacketBody.readInts(body));
         Send(708, 1);
         Assert.Equal(new[] { 6 }, Game.listDecks[0].listGod.Select(g => g.godId));
         Scene.NoErrors();
@@ -139,13 +139,13 @@ public class DeckTests : Online
         deck.GoToEditDeck();
         for (int id = 1; id <= 2500; id++) deck.ChoiceCardOrGodToDestroy(id, true);
         deck.TeCardProcess();
-        Assert.Equal(1000, A.eh.izd(Request().getBody()).Length);
+        Assert.Equal(1000, Net.PacketBody.readInts(Request().getBody()).Length);
         Send(706, 1000);
-        int[] second = A.eh.izd(Request().getBody());
+        int[] second = Net.PacketBody.readInts(Request().getBody());
         Assert.Equal((1000, 1001), (second.Length, second[0]));
         Assert.Equal("1000/2500", deck.processText.text);
         Send(706, 1000);
-        int[] third = A.eh.izd(Request().getBody());
+        int[] third = Net.PacketBody.readInts(Request().getBody());
         Assert.Equal((500, 2001), (third.Length, third[0]));
         Send(706, 500);
         Run(0.1f);

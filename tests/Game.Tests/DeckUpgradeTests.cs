@@ -9,7 +9,7 @@ public class DeckUpgradeTests : Online
 {
     UpgradeItemScreen up;
 
-    void Open(params A.bq[] owned)
+    void Open(params Net.Card[] owned)
     {
         Connect();
         Scene.Base(8);
@@ -17,7 +17,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(2, Next(700).ReadInt32());
     }
 
-    static A.bq Owned(int id, int kind, int level) { return new A.bq { dxm = id, dxl = kind, dxq = level }; }
+    static Net.Card Owned(int id, int kind, int level) { return new Net.Card { id = id, baseId = kind, cardLevel = level }; }
 
     void Tab(int tab)
     {
@@ -109,7 +109,7 @@ public class DeckUpgradeTests : Online
         Assert.Equal(new[] { "81", "72", "71" }, Listed());
         Assert.Null(GameObject.Find("OderListCard(Clone)"));
 
-        Scene.Base(8, with: b => b.dwn = 2);
+        Scene.Base(8, with: b => b.star = 2);
         up.GoToOderDeck2();
         popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();
         popup.star.SelectedIndex = 2;
@@ -151,7 +151,7 @@ public class DeckUpgradeTests : Online
     {
         Connect();
         EditDeckScreen deck = DeckTests.Screen();
-        Scene.Base(2, 3, b => b.dwr = 3);
+        Scene.Base(2, 3, b => b.race = 3);
         deck.GoToEditDeck();
         deck.GoToOderDeck3();
         OderListCard popup = GameObject.Find("OderListCard(Clone)").GetComponent<OderListCard>();

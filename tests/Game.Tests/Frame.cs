@@ -15,7 +15,7 @@ public abstract class Frame
         EngineLoop.Spawn("EnergyCount", typeof(EnergyCount)).GetComponent<EnergyCount>().enabled = false;
         FbShareCard.lshareCards.Clear();
         // As in a new program, the hero owns no cards and the game knows no items until the login's packets (1011, 1008) come, nor campaigns until a map's (131).
-        Game.inventoryCards = new System.Collections.Generic.List<A.bq>();
+        Game.inventoryCards = new System.Collections.Generic.List<Net.Card>();
         DataGameLogic.Instance.items.Clear();
         CampaignScreen.listCampaigns.Clear();
     }
@@ -42,10 +42,10 @@ public abstract class Frame
 
     protected static bool Alive(string name) { return EngineLoop.AllObjects().Any(o => o.name == name); }
 
-    /// <summary>Hands a packet of the values on as the network reader does (Answers, then A.ae), then runs two frames.</summary>
+    /// <summary>Hands a packet of the values on as the network reader does (Answers, then Net.PacketHandler), then runs two frames.</summary>
     protected static void Send(int type, params object[] values)
     {
-        Answers.packetListened(new A.el(type, values));
+        Answers.packetListened(new Net.Packet(type, values));
         Run(0.04f);
     }
 
@@ -72,7 +72,7 @@ public abstract class Online : Frame, System.IDisposable
         AppController.setSetting("server", "127.0.0.1:" + server.port);
         RoomData.gameconfigChallengeJson = "http://127.0.0.1:" + http + "/";
         foreach (string kept in Program.Kept) EngineLoop.Spawn(kept, EngineLoop.FindType(kept));
-        A.k.yt = 0;
+        Net.ClientState.sessionId = 0;
     }
 
     public void Dispose()
@@ -112,30 +112,30 @@ public abstract class Online : Frame, System.IDisposable
         login.usernameLabel.Text = user;
         AppController.Instance.login();
         Until(() => Enumerable.Range(0, login.transform.childCount).Any(i => login.transform.GetChild(i).name.StartsWith("server ")));
-        while (server.requests.TryTake(out A.el _)) { }
+        while (server.requests.TryTake(out Net.Packet _)) { }
     }
 
     /// <summary>The next request the server stand-in received.</summary>
-    protected A.el Request()
+    protected Net.Packet Request()
     {
-        Assert.True(server.requests.TryTake(out A.el pack, 5000), "no request reached the server");
+        Assert.True(server.requests.TryTake(out Net.Packet pack, 5000), "no request reached the server");
         return pack;
     }
 
     /// <summary>Asserts that the next request the server got is of that type and begins with that value.</summary>
     protected void Asked(int type, int value)
     {
-        A.el pack = Request();
+        Net.Packet pack = Request();
         Assert.Equal((type, value), (pack.type, Body(pack).ReadInt32()));
     }
 
     /// <summary>The body of the next request of that type the server got, skipping others.</summary>
     protected System.IO.BinaryReader Next(int type)
     {
-        A.el pack;
+        Net.Packet pack;
         while ((pack = Request()).type != type) { }
         return Body(pack);
     }
 
-    protected static System.IO.BinaryReader Body(A.el pack) { return new System.IO.BinaryReader(new System.IO.MemoryStream(pack.getBody())); }
+    protected static System.IO.BinaryReader Body(Net.Packet pack) { return new System.IO.BinaryReader(new System.IO.MemoryStream(pack.getBody())); }
 }

@@ -87,7 +87,7 @@ public class FreeArenaTests : Online
         Assert.Equal(2, chat.ReadInt32());
         Assert.Equal("hi all", chat.ReadString());
         Assert.Equal("Me : hi all", MessageLogs.logFreeArenas.Last().log);
-        Send(752, 2, 40, new A.df[0]);
+        Send(752, 2, 40, new Net.ChatLine[0]);
         Send(751, 40, "yo", "Bob", 0, "");
         Send(751, 41, "elsewhere", "Cid", 0, "");
         Assert.Equal("^CffffffFFBob : yo\n", arena.infoChats.txtChat.text);

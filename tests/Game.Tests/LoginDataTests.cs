@@ -17,7 +17,7 @@ public class LoginDataTests : Online
         Assert.Equal(14, FbShareCard.lshareCards.Single().id);
         LoadAssetFromAssetBundle loader = LoadAssetFromAssetBundle.Instance;
         Until(() => loader.bundle != null && loader.bundleGod != null && loader.bundleItem != null);
-        Assert.Equal("Bosstexture/3512.unity3d", A.k.aar.Single());
+        Assert.Equal("Bosstexture/3512.unity3d", Net.ClientState.bossPacks.Single());
 
         EditDeckScreen deck = DeckTests.Build();
         Assert.Equal("Me", deck.nameLabel.text);
@@ -39,7 +39,7 @@ public class LoginDataTests : Online
         Click(deck, "DesTroyCard");
         deck.ChoiceCardOrGodToDestroy(6, true);
         Click(deck, "DesTroyCard");
-        Assert.Equal(new[] { 6 }, A.eh.izf(Next(709)));
+        Assert.Equal(new[] { 6 }, Net.PacketBody.readInts(Next(709)));
         Send(709, 40);
         Assert.Equal(new[] { 5 }, DataDeck.instance.DeckGod().Select(g => g.godId));
         Assert.Equal(LanguageManager.GetText("EditDeckScreenLabel47") + 40 + LanguageManager.GetText("EditDeckScreenLabel44"), ThongBao.Instance.label.text);
@@ -53,8 +53,8 @@ public class LoginDataTests : Online
         item.SetItemGame(24);
         Assert.Equal("24", item.GetComponent<SpriteRenderer>().sprite.texture.name);
 
-        Send(1011, new[] { new A.bq { dxm = 21, dxl = 1 }, new A.bq { dxm = 22, dxl = 3 } }, 2);
-        Assert.Equal(new[] { 21, 22 }, A.k.cards.Skip(A.k.cards.Count - 2).Select(c => c.id));
+        Send(1011, new[] { new Net.Card { id = 21, baseId = 1 }, new Net.Card { id = 22, baseId = 3 } }, 2);
+        Assert.Equal(new[] { 21, 22 }, Net.ClientState.cards.Skip(Net.ClientState.cards.Count - 2).Select(c => c.id));
         Assert.EndsWith("Giao", GameObject.Find("FbShareCard(Clone)").GetComponent<FbShareCard>().fbDes1.text);
     }
 
@@ -62,7 +62,7 @@ public class LoginDataTests : Online
     public void TheBalanceOfPacket59ShowsOnTheUpgradeScreen()
     {
         EngineLoop.Spawn<ShopItemScreen>();
-        Send(59, new A.dn { gold = 120, silver = 45 });
+        Send(59, new Net.Balance { gold = 120, silver = 45 });
         UpgradeItemScreen up = UpgradeTests.Screen();
         Assert.Equal(("120", "45"), (up.textGold.text, up.textSilver.text));
     }

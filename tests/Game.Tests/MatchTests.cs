@@ -16,7 +16,7 @@ public class MatchTests : Online
         EngineLoop.Step(0.02f);
         DemonScreen.Instance.fightButton.SimulateClick();
         Assert.Equal(656, Request().type);
-        WarScreen war = Match("DemonScreen", new A.el(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4)), Turn(2, Scene.Card(8, 4, 6), new[] { 0 })), 50, 60, 70));
+        WarScreen war = Match("DemonScreen", new Net.Packet(656, Record(WarScreen.BOSS, Turn(1, Scene.Card(7, 3, 5), new[] { 0 }, Hit(1, 0, 5, 2, -1, 4)), Turn(2, Scene.Card(8, 4, 6), new[] { 0 })), 50, 60, 70));
         Run(20);
         Scene.NoErrors();
         Assert.Equal("16/20", war.healthEnemyLabel.text);
@@ -33,9 +33,9 @@ public class MatchTests : Online
     [Fact]
     public void ACardViewShowsTheBuffsOfItsSideForItsRaceWithHpAsAPercent()
     {
-        A.dc match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
-        (match.elx, match.ely, match.elz, match.ema) = (2, 20, 9, 1);
-        (match.emb, match.emc, match.emd, match.eme) = (5, 50, 1, 2);
+        Net.MatchData match = Record(WarScreen.REPLAY, Turn(1, Scene.Card(7, 3, 10), new[] { 0 }), Turn(2, Scene.Card(8, 4, 6), new[] { 0 }));
+        (match.playerAtAdd, match.playerHpAdd, match.playerRaceAttAdd, match.playerRaceHpAdd) = (2, 20, 9, 1);
+        (match.enemyAtAdd, match.enemyHpAdd, match.enemyRaceAttAdd, match.enemyRaceHpAdd) = (5, 50, 1, 2);
         LockScene.Instance.LoadLevel("CampaignScreen");
         EngineLoop.Step(0.02f);
         for (int press = 0; press < 2; press++)
@@ -47,9 +47,9 @@ public class MatchTests : Online
         Assert.Single(EngineLoop.AllObjects(), o => o.name == "replay r1");
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         GameObject.Find("replay r1").GetComponent<tk2dUIItem>().SimulateClick();
-        Assert.Equal("r1", A.eh.izj(Next(137)));
-        WarScreen war = Match("CampaignScreen", new A.el(137, 0, match));
-        Scene.Base(8, with: b => b.dwr = 2);
+        Assert.Equal("r1", Net.PacketBody.readString(Next(137)));
+        WarScreen war = Match("CampaignScreen", new Net.Packet(137, 0, match));
+        Scene.Base(8, with: b => b.race = 2);
         Run(20);
         Scene.Tap(war.listCardOnTablePlayer.Single());
         Assert.Equal(("AT 5", "HP 10"), (CardView.Instance.atLabel.text, CardView.Instance.hpLabel.text));
@@ -64,14 +64,14 @@ public class MatchTests : Online
     {
         Prepare();
         LockScene.Instance.LoadLevel("CampaignScreen");
-        A.ae.packetListened(new A.el(100, Record(WarScreen.VSBOT)));
-        A.ae.packetListened(new A.el(104, Turn(1, null, new int[0])));
+        Net.PacketHandler.packetListened(new Net.Packet(100, Record(WarScreen.VSBOT)));
+        Net.PacketHandler.packetListened(new Net.Packet(104, Turn(1, null, new int[0])));
         Assert.Equal(1, GameController.turnCount);
         LockScene.Instance.LoadLevel("CampaignScreen");
-        A.ae.packetListened(new A.el(133, Record(WarScreen.VSBOT)));
-        A.ae.packetListened(new A.el(102, Scene.Card(8, 4, 6)));
+        Net.PacketHandler.packetListened(new Net.Packet(133, Record(WarScreen.VSBOT)));
+        Net.PacketHandler.packetListened(new Net.Packet(102, Scene.Card(8, 4, 6)));
         Assert.Equal(0, GameController.turnCount);
-        Assert.Equal(8, GameController.firstCard.dxm);
+        Assert.Equal(8, GameController.firstCard.id);
         Assert.Null(GameController.enemyDrawTurn);
     }
 
@@ -80,19 +80,19 @@ public class MatchTests : Online
     {
         Prepare();
         LockScene.Instance.LoadLevel("CampaignScreen");
-        Send(3500, new[] { new A.bl { id = 5, Level = 1, NumberOfStars = 1, avatarId = 24 } }, 0);
+        Send(3500, new[] { new Net.CampaignRuaItem { id = 5, Level = 1, NumberOfStars = 1, avatarId = 24 } }, 0);
         CampaignScreen.Instance.GoToCampaignRua(CampaignScreen.listCampaignRuas[0], null);
-        Match("CampaignScreen", new A.el(100, Record(WarScreen.VSRUA)));
+        Match("CampaignScreen", new Net.Packet(100, Record(WarScreen.VSRUA)));
         Run(1);
-        Send(101, new A.bk { winnerId = 1, star = 2 });
+        Send(101, new Net.CampaignReward { winnerId = 1, star = 2 });
         Assert.Equal(2, CampaignScreen.listCampaignRuas[0].star);
 
         LockScene.Instance.LoadLevel("CampaignScreen");
         Send(6000, new[] { 24, 24, 24 }, 2);
         CampaignScreen.Instance.GoToCampaignDungeon(1);
-        Match("CampaignScreen", new A.el(100, Record(WarScreen.VSDUNGEON)));
+        Match("CampaignScreen", new Net.Packet(100, Record(WarScreen.VSDUNGEON)));
         Run(1);
-        Send(101, new A.bk { winnerId = 1 });
+        Send(101, new Net.CampaignReward { winnerId = 1 });
         Assert.Equal(3, CampaignScreen.dungeonUnlock);
         Scene.NoErrors();
     }

@@ -1,13 +1,13 @@
-// The server's packets handed to the screens by A.ae.packetListened, and the login from the start.
+// The server's packets handed to the screens by Net.PacketHandler.packetListened, and the login from the start.
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using A;
+using Net;
 
 public class LoginTests : Online
 {
     /// <summary>The next request the server got, waiting frames for it.</summary>
-    el Waited()
+    Packet Waited()
     {
         Until(() => server.requests.Count > 0);
         return Request();
@@ -29,19 +29,19 @@ public class LoginTests : Online
         GameObject.Find("server 1").GetComponent<tk2dUIItem>().SimulateClick();
         Until(() => LockScene.currentScreen == "MainMenuScreen" && !LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { 10005, 1000, 50, 10013, 752 }, new[] { Request().type, Request().type, Request().type, Request().type, Request().type });
-        Assert.Equal(1, k.zf);
-        Assert.Equal(1, ab.ahm);
-        Assert.Equal("Ann", k.yv.eom);
+        Assert.Equal(1, ClientState.serverId);
+        Assert.Equal(1, ConfigTutorial.tutFinish);
+        Assert.Equal("Ann", ClientState.hero.name);
         Scene.NoErrors();
 
         ThongBao.Instance.ShowInfoReconnect("lost", "Again", "Exit");
         ThongBao.Instance.button1.SimulateClick();
-        el ask = Waited();
+        Packet ask = Waited();
         Assert.Equal((53, 1), (ask.type, Body(ask).ReadInt32()));
-        el choose = Waited();
-        Assert.Equal((51, k.yv.eoj), (choose.type, Body(choose).ReadInt32()));
+        Packet choose = Waited();
+        Assert.Equal((51, ClientState.hero.id), (choose.type, Body(choose).ReadInt32()));
         Assert.Equal(52, Waited().type);
-        Until(() => k.yv.eom == "Ann" && LoginScreen.loginSeq == 2 && !LockScene.Instance.gameObject.activeSelf);
+        Until(() => ClientState.hero.name == "Ann" && LoginScreen.loginSeq == 2 && !LockScene.Instance.gameObject.activeSelf);
         Assert.False(ThongBao.Instance.gameObject.activeSelf);
         LoginScreen.loginSeq = 0;
     }
@@ -66,9 +66,9 @@ public class PacketTests : Frame
         Assert.Equal("http://update#", Application.openedURL);
         Assert.False(popup.gameObject.activeSelf);
 
-        Send(752, 1, 6, new[] { new df { emv = "hi" } });
+        Send(752, 1, 6, new[] { new ChatLine { message = "hi" } });
         Send(751, 6, "yo", "Ann", 0, "icon");
-        Assert.Equal(new[] { "hi", "yo" }, MessageLogs.logGlobals.Select(l => l.emv).ToArray()[^2..]);
+        Assert.Equal(new[] { "hi", "yo" }, MessageLogs.logGlobals.Select(l => l.message).ToArray()[^2..]);
     }
 
     [Fact]
@@ -86,23 +86,23 @@ public class PacketTests : Frame
     [Fact]
     public void ANullPacketIsLoggedAndACutShortBodyIsCaughtWhereTheHandlerCatchesIt()
     {
-        ae.packetListened(null);
+        PacketHandler.packetListened(null);
         Assert.Contains("Packet null", Debug.lines);
 
-        Data(53, new dm { eoj = 3 });
-        ae.packetListened(new el(53, new byte[] { 1, 2 }));
-        Assert.Equal(3, k.yv.eoj);
+        Data(53, new HeroData { id = 3 });
+        PacketHandler.packetListened(new Packet(53, new byte[] { 1, 2 }));
+        Assert.Equal(3, ClientState.hero.id);
         Assert.Contains(Debug.lines, l => l.Contains("EndOfStreamException"));
 
         EngineLoop.Spawn<AwardScreen>();
-        ae.packetListened(new el(800, new byte[] { 1 }));
+        PacketHandler.packetListened(new Packet(800, new byte[] { 1 }));
         Assert.Contains(Debug.lines, l => l.StartsWith("Error: ") && l.Contains("EndOfStreamException"));
 
-        Assert.Throws<System.IO.EndOfStreamException>(() => ae.packetListened(new el(60, new byte[] { 1 })));
+        Assert.Throws<System.IO.EndOfStreamException>(() => PacketHandler.packetListened(new Packet(60, new byte[] { 1 })));
     }
 }
 
-/// <summary>The first commit's screens, built as their own tests build them, each handed its packets by A.ae.</summary>
+/// <summary>The first commit's screens, built as their own tests build them, each handed its packets by Net.PacketHandler.</summary>
 public class FirstCommitPacketTests : Offline
 {
     [Fact]
@@ -111,13 +111,13 @@ public class FirstCommitPacketTests : Offline
         FreeArenaChampionScript.nameMyBet = string.Empty;
         FreeArenaTests.Champion();
         LockScene.currentScreen = "FreeArenaChampionScreen";
-        Send(418, 0, new dc());
+        Send(418, 0, new MatchData());
         Assert.Equal(LanguageManager.GetText("FreeArenaChampionScreenLabel28"), Notice);
 
         FreeArenaTests.Arena();
         LockScene.currentScreen = "FreeArenaScreen";
-        Send(418, 1, new dc { elx = 3 });
-        Assert.Equal((-1, 3), (k.yx.elu, k.yx.elx));
+        Send(418, 1, new MatchData { playerAtAdd = 3 });
+        Assert.Equal((-1, 3), (ClientState.match.type, ClientState.match.playerAtAdd));
         Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 }

@@ -102,7 +102,7 @@ public class RowsAndPagesTests : Online, IDisposable
     {
         Connect();
         Scene.Bundles();
-        Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3 } });
+        Data(1002, (object)new[] { new Net.CardBase { id = 901, name = "Tiger", star = 3 } });
         EventGroup g = Events();
         g.setTab(3);
         Assert.Equal(264, Request().type);
@@ -186,7 +186,7 @@ public class RowsAndPagesTests : Online, IDisposable
             new MessageData.ItemDesc { type = 2, spec = 0, star = 4, num = 1 },
             new MessageData.ItemDesc { type = 3, spec = 12, num = 2 },
         };
-        A.ed[] packs = Enumerable.Range(1, 3).Select(i => new A.ed { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
+        Net.VipPack[] packs = Enumerable.Range(1, 3).Select(i => new Net.VipPack { idPack = i * 10, namePack = "P" + i, costItemPack = i * 100, itemDescPacks = rewards }).ToArray();
         menu.creatorButton.SimulateClick();
         Assert.Equal(0, Next(205).BaseStream.Length);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
@@ -267,7 +267,7 @@ public class RowsAndPagesTests : Online, IDisposable
         Tap(GameObject.Find("map 3"));
         Assert.Equal(3, Next(131).ReadInt32());
         Scene.Bundles();
-        Send(131, new[] { new A.bh { id = 8, mapId = 3, avatarId = 24 }, new A.bh { id = 9, mapId = 3, avatarId = 24 } }, 0);
+        Send(131, new[] { new Net.CampaignItem { id = 8, mapId = 3, avatarId = 24 }, new Net.CampaignItem { id = 9, mapId = 3, avatarId = 24 } }, 0);
         Assert.All(campaign.entries, e => Assert.InRange(e.transform.position.x, 0f, campaign.pageWidth));
     }
 
@@ -287,7 +287,7 @@ public class RowsAndPagesTests : Online, IDisposable
         AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
         tower.countRecruits = 50;
         Scene.Bundles();
-        Data(1002, (object)new[] { new A.bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
+        Data(1002, (object)new[] { new Net.CardBase { id = 901, name = "Tiger", star = 3, rectWidth = 30, rectHeight = 20 } });
         HonGame tile = EngineLoop.Spawn<HonGame>();
         Listener listener = new Listener();
         tile.setListener(listener);

@@ -3,7 +3,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using A;
+using Net;
 
 public class SocialTests : Online
 {
@@ -16,7 +16,7 @@ public class SocialTests : Online
         MailScreen screen = EngineLoop.Spawn<MailScreen>();
         Run(0.04f);
         Next(780);
-        Send(780, 0, new[] { new dv { title = "Hi", content = "one", senderAvatar = -1 }, new dv { title = "Yo", content = "two", senderAvatar = -1, state = 1 } });
+        Send(780, 0, new[] { new Mail { title = "Hi", content = "one", senderAvatar = -1 }, new Mail { title = "Yo", content = "two", senderAvatar = -1, state = 1 } });
         MailItemScripts[] rows = screen.mailList.GetComponentsInChildren<MailItemScripts>();
         Assert.Equal(new[] { true, false }, rows.Select(r => r.newMail.activeSelf));
 
@@ -27,7 +27,7 @@ public class SocialTests : Online
         screen.deleteMail();
         Run(0.04f);
         ThongBao.Instance.button1.SimulateClick();
-        Assert.Equal(new[] { 1 }, eh.izf(Next(782)));
+        Assert.Equal(new[] { 1 }, PacketBody.readInts(Next(782)));
         Assert.False(ThongBao.Instance.gameObject.activeSelf);
         Send(782);
         Next(780);
@@ -38,14 +38,14 @@ public class SocialTests : Online
         Assert.Equal(new[] { 3, 0 }, new[] { accept.ReadInt32(), accept.ReadInt32() });
         Send(781, 3, "Bob");
         Next(780);
-        Send(780, 0, new[] { new dv { title = "Ok", content = "three", senderAvatar = -1 } });
+        Send(780, 0, new[] { new Mail { title = "Ok", content = "three", senderAvatar = -1 } });
         Assert.Equal("Ok", screen.mailList.GetComponentsInChildren<MailItemScripts>().Single().getItem().title);
         screen.fightBack();
         Assert.Equal(2, Next(781).ReadInt32());
         Send(781, 2);
         Assert.True(LockScene.Instance.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
-        ae.packetListened(new el(915, BattleTests.Record(WarScreen.MULTI)));
+        PacketHandler.packetListened(new Packet(915, BattleTests.Record(WarScreen.MULTI)));
         Assert.Equal("WarScreen", LockScene.currentScreen);
     }
 
@@ -55,11 +55,11 @@ public class SocialTests : Online
         ClanScreen clan = EngineLoop.Spawn<ClanScreen>();
         Run(0.04f);
         Assert.Equal(new[] { 317, 318 }, new[] { Request().type, Request().type });
-        Send(317, (object)new[] { new co { name = "Ann", level = 9, post = 1 }, new co { name = "Bob", level = 3, post = 2 }, new co { name = "Eve", post = 3 }, new co { name = "Man", post = 0 }, new co { name = "Fifth" } });
+        Send(317, (object)new[] { new ClanMemberInfo { name = "Ann", level = 9, post = 1 }, new ClanMemberInfo { name = "Bob", level = 3, post = 2 }, new ClanMemberInfo { name = "Eve", post = 3 }, new ClanMemberInfo { name = "Man", post = 0 }, new ClanMemberInfo { name = "Fifth" } });
         var slots = clan.groupThanhVien.listThanhVien;
         Assert.Equal(new[] { "Ann", "Bob", "Eve", "Man" }, slots.Select(s => s.nameLabel.text));
         Assert.Equal(new[] { Color.red, Color.yellow, Color.cyan, Color.white }, slots.Select(s => s.nameLabel.color));
-        Send(318, (object)new[] { new cs { name = "Cid", level = 2 } });
+        Send(318, (object)new[] { new ClanRequest { name = "Cid", level = 2 } });
         Assert.Equal("Cid", clan.groupRequest.listThanhVien[0].nameLabel.text);
         Assert.Equal(new[] { true, false, false, false }, clan.groupRequest.listThanhVien.Select(s => s.gameObject.activeSelf));
         Send(326, 1);
@@ -71,12 +71,12 @@ public class SocialTests : Online
     public void TheTowerAsksForItsLevelsAndSoulsOnOpenShowsTheRecruitsWithTheSoulsAndTheReceivedOnesAndTakesTheChosenOne()
     {
         Scene.Bundles();
-        Data(1002, (object)new[] { new bo { dwi = 901, dwo = "Tiger", dwn = 3, rectWidth = 30, rectHeight = 20 } });
+        Data(1002, (object)new[] { new CardBase { id = 901, name = "Tiger", star = 3, rectWidth = 30, rectHeight = 20 } });
         AssassinScreen tower = EngineLoop.Spawn<AssassinScreen>();
         Run(0.04f);
         Next(850);
         Next(855);
-        Send(855, 50, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1 });
+        Send(855, 50, new[] { new TowerHero { level = 1, number_recruits = 40, isLock = 901 }, new TowerHero { level = 2, number_recruits = 60, isLock = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
         Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
         Assert.Equal(new[] { true, false }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
@@ -88,7 +88,7 @@ public class SocialTests : Online
         Assert.Equal(2, Next(853).ReadInt32());
         Send(853);
         Next(855);
-        Send(855, 70, new[] { new bf { level = 1, dum = 40, dun = 901 }, new bf { level = 2, dum = 60, dun = 901 } }, new[] { 1, 2 });
+        Send(855, 70, new[] { new TowerHero { level = 1, number_recruits = 40, isLock = 901 }, new TowerHero { level = 2, number_recruits = 60, isLock = 901 } }, new[] { 1, 2 });
         Assert.Equal(new[] { true, true }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
         Assert.False(tiles[1].choice.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
@@ -101,7 +101,7 @@ public class SocialTests : Online
         InventorScreenScript inventory = EngineLoop.Spawn<InventorScreenScript>();
         Run(0.04f);
         Next(600);
-        Send(600, (object)new[] { new cu { inventoryId = 8, heroTypeId = 3, level = 6 }, new cu { inventoryId = 9, heroTypeId = 3, level = 1 } });
+        Send(600, (object)new[] { new HeroItem { inventoryId = 8, heroTypeId = 3, level = 6 }, new HeroItem { inventoryId = 9, heroTypeId = 3, level = 1 } });
         ItemHeroScript[] tiles = inventory.itemList.GetComponentsInChildren<ItemHeroScript>();
         Assert.Equal(new[] { "6", "1" }, tiles.Select(t => t.levelLabel.text));
         EasyTouch.RaiseLongTap(new Gesture { pickObject = tiles[0].gameObject });
@@ -127,10 +127,10 @@ public class SocialTests : Online
     {
         Scene.Bundles();
         FbShareCard.lshareCards.Clear();
-        Data(1002, (object)new[] { new bo { dwi = 7, dwo = "Kiem", dwn = 4, rectWidth = 50, rectHeight = 50 }, new bo { dwi = 8, dwn = 2 } });
+        Data(1002, (object)new[] { new CardBase { id = 7, name = "Kiem", star = 4, rectWidth = 50, rectHeight = 50 }, new CardBase { id = 8, star = 2 } });
         LockScene.currentScreen = "InventorScreen";
         EngineLoop.Spawn<InventorScreenScript>();
-        Send(1011, new[] { new bq { dxm = 12, dxl = 7 }, new bq { dxm = 13, dxl = 8 } }, 2);
+        Send(1011, new[] { new Card { id = 12, baseId = 7 }, new Card { id = 13, baseId = 8 } }, 2);
         FbShareCard share = GameObject.Find("FbShareCard(Clone)").GetComponent<FbShareCard>();
         Assert.EndsWith("Kiem", share.fbDes1.text);
         share.fbShare();
@@ -151,13 +151,13 @@ public class SocialTests : Online
         MainMenuScreen menu = EngineLoop.Spawn<MainMenuScreen>();
         Run(0.04f);
         Assert.Equal(1, Next(752).ReadInt32());
-        Send(752, 1, 7, new[] { new df { emw = "Bob(Creator)", emv = "hello all" } });
+        Send(752, 1, 7, new[] { new ChatLine { nickName = "Bob(Creator)", message = "hello all" } });
         Assert.Contains("Bob(Creator): hello all", menu.chatGlobal.txtChat.text);
         EasyTouch.RaiseSimpleTap(new Gesture { pickObject = GameObject.Find("Bob(Creator)") });
         Click(GameObject.Find("HeroNameChatTapScript(Clone)").transform, "touchRequestChatToFriend");
         System.IO.BinaryReader room = Next(752);
         Assert.Equal((3, "Bob"), (room.ReadInt32(), room.ReadString()));
-        Send(752, 3, 44, new[] { new df { emw = "Bob", emv = "hello" } });
+        Send(752, 3, 44, new[] { new ChatLine { nickName = "Bob", message = "hello" } });
         Assert.True(menu.chatFriend.gameObject.activeSelf);
         Assert.Contains("Bob: hello", menu.chatFriend.txtChat.text);
         menu.chatFriend.inputChat.Text = "hi";
@@ -203,7 +203,7 @@ public class SocialTests : Online
     [Fact]
     public void InTheTutorialTheCampaignScreenOpensWithTheCardInfoHintsThatStepEveryFiveSecondsAndEnd()
     {
-        Data(50, new A.dm(), 0);
+        Data(50, new Net.HeroData(), 0);
         Until(() => MainMenuScreen.Instance != null);
         GameObject.Find("CampaignScreen").GetComponent<tk2dUIItem>().SimulateClick();
         Run(1.1f);

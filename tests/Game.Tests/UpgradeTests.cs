@@ -18,20 +18,20 @@ public class UpgradeTests : Online
     }
 
     /// <summary>The upgrade screen as its scene holds it, on the card tab, with three gods and the cards owned (packet 1011; by default two of kind 7).</summary>
-    internal static UpgradeItemScreen Screen(params A.bq[] owned) { return Screen(new List<DeckSever>(), owned); }
+    internal static UpgradeItemScreen Screen(params Net.Card[] owned) { return Screen(new List<DeckSever>(), owned); }
 
     /// <summary>The same, with the hero's decks as a packet left them.</summary>
-    internal static UpgradeItemScreen Screen(List<DeckSever> decks, params A.bq[] owned)
+    internal static UpgradeItemScreen Screen(List<DeckSever> decks, params Net.Card[] owned)
     {
         Scene.Bundles();
         Scene.Base(7);
         Data(1014, new[] { 5, 6, 8 }.Select(id => new God { id = id, star = 1 }).ToList(), 0, new List<GodDeck> { new GodDeck { godId = 5, level = 1 }, new GodDeck { godId = 6 }, new GodDeck { godId = 8 } });
         Data(1005, 1, 40, new MainMaterial());
-        if (owned.Length == 0) owned = new[] { new A.bq { dxm = 71, dxl = 7, dxq = 3 }, new A.bq { dxm = 72, dxl = 7, dxq = 15 } };
+        if (owned.Length == 0) owned = new[] { new Net.Card { id = 71, baseId = 7, cardLevel = 3 }, new Net.Card { id = 72, baseId = 7, cardLevel = 15 } };
         Send(1011, owned, 0);
         Data(1006, 0, 0, 0, 0, 0, decks, 0, 0, 0, 0);
         LockScene.Instance.LoadLevel("UpgradeItemScreen");
-        Send(50, A.k.yv ?? new A.dm(), 1);
+        Send(50, Net.ClientState.hero ?? new Net.HeroData(), 1);
         UpgradeItemScreen up = UpgradeItemScreen.Instance;
         Scene.NoErrors();
         return up;
@@ -51,7 +51,7 @@ public class UpgradeTests : Online
     public void ACardIsLevelledUpWithItsMaterialAndTheCapIsRefused()
     {
         Open();
-        Scene.Base(7, with: b => (b.dwu, b.dww) = (250, 8));
+        Scene.Base(7, with: b => (b.def, b.defUpgrade) = (250, 8));
         Send(700, 2, 10);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Tap(Listed<CardGame>("72"));
@@ -101,7 +101,7 @@ public class UpgradeTests : Online
     {
         Open();
         Tab(0);
-        Send(700, 1, new[] { new A.cu { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
+        Send(700, 1, new[] { new Net.HeroItem { inventoryId = 30, main_material_item_id = 40, level = 5 } }, 9, 9, 1, 2);
         Assert.Equal("2/4", up.missLabel.text);
         Tap(up.listItem1Transform.GetChild(0).GetComponent<ItemUpgrade>());
         Asked(711, 30);
@@ -118,7 +118,7 @@ public class UpgradeTests : Online
         Assert.Equal(new[] { "6", "7", "1" }, up.nguyenLieuLabel.Take(3).Select(l => l.text));
         Assert.Equal(711, Request().type);
 
-        Send(200, (object)new[] { new A.cv { id = 20, golds = 5 } });
+        Send(200, (object)new[] { new Net.ShopItem { id = 20, golds = 5 } });
         Click(up, "Up1");
         Assert.Equal("10", up.goldBua.text);
         Click(up, "BuyBua");
@@ -129,7 +129,7 @@ public class UpgradeTests : Online
         Assert.False(LockScene.Instance.gameObject.activeSelf);
 
         PopupInfoItemHeroScript popup = up.popupInfoItemHeroScript;
-        up.ShowItem(new A.cu { inventoryId = 30, heroTypeId = 2, level = 6 });
+        up.ShowItem(new Net.HeroItem { inventoryId = 30, heroTypeId = 2, level = 6 });
         Assert.Equal(30, Next(610).ReadInt32());
         Send(610, new MarketPlaceScreen.HeroEquipmentItemInfo { race = 2, hp = 40 });
         Assert.True(popup.gameObject.activeSelf);

@@ -121,7 +121,7 @@ public class WarClanTests : Online
         Click(war, "ShowListRank");
         Assert.True(war.listRank.activeSelf);
         Assert.Equal(7, Next(5004).ReadInt32());
-        Send(5004, (object)new[] { new A.bd { clanName = "Wolves", clanLevel = 3, mProficiency = 40, canAttack = 1 }, null });
+        Send(5004, (object)new[] { new Net.ClanWarRankLine { clanName = "Wolves", clanLevel = 3, mProficiency = 40, canAttack = 1 }, null });
         Assert.Equal(new[] { "^Cc70000ffWolves\n\n", "3\n\n", "40\n\n" }, new[] { war.listName.text, war.listLevel.text, war.listChienCong.text });
 
         Send(5005, "Ann beat Bob#M42");
@@ -131,7 +131,7 @@ public class WarClanTests : Online
         System.IO.BinaryReader replay = Next(418);
         Assert.Equal(2, replay.ReadInt32());
         Assert.Equal("M42", replay.ReadString());
-        Send(418, 0, new A.dc());
+        Send(418, 0, new Net.MatchData());
         Assert.Equal(LanguageManager.GetText("WarClanScreenLabel26"), Notice);
 
         war.inputChat.Text = "hold mid";

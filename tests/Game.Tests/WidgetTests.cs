@@ -25,7 +25,7 @@ public class WidgetRequestTests : Online
         EngineLoop.Step(0.02f);
         CampaignScreen.Instance.ruaButton.SimulateClick();
         Assert.Equal(3500, Request().type);
-        Send(3500, new[] { new A.bl { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new A.bl { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
+        Send(3500, new[] { new Net.CampaignRuaItem { id = 5, Level = 1, Name = "Rua", avatarId = 24 }, new Net.CampaignRuaItem { id = 6, Level = 2, Name = "Rua 2", avatarId = 24 } }, 0);
         Assert.False(LockScene.Instance.gameObject.activeSelf);
         Assert.Equal(new[] { 5, 6 }, CampaignScreen.listCampaignRuas.Select(c => c.id));
         Assert.Equal("Rua 2", CampaignScreen.Instance.entries[1].nameLabel.text);
@@ -53,7 +53,7 @@ public class WidgetRequestTests : Online
     {
         Connect();
         Scene.Bundles();
-        Data(1002, new List<A.bo> { new A.bo { dwi = 3, dwo = "Kiem", dwn = 2, rectWidth = 50, rectHeight = 50 } });
+        Data(1002, new List<Net.CardBase> { new Net.CardBase { id = 3, name = "Kiem", star = 2, rectWidth = 50, rectHeight = 50 } });
         Data(1014, new List<God> { new God { id = 6, name = "Than", star = 1 } }, 0, new List<GodDeck>());
         FbShareCard share = EngineLoop.Spawn<FbShareCard>();
         share.setCard(12, 3, false);

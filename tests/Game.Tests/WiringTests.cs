@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using A;
+using Net;
 
 public class WiringTests : Frame
 {
@@ -14,8 +14,8 @@ public class WiringTests : Frame
     [Fact]
     public void TheHeroCardsTheServerAddsAndRemovesAreTheInventory()
     {
-        Send(1009, new bq { id = 1 }, 0);
-        Send(1009, new bq { id = 2 }, 0);
+        Send(1009, new Card { id = 1 }, 0);
+        Send(1009, new Card { id = 2 }, 0);
         Send(1012, 1, 0, 0);
         Assert.Equal(new[] { 2 }, Game.GetInventoryCard().Select(c => c.id));
     }

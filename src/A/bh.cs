@@ -1,6 +1,0 @@
-namespace A {
-    /// <summary>A campaign of a map as the server sends it (answer 131), with the item its avatar shows.</summary>
-    public class bh : Campaign, ei {
-        public int avatarId;
-    }
-}

@@ -1,6 +1,0 @@
-namespace A {
-    /// <summary>A campaign against the turtle (Rua) as the server sends it (answer 3500), with the item its avatar shows.</summary>
-    public class bl : CampaignRua, ei {
-        public int avatarId;
-    }
-}

@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A clan member.</summary>
-    public class co : ClanMember, ei {
-    }
-}

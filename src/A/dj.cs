@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>An announcement.</summary>
-    public class dj : ei {
-    }
-}

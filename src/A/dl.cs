@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A quest's reward.</summary>
-    public class dl : ei {
-    }
-}

@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A quest.</summary>
-    public class dq : ei {
-    }
-}

@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A level reward.</summary>
-    public class ds : ei {
-    }
-}

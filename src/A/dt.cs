@@ -1,4 +1,0 @@
-namespace A {
-    public class dt : ei {
-    }
-}

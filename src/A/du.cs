@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A VIP level's offer.</summary>
-    public class du : ei {
-    }
-}

@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A mail.</summary>
-    public class dv : Invitation, ei {
-    }
-}

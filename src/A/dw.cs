@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>A gift for topping up.</summary>
-    public class dw : ei {
-    }
-}

@@ -1,5 +1,0 @@
-namespace A {
-    /// <summary>An item of the hero.</summary>
-    public class ee : ei {
-    }
-}

@@ -1,1 +1,0 @@
-global using CampaignReward = A.bk;

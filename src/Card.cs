@@ -1,4 +1,0 @@
-global using Card = A.bq;
-global using CardSever = A.bq;
-global using ShareCardData = A.bq;
-global using CardDeckInfo = A.bq;

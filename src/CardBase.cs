@@ -1,2 +1,0 @@
-global using CardBase = A.bo;
-global using CardSkill = A.bo;

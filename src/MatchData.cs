@@ -1,1 +1,0 @@
-global using MatchData = A.dc;

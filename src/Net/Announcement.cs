@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>An announcement.</summary>
+    public class Announcement : IRecord {
+    }
+}

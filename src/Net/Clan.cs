@@ -1,0 +1,6 @@
+namespace Net {
+    /// <summary>A clan.</summary>
+    public class Clan : IRecord {
+        public int id;
+    }
+}

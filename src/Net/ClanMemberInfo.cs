@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A clan member.</summary>
+    public class ClanMemberInfo : ClanMember, IRecord {
+    }
+}

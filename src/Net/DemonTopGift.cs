@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A gift of the demon boss for the top ranks.</summary>
+    public class DemonTopGift : IRecord {
+    }
+}

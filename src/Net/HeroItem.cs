@@ -1,0 +1,16 @@
+global using HeroItem = Net.HeroItem;
+global using HeroItemInfo = Net.HeroItem;
+global using MainMaterialItem = Net.HeroItem;
+
+namespace Net {
+    public class HeroItem : IRecord {
+        public int inventoryId;
+        public int masterId;
+        public int level;
+        public int heroTypeId;
+        public int main_material_item_id;
+        public int idItem { get { return inventoryId; } set { inventoryId = value; } }
+
+        public int amount;
+    }
+}

@@ -1,0 +1,4 @@
+namespace Net {
+    public class InviteInfo : IRecord {
+    }
+}

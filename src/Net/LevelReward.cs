@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A level reward.</summary>
+    public class LevelReward : IRecord {
+    }
+}

@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A mail.</summary>
+    public class Mail : Invitation, IRecord {
+    }
+}

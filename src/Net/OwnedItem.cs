@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>An item of the hero.</summary>
+    public class OwnedItem : IRecord {
+    }
+}

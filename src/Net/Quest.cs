@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A quest.</summary>
+    public class Quest : IRecord {
+    }
+}

@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A quest's reward.</summary>
+    public class QuestReward : IRecord {
+    }
+}

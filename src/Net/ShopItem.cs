@@ -1,0 +1,6 @@
+namespace Net {
+    /// <summary>An item of the shop: its id and price (ShopItemData), as DataMaster keeps it.</summary>
+    public class ShopItem : ShopItemData, IRecord {
+        public int id;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Net {
+    /// <summary>A skill card: its id.</summary>
+    public class SkillCard : IRecord {
+        public int id;
+    }
+}

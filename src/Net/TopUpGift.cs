@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A gift for topping up.</summary>
+    public class TopUpGift : IRecord {
+    }
+}

@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>An item of the tower's shop.</summary>
+    public class TowerShopItem : IRecord {
+    }
+}

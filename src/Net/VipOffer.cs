@@ -1,0 +1,5 @@
+namespace Net {
+    /// <summary>A VIP level's offer.</summary>
+    public class VipOffer : IRecord {
+    }
+}

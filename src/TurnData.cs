@@ -1,1 +1,0 @@
-global using TurnData = A.de;
