@@ -9,18 +9,18 @@ namespace Net {
 
         public static void packetListened(Packet pack) {
             if (pack == null) {
-                UnityEngine.Debug.Log((object)"Packet null");
+                UnityEngine.Debug.Log("Packet null");
                 return;
             }
 
             var memoryStream = default(MemoryStream);
             var binaryReader = default(BinaryReader);
-            UnityEngine.Debug.Log((object)("Read <<<<<<< " + pack.type));
+            UnityEngine.Debug.Log("Read <<<<<<< " + pack.type);
             var packetType = pack.type;
 
             switch (packetType) {
                 case 10: {
-                    UnityEngine.Debug.Log((object)"server connected");
+                    UnityEngine.Debug.Log("server connected");
                     ClientState.sessionId = pack.sessionId;
 
                     if (LoginScreen.loginSeq == 0) {
@@ -54,7 +54,7 @@ namespace Net {
                         ClientState.sessionId = pack.sessionId;
                         ClientState.route = pack.to;
                         ClientState.user = user;
-                        UnityEngine.Debug.Log((object)("userId = " + ClientState.user.userId + ", username = " + ClientState.user.username + ", sessionId = " + ClientState.sessionId));
+                        UnityEngine.Debug.Log("userId = " + ClientState.user.userId + ", username = " + ClientState.user.username + ", sessionId = " + ClientState.sessionId);
 
                         if (LoginScreen.loginSeq == 0) {
                             Requests.getHero();
@@ -89,7 +89,7 @@ namespace Net {
                             Requests.playHero(ClientState.hero.id);
                         }
                     } catch (Exception exception) {
-                        UnityEngine.Debug.Log((object)exception.ToString());
+                        UnityEngine.Debug.Log(exception.ToString());
                     }
 
                     break;
@@ -99,7 +99,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     ClientState.hero = (HeroData)PacketBody.read(binaryReader, typeof(HeroData));
                     ConfigTutorial.tutFinish = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("AAAAAAAAAAAAAAAAAAAAAAAAAAAA ConfigTutorial.tutFinish=====" + ConfigTutorial.tutFinish));
+                    UnityEngine.Debug.Log("AAAAAAAAAAAAAAAAAAAAAAAAAAAA ConfigTutorial.tutFinish=====" + ConfigTutorial.tutFinish);
 
                     if (!LockScene.currentScreen.Equals("LoginScreen")) {
                         Requests.getHeroData();
@@ -119,7 +119,7 @@ namespace Net {
                 }
                 case 100: {
                     ClientState.match = (MatchData)PacketBody.read(pack.getBody(), typeof(MatchData));
-                    UnityEngine.Debug.Log((object)("mat type" + ClientState.match.type));
+                    UnityEngine.Debug.Log("mat type" + ClientState.match.type);
                     CampaignScreen.Instance.ShowNextScreenVsBot();
                     break;
                 }
@@ -154,7 +154,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var turnItems = PacketBody.readRecords(binaryReader, typeof(TurnData));
-                    UnityEngine.Debug.Log((object)("get list turns " + turnItems.Length));
+                    UnityEngine.Debug.Log("get list turns " + turnItems.Length);
                     var turns = new TurnData[turnItems.Length];
                     for (var i = 0; i < turnItems.Length; i++) {
                         turns[i] = (TurnData)turnItems[i];
@@ -167,11 +167,11 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var serverItems = PacketBody.readRecords(binaryReader, typeof(ServerInfo));
-                    UnityEngine.Debug.Log((object)("get list servers" + serverItems.Length));
+                    UnityEngine.Debug.Log("get list servers" + serverItems.Length);
                     var servers = new ServerInfo[serverItems.Length];
                     for (var i = 0; i < serverItems.Length; i++) {
                         servers[i] = (ServerInfo)serverItems[i];
-                        UnityEngine.Debug.Log((object)(servers[i].id + " " + servers[i].name));
+                        UnityEngine.Debug.Log(servers[i].id + " " + servers[i].name);
                     }
 
                     LoginScreen.Instance.getListServer(servers);
@@ -189,7 +189,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var mapItems = PacketBody.readRecords(binaryReader, typeof(CampaignItem));
-                    UnityEngine.Debug.Log((object)("get list map " + mapItems.Length));
+                    UnityEngine.Debug.Log("get list map " + mapItems.Length);
                     var maps = new CampaignItem[mapItems.Length];
                     for (var i = 0; i < mapItems.Length; i++) {
                         maps[i] = (CampaignItem)mapItems[i];
@@ -203,7 +203,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var mapItems = PacketBody.readRecords(binaryReader, typeof(CampaignRuaItem));
-                    UnityEngine.Debug.Log((object)("get list map " + mapItems.Length));
+                    UnityEngine.Debug.Log("get list map " + mapItems.Length);
                     var maps = new CampaignRuaItem[mapItems.Length];
                     for (var i = 0; i < mapItems.Length; i++) {
                         maps[i] = (CampaignRuaItem)mapItems[i];
@@ -223,7 +223,7 @@ namespace Net {
                 }
                 case 133: {
                     ClientState.match = (MatchData)PacketBody.read(pack.getBody(), typeof(MatchData));
-                    UnityEngine.Debug.Log((object)("mat type" + ClientState.match.type));
+                    UnityEngine.Debug.Log("mat type" + ClientState.match.type);
                     CampaignScreen.Instance.ShowNextScreenVsBot();
                     break;
                 }
@@ -372,7 +372,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var shopItems = PacketBody.readRecords(binaryReader, typeof(ShopItem));
-                    UnityEngine.Debug.Log((object)("get list shop item length = " + shopItems.Length));
+                    UnityEngine.Debug.Log("get list shop item length = " + shopItems.Length);
                     foreach (ShopItem shopItem in shopItems) DataMaster.instance.shopItems[shopItem.id] = shopItem;
                     break;
                 }
@@ -406,7 +406,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var itemList = PacketBody.readRecords(binaryReader, typeof(HeroItem));
-                    UnityEngine.Debug.Log((object)("get list map " + itemList.Length));
+                    UnityEngine.Debug.Log("get list map " + itemList.Length);
                     var items = new HeroItem[itemList.Length];
                     for (var i = 0; i < itemList.Length; i++) {
                         items[i] = (HeroItem)itemList[i];
@@ -470,23 +470,23 @@ namespace Net {
                 case 221: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    UnityEngine.Debug.Log((object)"OKIE OKIE ...");
+                    UnityEngine.Debug.Log("OKIE OKIE ...");
                     break;
                 }
                 case 222: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    UnityEngine.Debug.Log((object)"get list market trading item");
+                    UnityEngine.Debug.Log("get list market trading item");
                     AuctionScreen.Instance.getMarketTradingItem(binaryReader);
                     break;
                 }
                 case 223: {
-                    UnityEngine.Debug.Log((object)"remove item");
+                    UnityEngine.Debug.Log("remove item");
                     AuctionScreen.Instance.refreshList();
                     break;
                 }
                 case 224: {
-                    UnityEngine.Debug.Log((object)"buy item");
+                    UnityEngine.Debug.Log("buy item");
                     AuctionScreen.Instance.refreshList();
                     break;
                 }
@@ -497,9 +497,9 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var attPosition = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("attPosition" + attPosition));
+                    UnityEngine.Debug.Log("attPosition" + attPosition);
                     var defPosition = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("defPosition" + defPosition));
+                    UnityEngine.Debug.Log("defPosition" + defPosition);
                     var names = PacketBody.readStrings(binaryReader);
                     var player1Id = PacketBody.readInt(binaryReader);
                     ThreadControl.QueueOnMainThread(delegate() {
@@ -511,9 +511,9 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var tower1Position = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("attPosition" + tower1Position));
+                    UnityEngine.Debug.Log("attPosition" + tower1Position);
                     var tower2Position = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("defPosition" + tower2Position));
+                    UnityEngine.Debug.Log("defPosition" + tower2Position);
                     var names = PacketBody.readStrings(binaryReader);
                     var player1Id = PacketBody.readInt(binaryReader);
                     ThreadControl.QueueOnMainThread(delegate() {
@@ -525,9 +525,9 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var city4Position = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("attPosition" + city4Position));
+                    UnityEngine.Debug.Log("attPosition" + city4Position);
                     var city5Position = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("defPosition" + city5Position));
+                    UnityEngine.Debug.Log("defPosition" + city5Position);
                     var names = PacketBody.readStrings(binaryReader);
                     var player1Id = PacketBody.readInt(binaryReader);
                     ThreadControl.QueueOnMainThread(delegate() {
@@ -582,7 +582,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var killBy = PacketBody.readString(binaryReader);
                     var name = PacketBody.readString(binaryReader);
-                    UnityEngine.Debug.Log((object)(killBy + "kill by " + name));
+                    UnityEngine.Debug.Log(killBy + "kill by " + name);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanBattleScreenNew.Instance.showKill(name, killBy);
                     });
@@ -593,7 +593,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var trungLa = PacketBody.readInt(binaryReader);
                     var kiemBac = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("score " + trungLa + " " + kiemBac));
+                    UnityEngine.Debug.Log("score " + trungLa + " " + kiemBac);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanBattleScreenNew.Instance.showScore(trungLa, kiemBac);
                     });
@@ -617,7 +617,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var errorCode = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.LogError((object)("error code = " + errorCode));
+                    UnityEngine.Debug.LogError("error code = " + errorCode);
                     var message = PacketBody.readString(binaryReader);
                     ThreadControl.QueueOnMainThread(delegate() {
                         LoginScreen.Instance.CancelConnect(errorCode, message);
@@ -644,13 +644,13 @@ namespace Net {
                     var myClan = (Clan)PacketBody.read(binaryReader, typeof(Clan));
                     var clanItems = PacketBody.readRecords(binaryReader, typeof(Clan));
                     if (myClan == null) {
-                        UnityEngine.Debug.LogError((object)"clan null");
+                        UnityEngine.Debug.LogError("clan null");
                     } else {
                         ClientState.hero.clanId = myClan.id;
-                        UnityEngine.Debug.LogError((object)("current clanid = " + myClan.id));
+                        UnityEngine.Debug.LogError("current clanid = " + myClan.id);
                     }
 
-                    UnityEngine.Debug.Log((object)("get list clan " + clanItems.Length));
+                    UnityEngine.Debug.Log("get list clan " + clanItems.Length);
                     var clans = new Clan[clanItems.Length];
                     for (var i = 0; i < clanItems.Length; i++) {
                         var clan = (Clan)clanItems[i];
@@ -673,7 +673,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var memberItems = PacketBody.readRecords(binaryReader, typeof(ClanMemberInfo));
-                    UnityEngine.Debug.Log((object)("get list member " + memberItems.Length));
+                    UnityEngine.Debug.Log("get list member " + memberItems.Length);
                     var members = new ClanMemberInfo[memberItems.Length];
                     for (var i = 0; i < memberItems.Length; i++) {
                         members[i] = (ClanMemberInfo)memberItems[i];
@@ -686,7 +686,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var requestItems = PacketBody.readRecords(binaryReader, typeof(ClanRequest));
-                    UnityEngine.Debug.Log((object)("get list waiting " + requestItems.Length));
+                    UnityEngine.Debug.Log("get list waiting " + requestItems.Length);
                     var requests = new ClanRequest[requestItems.Length];
                     for (var i = 0; i < requestItems.Length; i++) {
                         requests[i] = (ClanRequest)requestItems[i];
@@ -805,7 +805,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var roomType = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("JOIN_FIGHTING_ROOM " + roomType));
+                    UnityEngine.Debug.Log("JOIN_FIGHTING_ROOM " + roomType);
                     if (roomType != 0) {
                         ThreadControl.QueueOnMainThread(delegate() {
                             WarClanListRoomScreen.Instance.isCountDown = true;
@@ -814,14 +814,14 @@ namespace Net {
                     }
 
                     if (roomType == 0) {
-                        UnityEngine.Debug.Log((object)"No room");
+                        UnityEngine.Debug.Log("No room");
                         var noRoomValue = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
                             WarClanListRoomScreen.Instance.NoRoom(noRoomValue);
                         });
                     } else if (roomType == 1) {
                         var timeCountDown = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("TIME CON LAI:" + timeCountDown));
+                        UnityEngine.Debug.Log("TIME CON LAI:" + timeCountDown);
                         ThreadControl.QueueOnMainThread(delegate() {
                             WarClanListRoomScreen.Instance.ShowTimeCountDown(timeCountDown);
                         });
@@ -832,24 +832,24 @@ namespace Net {
                             WarClanListRoomScreen.Instance.UpdatePositionRoom(positionRoom1, positionRoom2, positionRoom3);
                         });
                         var position = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("position in ROom:" + position));
+                        UnityEngine.Debug.Log("position in ROom:" + position);
                         if (position != 0) {
                             var fightState = PacketBody.readInt(binaryReader);
                             if (fightState == 0) {
-                                UnityEngine.Debug.Log((object)"Dang ngoi 1 mnh");
+                                UnityEngine.Debug.Log("Dang ngoi 1 mnh");
                                 ThreadControl.QueueOnMainThread(delegate() {
                                     WarClanListRoomScreen.Instance.ExitRoom();
-                                    UnityEngine.Debug.Log((object)("onExitRoom : " + position));
+                                    UnityEngine.Debug.Log("onExitRoom : " + position);
                                     if (position == 1 || position == 2 || position == 3) {
                                         for (var top = 0; top < WarClanAccessScreen.Instance.TopList.Count; top++) {
-                                            UnityEngine.Debug.Log((object)"TOPTOP 22222");
+                                            UnityEngine.Debug.Log("TOPTOP 22222");
                                             UnityEngine.Object.Destroy(
                                                 WarClanAccessScreen.Instance.TopList[top].gameObject);
                                         }
 
                                         for (var bottom = 0; bottom < WarClanAccessScreen.Instance.BotList.Count;
                                              bottom++) {
-                                            UnityEngine.Debug.Log((object)"BOTBOT 22222");
+                                            UnityEngine.Debug.Log("BOTBOT 22222");
                                             UnityEngine.Object.Destroy(
                                                 WarClanAccessScreen.Instance.BotList[bottom].gameObject);
                                         }
@@ -872,7 +872,7 @@ namespace Net {
                                     ChooseClanWarScreen.Instance.initTrach();
                                 });
                             } else {
-                                UnityEngine.Debug.Log((object)"Dang danh nhau");
+                                UnityEngine.Debug.Log("Dang danh nhau");
                                 ThreadControl.QueueOnMainThread(delegate() {
                                     InviteJoinRoomPopup.Instance.hide();
                                     WarClanListRoomScreen.Instance.ExitRoom();
@@ -888,11 +888,11 @@ namespace Net {
                             });
                         }
                     } else if (roomType == 2) {
-                        UnityEngine.Debug.Log((object)"typeRoom  2222222222");
+                        UnityEngine.Debug.Log("typeRoom  2222222222");
                     } else if (roomType == 3) {
-                        UnityEngine.Debug.Log((object)"333333333333333333333333333333333333333333");
+                        UnityEngine.Debug.Log("333333333333333333333333333333333333333333");
                         var roomId = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("RoomiD :   " + roomId));
+                        UnityEngine.Debug.Log("RoomiD :   " + roomId);
                         var namePlayer1 = PacketBody.readStrings(binaryReader);
                         var raceIdPlayer = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
@@ -909,14 +909,14 @@ namespace Net {
                         });
                     } else if (roomType == 5) {
                         var roomId = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("roomID_T5roomID_T5: " + roomId));
+                        UnityEngine.Debug.Log("roomID_T5roomID_T5: " + roomId);
                         var namePlayers = PacketBody.readStrings(binaryReader);
-                        UnityEngine.Debug.Log((object)("Test 1: " + roomId));
+                        UnityEngine.Debug.Log("Test 1: " + roomId);
                         var icons = PacketBody.readInts(binaryReader);
-                        UnityEngine.Debug.Log((object)("Test 2: " + roomId));
+                        UnityEngine.Debug.Log("Test 2: " + roomId);
                         var raceIdPlayers = PacketBody.readInts(binaryReader);
                         var timeTour8 = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("time_tour8_T5: " + timeTour8));
+                        UnityEngine.Debug.Log("time_tour8_T5: " + timeTour8);
                         ThreadControl.QueueOnMainThread(delegate() {
                             WarClanListRoomScreen.Instance.ShowChoice8(roomId, namePlayers, icons, raceIdPlayers,
                                 timeTour8);
@@ -929,27 +929,27 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var typeFight = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("FIGHT_FIGHTING typeFight==" + typeFight));
+                    UnityEngine.Debug.Log("FIGHT_FIGHTING typeFight==" + typeFight);
                     if (typeFight == -1) {
                         ThreadControl.QueueOnMainThread(delegate() {
                             BestJoinScreen.Instance.GoBack();
                         });
                     } else if (typeFight == 0) {
                         var positionToJoin = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("Dang ngoi phong :" + positionToJoin));
+                        UnityEngine.Debug.Log("Dang ngoi phong :" + positionToJoin);
                         ThreadControl.QueueOnMainThread(delegate() {
                             BestJoinScreen.Instance.updatePosition(positionToJoin);
                         });
                     } else if (typeFight == 1) {
                         var readyCountDown = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
-                            UnityEngine.Debug.Log((object)("TIME CHUAN BI DAU:" + readyCountDown));
+                            UnityEngine.Debug.Log("TIME CHUAN BI DAU:" + readyCountDown);
                             BestJoinScreen.Instance.ShowTimeCountDown(readyCountDown);
                         });
                     } else if (typeFight == 2) {
                         var roundTime = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
-                            UnityEngine.Debug.Log((object)("thoi gian danh trong 1 vong :" + roundTime));
+                            UnityEngine.Debug.Log("thoi gian danh trong 1 vong :" + roundTime);
                             BestJoinScreen.Instance.ShowTimeCountDown(roundTime);
                         });
                     } else if (typeFight == 3) {
@@ -957,12 +957,12 @@ namespace Net {
                         var namePlayerWin = PacketBody.readString(binaryReader);
                         var resultFight = PacketBody.readString(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
-                            UnityEngine.Debug.Log((object)"xem het tran dau");
+                            UnityEngine.Debug.Log("xem het tran dau");
                             BestJoinScreen.Instance.ShowResultFight(winPoint, namePlayerWin, resultFight);
                         });
                     } else if (typeFight == 5) {
                         var waitTime = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("typeFight55555555555555 :" + waitTime));
+                        UnityEngine.Debug.Log("typeFight55555555555555 :" + waitTime);
                         ThreadControl.QueueOnMainThread(delegate() {
                             BestJoinScreen.Instance.ShowTimeCountDown(waitTime);
                         });
@@ -977,7 +977,7 @@ namespace Net {
                     var urlUpdateClient = PacketBody.readString(binaryReader);
                     var messageUpdateClient = PacketBody.readString(binaryReader);
                     ThreadControl.QueueOnMainThread(delegate() {
-                        UnityEngine.Debug.Log((object)"SERVER_INFO : update");
+                        UnityEngine.Debug.Log("SERVER_INFO : update");
                         PopupManager.Instance.Show("", messageUpdateClient,
                             PopupManager.PopupType.TWO_BUTTON_ONE_ACTION, delegate(UnityEngine.GameObject arg) {
                                 if (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.IPhonePlayer &&
@@ -1034,9 +1034,9 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var room1 = PacketBody.readInt(binaryReader) + 1;
-                    UnityEngine.Debug.Log((object)("ROOM1:" + room1));
+                    UnityEngine.Debug.Log("ROOM1:" + room1);
                     var room2 = PacketBody.readInt(binaryReader) + 1;
-                    UnityEngine.Debug.Log((object)("ROOM2:" + room2));
+                    UnityEngine.Debug.Log("ROOM2:" + room2);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.Battle_Tour32(room1, room2);
                     });
@@ -1047,15 +1047,15 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var sumTotal = PacketBody.readInts(binaryReader);
                     for (var i = 0; i < sumTotal.Length; i++) {
-                        UnityEngine.Debug.Log((object)("FIGHTING_TOUR32_RESULT :" + sumTotal[i]));
+                        UnityEngine.Debug.Log("FIGHTING_TOUR32_RESULT :" + sumTotal[i]);
                     }
 
                     var winPoint = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("FIGHTING_TOUR32_RESULT" + winPoint));
+                    UnityEngine.Debug.Log("FIGHTING_TOUR32_RESULT" + winPoint);
                     var idIcon = PacketBody.readInt(binaryReader);
                     var nameMemberWin = PacketBody.readString(binaryReader);
                     var messMatchs = PacketBody.readStrings(binaryReader);
-                    UnityEngine.Debug.Log((object)("messMatchs32            :" + messMatchs.Length));
+                    UnityEngine.Debug.Log("messMatchs32            :" + messMatchs.Length);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.result32(sumTotal, winPoint, idIcon, nameMemberWin, messMatchs);
                     });
@@ -1066,15 +1066,15 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var sumTotal = PacketBody.readInts(binaryReader);
                     for (var i = 0; i < sumTotal.Length; i++) {
-                        UnityEngine.Debug.Log((object)("FIGHTING_TOUR16_RESULT :" + sumTotal[i]));
+                        UnityEngine.Debug.Log("FIGHTING_TOUR16_RESULT :" + sumTotal[i]);
                     }
 
                     var winPoint = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("FIGHTING_TOUR16_RESULT" + winPoint));
+                    UnityEngine.Debug.Log("FIGHTING_TOUR16_RESULT" + winPoint);
                     var idIcon = PacketBody.readInt(binaryReader);
                     var nameMemberWin = PacketBody.readString(binaryReader);
                     var messMatchs = PacketBody.readStrings(binaryReader);
-                    UnityEngine.Debug.Log((object)("messMatchs16            :" + messMatchs.Length));
+                    UnityEngine.Debug.Log("messMatchs16            :" + messMatchs.Length);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.result16(sumTotal, winPoint, idIcon, nameMemberWin, messMatchs);
                     });
@@ -1092,7 +1092,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var tourType = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2:   " + tourType));
+                    UnityEngine.Debug.Log("FIGHTING_TOUR_2:   " + tourType);
                     if (tourType != -1) {
                         ThreadControl.QueueOnMainThread(delegate() {
                             ClanScreenNew.Instance.Tour2();
@@ -1100,85 +1100,85 @@ namespace Net {
                     }
 
                     if (tourType == 1) {
-                        UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2:   " + tourType));
+                        UnityEngine.Debug.Log("FIGHTING_TOUR_2:   " + tourType);
                         var winPoint = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("TIME   : " + winPoint));
+                        UnityEngine.Debug.Log("TIME   : " + winPoint);
                         var fighterItems = PacketBody.readRecords(binaryReader, typeof(ClanWarFighter));
                         var fighters = new ClanWarFighter[fighterItems.Length];
                         for (var i = 0; i < fighters.Length; i++) {
                             fighters[i] = (ClanWarFighter)fighterItems[i];
-                            UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2 Fighter:" + fighters[i].name +
-                                                           "  raceId:" + fighters[i].race));
+                            UnityEngine.Debug.Log("FIGHTING_TOUR_2 Fighter:" + fighters[i].name +
+                                                           "  raceId:" + fighters[i].race);
                         }
 
                         var messRoundResult = PacketBody.readString(binaryReader);
                         UnityEngine.Debug.Log(
-                            (object)("22222222222222222222222222222222222222 " + messRoundResult));
+                            "22222222222222222222222222222222222222 " + messRoundResult);
                         ThreadControl.QueueOnMainThread(delegate() {
                             ClanScreenNew.Instance.result(winPoint, fighters, messRoundResult);
                         });
                     } else if (tourType == 2) {
-                        UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2 HHHHHHHHHHHHHHHHHHHHHHHHHHHH:   " +
-                                                       tourType));
+                        UnityEngine.Debug.Log("FIGHTING_TOUR_2 HHHHHHHHHHHHHHHHHHHHHHHHHHHH:   " +
+                                                       tourType);
                         var fighterItems = PacketBody.readRecords(binaryReader, typeof(ClanWarFighter));
                         var fighters = new ClanWarFighter[fighterItems.Length];
                         for (var i = 0; i < fighters.Length; i++) {
                             fighters[i] = (ClanWarFighter)fighterItems[i];
-                            UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2 Fighter: " + fighters[i].name +
-                                                           "  raceId:" + fighters[i].race));
+                            UnityEngine.Debug.Log("FIGHTING_TOUR_2 Fighter: " + fighters[i].name +
+                                                           "  raceId:" + fighters[i].race);
                         }
 
                         var sumTotal1 = PacketBody.readInts(binaryReader);
                         for (var i = 0; i < sumTotal1.Length; i++) {
-                            UnityEngine.Debug.Log((object)("ROUND14424234  :  " + sumTotal1[i]));
+                            UnityEngine.Debug.Log("ROUND14424234  :  " + sumTotal1[i]);
                         }
 
                         var sumTotal2 = PacketBody.readInts(binaryReader);
                         for (var i = 0; i < sumTotal2.Length; i++) {
-                            UnityEngine.Debug.Log((object)("ROUND1234242  :  " + sumTotal2[i]));
+                            UnityEngine.Debug.Log("ROUND1234242  :  " + sumTotal2[i]);
                         }
 
                         var winRace = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("Win123 " + winRace));
+                        UnityEngine.Debug.Log("Win123 " + winRace);
                         var winPoint = PacketBody.readInt(binaryReader);
                         var idIcon = PacketBody.readString(binaryReader);
                         var match14 = PacketBody.readStrings(binaryReader);
-                        UnityEngine.Debug.Log((object)("match14R_2   " + match14.Length));
+                        UnityEngine.Debug.Log("match14R_2   " + match14.Length);
                         var match12 = PacketBody.readStrings(binaryReader);
-                        UnityEngine.Debug.Log((object)("match12R_2   " + match12.Length));
+                        UnityEngine.Debug.Log("match12R_2   " + match12.Length);
                         var match11 = PacketBody.readStrings(binaryReader);
-                        UnityEngine.Debug.Log((object)("match11R_2   " + match11.Length));
+                        UnityEngine.Debug.Log("match11R_2   " + match11.Length);
                         var currentClanId = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
                             ClanScreenNew.Instance.resultTour2(fighters, sumTotal1, sumTotal2, winRace, winPoint,
                                 idIcon, match14, match12, match11, currentClanId);
                         });
                     } else if (tourType == -1) {
-                        UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2:   " + tourType));
+                        UnityEngine.Debug.Log("FIGHTING_TOUR_2:   " + tourType);
                         var fighterItems = PacketBody.readRecords(binaryReader, typeof(ClanWarFighter));
                         var fighters = new ClanWarFighter[fighterItems.Length];
                         for (var i = 0; i < fighters.Length; i++) {
                             fighters[i] = (ClanWarFighter)fighterItems[i];
-                            UnityEngine.Debug.Log((object)("FIGHTING_TOUR_2 Fighter: " + fighters[i].name +
-                                                           "  raceId:" + fighters[i].race));
+                            UnityEngine.Debug.Log("FIGHTING_TOUR_2 Fighter: " + fighters[i].name +
+                                                           "  raceId:" + fighters[i].race);
                         }
 
                         var sumTotal1 = PacketBody.readInts(binaryReader);
                         for (var i = 0; i < sumTotal1.Length; i++) {
-                            UnityEngine.Debug.Log((object)("ROUND14424234  :  " + sumTotal1[i]));
+                            UnityEngine.Debug.Log("ROUND14424234  :  " + sumTotal1[i]);
                         }
 
                         var sumTotal2 = PacketBody.readInts(binaryReader);
                         for (var i = 0; i < sumTotal2.Length; i++) {
-                            UnityEngine.Debug.Log((object)("ROUND1234242  :  " + sumTotal2[i]));
+                            UnityEngine.Debug.Log("ROUND1234242  :  " + sumTotal2[i]);
                         }
 
                         var winRace = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("Win123 " + winRace));
+                        UnityEngine.Debug.Log("Win123 " + winRace);
                         var winPoint = PacketBody.readInt(binaryReader);
                         var idIcon = PacketBody.readString(binaryReader);
                         var matchEnds = PacketBody.readStrings(binaryReader);
-                        UnityEngine.Debug.Log((object)("matchsEnd   " + matchEnds.Length));
+                        UnityEngine.Debug.Log("matchsEnd   " + matchEnds.Length);
                         var currentClanId = PacketBody.readInt(binaryReader);
                         ThreadControl.QueueOnMainThread(delegate() {
                             ClanScreenNew.Instance.resultEnd(fighters, sumTotal1, sumTotal2, winRace, winPoint, idIcon,
@@ -1192,7 +1192,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var resultBetting = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("successBettingsuccessBetting  " + resultBetting));
+                    UnityEngine.Debug.Log("successBettingsuccessBetting  " + resultBetting);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.successBetting(resultBetting);
                     });
@@ -1203,24 +1203,24 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var sumTotal1 = PacketBody.readInts(binaryReader);
                     for (var i = 0; i < sumTotal1.Length; i++) {
-                        UnityEngine.Debug.Log((object)("ROUND14 GGGG :  " + sumTotal1[i]));
+                        UnityEngine.Debug.Log("ROUND14 GGGG :  " + sumTotal1[i]);
                     }
 
                     var sumTotal2 = PacketBody.readInts(binaryReader);
                     for (var i = 0; i < sumTotal2.Length; i++) {
-                        UnityEngine.Debug.Log((object)("ROUND12 GGGG :  " + sumTotal2[i]));
+                        UnityEngine.Debug.Log("ROUND12 GGGG :  " + sumTotal2[i]);
                     }
 
                     var winRace = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("winR :  " + winRace));
+                    UnityEngine.Debug.Log("winR :  " + winRace);
                     var winPoint = PacketBody.readInt(binaryReader);
                     var idIcon = PacketBody.readString(binaryReader);
                     var match14 = PacketBody.readStrings(binaryReader);
-                    UnityEngine.Debug.Log((object)("match14R   " + match14.Length));
+                    UnityEngine.Debug.Log("match14R   " + match14.Length);
                     var match12 = PacketBody.readStrings(binaryReader);
-                    UnityEngine.Debug.Log((object)("match12R   " + match12.Length));
+                    UnityEngine.Debug.Log("match12R   " + match12.Length);
                     var match11 = PacketBody.readStrings(binaryReader);
-                    UnityEngine.Debug.Log((object)("match11R   " + match11.Length));
+                    UnityEngine.Debug.Log("match11R   " + match11.Length);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.isTour3(sumTotal1, sumTotal2, winRace, winPoint, match14, match12,
                             match11, idIcon);
@@ -1231,7 +1231,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var replayValue = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)(replayValue + "????????????????????????"));
+                    UnityEngine.Debug.Log(replayValue + "????????????????????????");
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
                         ClientState.match.type = -1;
@@ -1252,7 +1252,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     try {
                         var timeTakePlace = PacketBody.readInt(binaryReader);
-                        UnityEngine.Debug.Log((object)("timeTakePlace:" + timeTakePlace));
+                        UnityEngine.Debug.Log("timeTakePlace:" + timeTakePlace);
                         if (LockScene.currentScreen.Equals("MainMenuScreen")) {
                             ThreadControl.QueueOnMainThread(delegate() {
                                 MainMenuScreen.Instance.ShowTime(timeTakePlace);
@@ -1270,7 +1270,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     ClientState.balance = (Balance)PacketBody.read(binaryReader, typeof(Balance));
-                    UnityEngine.Debug.Log((object)"get balance");
+                    UnityEngine.Debug.Log("get balance");
                     ThreadControl.QueueOnMainThread(delegate() {
                         ShopItemScreen.Instance.getBalance();
                     });
@@ -1290,15 +1290,15 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var activityPoint = PacketBody.readInt(binaryReader);
                     var questItems = PacketBody.readRecords(binaryReader, typeof(Quest));
-                    UnityEngine.Debug.Log((object)("activitypoint = " + activityPoint +
-                                                   ", get list quest length = " + questItems.Length));
+                    UnityEngine.Debug.Log("activitypoint = " + activityPoint +
+                                                   ", get list quest length = " + questItems.Length);
                     var quests = new Quest[questItems.Length];
                     for (var i = 0; i < quests.Length; i++) {
                         quests[i] = (Quest)questItems[i];
                     }
 
                     var rewardCount = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("list reward : " + rewardCount));
+                    UnityEngine.Debug.Log("list reward : " + rewardCount);
                     var rewards = PacketBody.readInts(binaryReader);
 
                     ThreadControl.QueueOnMainThread(delegate() {
@@ -1310,7 +1310,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var questReward = PacketBody.read(binaryReader, typeof(QuestReward));
-                    UnityEngine.Debug.Log((object)(questReward == null));
+                    UnityEngine.Debug.Log(questReward == null);
                     ThreadControl.QueueOnMainThread(delegate() {
                         QuestScreenScript.Instance.receiveQuestReward(questReward);
                     });
@@ -1400,17 +1400,17 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var useResult = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("INVENTORY_USE_EQUIPMENT CheckSUccess:" + useResult));
+                    UnityEngine.Debug.Log("INVENTORY_USE_EQUIPMENT CheckSUccess:" + useResult);
                     if (useResult == 1) {
                         var equipmentItems = PacketBody.readRecords(binaryReader, typeof(HeroItem));
                         var equipments = new HeroItem[equipmentItems.Length];
-                        UnityEngine.Debug.Log((object)(" Lenght       :" + equipmentItems.Length));
+                        UnityEngine.Debug.Log(" Lenght       :" + equipmentItems.Length);
                         for (var i = 0; i < equipments.Length; i++) {
                             equipments[i] = (HeroItem)equipmentItems[i];
                             if (equipmentItems[i] != null) {
-                                UnityEngine.Debug.Log((object)("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
+                                UnityEngine.Debug.Log("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
                                                                "  level:" + equipments[i].level + " amount:" +
-                                                               equipments[i].amount));
+                                                               equipments[i].amount);
                             }
                         }
 
@@ -1429,17 +1429,17 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var splitResult = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("INVENTORY_ITEM_SPLIT CheckSUccess:" + splitResult));
+                    UnityEngine.Debug.Log("INVENTORY_ITEM_SPLIT CheckSUccess:" + splitResult);
                     if (splitResult == 1) {
                         var equipmentItems = PacketBody.readRecords(binaryReader, typeof(HeroItem));
                         var equipments = new HeroItem[equipmentItems.Length];
-                        UnityEngine.Debug.Log((object)(" Lenght       :" + equipmentItems.Length));
+                        UnityEngine.Debug.Log(" Lenght       :" + equipmentItems.Length);
                         for (var i = 0; i < equipments.Length; i++) {
                             equipments[i] = (HeroItem)equipmentItems[i];
                             if (equipments[i] != null) {
-                                UnityEngine.Debug.Log((object)("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
+                                UnityEngine.Debug.Log("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
                                                                "  level:" + equipments[i].level + " amount:" +
-                                                               equipments[i].amount));
+                                                               equipments[i].amount);
                             }
                         }
 
@@ -1458,17 +1458,17 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var joinResult = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("INVENTORY_ITEM_JOIN CheckSUccess:" + joinResult));
+                    UnityEngine.Debug.Log("INVENTORY_ITEM_JOIN CheckSUccess:" + joinResult);
                     if (joinResult == 1) {
                         var equipmentItems = PacketBody.readRecords(binaryReader, typeof(HeroItem));
                         var equipments = new HeroItem[equipmentItems.Length];
-                        UnityEngine.Debug.Log((object)(" Lenght       :" + equipmentItems.Length));
+                        UnityEngine.Debug.Log(" Lenght       :" + equipmentItems.Length);
                         for (var i = 0; i < equipments.Length; i++) {
                             equipments[i] = (HeroItem)equipmentItems[i];
                             if (equipments[i] != null) {
-                                UnityEngine.Debug.Log((object)("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
+                                UnityEngine.Debug.Log("INVENTORY_USE_EQUIPMENT:" + equipments[i].inventoryId +
                                                                "  level:" + equipments[i].level + " amount:" +
-                                                               equipments[i].amount));
+                                                               equipments[i].amount);
                             }
                         }
 
@@ -1533,7 +1533,7 @@ namespace Net {
                             AwardScreen.Instance.ReciveListGiftAward(rewardInfos, currentLevel, currentExp, currentCrystal);
                         });
                     } catch (Exception exception) {
-                        UnityEngine.Debug.LogError((object)exception.ToString());
+                        UnityEngine.Debug.LogError(exception.ToString());
                     }
 
                     break;
@@ -1560,7 +1560,7 @@ namespace Net {
                             AwardNapThe.Instance.ReciveListGiftCode(giftCodeInfos, score);
                         });
                     } catch (Exception exception) {
-                        UnityEngine.Debug.LogError((object)exception.ToString());
+                        UnityEngine.Debug.LogError(exception.ToString());
                     }
 
                     break;
@@ -1596,7 +1596,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var currentLevel = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("TOWER_MAIN AUTO" + currentLevel));
+                    UnityEngine.Debug.Log("TOWER_MAIN AUTO" + currentLevel);
                     var maxLevel = PacketBody.readInt(binaryReader);
                     var dailyReward = PacketBody.readInt(binaryReader);
                     var rewardIndex = PacketBody.readInt(binaryReader);
@@ -1656,22 +1656,22 @@ namespace Net {
                 case 855: {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
-                    UnityEngine.Debug.Log((object)"AAAAAAAABBBBBBBBBBBBBBBBBBBBBBBBBbb");
+                    UnityEngine.Debug.Log("AAAAAAAABBBBBBBBBBBBBBBBBBBBBBBBBbb");
                     var soulCount = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("BBBBBBBB So Hon tuong:" + soulCount));
+                    UnityEngine.Debug.Log("BBBBBBBB So Hon tuong:" + soulCount);
                     var heroItems = PacketBody.readRecords(binaryReader, typeof(TowerHero));
-                    UnityEngine.Debug.Log((object)("AAAAAAAA So luong:" + heroItems.Length));
+                    UnityEngine.Debug.Log("AAAAAAAA So luong:" + heroItems.Length);
                     var received = PacketBody.readInts(binaryReader);
-                    UnityEngine.Debug.Log((object)("Da Nhan bao nhieu :" + received.Length));
+                    UnityEngine.Debug.Log("Da Nhan bao nhieu :" + received.Length);
                     for (var i = 0; i < received.Length; i++) {
-                        UnityEngine.Debug.Log((object)("Da Nhan:" + received[i]));
+                        UnityEngine.Debug.Log("Da Nhan:" + received[i]);
                     }
 
                     var heroes = new TowerHero[heroItems.Length];
                     for (var i = 0; i < heroes.Length; i++) {
                         heroes[i] = (TowerHero)heroItems[i];
-                        UnityEngine.Debug.Log((object)("TowerRecruit: " + heroes[i].isLock + " Sohonthe:" +
-                                                       heroes[i].number_recruits));
+                        UnityEngine.Debug.Log("TowerRecruit: " + heroes[i].isLock + " Sohonthe:" +
+                                                       heroes[i].number_recruits);
                     }
 
                     ThreadControl.QueueOnMainThread(delegate() {
@@ -1693,7 +1693,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var level = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("TOWER_PASSTOWER_PASSTOWER_PASS:" + level));
+                    UnityEngine.Debug.Log("TOWER_PASSTOWER_PASSTOWER_PASS:" + level);
                     ThreadControl.QueueOnMainThread(delegate() {
                         AssassinScreen.Instance.showPass(level, level);
                         LockScene.Instance.ShowPopupBuyTickerSuccess();
@@ -1717,7 +1717,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var cardItems = PacketBody.readRecords(binaryReader, typeof(Card));
                     var cards = new Card[cardItems.Length];
-                    UnityEngine.Debug.Log((object)(" Lenght       :" + cardItems.Length));
+                    UnityEngine.Debug.Log(" Lenght       :" + cardItems.Length);
                     var shareCount = 0;
                     for (var i = 0; i < cardItems.Length; i++) {
                         cards[i] = (Card)cardItems[i];
@@ -1783,7 +1783,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     var skillItems = PacketBody.readRecords(binaryReader, typeof(SkillCard));
                     var skills = new SkillCard[skillItems.Length];
-                    UnityEngine.Debug.Log((object)(" Lenght       :" + skillItems.Length));
+                    UnityEngine.Debug.Log(" Lenght       :" + skillItems.Length);
                     for (var i = 0; i < skillItems.Length; i++) {
                         skills[i] = (SkillCard)skillItems[i];
                     }
@@ -2033,7 +2033,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var mineItems = PacketBody.readRecords(binaryReader, typeof(Mine));
-                    UnityEngine.Debug.Log((object)("get list mineInfo " + mineItems.Length));
+                    UnityEngine.Debug.Log("get list mineInfo " + mineItems.Length);
                     var mines = new Mine[mineItems.Length];
                     for (var i = 0; i < mineItems.Length; i++) {
                         mines[i] = (Mine)mineItems[i];
@@ -2126,7 +2126,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var hoi = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("hihohohohihi-----" + hoi));
+                    UnityEngine.Debug.Log("hihohohohihi-----" + hoi);
                     ThreadControl.QueueOnMainThread(delegate() {
                         DemonScreen.Instance.showHoi(hoi);
                     });
@@ -2287,7 +2287,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var buttonType = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)("button type = " + buttonType));
+                    UnityEngine.Debug.Log("button type = " + buttonType);
                     switch (buttonType) {
                         case 3: {
                             var friendName = PacketBody.readString(binaryReader);
@@ -2321,7 +2321,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     ClientState.menuLast = PacketBody.readInt(binaryReader);
-                    UnityEngine.Debug.Log((object)ClientState.menuLast);
+                    UnityEngine.Debug.Log(ClientState.menuLast);
                     ThreadControl.QueueOnMainThread(delegate() {
                         MenuLastScreen.Instance.showMenuLast();
                     });
@@ -2620,8 +2620,8 @@ namespace Net {
                     var code = PacketBody.readString(binaryReader);
                     var data = PacketBody.readString(binaryReader);
                     data = data.Replace("\\n", "\n");
-                    UnityEngine.Debug.LogError((object)code);
-                    UnityEngine.Debug.LogError((object)data);
+                    UnityEngine.Debug.LogError(code);
+                    UnityEngine.Debug.LogError(data);
                     ThreadControl.QueueOnMainThread(delegate() {
                         HeroInfoScreenScript.Instance.ShowUpdateMessage(code, data);
                     });
@@ -2817,7 +2817,7 @@ namespace Net {
                     memoryStream = new MemoryStream(pack.getBody());
                     binaryReader = new BinaryReader(memoryStream);
                     var rankItems = PacketBody.readRecords(binaryReader, typeof(ClanWarRankLine));
-                    UnityEngine.Debug.Log((object)("get list ranks " + rankItems.Length));
+                    UnityEngine.Debug.Log("get list ranks " + rankItems.Length);
                     var ranks = new ClanWarRankLine[rankItems.Length];
                     for (var i = 0; i < rankItems.Length; i++) {
                         ranks[i] = (ClanWarRankLine)rankItems[i];
