@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace Net {
     public sealed class PacketHandler {
-        public PacketHandler() {
-        }
-
         public static void packetListened(Packet pack) {
             if (pack == null) {
                 UnityEngine.Debug.Log("Packet null");
@@ -196,7 +193,7 @@ namespace Net {
                     }
 
                     var mapValue = PacketBody.readInt(binaryReader);
-                    CampaignScreen.Instance.ShowListCampaign(maps.ToList<CampaignItem>(), mapValue);
+                    CampaignScreen.Instance.ShowListCampaign(maps.ToList(), mapValue);
                     break;
                 }
                 case 3500: {
@@ -210,7 +207,7 @@ namespace Net {
                     }
 
                     var mapValue = PacketBody.readInt(binaryReader);
-                    CampaignScreen.Instance.ShowListCampaignRua(maps.ToList<CampaignRuaItem>(), mapValue);
+                    CampaignScreen.Instance.ShowListCampaignRua(maps.ToList(), mapValue);
                     break;
                 }
                 case 6000: {
@@ -239,7 +236,7 @@ namespace Net {
                     var replayValue = PacketBody.readInt(binaryReader);
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
-                        ClientState.match.type = -1;
+                        ClientState.match.type = WarScreen.REPLAY;
                     }
 
                     CampaignScreen.Instance.ShowNextScreenReplay(replayValue);
@@ -265,7 +262,7 @@ namespace Net {
                     var replayValue = PacketBody.readInt(binaryReader);
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
-                        ClientState.match.type = -1;
+                        ClientState.match.type = WarScreen.REPLAY;
                     }
 
                     CampaignScreen.Instance.ShowNextScreenReplay(replayValue);
@@ -422,11 +419,11 @@ namespace Net {
                     IRecord[] vipItems = null;
                     if (shopType == 5 || shopType == 7) {
                         boughtItems = PacketBody.readRecords(binaryReader, typeof(BoughtItem));
-                    } else if (shopType == 6) {
+                    } else if (shopType == ShopItemScreen.VIP) {
                         var vipCurrentBuy = PacketBody.readString(binaryReader);
                         ShopItemScreen.Instance.setVipCurrentBuy(vipCurrentBuy);
                         vipItems = PacketBody.readRecords(binaryReader, typeof(VipPack));
-                    } else if (shopType == 12) {
+                    } else if (shopType == ShopItemScreen.SHOP_CREATOR) {
                         var creatorCurrentBuy = PacketBody.readString(binaryReader);
                         MainMenuScreen.Instance.setCreatorCurrentBuy(creatorCurrentBuy);
                         vipItems = PacketBody.readRecords(binaryReader, typeof(VipPack));
@@ -1234,7 +1231,7 @@ namespace Net {
                     UnityEngine.Debug.Log(replayValue + "????????????????????????");
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
-                        ClientState.match.type = -1;
+                        ClientState.match.type = WarScreen.REPLAY;
                     }
 
                     if (LockScene.currentScreen.Equals("FreeArenaScreen")) {
@@ -1302,7 +1299,7 @@ namespace Net {
                     var rewards = PacketBody.readInts(binaryReader);
 
                     ThreadControl.QueueOnMainThread(delegate() {
-                        QuestScreenScript.Instance.receiveQuestList(activityPoint, quests.ToList<Quest>(), rewards);
+                        QuestScreenScript.Instance.receiveQuestList(activityPoint, quests.ToList(), rewards);
                     });
                     break;
                 }
@@ -1344,7 +1341,7 @@ namespace Net {
                         var material2 = PacketBody.readInt(binaryReader);
                         materials.Add(2, material2);
                         var itemValue = PacketBody.readInt(binaryReader);
-                        UpgradeItemScreen.Instance.ShowListAllItem(items.ToList<HeroItem>(), materials, itemValue);
+                        UpgradeItemScreen.Instance.ShowListAllItem(items.ToList(), materials, itemValue);
                         break;
                     }
 
@@ -2051,7 +2048,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
-                        ClientState.match.type = -1;
+                        ClientState.match.type = WarScreen.REPLAY;
                     }
 
                     WarAssetScreen.Instance.ShowNextScreenReplay();
@@ -2062,7 +2059,7 @@ namespace Net {
                     binaryReader = new BinaryReader(memoryStream);
                     ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                     if (ClientState.match != null) {
-                        ClientState.match.type = -1;
+                        ClientState.match.type = WarScreen.REPLAY;
                     }
 
                     WarAssetScreen.Instance.ShowNextScreenReplay();
@@ -2301,7 +2298,7 @@ namespace Net {
                             var replayValue = PacketBody.readInt(binaryReader);
                             ClientState.match = (MatchData)PacketBody.read(binaryReader, typeof(MatchData));
                             if (ClientState.match != null) {
-                                ClientState.match.type = -1;
+                                ClientState.match.type = WarScreen.REPLAY;
                             }
 
                             MailScreen.Instance.replayMatch();
