@@ -55,7 +55,7 @@ public class WarClanScreen : MonoBehaviour {
 	public tk2dTextMesh chienBaoLabel;
 	
 	//COUNT DOWN TEAM
-	private int warCamID = 0;
+	private int showPopup = 0;
 	public tk2dTextMesh timeLabel1;
 	public tk2dTextMesh timeLabel2;
 	private int count1 = 0;
@@ -160,8 +160,8 @@ public class WarClanScreen : MonoBehaviour {
 			// A seq of 0 or less only lifts the lock overlay. A seq of 2 also opens lane choice
 			// and adds the kills reported so far.
 			if (seq > 0) {
-				// The popup flag is stored in warCamID. A value of 1 shows the side choice popup.
-				this.warCamID = _showPopup;
+				// A showPopup of 1 shows the side choice popup.
+				this.showPopup = _showPopup;
     		    this.count1 = _time1;
 				this.count2 = _time2;
 				WarClanScreen.camID = _camID;
@@ -179,7 +179,7 @@ public class WarClanScreen : MonoBehaviour {
 				} else {
 					this.scoreDEF.text = LanguageManager.GetText("WarClanScreenLabel2");
 				}
-				if(this.warCamID == 1) {
+				if(this.showPopup == 1) {
 					this.popupChoice.gameObject.SetActive(true);
 					this.labelTeam1.text = team1Co + "/" + this.maxT1;
 					this.labelTeam2.text = team2Co + "/" + this.maxT2;
@@ -189,7 +189,7 @@ public class WarClanScreen : MonoBehaviour {
 						this.killed += _killed;
 						this.killedLabel.text = this.killed + "";
 					}
-				} else if(this.warCamID == 0) {
+				} else if(this.showPopup == 0) {
 					this.popupChoice.gameObject.SetActive(false);
 					if(seq == 2){
 						this.covu.gameObject.SetActive(false);
@@ -247,7 +247,7 @@ public class WarClanScreen : MonoBehaviour {
 	public void ShowChoiceLoria(int choice, int team1Co, int team2Co, int _killed){
 		ThreadControl.QueueOnMainThread(() => {
 			if(choice == 0) {
-				if(this.warCamID == 1) {
+				if(this.showPopup == 1) {
 					this.popupChoice.gameObject.SetActive(true);
 					this.labelTeam1.text = team1Co + "/" + this.maxT1;
 					this.labelTeam2.text = team2Co + "/" + this.maxT2;
