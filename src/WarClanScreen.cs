@@ -412,27 +412,27 @@ public class WarClanScreen : MonoBehaviour {
 					listDef[_listPlayerNameLane[i]].PlayFromFrame(0);
 				}
 			} else if (!_listPlayerNameLane[i].Equals (string.Empty)) {
-				tk2dSpriteAnimator tmp = null;
+				tk2dSpriteAnimator fighter = null;
 				// New sprites start at z 850 and running moves them to z 750.
 				if (i <= _attPosition) { //ATT
-					tmp = Instantiate(attPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
+					fighter = Instantiate(attPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
 					// Dictionary.Add throws when the key already exists, so a name must be in only
 					// one lane and only one side at a time.
-					listAtt.Add (_listPlayerNameLane[i], tmp);
-					tmp.transform.parent = this.transform;
-					tmp.name = _listPlayerNameLane[i];
-					tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
+					listAtt.Add (_listPlayerNameLane[i], fighter);
+					fighter.transform.parent = this.transform;
+					fighter.name = _listPlayerNameLane[i];
+					fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
 					if(_listPlayerNameLane[i].Equals(GameData.playerInfo.name.ToString())) {
-						tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
+						fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
 					}
 				} else if (i >= _defPosition) { //DEF
-					tmp = Instantiate(defPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
-					listDef.Add (_listPlayerNameLane[i], tmp);
-					tmp.transform.parent = this.transform;
-					tmp.name = _listPlayerNameLane[i];
-					tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
+					fighter = Instantiate(defPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
+					listDef.Add (_listPlayerNameLane[i], fighter);
+					fighter.transform.parent = this.transform;
+					fighter.name = _listPlayerNameLane[i];
+					fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
 					if(_listPlayerNameLane[i].Equals(GameData.playerInfo.name.ToString())) {
-						tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
+						fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
 					}
 				}
 			}
