@@ -108,7 +108,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             int x = i % 4;
             int y = i / 4;
 
-            freeArenaObjects[i] = (GameObject)Instantiate(itemFreeArenaPrefab) as GameObject;
+            freeArenaObjects[i] = Instantiate(itemFreeArenaPrefab) as GameObject;
             freeArenaObjects[i].transform.parent = transform;
 
             ItemFreeArenaScript itemSr = freeArenaObjects[i].GetComponent<ItemFreeArenaScript>();
@@ -230,7 +230,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
 
     public string formatTime(int time)
     {
-        return Utilities.formatDHMS((float)time, true);
+        return Utilities.formatDHMS(time, true);
     }
 
     public void updateTextCountTimeDead(int count)
