@@ -758,8 +758,6 @@ public class FreeArenaChampionScript : MonoBehaviour, ItemFreeArenaRaceInterface
 			txtTime.color = Color.yellow;
 		} else if(time < 50) {
 			txtTime.color = Color.red;
-			Color col = txtTime.color;
-			txtTime.color = col ; 
 		}
 	}
 

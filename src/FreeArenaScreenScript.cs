@@ -253,9 +253,6 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         if (time < 50)
         {
             txtTime.color = Color.red;
-            Color start;
-            start = txtTime.color;
-            txtTime.color = start;
         }
     }
 
@@ -889,7 +886,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             MessageLogs.logFreeArenas.Add(log);
             MessageLogs.logFreeArenaChampions.Add(log);
             infoChats.AddText(matchs32[0], mColor32);
-            bool remove = matchs32.Remove(matchs32[0]);
+            matchs32.Remove(matchs32[0]);
             if (matchs32.Count == 0)
             {
                 CancelInvoke("addMatch32");
@@ -915,7 +912,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             MessageLogs.logFreeArenas.Add(log);
             MessageLogs.logFreeArenaChampions.Add(log);
             infoChats.AddText(matchs16[0], mColor16);
-            bool remove = matchs16.Remove(matchs16[0]);
+            matchs16.Remove(matchs16[0]);
             if (matchs16.Count == 0)
             {
                 CancelInvoke("addMatch16");

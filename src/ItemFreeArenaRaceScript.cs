@@ -120,10 +120,7 @@ public class ItemFreeArenaRaceScript : MonoBehaviour {
                 }
             }
         }
-        Color color;
-        color = bg.color;
-        color = Color.white;
-        bg.color = color;
+        bg.color = Color.white;
     }
 
     public void setInActive()
