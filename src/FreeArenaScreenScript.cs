@@ -492,7 +492,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// </summary>
     int index = 0;
     int indexRound16_Loser = 0;
-    int index1 = 0;
+    int round16LoserIndex = 0;
 
     /// <summary>
     /// Reveals one round-32 winner per tick, every 0.08 s, in slot order, and stops after slot 31.
@@ -609,15 +609,15 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         // Works out how many of the 16 eliminations, at 400 per step out of 6400, have already
         // passed. For example, time 4000 gives (6400-4000)/400 = 6, so 6 are hidden at once and
         // the animation continues from the 7th.
-        index1 = ((6400 - time) / 400);
+        round16LoserIndex = ((6400 - time) / 400);
 
-        if (index1 >= 16)
+        if (round16LoserIndex >= 16)
         {
             showNowRound16Loser();
         }
         else
         {
-            showNowRound16Loser(index1);
+            showNowRound16Loser(round16LoserIndex);
             InvokeRepeating("setRound16Loser", 1, 0.4f);
         }
 
@@ -631,16 +631,16 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         setStartTime(15);
 
         round16Loser = _round16Loser;
-        index1 = ((6400 - time) / 400);
+        round16LoserIndex = ((6400 - time) / 400);
 
 
-        if (index1 >= 16)
+        if (round16LoserIndex >= 16)
         {
             showNowRound16Loser();
         }
         else
         {
-            showNowRound16Loser(index1);
+            showNowRound16Loser(round16LoserIndex);
             InvokeRepeating("setRound16Loser", 1, 0.4f);
         }
 
@@ -659,11 +659,11 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     {
         // round16Loser holds 0-based slot indexes, unlike the 1-based room IDs. Each tick hides
         // one eliminated room.
-        ItemFreeArenaScript item = freeArenaObjects[round16Loser[index1]].GetComponent<ItemFreeArenaScript>();
+        ItemFreeArenaScript item = freeArenaObjects[round16Loser[round16LoserIndex]].GetComponent<ItemFreeArenaScript>();
         item.gameObject.SetActive(false);
-        index1++;
+        round16LoserIndex++;
 
-        if (index1 == 16)
+        if (round16LoserIndex == 16)
         {
             CancelInvoke("setRound16Loser");
         }
@@ -744,7 +744,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         }
     }
 
-    int index2_ = 0;
+    int round8LoserIndex = 0;
 
     /// <summary>
     /// Hides one round-8 loser every 0.4 s. It stops after the 8th, so round8Loser needs at least 8
@@ -752,12 +752,12 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// </summary>
     public void setRound8Loser()
     {
-        ItemFreeArenaScript item = freeArenaObjects[round8Loser[index2_]].GetComponent<ItemFreeArenaScript>();
+        ItemFreeArenaScript item = freeArenaObjects[round8Loser[round8LoserIndex]].GetComponent<ItemFreeArenaScript>();
         item.gameObject.SetActive(false);
-        Debug.Log("setRound8LosersetRound8Loser:" + round8Loser[index2_]);
-        index2_++;
+        Debug.Log("setRound8LosersetRound8Loser:" + round8Loser[round8LoserIndex]);
+        round8LoserIndex++;
 
-        if (index2_ == 8)
+        if (round8LoserIndex == 8)
         {
             CancelInvoke("setRound8Loser");
         }
