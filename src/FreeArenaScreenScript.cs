@@ -992,18 +992,18 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// opponent follows the first '#'. The opponent name runs up to the next space, and the length
     /// includes that space.
     /// </summary>
-    public void checkMyFight(string test)
+    public void checkMyFight(string matchLine)
     {
 
-        if (test.Contains(UserManager.INSTANCE.MY_HERO.name))
+        if (matchLine.Contains(UserManager.INSTANCE.MY_HERO.name))
         {
-            Debug.Log("AAAAAAAAAAAAAA:" + test);
+            Debug.Log("AAAAAAAAAAAAAA:" + matchLine);
 
-            if (test.IndexOf(UserManager.INSTANCE.MY_HERO.name) < 10)
+            if (matchLine.IndexOf(UserManager.INSTANCE.MY_HERO.name) < 10)
             {
                 string myname = UserManager.INSTANCE.MY_HERO.name;
-                int indexHastagDelay = test.LastIndexOf("#");
-                string othername = test.Substring(indexHastagDelay + 1, test.IndexOf(' ', indexHastagDelay) - indexHastagDelay);
+                int hashIndex = matchLine.LastIndexOf("#");
+                string othername = matchLine.Substring(hashIndex + 1, matchLine.IndexOf(' ', hashIndex) - hashIndex);
                 Debug.Log("Herrooooooooooooooooooo:" + othername);
                 popupShowMatch.gameObject.SetActive(true);
 
@@ -1012,8 +1012,8 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             else
             {
                 string myname = UserManager.INSTANCE.MY_HERO.name;
-                int indexHastagDelay = test.IndexOf("#");
-                string othername = test.Substring(indexHastagDelay + 1, test.IndexOf(' ', indexHastagDelay) - indexHastagDelay);
+                int hashIndex = matchLine.IndexOf("#");
+                string othername = matchLine.Substring(hashIndex + 1, matchLine.IndexOf(' ', hashIndex) - hashIndex);
                 Debug.Log("Herrooooooooooooooooooo:" + othername);
                 popupShowMatch.gameObject.SetActive(true);
 
