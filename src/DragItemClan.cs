@@ -34,14 +34,14 @@ public class DragItemClan : MonoBehaviour {
 
 	}
 
-	private float dragStartCard;
+	private float dragOffsetX;
 	
 	void On_DragStart(Gesture gesture){
 		if (gesture.pickObject == gameObject) {
 			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
 			// Offset from the touch to the parent's x, so the parent keeps its place under the
 			// finger.
-			dragStartCard = pickWorldPoint.x - transform.parent.position.x;
+			dragOffsetX = pickWorldPoint.x - transform.parent.position.x;
 		}	
 	}
 	
@@ -49,7 +49,7 @@ public class DragItemClan : MonoBehaviour {
 		if (gesture.pickObject == gameObject) {
 			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
 			Vector3 positionTmp = transform.parent.position;
-			positionTmp.x = pickWorldPoint.x - dragStartCard;
+			positionTmp.x = pickWorldPoint.x - dragOffsetX;
 			transform.parent.position = positionTmp;
 			Debug.Log(gesture.swipe+" / distance :"+positionTmp.x);
 		}

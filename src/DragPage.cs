@@ -7,7 +7,7 @@ public class DragPage : MonoBehaviour {
 	/// position.
 	/// </summary>
 	float startx;
-	float xx;
+	float dragOffsetX;
 
 	void OnEnable () {
 				
@@ -53,7 +53,7 @@ public class DragPage : MonoBehaviour {
 		// Filter the action on the object
 		if (gesture.pickObject == gameObject ) {
 			Vector3 pt  = gesture.GetTouchToWordlPoint(5f);
-			xx = pt.x - transform.parent.position.x;
+			dragOffsetX = pt.x - transform.parent.position.x;
 			
 			startx = transform.parent.position.x;
 			
@@ -77,7 +77,7 @@ public class DragPage : MonoBehaviour {
 			Vector3 pt  = gesture.GetTouchToWordlPoint(5f);
 			Vector3 pos = transform.parent.position;
 			
-			pos.x = pt.x - xx;
+			pos.x = pt.x - dragOffsetX;
 			
 			transform.parent.position = pos;
 			Debug.Log( gesture.swipe.ToString() + " / distance :" + pos.x );
