@@ -71,9 +71,9 @@ public class DragItemClan : MonoBehaviour {
 
 	void On_SimpleTap(Gesture gesture){
 		if (gesture.pickObject == gameObject) {
-			MapGame g = GetComponent<MapGame>();
+			MapGame mapGame = GetComponent<MapGame>();
 			// Items without a MapGame ignore taps.
-			if(g != null)
+			if(mapGame != null)
 				GetComponent<MapGame>().GoToCampaign();
 		}
 	}

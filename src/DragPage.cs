@@ -119,10 +119,10 @@ public class DragPage : MonoBehaviour {
 				
 		if (gesture.pickObject == gameObject ) {
 						
-			MapGame obj = GetComponent<MapGame>();
+			MapGame mapGame = GetComponent<MapGame>();
 
 			// Only objects carrying MapGame open a map; other picked objects ignore the tap.
-			if( obj != null ){
+			if( mapGame != null ){
 				GetComponent<MapGame>().GoToCampaign(  );
 			}
 
