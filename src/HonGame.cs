@@ -24,7 +24,7 @@ public class HonGame : MonoBehaviour
     public tk2dSprite avatar;
     public HonGameInterface listener;
     public tk2dSprite daNhan;
-    private Texture2D spriteBg1 = null;
+    private Texture2D avatarTexture = null;
     private tk2dSpriteCollectionData _spriteCollection;
     private bool isTouch = true;
     public void setListener(HonGameInterface _hongameInterface)
@@ -199,18 +199,18 @@ public class HonGame : MonoBehaviour
         }
 
         Card card = KingdomScreen.gstore.isCardById(id);
-        spriteBg1 = LoadAssetFromAssetBundle.Instance.bundle.Load("" + id, typeof(Texture2D)) as Texture2D;
+        avatarTexture = LoadAssetFromAssetBundle.Instance.bundle.Load("" + id, typeof(Texture2D)) as Texture2D;
 
         // The card's rectangle is scaled by 3.33 across and 4.80 down into texture pixels.
         float x0 = card.x0 * 3.33f;
         float y0 = card.y0 * 4.80f;
         float width = card.width * 3.33f;
         float height = card.height * 4.80f;
-        Rect r1 = new Rect(x0, y0, width, height);
+        Rect rect = new Rect(x0, y0, width, height);
         Vector2 anchor = new Vector2(width * 0.5f, height * 0.5f);
-        tk2dSpriteCollectionSize size1 = tk2dSpriteCollectionSize.ForTk2dCamera();
-        size1.pixelsPerMeter = 1;
-        _spriteCollection = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(spriteBg1, size1, r1, anchor);
+        tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
+        size.pixelsPerMeter = 1;
+        _spriteCollection = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(avatarTexture, size, rect, anchor);
         avatar.SetSprite(_spriteCollection, 0);
         // Scale fits the cut-out into the tile's width and height, 106 by 106 by default.
         avatar.scale = new Vector3(this.width / width, this.height / height, 1f);
