@@ -188,13 +188,13 @@ public class EventGroup : MonoBehaviour
 	public void getListEventGiftExchange(GiftExchangeData[] listGiftExchange)
 	{
 		this.giftExchangeList = listGiftExchange;
-		int num = 0;
+		int childIndex = 0;
 		// Destroy takes effect at frame end, so childCount stays fixed and each index still points
 		// at a live child.
-		while (num < this.list.ContentLayoutContainer.transform.childCount)
+		while (childIndex < this.list.ContentLayoutContainer.transform.childCount)
 		{
-			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(num).gameObject);
-			num++;
+			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(childIndex).gameObject);
+			childIndex++;
 		}
 		// The layout's own item list is emptied too, otherwise new items would stack after the
 		// destroyed ones.
@@ -231,11 +231,11 @@ public class EventGroup : MonoBehaviour
 
 	public void getListEventCheckin(int countCheckin, CheckinGiftData[] listCheckin)
 	{
-		int num = 0;
-		while (num < this.list.ContentLayoutContainer.transform.childCount)
+		int childIndex = 0;
+		while (childIndex < this.list.ContentLayoutContainer.transform.childCount)
 		{
-			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(num).gameObject);
-			num++;
+			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(childIndex).gameObject);
+			childIndex++;
 		}
 		this.list.ContentLayoutContainer.layoutItems.RemoveRange(0, this.list.ContentLayoutContainer.ItemCount);
 		this.countCheckin = countCheckin;
@@ -292,11 +292,11 @@ public class EventGroup : MonoBehaviour
 
 	public void getListThongbao()
 	{
-		int num = 0;
-		while (num < this.list.ContentLayoutContainer.transform.childCount)
+		int childIndex = 0;
+		while (childIndex < this.list.ContentLayoutContainer.transform.childCount)
 		{
-			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(num).gameObject);
-			num++;
+			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(childIndex).gameObject);
+			childIndex++;
 		}
 		this.list.ContentLayoutContainer.layoutItems.RemoveRange(0, this.list.ContentLayoutContainer.ItemCount);
 		int i = 0;
@@ -322,11 +322,11 @@ public class EventGroup : MonoBehaviour
 	{
 		this.giftExchangeList = null;
 		this.checkinList = null;
-		int num = 0;
-		while (num < this.list.ContentLayoutContainer.transform.childCount)
+		int childIndex = 0;
+		while (childIndex < this.list.ContentLayoutContainer.transform.childCount)
 		{
-			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(num).gameObject);
-			num++;
+			UnityEngine.Object.Destroy(this.list.ContentLayoutContainer.transform.GetChild(childIndex).gameObject);
+			childIndex++;
 		}
 		this.list.ContentLayoutContainer.layoutItems.RemoveRange(0, this.list.ContentLayoutContainer.ItemCount);
 		this.currentTab = -1;
