@@ -73,8 +73,8 @@ public class EventGroup : MonoBehaviour
 	{
 		switch (tabIndex)
 		{
-		case 1:
-			this.currentTab = 1;
+		case TABGIFTEXCHANGE:
+			this.currentTab = TABGIFTEXCHANGE;
 			if (this.textCheckin != null)
 			{
 				this.textCheckin.gameObject.SetActive(false);
@@ -93,8 +93,8 @@ public class EventGroup : MonoBehaviour
 			}
 			this.getListEventGiftExchange(this.giftExchangeList);
 			return;
-		case 2:
-			this.currentTab = 2;
+		case TABCHECKIN:
+			this.currentTab = TABCHECKIN;
 			this.showList();
 			this.list.contentContainer.GetComponent<tk2dUILayoutContainerSizer>().spacing = 35f;
 			if (this.checkinList == null)
@@ -105,35 +105,35 @@ public class EventGroup : MonoBehaviour
 			}
 			this.getListEventCheckin(this.countCheckin, this.checkinList);
 			return;
-		case 3:
-			this.currentTab = 3;
+		case TABPROPHET:
+			this.currentTab = TABPROPHET;
 			this.showList();
 			LockScene.Instance.gameObject.SetActive(true);
 			PacketController.Event_Profecy_Show();
 			return;
-		case 4:
-			this.currentTab = 4;
+		case TABLUCKY:
+			this.currentTab = TABLUCKY;
 			this.showList();
 			LockScene.Instance.gameObject.SetActive(true);
 			PacketController.Event_BoxLucky_Show();
 			return;
-		case 5:
+		case TABTHONGBAO:
 			if (this.textCheckin != null)
 			{
 				this.textCheckin.gameObject.SetActive(false);
 			}
-			this.currentTab = 5;
+			this.currentTab = TABTHONGBAO;
 			this.showList();
 			this.getListThongbao();
 			return;
-		case 6:
-			this.currentTab = 6;
+		case TABSERCETSHOP:
+			this.currentTab = TABSERCETSHOP;
 			this.showList();
 			LockScene.Instance.gameObject.SetActive(true);
 			PacketController.Event_GetSecretShopData();
 			return;
-		case 7:
-			this.currentTab = 7;
+		case TABDOCU:
+			this.currentTab = TABDOCU;
 			ThongBao.Instance.ShowInfo(LanguageManager.GetText("delayVersion"));
 			return;
 		default:
@@ -148,11 +148,11 @@ public class EventGroup : MonoBehaviour
 	{
 		switch (this.currentTab)
 		{
-		case 1:
+		case TABGIFTEXCHANGE:
 			// With currentTab still -1 the switch matches no case and nothing happens.
 			this.giftExchangeList = null;
 			break;
-		case 2:
+		case TABCHECKIN:
 			this.checkinList = null;
 			break;
 		}
@@ -165,23 +165,23 @@ public class EventGroup : MonoBehaviour
 		{
 			// The shared list shows for tabs up to 2 and, further down, for tab 5; other tabs hide
 			// it.
-			this.list.gameObject.SetActive(this.currentTab <= 2);
+			this.list.gameObject.SetActive(this.currentTab <= TABCHECKIN);
 		}
 		if (this.tabProphet != null)
 		{
-			this.tabProphet.gameObject.SetActive(this.currentTab == 3);
+			this.tabProphet.gameObject.SetActive(this.currentTab == TABPROPHET);
 		}
 		if (this.tabLucky != null)
 		{
-			this.tabLucky.gameObject.SetActive(this.currentTab == 4);
+			this.tabLucky.gameObject.SetActive(this.currentTab == TABLUCKY);
 		}
-		if (this.list != null && this.currentTab == 5)
+		if (this.list != null && this.currentTab == TABTHONGBAO)
 		{
 			this.list.gameObject.SetActive(true);
 		}
 		if (this.tabSecretShop != null)
 		{
-			this.tabSecretShop.gameObject.SetActive(this.currentTab == 6);
+			this.tabSecretShop.gameObject.SetActive(this.currentTab == TABSERCETSHOP);
 		}
 	}
 
