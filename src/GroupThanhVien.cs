@@ -51,13 +51,13 @@ public class GroupThanhVien : MonoBehaviour {
     /// <summary>
     /// Applicants get no rank colouring.
     /// </summary>
-    public void SetListThanhVien(ClanApplicant[] listClanMember)
+    public void SetListThanhVien(ClanApplicant[] listClanApplicant)
     {
         for (int i = 0; i < 4; i++)
         {
-            if (i < listClanMember.Length)
+            if (i < listClanApplicant.Length)
             {
-                listThanhVien[i].SetThanhVien(listClanMember[i]);
+                listThanhVien[i].SetThanhVien(listClanApplicant[i]);
             }
             else
             {
