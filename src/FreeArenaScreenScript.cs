@@ -108,7 +108,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             int x = i % 4;
             int y = i / 4;
 
-            freeArenaObjects[i] = (GameObject)Instantiate(itemFreeArenaPrefab) as GameObject;
+            freeArenaObjects[i] = Instantiate(itemFreeArenaPrefab) as GameObject;
             freeArenaObjects[i].transform.parent = transform;
 
             ItemFreeArenaScript itemSr = freeArenaObjects[i].GetComponent<ItemFreeArenaScript>();
@@ -230,7 +230,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
 
     public string formatTime(int time)
     {
-        return Utilities.formatDHMS((float)time, true);
+        return Utilities.formatDHMS(time, true);
     }
 
     public void updateTextCountTimeDead(int count)
@@ -253,9 +253,6 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         if (time < 50)
         {
             txtTime.color = Color.red;
-            Color start;
-            start = txtTime.color;
-            txtTime.color = start;
         }
     }
 
@@ -495,7 +492,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// </summary>
     int index = 0;
     int indexRound16_Loser = 0;
-    int index1 = 0;
+    int round16LoserIndex = 0;
 
     /// <summary>
     /// Reveals one round-32 winner per tick, every 0.08 s, in slot order, and stops after slot 31.
@@ -612,15 +609,15 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         // Works out how many of the 16 eliminations, at 400 per step out of 6400, have already
         // passed. For example, time 4000 gives (6400-4000)/400 = 6, so 6 are hidden at once and
         // the animation continues from the 7th.
-        index1 = ((6400 - time) / 400);
+        round16LoserIndex = ((6400 - time) / 400);
 
-        if (index1 >= 16)
+        if (round16LoserIndex >= 16)
         {
             showNowRound16Loser();
         }
         else
         {
-            showNowRound16Loser(index1);
+            showNowRound16Loser(round16LoserIndex);
             InvokeRepeating("setRound16Loser", 1, 0.4f);
         }
 
@@ -634,16 +631,16 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         setStartTime(15);
 
         round16Loser = _round16Loser;
-        index1 = ((6400 - time) / 400);
+        round16LoserIndex = ((6400 - time) / 400);
 
 
-        if (index1 >= 16)
+        if (round16LoserIndex >= 16)
         {
             showNowRound16Loser();
         }
         else
         {
-            showNowRound16Loser(index1);
+            showNowRound16Loser(round16LoserIndex);
             InvokeRepeating("setRound16Loser", 1, 0.4f);
         }
 
@@ -662,11 +659,11 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     {
         // round16Loser holds 0-based slot indexes, unlike the 1-based room IDs. Each tick hides
         // one eliminated room.
-        ItemFreeArenaScript item = freeArenaObjects[round16Loser[index1]].GetComponent<ItemFreeArenaScript>();
+        ItemFreeArenaScript item = freeArenaObjects[round16Loser[round16LoserIndex]].GetComponent<ItemFreeArenaScript>();
         item.gameObject.SetActive(false);
-        index1++;
+        round16LoserIndex++;
 
-        if (index1 == 16)
+        if (round16LoserIndex == 16)
         {
             CancelInvoke("setRound16Loser");
         }
@@ -747,7 +744,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
         }
     }
 
-    int index2_ = 0;
+    int round8LoserIndex = 0;
 
     /// <summary>
     /// Hides one round-8 loser every 0.4 s. It stops after the 8th, so round8Loser needs at least 8
@@ -755,12 +752,12 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// </summary>
     public void setRound8Loser()
     {
-        ItemFreeArenaScript item = freeArenaObjects[round8Loser[index2_]].GetComponent<ItemFreeArenaScript>();
+        ItemFreeArenaScript item = freeArenaObjects[round8Loser[round8LoserIndex]].GetComponent<ItemFreeArenaScript>();
         item.gameObject.SetActive(false);
-        Debug.Log("setRound8LosersetRound8Loser:" + round8Loser[index2_]);
-        index2_++;
+        Debug.Log("setRound8LosersetRound8Loser:" + round8Loser[round8LoserIndex]);
+        round8LoserIndex++;
 
-        if (index2_ == 8)
+        if (round8LoserIndex == 8)
         {
             CancelInvoke("setRound8Loser");
         }
@@ -889,7 +886,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             MessageLogs.logFreeArenas.Add(log);
             MessageLogs.logFreeArenaChampions.Add(log);
             infoChats.AddText(matchs32[0], mColor32);
-            bool remove = matchs32.Remove(matchs32[0]);
+            matchs32.Remove(matchs32[0]);
             if (matchs32.Count == 0)
             {
                 CancelInvoke("addMatch32");
@@ -915,7 +912,7 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             MessageLogs.logFreeArenas.Add(log);
             MessageLogs.logFreeArenaChampions.Add(log);
             infoChats.AddText(matchs16[0], mColor16);
-            bool remove = matchs16.Remove(matchs16[0]);
+            matchs16.Remove(matchs16[0]);
             if (matchs16.Count == 0)
             {
                 CancelInvoke("addMatch16");
@@ -995,18 +992,18 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
     /// opponent follows the first '#'. The opponent name runs up to the next space, and the length
     /// includes that space.
     /// </summary>
-    public void checkMyFight(string test)
+    public void checkMyFight(string matchLine)
     {
 
-        if (test.Contains(UserManager.INSTANCE.MY_HERO.name))
+        if (matchLine.Contains(UserManager.INSTANCE.MY_HERO.name))
         {
-            Debug.Log("AAAAAAAAAAAAAA:" + test);
+            Debug.Log("AAAAAAAAAAAAAA:" + matchLine);
 
-            if (test.IndexOf(UserManager.INSTANCE.MY_HERO.name) < 10)
+            if (matchLine.IndexOf(UserManager.INSTANCE.MY_HERO.name) < 10)
             {
                 string myname = UserManager.INSTANCE.MY_HERO.name;
-                int indexHastagDelay = test.LastIndexOf("#");
-                string othername = test.Substring(indexHastagDelay + 1, test.IndexOf(' ', indexHastagDelay) - indexHastagDelay);
+                int hashIndex = matchLine.LastIndexOf("#");
+                string othername = matchLine.Substring(hashIndex + 1, matchLine.IndexOf(' ', hashIndex) - hashIndex);
                 Debug.Log("Herrooooooooooooooooooo:" + othername);
                 popupShowMatch.gameObject.SetActive(true);
 
@@ -1015,8 +1012,8 @@ public class FreeArenaScreenScript : MonoBehaviour , ItemFreeArenaInterface, Mes
             else
             {
                 string myname = UserManager.INSTANCE.MY_HERO.name;
-                int indexHastagDelay = test.IndexOf("#");
-                string othername = test.Substring(indexHastagDelay + 1, test.IndexOf(' ', indexHastagDelay) - indexHastagDelay);
+                int hashIndex = matchLine.IndexOf("#");
+                string othername = matchLine.Substring(hashIndex + 1, matchLine.IndexOf(' ', hashIndex) - hashIndex);
                 Debug.Log("Herrooooooooooooooooooo:" + othername);
                 popupShowMatch.gameObject.SetActive(true);
 

@@ -55,7 +55,7 @@ public class WarClanScreen : MonoBehaviour {
 	public tk2dTextMesh chienBaoLabel;
 	
 	//COUNT DOWN TEAM
-	private int warCamID = 0;
+	private int showPopup = 0;
 	public tk2dTextMesh timeLabel1;
 	public tk2dTextMesh timeLabel2;
 	private int count1 = 0;
@@ -160,8 +160,8 @@ public class WarClanScreen : MonoBehaviour {
 			// A seq of 0 or less only lifts the lock overlay. A seq of 2 also opens lane choice
 			// and adds the kills reported so far.
 			if (seq > 0) {
-				// The popup flag is stored in warCamID. A value of 1 shows the side choice popup.
-				this.warCamID = _showPopup;
+				// A showPopup of 1 shows the side choice popup.
+				this.showPopup = _showPopup;
     		    this.count1 = _time1;
 				this.count2 = _time2;
 				WarClanScreen.camID = _camID;
@@ -179,7 +179,7 @@ public class WarClanScreen : MonoBehaviour {
 				} else {
 					this.scoreDEF.text = LanguageManager.GetText("WarClanScreenLabel2");
 				}
-				if(this.warCamID == 1) {
+				if(this.showPopup == 1) {
 					this.popupChoice.gameObject.SetActive(true);
 					this.labelTeam1.text = team1Co + "/" + this.maxT1;
 					this.labelTeam2.text = team2Co + "/" + this.maxT2;
@@ -189,7 +189,7 @@ public class WarClanScreen : MonoBehaviour {
 						this.killed += _killed;
 						this.killedLabel.text = this.killed + "";
 					}
-				} else if(this.warCamID == 0) {
+				} else if(this.showPopup == 0) {
 					this.popupChoice.gameObject.SetActive(false);
 					if(seq == 2){
 						this.covu.gameObject.SetActive(false);
@@ -247,7 +247,7 @@ public class WarClanScreen : MonoBehaviour {
 	public void ShowChoiceLoria(int choice, int team1Co, int team2Co, int _killed){
 		ThreadControl.QueueOnMainThread(() => {
 			if(choice == 0) {
-				if(this.warCamID == 1) {
+				if(this.showPopup == 1) {
 					this.popupChoice.gameObject.SetActive(true);
 					this.labelTeam1.text = team1Co + "/" + this.maxT1;
 					this.labelTeam2.text = team2Co + "/" + this.maxT2;
@@ -412,27 +412,27 @@ public class WarClanScreen : MonoBehaviour {
 					listDef[_listPlayerNameLane[i]].PlayFromFrame(0);
 				}
 			} else if (!_listPlayerNameLane[i].Equals (string.Empty)) {
-				tk2dSpriteAnimator tmp = null;
+				tk2dSpriteAnimator fighter = null;
 				// New sprites start at z 850 and running moves them to z 750.
 				if (i <= _attPosition) { //ATT
-					tmp = Instantiate(attPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
+					fighter = Instantiate(attPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
 					// Dictionary.Add throws when the key already exists, so a name must be in only
 					// one lane and only one side at a time.
-					listAtt.Add (_listPlayerNameLane[i], tmp);
-					tmp.transform.parent = this.transform;
-					tmp.name = _listPlayerNameLane[i];
-					tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
+					listAtt.Add (_listPlayerNameLane[i], fighter);
+					fighter.transform.parent = this.transform;
+					fighter.name = _listPlayerNameLane[i];
+					fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
 					if(_listPlayerNameLane[i].Equals(GameData.playerInfo.name.ToString())) {
-						tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
+						fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
 					}
 				} else if (i >= _defPosition) { //DEF
-					tmp = Instantiate(defPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
-					listDef.Add (_listPlayerNameLane[i], tmp);
-					tmp.transform.parent = this.transform;
-					tmp.name = _listPlayerNameLane[i];
-					tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
+					fighter = Instantiate(defPrefab, new Vector3((-715 + 130 * i), (180 - 180 * lane), 850), Quaternion.identity) as tk2dSpriteAnimator;
+					listDef.Add (_listPlayerNameLane[i], fighter);
+					fighter.transform.parent = this.transform;
+					fighter.name = _listPlayerNameLane[i];
+					fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().text = _listPlayerNameLane[i];
 					if(_listPlayerNameLane[i].Equals(GameData.playerInfo.name.ToString())) {
-						tmp.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
+						fighter.transform.FindChild("name").GetComponent<tk2dTextMesh>().color = Color.green;
 					}
 				}
 			}
