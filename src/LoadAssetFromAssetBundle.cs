@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 sealed class LoadAssetFromAssetBundle : MonoBehaviour
 {
-    static LoadAssetFromAssetBundle boo;
+    static LoadAssetFromAssetBundle instance;
     public AssetBundle bundle;
     public AssetBundle bundleGod;
     public AssetBundle bundleDialog;
@@ -15,20 +15,20 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
     public AssetBundle bundleItem;
     public AssetBundle bundleCampaign;
     public AssetBundle bundleSkill;
-    public static LoadAssetFromAssetBundle Instance { get { return boo; } }
+    public static LoadAssetFromAssetBundle Instance { get { return instance; } }
     /// <summary>
     /// Only the first instance survives scene loads and is returned by Instance. Any later copy
     /// destroys its own GameObject, so callers must not keep references to it.
     /// </summary>
     void Awake()
     {
-        if (boo != null)
+        if (instance != null)
         {
             Destroy(gameObject);
             return;
         }
 
-        boo = this;
+        instance = this;
         DontDestroyOnLoad(gameObject);
     }
 

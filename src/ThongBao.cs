@@ -14,10 +14,10 @@ public class ThongBao : MonoBehaviour {
 	/// <summary>
 	/// Set in Awake; the newest instance always wins.
 	/// </summary>
-	static ThongBao instane;
+	static ThongBao instance;
 	public static ThongBao Instance{
 		get{
-			return instane;
+			return instance;
 		}
 	}
 
@@ -34,10 +34,10 @@ public class ThongBao : MonoBehaviour {
 	/// and survives scene loads.
 	/// </summary>
 	void Awake(){
-		if(instane != null){
-			Destroy(instane.gameObject);
+		if(instance != null){
+			Destroy(instance.gameObject);
 		}
-		instane = this;
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 		gameObject.SetActive(false);
 		// The close item is optional in the scene, so it is checked for null before it is
