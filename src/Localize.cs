@@ -85,10 +85,10 @@ public class Localize : MonoBehaviour {
 		try{
 				// The indexer throws KeyNotFoundException for an unknown key, and that is answered
 				// with "???".
-				string hp = properties[key];
-			if(hp != null)
+				string value = properties[key];
+			if(value != null)
 			{
-				return hp;
+				return value;
 			}
 		}
 		catch(KeyNotFoundException){
@@ -116,14 +116,14 @@ public class Localize : MonoBehaviour {
 		        }
 		        if (input.Length > 0)
 		        {
-					var num = input.Length;
+					var lineLength = input.Length;
 					var position = 0;
-					for(; position < num; position++)
+					for(; position < lineLength; position++)
 					{
 						if(whiteSpaceChars.IndexOf(input[position])==-1)
 						break;
 					}
-					if(position == num) continue;
+					if(position == lineLength) continue;
 					switch(input[position])
 					{
 						case '#': continue;
@@ -140,7 +140,7 @@ public class Localize : MonoBehaviour {
 						{
 							item = string.Empty;
 						}
-							string result = input.Substring(0, (num - 1));
+							string result = input.Substring(0, (lineLength - 1));
 							int p=0;
 							while(p < item.Length)
 							{
@@ -150,17 +150,17 @@ public class Localize : MonoBehaviour {
 							}
 							item = item.Substring(p);
 							input = result+item;
-							num = input.Length;
+							lineLength = input.Length;
 					}
 
-					int length;
+					int keyEnd;
 					// The key ends at the first separator not escaped by a backslash. "a\ b=c"
 					// gives the raw key "a\ b", which loadConvert turns into "a b".
-					for (length = position; length < num; length++){
-						var charTest = input[length];
+					for (keyEnd = position; keyEnd < lineLength; keyEnd++){
+						var charTest = input[keyEnd];
 						if (charTest == '\\')
 						{
-							length++;
+							keyEnd++;
 						}
 						else if (keyValueSeparators.IndexOf(charTest) != -1){
 								break;
@@ -170,30 +170,30 @@ public class Localize : MonoBehaviour {
 		            // Skip whitespace, at most one '=' or ':', then whitespace again. Both "key =
 		            // value" and "key value" give the key "key" and the value "value".
 		            int index;
-					for(index = length; index < num; index++)
+					for(index = keyEnd; index < lineLength; index++)
 					{
 						if(whiteSpaceChars.IndexOf(input[index])==-1)
 							break;
 					}
-					if(index < num){
+					if(index < lineLength){
 						if(strictKeyValueSeparators.IndexOf(input[index])!=-1) index++;
 					}
-					for(; index < num; index++)
+					for(; index < lineLength; index++)
 					{
 						if(whiteSpaceChars.IndexOf(input[index])==-1)
 							break;
 					}
-					string keyset0 = input.Substring(position, length - position).ToString();
-					string valuep;
+					string key = input.Substring(position, keyEnd - position).ToString();
+					string value;
 					// A line with no separator gets an empty value.
-					if(length < num) valuep = input.Substring(index, (num - index)).ToString();
-					else  valuep = string.Empty;
+					if(keyEnd < lineLength) value = input.Substring(index, (lineLength - index)).ToString();
+					else  value = string.Empty;
 
-					keyset0 = loadConvert(keyset0);
-					valuep = loadConvert(valuep);
+					key = loadConvert(key);
+					value = loadConvert(value);
 
 					// A duplicate key keeps the value read last.
-					properties[keyset0] = valuep;
+					properties[key] = value;
 				}
 		}
 		}
