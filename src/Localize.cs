@@ -92,9 +92,9 @@ public class Localize : MonoBehaviour {
 			}
 		}
 		catch(KeyNotFoundException){
-			return "???";
+			return missingValue;
 		}
-		return "???";
+		return missingValue;
 	}
 	#endregion
 
