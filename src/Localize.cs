@@ -183,10 +183,10 @@ public class Localize : MonoBehaviour {
 						if(whiteSpaceChars.IndexOf(input[index])==-1)
 							break;
 					}
-					string key = input.Substring(position, keyEnd - position).ToString();
+					string key = input.Substring(position, keyEnd - position);
 					string value;
 					// A line with no separator gets an empty value.
-					if(keyEnd < lineLength) value = input.Substring(index, (lineLength - index)).ToString();
+					if(keyEnd < lineLength) value = input.Substring(index, (lineLength - index));
 					else  value = string.Empty;
 
 					key = loadConvert(key);
