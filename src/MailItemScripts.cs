@@ -14,7 +14,7 @@ public class MailItemScripts : MonoBehaviour {
 		public tk2dTextMesh title, content;
 		int widthIcon = 83;
 		int heightIcon = 83;
-		tk2dSpriteCollectionData texture2c;
+		tk2dSpriteCollectionData avatarCollection;
 		Texture2D texture;
 		public bool isSelectDelete;
 		Invitation itemMail;
@@ -71,14 +71,14 @@ public class MailItemScripts : MonoBehaviour {
 					r = new Rect(0,0, 105, 106.4f);
 
 				}else{
-					var itemx = CardHeroManager.getAvatarUser(avatarId);
+					var avatarUser = CardHeroManager.getAvatarUser(avatarId);
 					 texture = LoadAssetFromAssetBundle.Instance.bundle.Load(""+avatarId, typeof(Texture2D)) as Texture2D;
 					r = new Rect(0,(texture.height - texture.width)/2,texture.width, texture.width);
 					
-					var _x = itemx.positionX*3.33f;
-					var _y = itemx.positionY*4.8f;
-					var _w = itemx.width*3.33f;
-					var _h = itemx.height*4.8f;
+					var _x = avatarUser.positionX*3.33f;
+					var _y = avatarUser.positionY*4.8f;
+					var _w = avatarUser.width*3.33f;
+					var _h = avatarUser.height*4.8f;
 
 					r = new Rect(_x,_y,_w,_h);
 				}
@@ -87,13 +87,13 @@ public class MailItemScripts : MonoBehaviour {
 				ts.pixelsPerMeter = 1.0f;
 				// The previous generated collection is destroyed before a new one is made, so
 				// calling setItem again does not pile them up.
-				if(texture2c != null) Destroy(texture2c.gameObject);
-				this.texture2c = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(texture, ts, r, pivot);
+				if(avatarCollection != null) Destroy(avatarCollection.gameObject);
+				this.avatarCollection = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(texture, ts, r, pivot);
 				
 				
-				texture2c.transform.parent = this.transform;
+				avatarCollection.transform.parent = this.transform;
 				avatar.transform.localPosition = new Vector3(0,0,0.1f);
-				this.avatar.SetSprite(this.texture2c, 0);
+				this.avatar.SetSprite(this.avatarCollection, 0);
 				// Scales the crop to 83×83. A 105-wide crop gets an x scale of 83/105 ≈ 0.79.
 				this.avatar.transform.localScale = new Vector3((float)this.widthIcon/(r.width),(float)this.heightIcon/(r.height), 1f);
 			} catch(System.Exception e){
@@ -140,7 +140,7 @@ public class MailItemScripts : MonoBehaviour {
 		
 		public void showContent(){
 			// Hands the avatar collection to the mail screen and marks the mail read locally.
-			MailScreen.Instance.showMailContent(texture2c, this.itemMail);
+			MailScreen.Instance.showMailContent(avatarCollection, this.itemMail);
 			this.itemMail.state = 1;
 			this.newMail.gameObject.SetActive(false);
 		}
