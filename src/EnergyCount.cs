@@ -199,11 +199,11 @@ public partial class EnergyCount : MonoBehaviour
 		}
 	}
 
-	public void setEnergy(int currentEnergy, int firstTime, int amout)
+	public void setEnergy(int energy, int maxEnergy, int energyTime)
 	{
 		// Packet handlers may run off the main thread; Unity objects are only touched after the
 		// work is queued onto it.
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyEnergy(currentEnergy, firstTime, amout)));
+		ThreadControl.QueueOnMainThread(new Action(() => this.applyEnergy(energy, maxEnergy, energyTime)));
 	}
 
 	public int getEnergy()
