@@ -203,7 +203,7 @@ public partial class EnergyCount : MonoBehaviour
 	{
 		// Packet handlers may run off the main thread; Unity objects are only touched after the
 		// work is queued onto it.
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyEnergy(energy, maxEnergy, energyTime)));
+		ThreadControl.QueueOnMainThread(() => this.applyEnergy(energy, maxEnergy, energyTime));
 	}
 
 	public int getEnergy()
@@ -234,7 +234,7 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeBoss(int time)
 	{
-		this.timeBossCount = (float)time;
+		this.timeBossCount = time;
 		// A positive time is shown by Update as it counts down; zero gets no Update pass, so the
 		// label is refreshed here once.
 		if (time == 0)
@@ -245,7 +245,7 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeCD(int time)
 	{
-		this.timeCDCount = (float)time;
+		this.timeCDCount = time;
 		if (time == 0)
 		{
 			this.setTextTimeCD();
@@ -259,12 +259,12 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeMine(int time, int page)
 	{
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyTimeMine(time, page)));
+		ThreadControl.QueueOnMainThread(() => this.applyTimeMine(time, page));
 	}
 
 	public void setTimeLoria(int time)
 	{
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyTimeLoria(time)));
+		ThreadControl.QueueOnMainThread(() => this.applyTimeLoria(time));
 	}
 
 	public void setTextTimeBoss()
@@ -391,7 +391,7 @@ public partial class EnergyCount : MonoBehaviour
 	{
 		this.currentEnergy = energy;
 		TempData.maxEnergys = maxEnergy;
-		this.energyTiming = (float)energyTime;
+		this.energyTiming = energyTime;
 		this.energyCountTime = 0f;
 		this.energyAmount = 1;
 		if (LockScene.currentScreen.Equals("MainMenuScreen"))
@@ -414,13 +414,13 @@ public partial class EnergyCount : MonoBehaviour
 
 	private void applyTimeMine(int time, int page)
 	{
-		this.timeMineCount = (float)time;
+		this.timeMineCount = time;
 		this.setTextTimeMine();
 	}
 
 	private void applyTimeLoria(int time)
 	{
-		this.timeLoria = (float)time;
+		this.timeLoria = time;
 		this.setTextTimeLoria();
 	}
 }
