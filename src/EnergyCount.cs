@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-public partial class EnergyCount : MonoBehaviour
+public class EnergyCount : MonoBehaviour
 {
 	private static EnergyCount instance;
 
