@@ -307,7 +307,7 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
     /// </summary>
     void DeleteAndReDownLoad()
     {
-        bool cleared = Caching.CleanCache();//清除缓存ｂｕｎｄｌｅ
+        Caching.CleanCache();//清除缓存ｂｕｎｄｌｅ
         File.Delete(Application.persistentDataPath + "/bundleVersion.bytes");
         File.Delete(Application.persistentDataPath + "/link.bytes");
         // These are cleared so that no stale entry from the failed session is reused before
