@@ -2,7 +2,7 @@
 // pickObject is the object under the finger.
 using UnityEngine;
 
-public partial class Gesture
+public class Gesture
 {
     public GameObject pickObject;
     public Vector2 position;
@@ -12,7 +12,7 @@ public partial class Gesture
     public Vector3 GetTouchToWordlPoint(float z) { return new Vector3(position.x, position.y, z); }
 }
 
-public partial class EasyTouch : MonoBehaviour
+public class EasyTouch : MonoBehaviour
 {
     public enum SwipeType { None }
     public delegate void TouchHandler(Gesture gesture);

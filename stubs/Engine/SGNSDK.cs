@@ -2,7 +2,7 @@
 // answers unpaid.
 using UnityEngine;
 
-public partial class SGNSDK : MonoBehaviour
+public class SGNSDK : MonoBehaviour
 {
     static SGNSDK instance;
     public static SGNSDK Instance { get { return instance; } }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public partial class iTween
+public class iTween
 {
     public enum EaseType { linear, easeOutQuint }
     public enum LoopType { none, loop, pingPong }

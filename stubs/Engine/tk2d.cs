@@ -7,12 +7,12 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public partial class tk2dSpriteCollectionData : MonoBehaviour
+public class tk2dSpriteCollectionData : MonoBehaviour
 {
     public Rect region;
 }
 
-public partial class tk2dSpriteCollectionSize
+public class tk2dSpriteCollectionSize
 {
     public float pixelsPerMeter = 1f;
     public static tk2dSpriteCollectionSize ForTk2dCamera() { return new tk2dSpriteCollectionSize(); }
@@ -20,7 +20,7 @@ public partial class tk2dSpriteCollectionSize
 
 namespace tk2dRuntime
 {
-    public static partial class SpriteCollectionGenerator
+    public static class SpriteCollectionGenerator
     {
         /// <summary>A collection of one sprite: the region of the texture, anchored at the given point.</summary>
         public static tk2dSpriteCollectionData CreateFromTexture(Texture texture, tk2dSpriteCollectionSize size, Rect region, Vector2 anchor)
@@ -32,7 +32,7 @@ namespace tk2dRuntime
     }
 }
 
-public partial class tk2dBaseSprite : MonoBehaviour
+public class tk2dBaseSprite : MonoBehaviour
 {
     public string spriteName = string.Empty;
     public tk2dSpriteCollectionData Collection;
@@ -48,17 +48,17 @@ public partial class tk2dBaseSprite : MonoBehaviour
     }
 }
 
-public partial class tk2dSprite : tk2dBaseSprite { }
-public partial class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
-public partial class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect = new Rect(0, 0, 1, 1); }
+public class tk2dSprite : tk2dBaseSprite { }
+public class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
+public class tk2dClippedSprite : tk2dBaseSprite { public Rect ClipRect = new Rect(0, 0, 1, 1); }
 
-public partial class tk2dSpriteAnimator : MonoBehaviour
+public class tk2dSpriteAnimator : MonoBehaviour
 {
     public void Play(string clip) { }
     public void PlayFromFrame(int f) { }
 }
 
-public partial class tk2dTextMesh : MonoBehaviour
+public class tk2dTextMesh : MonoBehaviour
 {
     public string text = string.Empty;
     public Color color = Color.white;
@@ -66,7 +66,7 @@ public partial class tk2dTextMesh : MonoBehaviour
     public TextAnchor anchor = TextAnchor.MiddleCenter;
 }
 
-public partial class tk2dUIItem : MonoBehaviour
+public class tk2dUIItem : MonoBehaviour
 {
     public GameObject sendMessageTarget;
     public string SendMessageOnClickMethodName = string.Empty;
@@ -81,7 +81,7 @@ public partial class tk2dUIItem : MonoBehaviour
     }
 }
 
-public partial class tk2dUIToggleButton : MonoBehaviour
+public class tk2dUIToggleButton : MonoBehaviour
 {
     public GameObject onStateGO, offStateGO;
     public GameObject SendMessageTarget;
@@ -113,7 +113,7 @@ public partial class tk2dUIToggleButton : MonoBehaviour
     void Clicked() { IsOn = isInToggleGroup || !IsOn; }
 }
 
-public partial class tk2dUIToggleButtonGroup : MonoBehaviour
+public class tk2dUIToggleButtonGroup : MonoBehaviour
 {
     [SerializeField] tk2dUIToggleButton[] toggleBtns = new tk2dUIToggleButton[0];
     [SerializeField] int selectedIndex;
@@ -172,20 +172,20 @@ public partial class tk2dUIToggleButtonGroup : MonoBehaviour
     }
 }
 
-public partial class tk2dUITextInput : MonoBehaviour
+public class tk2dUITextInput : MonoBehaviour
 {
     public string text = string.Empty;
     public string Text { get { return text; } set { text = value ?? string.Empty; } }
 }
 
-public partial class tk2dUILayoutItem
+public class tk2dUILayoutItem
 {
     public static tk2dUILayoutItem FixedSizeLayoutItem() { return new tk2dUILayoutItem(); }
 }
 
-public partial class tk2dUILayout : MonoBehaviour { }
+public class tk2dUILayout : MonoBehaviour { }
 
-public partial class tk2dUILayoutContainer : tk2dUILayout
+public class tk2dUILayoutContainer : tk2dUILayout
 {
     public List<tk2dUILayoutItem> layoutItems = new List<tk2dUILayoutItem>();
     public int ItemCount { get { return layoutItems.Count; } }
@@ -198,9 +198,9 @@ public partial class tk2dUILayoutContainer : tk2dUILayout
     }
 }
 
-public partial class tk2dUILayoutContainerSizer : tk2dUILayoutContainer { public float spacing; }
+public class tk2dUILayoutContainerSizer : tk2dUILayoutContainer { public float spacing; }
 
-public partial class tk2dUIScrollableArea : MonoBehaviour
+public class tk2dUIScrollableArea : MonoBehaviour
 {
     public GameObject contentContainer;
     public tk2dUILayoutContainer ContentLayoutContainer;

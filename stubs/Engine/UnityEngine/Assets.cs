@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public static partial class Debug
+    public static class Debug
     {
         /// <summary>Every line logged, newest last (the host prints them as they come).</summary>
         public static readonly List<string> lines = new List<string>();
@@ -23,7 +23,7 @@ namespace UnityEngine
         public static void LogException(Exception e) { EngineLoop.Errors.Add(e); Write("Exception: " + e); }
     }
 
-    public static partial class GUI
+    public static class GUI
     {
         /// <summary>What OnGUI drew in the last frame.</summary>
         public static readonly List<string> drawn = new List<string>();
@@ -31,7 +31,7 @@ namespace UnityEngine
         public static void Label(Rect r, string text) { drawn.Add("Label " + text); }
     }
 
-    public partial class TextAsset : Object
+    public class TextAsset : Object
     {
         public string text = string.Empty;
     }
@@ -39,13 +39,13 @@ namespace UnityEngine
     public enum FilterMode { Bilinear, Trilinear }
     public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
-    public partial class Texture : Object
+    public class Texture : Object
     {
         public int width, height, anisoLevel;
         public FilterMode filterMode = FilterMode.Bilinear;
     }
 
-    public partial class Texture2D : Texture
+    public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         /// <summary>Takes the size from PNG bytes.</summary>
@@ -58,7 +58,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class Sprite : Object
+    public class Sprite : Object
     {
         public Texture2D texture;
         public Rect rect;
@@ -68,11 +68,11 @@ namespace UnityEngine
         }
     }
 
-    public partial class Shader : Object
+    public class Shader : Object
     {
     }
 
-    public partial class Material : Object
+    public class Material : Object
     {
         [SerializeField] Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Texture mainTexture;
@@ -91,7 +91,7 @@ namespace UnityEngine
         public void SetColor(string property, Color c) { colors[property] = c; }
     }
 
-    public partial class Renderer : Component
+    public class Renderer : Component
     {
         public Material sharedMaterial = new Material((Shader)null);
         bool own;
@@ -103,32 +103,32 @@ namespace UnityEngine
         }
     }
 
-    public partial class MeshRenderer : Renderer { }
+    public class MeshRenderer : Renderer { }
 
-    public partial class SpriteRenderer : Renderer
+    public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
     }
 
-    public partial class Collider : Component { public bool enabled = true; }
-    public partial class BoxCollider : Collider
+    public class Collider : Component { public bool enabled = true; }
+    public class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
     }
 
-    public partial class AudioClip : Object { }
+    public class AudioClip : Object { }
 
-    public partial class AudioSource : Behaviour
+    public class AudioSource : Behaviour
     {
         public void PlayOneShot(AudioClip c) { }
     }
 
-    public partial class AnimationState
+    public class AnimationState
     {
         public float speed = 1f;
     }
 
-    public partial class Animation : Behaviour
+    public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationState this[string name] { get { if (!states.ContainsKey(name)) states[name] = new AnimationState(); return states[name]; } }
@@ -136,7 +136,7 @@ namespace UnityEngine
     }
 
     /// <summary>Data and prefabs under src/Resources; a path whose last part names a component gives a prefab holding it.</summary>
-    public static partial class Resources
+    public static class Resources
     {
         public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
@@ -194,7 +194,7 @@ namespace UnityEngine
     /// A zip of named entries; an entry is loaded as a texture (PNG) or a text asset. The game's art is
     /// missing: a bundle holding only the blank "placeholder" entry answers every texture name with it.
     /// </summary>
-    public partial class AssetBundle : Object
+    public class AssetBundle : Object
     {
         readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
         public bool unloaded;
@@ -228,7 +228,7 @@ namespace UnityEngine
     }
 
     /// <summary>Fetches a file:// or http:// address in the background; isDone tells when it has ended.</summary>
-    public partial class WWW : IDisposable
+    public class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient();
         readonly Task<byte[]> task;
@@ -261,13 +261,13 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    public static partial class Caching
+    public static class Caching
     {
         /// <summary>The downloaded bundles are not cached here, so there is nothing to clean.</summary>
         public static bool CleanCache() { return true; }
     }
 
-    public static partial class PlayerPrefs
+    public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static bool HasKey(string key) { return values.ContainsKey(key); }
@@ -278,7 +278,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform { OSXEditor, WindowsPlayer, WindowsEditor, IPhonePlayer, LinuxPlayer }
 
-    public static partial class Application
+    public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName;
@@ -292,7 +292,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape }
 
-    public static partial class Input
+    public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         /// <summary>Presses a key for the next frame (host and tests).</summary>

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-    public partial class Object
+    public class Object
     {
         internal bool destroyed;
         internal string objectName = string.Empty;
@@ -48,7 +48,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original); }
     }
 
-    public sealed partial class GameObject : Object
+    public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfFlag = true;
@@ -115,7 +115,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class Component : Object
+    public class Component : Object
     {
         internal GameObject owner;
         public GameObject gameObject { get { return owner; } internal set { owner = value; } }
@@ -136,7 +136,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
     }
 
-    public partial class Behaviour : Component
+    public class Behaviour : Component
     {
         internal bool enabledFlag = true;
         public bool enabled
@@ -146,9 +146,9 @@ namespace UnityEngine
         }
     }
 
-    public partial class YieldInstruction { }
+    public class YieldInstruction { }
 
-    public partial class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
         internal readonly List<Coroutine> routines = new List<Coroutine>();
@@ -174,7 +174,7 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
     }
 
-    public partial class Transform : Component, IEnumerable
+    public class Transform : Component, IEnumerable
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();

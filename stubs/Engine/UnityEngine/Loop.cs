@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public sealed partial class Coroutine : YieldInstruction
+    public sealed class Coroutine : YieldInstruction
     {
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
@@ -18,20 +18,20 @@ namespace UnityEngine
         internal string methodName;
     }
 
-    public partial class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public partial class AsyncOperation : YieldInstruction
+    public class AsyncOperation : YieldInstruction
     {
         public bool isDone = true;
     }
 
-    public static partial class Time
+    public static class Time
     {
         public static float time, deltaTime;
         public static float timeScale = 1f;
@@ -39,7 +39,7 @@ namespace UnityEngine
     }
 
     /// <summary>The frame loop: the host and the tests call Step, Run and LoadLevel.</summary>
-    public static partial class EngineLoop
+    public static class EngineLoop
     {
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<KeyValuePair<Object, float>> timedDestroys = new List<KeyValuePair<Object, float>>();
@@ -582,7 +582,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed partial class SerializeField : Attribute { }
+    public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed partial class HideInInspector : Attribute { }
+    public sealed class HideInInspector : Attribute { }
 }

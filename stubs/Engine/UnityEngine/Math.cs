@@ -114,7 +114,7 @@ namespace UnityEngine
         public override string ToString() { return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")"; }
     }
 
-    public static partial class Mathf
+    public static class Mathf
     {
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
@@ -122,7 +122,7 @@ namespace UnityEngine
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
     }
 
-    public static partial class Random
+    public static class Random
     {
         static readonly System.Random rng = new System.Random();
         /// <summary>An int from min to max, max excluded.</summary>
