@@ -41,8 +41,8 @@ public class HeroNameChat : MonoBehaviour {
 			if(!cutName.Equals(PlayerData.Instance.heroofUserName)){
 				// The popup gets the full name, tag included; it strips the tag itself before
 				// sending a friend request.
-				HeroNameChatTapScript controllerScreen = Instantiate(heroNameTap,new Vector3(0,0,200),Quaternion.identity) as HeroNameChatTapScript;
-				controllerScreen.setName (heroname);
+				HeroNameChatTapScript popup = Instantiate(heroNameTap,new Vector3(0,0,200),Quaternion.identity) as HeroNameChatTapScript;
+				popup.setName (heroname);
 
 			}
 		}

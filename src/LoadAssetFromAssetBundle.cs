@@ -219,11 +219,11 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
         // non-digits make int.Parse throw, both before any download starts.
         string[] url = A.k.aar[A.k.chapter].ToString().Split('/');
         var dataImgJ = url[url.Length - 1];
-        var a = dataImgJ.Split('.');
-        var strId = a[0].Substring(0, 2);
-        if (a[0] == "4091" || a[0] == "4092")
+        var nameParts = dataImgJ.Split('.');
+        var strId = nameParts[0].Substring(0, 2);
+        if (nameParts[0] == "4091" || nameParts[0] == "4092")
         {
-            strId = a[0].Substring(0, 3);
+            strId = nameParts[0].Substring(0, 3);
         }
         int id = int.Parse(strId);
         int level = 0;
