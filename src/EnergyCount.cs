@@ -386,7 +386,7 @@ public class EnergyCount : MonoBehaviour
 		LockScene.currentScreen = levelName;
 	}
 
-	/// <summary>Packet 60's values as ae.cs names them: the energy, its maximum, and the seconds to the next point.</summary>
+	/// <summary>Packet 60's values, in the order the packet gives them: the energy, its maximum, and the seconds to the next point.</summary>
 	private void applyEnergy(int energy, int maxEnergy, int energyTime)
 	{
 		this.currentEnergy = energy;
