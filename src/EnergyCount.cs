@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-public partial class EnergyCount : MonoBehaviour
+public class EnergyCount : MonoBehaviour
 {
 	private static EnergyCount instance;
 
@@ -199,11 +199,11 @@ public partial class EnergyCount : MonoBehaviour
 		}
 	}
 
-	public void setEnergy(int currentEnergy, int firstTime, int amout)
+	public void setEnergy(int energy, int maxEnergy, int energyTime)
 	{
 		// Packet handlers may run off the main thread; Unity objects are only touched after the
 		// work is queued onto it.
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyEnergy(currentEnergy, firstTime, amout)));
+		ThreadControl.QueueOnMainThread(() => this.applyEnergy(energy, maxEnergy, energyTime));
 	}
 
 	public int getEnergy()
@@ -234,7 +234,7 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeBoss(int time)
 	{
-		this.timeBossCount = (float)time;
+		this.timeBossCount = time;
 		// A positive time is shown by Update as it counts down; zero gets no Update pass, so the
 		// label is refreshed here once.
 		if (time == 0)
@@ -245,7 +245,7 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeCD(int time)
 	{
-		this.timeCDCount = (float)time;
+		this.timeCDCount = time;
 		if (time == 0)
 		{
 			this.setTextTimeCD();
@@ -259,12 +259,12 @@ public partial class EnergyCount : MonoBehaviour
 
 	public void setTimeMine(int time, int page)
 	{
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyTimeMine(time, page)));
+		ThreadControl.QueueOnMainThread(() => this.applyTimeMine(time, page));
 	}
 
 	public void setTimeLoria(int time)
 	{
-		ThreadControl.QueueOnMainThread(new Action(() => this.applyTimeLoria(time)));
+		ThreadControl.QueueOnMainThread(() => this.applyTimeLoria(time));
 	}
 
 	public void setTextTimeBoss()
@@ -386,12 +386,12 @@ public partial class EnergyCount : MonoBehaviour
 		LockScene.currentScreen = levelName;
 	}
 
-	/// <summary>Packet 60's values as PacketHandler names them: the energy, its maximum, and the seconds to the next point.</summary>
+	/// <summary>Packet 60's values, in the order the packet gives them: the energy, its maximum, and the seconds to the next point.</summary>
 	private void applyEnergy(int energy, int maxEnergy, int energyTime)
 	{
 		this.currentEnergy = energy;
 		TempData.maxEnergys = maxEnergy;
-		this.energyTiming = (float)energyTime;
+		this.energyTiming = energyTime;
 		this.energyCountTime = 0f;
 		this.energyAmount = 1;
 		if (LockScene.currentScreen.Equals("MainMenuScreen"))
@@ -414,13 +414,13 @@ public partial class EnergyCount : MonoBehaviour
 
 	private void applyTimeMine(int time, int page)
 	{
-		this.timeMineCount = (float)time;
+		this.timeMineCount = time;
 		this.setTextTimeMine();
 	}
 
 	private void applyTimeLoria(int time)
 	{
-		this.timeLoria = (float)time;
+		this.timeLoria = time;
 		this.setTextTimeLoria();
 	}
 }

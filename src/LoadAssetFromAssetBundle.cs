@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 sealed class LoadAssetFromAssetBundle : MonoBehaviour
 {
-    static LoadAssetFromAssetBundle boo;
+    static LoadAssetFromAssetBundle instance;
     public AssetBundle bundle;
     public AssetBundle bundleGod;
     public AssetBundle bundleDialog;
@@ -15,20 +15,20 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
     public AssetBundle bundleItem;
     public AssetBundle bundleCampaign;
     public AssetBundle bundleSkill;
-    public static LoadAssetFromAssetBundle Instance { get { return boo; } }
+    public static LoadAssetFromAssetBundle Instance { get { return instance; } }
     /// <summary>
     /// Only the first instance survives scene loads and is returned by Instance. Any later copy
     /// destroys its own GameObject, so callers must not keep references to it.
     /// </summary>
     void Awake()
     {
-        if (boo != null)
+        if (instance != null)
         {
             Destroy(gameObject);
             return;
         }
 
-        boo = this;
+        instance = this;
         DontDestroyOnLoad(gameObject);
     }
 
@@ -219,11 +219,11 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
         // non-digits make int.Parse throw, both before any download starts.
         string[] url = Net.ClientState.bossPacks[Net.ClientState.chapter].ToString().Split('/');
         var dataImgJ = url[url.Length - 1];
-        var a = dataImgJ.Split('.');
-        var strId = a[0].Substring(0, 2);
-        if (a[0] == "4091" || a[0] == "4092")
+        var nameParts = dataImgJ.Split('.');
+        var strId = nameParts[0].Substring(0, 2);
+        if (nameParts[0] == "4091" || nameParts[0] == "4092")
         {
-            strId = a[0].Substring(0, 3);
+            strId = nameParts[0].Substring(0, 3);
         }
         int id = int.Parse(strId);
         int level = 0;
@@ -307,7 +307,7 @@ sealed class LoadAssetFromAssetBundle : MonoBehaviour
     /// </summary>
     void DeleteAndReDownLoad()
     {
-        bool cleared = Caching.CleanCache();//清除缓存ｂｕｎｄｌｅ
+        Caching.CleanCache();//清除缓存ｂｕｎｄｌｅ
         File.Delete(Application.persistentDataPath + "/bundleVersion.bytes");
         File.Delete(Application.persistentDataPath + "/link.bytes");
         // These are cleared so that no stale entry from the failed session is reused before
