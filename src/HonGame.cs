@@ -166,9 +166,8 @@ public class HonGame : MonoBehaviour
     public void setHonGame(TowerRecruit _towerRecruit)
     {
         towerRecruit = _towerRecruit;
-        SetAvatar(towerRecruit.isLock);
-        // isLock is used as the card id for the avatar, stars and name.
-        int star = KingdomScreen.gstore.isCardById(towerRecruit.isLock).card_star;
+        SetAvatar(towerRecruit.cardId);
+        int star = KingdomScreen.gstore.isCardById(towerRecruit.cardId).card_star;
         for (int i = 0; i < 5; i++)
         {
             // Shows one star fewer than card_star; a 3 star card lights two. Stars are never
@@ -180,7 +179,7 @@ public class HonGame : MonoBehaviour
         }
         soluongHon.text = towerRecruit.number_recruits + " Hồn";
         levelHon.text = "Tầng " + towerRecruit.level;
-        txtName.text = "" + KingdomScreen.gstore.isCardById(towerRecruit.isLock).Name();
+        txtName.text = "" + KingdomScreen.gstore.isCardById(towerRecruit.cardId).Name();
         // Count turns green when claimed or when countRecruits is above the needed
         // number_recruits.
         if (isNhan||AssassinScreen.Instance.countRecruits>towerRecruit.number_recruits)

@@ -1667,7 +1667,7 @@ namespace Net {
                     var heroes = new TowerHero[heroItems.Length];
                     for (var i = 0; i < heroes.Length; i++) {
                         heroes[i] = (TowerHero)heroItems[i];
-                        UnityEngine.Debug.Log("TowerRecruit: " + heroes[i].isLock + " Sohonthe:" +
+                        UnityEngine.Debug.Log("TowerRecruit: " + heroes[i].cardId + " Sohonthe:" +
                                                        heroes[i].number_recruits);
                     }
 

@@ -1,5 +1,5 @@
 namespace Net {
-    /// <summary>A hero the tower recruits: its card (isLock) and the souls it costs (number_recruits).</summary>
+    /// <summary>A hero the tower recruits: its card (cardId) and the souls it costs (number_recruits).</summary>
     public class TowerHero : TowerRecruit, IRecord {
     }
 }

@@ -293,7 +293,7 @@ public class RowsAndPagesTests : Online, IDisposable
         tile.setListener(listener);
         tile.SetID(2);
         tile.setDaNhan(false);
-        tile.setHonGame(new TowerRecruit { level = 7, number_recruits = 40, isLock = 901 });
+        tile.setHonGame(new TowerRecruit { level = 7, number_recruits = 40, cardId = 901 });
         Assert.Equal(new[] { "40 Hồn", "Tầng 7", "Tiger" }, new[] { tile.soluongHon.text, tile.levelHon.text, tile.txtName.text });
         Assert.Equal(2, tile.stars.Count(s => s.gameObject.activeSelf));
         Assert.Equal(new Color(11 / 255f, 135 / 255f, 15 / 255f), tile.soluongHon.color);

@@ -76,7 +76,7 @@ public class SocialTests : Online
         Run(0.04f);
         Next(850);
         Next(855);
-        Send(855, 50, new[] { new TowerHero { level = 1, number_recruits = 40, isLock = 901 }, new TowerHero { level = 2, number_recruits = 60, isLock = 901 } }, new[] { 1 });
+        Send(855, 50, new[] { new TowerHero { level = 1, number_recruits = 40, cardId = 901 }, new TowerHero { level = 2, number_recruits = 60, cardId = 901 } }, new[] { 1 });
         HonGame[] tiles = tower.honList.GetComponentsInChildren<HonGame>();
         Assert.Equal(new[] { "Tầng 1", "Tầng 2" }, tiles.Select(h => h.levelHon.text));
         Assert.Equal(new[] { true, false }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
@@ -88,7 +88,7 @@ public class SocialTests : Online
         Assert.Equal(2, Next(853).ReadInt32());
         Send(853);
         Next(855);
-        Send(855, 70, new[] { new TowerHero { level = 1, number_recruits = 40, isLock = 901 }, new TowerHero { level = 2, number_recruits = 60, isLock = 901 } }, new[] { 1, 2 });
+        Send(855, 70, new[] { new TowerHero { level = 1, number_recruits = 40, cardId = 901 }, new TowerHero { level = 2, number_recruits = 60, cardId = 901 } }, new[] { 1, 2 });
         Assert.Equal(new[] { true, true }, tiles.Select(h => h.daNhan.gameObject.activeSelf));
         Assert.False(tiles[1].choice.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
