@@ -102,8 +102,8 @@ public class PacketTests : Frame
     }
 }
 
-/// <summary>The first commit's screens, built as their own tests build them, each handed its packets by Net.PacketHandler.</summary>
-public class FirstCommitPacketTests : Offline
+/// <summary>The screens, built as their own tests build them, each handed its packets by Net.PacketHandler.</summary>
+public class ScreenPacketTests : Offline
 {
     [Fact]
     public void ArenaReplaysReachTheArenaScreenShown()

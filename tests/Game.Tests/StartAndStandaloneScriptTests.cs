@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class FirstPartTests : Frame
+public class StartAndStandaloneScriptTests : Frame
 {
     [Fact]
     public void AutoDestroyFadesTheFirstChildThenEndsTheObject()
