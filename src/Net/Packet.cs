@@ -3,7 +3,7 @@ using System.IO;
 namespace Net {
     /// <summary>
     /// One packet between the game and its server: its type, the session it belongs to, the hero it
-    /// is addressed to, and a body that eh reads. On the socket each packet is a frame: the length
+    /// is addressed to, and a body that PacketBody reads. On the socket each packet is a frame: the length
     /// of the rest, then type, session id, hero id, hero name and the body.
     /// </summary>
     public sealed class Packet {
