@@ -49,7 +49,7 @@ public class DragMap : MonoBehaviour {
 	/// <param name="gesture">Gesture.</param>
 	private void On_DragStart( Gesture gesture){
 		
-		if( GameData.k.stopTouch){
+		if( GameData.Instance.stopTouch){
 			return;
 		}
 
@@ -73,7 +73,7 @@ public class DragMap : MonoBehaviour {
 	/// <param name="gesture">Gesture.</param>
 	private void On_Drag( Gesture gesture){
 				
-		if( GameData.k.stopTouch){
+		if( GameData.Instance.stopTouch){
 			return;
 		}
 		// Filter the action on the object
@@ -92,7 +92,7 @@ public class DragMap : MonoBehaviour {
 
 	private void On_DragEnd( Gesture  gesture){
 				
-		if( GameData.k.stopTouch){
+		if( GameData.Instance.stopTouch){
 			return;
 		}
 		// Filter the action on the object

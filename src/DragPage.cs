@@ -46,7 +46,7 @@ public class DragPage : MonoBehaviour {
 	/// <param name="gesture">Gesture.</param>
 	private void On_DragStart( Gesture gesture){
 				
-		if( GameData.k.stopTouch){
+		if( GameData.Instance.stopTouch){
 			return;
 		}
 		
@@ -68,7 +68,7 @@ public class DragPage : MonoBehaviour {
 	/// <param name="gesture">Gesture.</param>
 	private void On_Drag( Gesture gesture){
 				
-		if( GameData.k.stopTouch ){
+		if( GameData.Instance.stopTouch ){
 			return;
 		}
 		// Filter the action on the object
@@ -88,7 +88,7 @@ public class DragPage : MonoBehaviour {
 	
 	private void On_DragEnd( Gesture  gesture){
 				
-		if( GameData.k.stopTouch){
+		if( GameData.Instance.stopTouch){
 			return;
 		}
 		

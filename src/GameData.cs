@@ -11,6 +11,6 @@ public class GameData {
 	}
 
 	/// <summary>The game's running state; stopTouch blocks the map and page drags.</summary>
-	public static GameData k = new GameData();
+	public static GameData Instance = new GameData();
 	public bool stopTouch;
 }
