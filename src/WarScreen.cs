@@ -31,7 +31,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 	
 	private static WarScreen _instance;
 
-    private int oldGodId;
+    private int playerUserId;
 
 	public int healthPlayer;
 	
@@ -114,9 +114,9 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		_instance = this;
 	    if (GameController.currentUser != null)
 	    {
-	        // oldGodId holds the logged-in user id. It is the key used to tell this user's turns
+	        // playerUserId holds the logged-in user id. It is the key used to tell this user's turns
 	        // from the opponent's.
-	        this.oldGodId = GameController.currentUser.userId;
+	        this.playerUserId = GameController.currentUser.userId;
 	    }
 	}
 
@@ -249,7 +249,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 
             // Seating is decided by matching the logged-in user id taken in Awake. "before" marks
             // whether this client is player1, and so whether it moves on even turns.
-            if (GameController.match.player1.userId == this.oldGodId)
+            if (GameController.match.player1.userId == this.playerUserId)
             {
                 this.SetGraphicMatch(true);
                 before = true;
@@ -275,27 +275,27 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
         }
 	    else if (this.type == REPLAY || this.type == BOSS)
 	    {
-			if (this.oldGodId == GameController.match.player1.userId)
+			if (this.playerUserId == GameController.match.player1.userId)
 			{
 			    this.SetGraphicMatch(true);
 			}
-			else if (this.oldGodId == GameController.match.player2.userId)
+			else if (this.playerUserId == GameController.match.player2.userId)
 			{
 			    this.SetGraphicMatch(false);
 			}
 			else
 			{
 			    // An unknown viewer, as in a replay of someone else's match, is shown from
-			    // player1's side. oldGodId is reassigned to player1's id so the per-turn side
+			    // player1's side. playerUserId is reassigned to player1's id so the per-turn side
 			    // checks in PlayMatch still work.
 			    this.SetGraphicMatch(true);
-                this.oldGodId = GameController.match.player1.userId;
+                this.playerUserId = GameController.match.player1.userId;
 			}
 	    }
 	    else if (this.type == TRAILER)
 	    {
 	        SetGraphicMatch(false);
-            this.oldGodId = GameController.match.player2.userId;
+            this.playerUserId = GameController.match.player2.userId;
 	    }
 
 		// Tutorial step 5 delays SettingMatch until its dialog closes; HoiThoai_Finish then starts
@@ -472,7 +472,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		MatchData match = GameController.match;
 		for (int i = 0; i < match.listTurns.Count; i++)
 		{
-			if (match.listTurns[i].userId == this.oldGodId)
+			if (match.listTurns[i].userId == this.playerUserId)
 			{
 				yield return StartCoroutine(SetDrawCard(match.listTurns[i].card, true));
 				yield return StartCoroutine(SetCast(match.listTurns[i].cardIndexs, true));
@@ -1175,7 +1175,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		Time.fixedDeltaTime = 0.05f * Time.timeScale;
 		// A win needs this user as the winner and failCondition not equal to 1. A null
 		// campaignReward, meaning the match ended before any reward arrived, is shown as a defeat.
-		if (campaignReward != null && campaignReward.winnerId == oldGodId && campaignReward.failCondition != 1)
+		if (campaignReward != null && campaignReward.winnerId == playerUserId && campaignReward.failCondition != 1)
 		{
 			SoundManager.Instance.VictorySound();
 			if (GameController.language == Language.English)
@@ -1257,7 +1257,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		// The winner's name is then shown as text in ShowEndingAutoSeq2.
 		bool spectator = GameController.currentUser == null
 			|| (GameController.currentUser.userId != match.player1.userId && GameController.currentUser.userId != match.player2.userId);
-		if (spectator || match.winnerId == oldGodId)
+		if (spectator || match.winnerId == playerUserId)
 		{
 			SoundManager.Instance.VictorySound();
 			if (GameController.language == Language.English)
@@ -1324,7 +1324,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		}
 		else
 		{
-			if (match.winnerId == oldGodId)
+			if (match.winnerId == playerUserId)
 			{
 				labelEndingInfo.text = "Bạn đã chiến thắng trước ";
 			}
@@ -1332,7 +1332,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			{
 				labelEndingInfo.text = "Bạn đã thất bại trước ";
 			}
-			if (match.player1.userId == oldGodId)
+			if (match.player1.userId == playerUserId)
 			{
 				labelEndingInfo.text += match.player2.username;
 			}
@@ -1891,7 +1891,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		}
 		foreach (BattleData battle in turn.listBattles)
 		{
-			bool playerSide = battle.userId == oldGodId;
+			bool playerSide = battle.userId == playerUserId;
 			CardGame actor = null;
 			if (battle.index < 0)
 			{
@@ -1902,7 +1902,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 				actor = (playerSide ? listCardOnTablePlayer : listCardOnTableEnemy)[battle.index];
 				yield return StartCoroutine(battle.skillId == 5 ? actor.CardAttack() : actor.CardCast());
 			}
-			bool targetPlayerSide = battle.targetUserId == oldGodId;
+			bool targetPlayerSide = battle.targetUserId == playerUserId;
 			if (battle.targetIndex < 0)
 			{
 				if (battle.value >= 0)
@@ -1964,7 +1964,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 	{
 		foreach (TurnData turn in listTurns)
 		{
-			bool playerSide = turn.userId == oldGodId;
+			bool playerSide = turn.userId == playerUserId;
 			yield return StartCoroutine(SetDrawCard(turn.card, playerSide));
 			yield return StartCoroutine(SetCast(turn.cardIndexs, playerSide));
 			yield return StartCoroutine(SetBattle(turn));
