@@ -233,8 +233,8 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			}
 			else
 			{
-				int a    = PlayerPrefs.GetInt("speedWar");
-				if (a == 1)
+				int speed = PlayerPrefs.GetInt("speedWar");
+				if (speed == 1)
 				{
 					Time.timeScale = 1f;
 				}
@@ -371,15 +371,15 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			truc[3] = new Vector3(584, -240, 180);
 			listGodDeckPlayer = new List<GodGame>();
 			listGodDeckEnemy = new List<GodGame>();
-			GodGame obj;
+			GodGame godIcon;
             // The truc array holds 4 slots, so a god deck longer than 4 throws IndexOutOfRange.
             for (int i = 0; i < GameController.match.deckGodPlayer1.Length; i++)
 			{
-				obj = Instantiate(godPrefab) as GodGame;
-				obj.transform.position = truc[i];
-				obj.transform.parent = transform;
-                obj.SetDeckGodIcon(GameController.match.deckGodPlayer1[i]);
-				listGodDeckPlayer.Add(obj);
+				godIcon = Instantiate(godPrefab) as GodGame;
+				godIcon.transform.position = truc[i];
+				godIcon.transform.parent = transform;
+                godIcon.SetDeckGodIcon(GameController.match.deckGodPlayer1[i]);
+				listGodDeckPlayer.Add(godIcon);
 			}
 			truc[0] = new Vector3(527, 294, 180);
 			truc[1] = new Vector3(471, 237, 180);
@@ -387,11 +387,11 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			truc[3] = new Vector3(584, 237, 180);
             for (int i = 0; i < GameController.match.deckGodPlayer2.Length; i++)
 			{
-				obj = Instantiate(godPrefab) as GodGame;
-				obj.transform.position = truc[i];
-				obj.transform.parent = transform;
-				obj.SetDeckGodIcon(GameController.match.deckGodPlayer2[i]);
-				listGodDeckEnemy.Add(obj);
+				godIcon = Instantiate(godPrefab) as GodGame;
+				godIcon.transform.position = truc[i];
+				godIcon.transform.parent = transform;
+				godIcon.SetDeckGodIcon(GameController.match.deckGodPlayer2[i]);
+				listGodDeckEnemy.Add(godIcon);
 			}
 		}
 		else
@@ -416,14 +416,14 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			truc[3] = new Vector3(584, -240, 180);
 			listGodDeckPlayer = new List<GodGame>();
 			listGodDeckEnemy = new List<GodGame>();
-			GodGame obj;
+			GodGame godIcon;
             for (int i = 0; i < GameController.match.deckGodPlayer2.Length; i++)
 			{
-				obj = Instantiate(godPrefab) as GodGame;
-				obj.transform.position = truc[i];
-				obj.transform.parent = transform;
-                obj.SetDeckGodIcon(GameController.match.deckGodPlayer2[i]);
-				listGodDeckPlayer.Add(obj);
+				godIcon = Instantiate(godPrefab) as GodGame;
+				godIcon.transform.position = truc[i];
+				godIcon.transform.parent = transform;
+                godIcon.SetDeckGodIcon(GameController.match.deckGodPlayer2[i]);
+				listGodDeckPlayer.Add(godIcon);
 			}
 			truc[0] = new Vector3(527, 295, 180);
 			truc[1] = new Vector3(471, 238, 180);
@@ -431,11 +431,11 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			truc[3] = new Vector3(584, 238, 180);
             for (int i = 0; i < GameController.match.deckGodPlayer1.Length; i++)
 			{
-				obj = Instantiate(godPrefab) as GodGame;
-				obj.transform.position = truc[i];
-				obj.transform.parent = transform;
-                obj.SetDeckGodIcon(GameController.match.deckGodPlayer1[i]);
-				listGodDeckEnemy.Add(obj);
+				godIcon = Instantiate(godPrefab) as GodGame;
+				godIcon.transform.position = truc[i];
+				godIcon.transform.parent = transform;
+                godIcon.SetDeckGodIcon(GameController.match.deckGodPlayer1[i]);
+				listGodDeckEnemy.Add(godIcon);
 			}
 		}
 
@@ -783,8 +783,8 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		}
 		else
 		{
-			int a    = PlayerPrefs.GetInt("speedWar");
-			if (a == 1)
+			int speed = PlayerPrefs.GetInt("speedWar");
+			if (speed == 1)
 			{
 				Time.timeScale = 1f;
 				buttonAutoLabel.text = "TỐC ĐỘ x2";
