@@ -8,7 +8,7 @@ public class DragAvatar : MonoBehaviour {
     public ListAvatarController listAvatarController;
     public CardView cardViewPrefab;
 
-    Vector3 offset, dragPos1, dragPos2, dragPos3;
+    Vector3 offset, dragOffset1, dragOffset2, dragOffset3;
     Vector3 firstPos, firstPos1, firstPos2, firstPos3;
 
     // Use this for initialization
@@ -80,13 +80,13 @@ public class DragAvatar : MonoBehaviour {
             Vector3 tpos = g.GetTouchToWordlPoint(5);
             // Each row keeps its own grab offset so the rows move together without jumping to the
             // touch.
-            dragPos1 = tpos - listAvatarController.listAvatar1Transform.position;
+            dragOffset1 = tpos - listAvatarController.listAvatar1Transform.position;
             firstPos1 = listAvatarController.listAvatar1Transform.position;
 
-            dragPos2 = tpos - listAvatarController.listAvatar2Transform.position;
+            dragOffset2 = tpos - listAvatarController.listAvatar2Transform.position;
             firstPos2 = listAvatarController.listAvatar2Transform.position;
 
-            dragPos3 = tpos - listAvatarController.listAvatar3Transform.position;
+            dragOffset3 = tpos - listAvatarController.listAvatar3Transform.position;
             firstPos3 = listAvatarController.listAvatar3Transform.position;
 
             offset = tpos - transform.position;
@@ -100,15 +100,15 @@ public class DragAvatar : MonoBehaviour {
         {
             Vector3 tpos = g.GetTouchToWordlPoint(5);
             Vector3 newPos1 = listAvatarController.listAvatar1Transform.position;
-            newPos1.x = tpos.x - dragPos1.x;
+            newPos1.x = tpos.x - dragOffset1.x;
             listAvatarController.listAvatar1Transform.position = newPos1;
 
             Vector3 newPos2 = listAvatarController.listAvatar2Transform.position;
-            newPos2.x = tpos.x - dragPos2.x;
+            newPos2.x = tpos.x - dragOffset2.x;
             listAvatarController.listAvatar2Transform.position = newPos2;
 
             Vector3 newPos3 = listAvatarController.listAvatar3Transform.position;
-            newPos3.x = tpos.x - dragPos3.x;
+            newPos3.x = tpos.x - dragOffset3.x;
             listAvatarController.listAvatar3Transform.position = newPos3;
         }
     }

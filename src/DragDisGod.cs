@@ -34,16 +34,16 @@ public class DragDisGod : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Stored as a local position and restored with localPosition after a short drag.
-		dragStartCard = transform.localPosition;
+		dragStartGod = transform.localPosition;
 	}
 	
-	private Vector3 dragStartGod;
-	private Vector3 dragStartCard;	
+	private Vector3 dragOffset;
+	private Vector3 dragStartGod;	
 	
 	void On_DragStart(Gesture gesture){
 		if (gesture.pickObject == gameObject) {
 			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
-			dragStartGod = pickWorldPoint - transform.position;
+			dragOffset = pickWorldPoint - transform.position;
 		}
 	}
 	
@@ -54,7 +54,7 @@ public class DragDisGod : MonoBehaviour {
 		
 		if (gesture.pickObject == gameObject) {
 			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
-			pickWorldPoint -= dragStartGod;
+			pickWorldPoint -= dragOffset;
 			pickWorldPoint.z = 700;
 			transform.position = pickWorldPoint;
 		}
@@ -65,11 +65,11 @@ public class DragDisGod : MonoBehaviour {
 		if(EditDeckScreen.Instance.editCard != 2) return;
 		
 		if (gesture.pickObject == gameObject) {
-			if(Vector2.Distance(transform.localPosition, dragStartCard) > 100){
+			if(Vector2.Distance(transform.localPosition, dragStartGod) > 100){
 				EditDeckScreen.Instance.RemoveGodInEdit(GetComponent<GodGame>());
 			}
 			else{
-				transform.localPosition = dragStartCard;
+				transform.localPosition = dragStartGod;
 			}
 		}
 	}

@@ -47,11 +47,11 @@ public class DragGodPage : MonoBehaviour {
 	private Vector3 pos2;
 	private Vector3 pos3;
 	
-	private Vector3 dragStart1;
-	private Vector3 dragStart2;
-	private Vector3 dragStart3;
+	private Vector3 dragOffset1;
+	private Vector3 dragOffset2;
+	private Vector3 dragOffset3;
 	
-	private Vector3 dragStartCard;
+	private Vector3 dragOffset;
 	private Vector3 cachePos;
 
 	public tk2dUIToggleButton radio;
@@ -98,27 +98,27 @@ public class DragGodPage : MonoBehaviour {
 			// on release to decide paging.
 			Vector3 pickWorldPoint = gesture.GetTouchToWordlPoint(5f);
 			if(LockScene.currentScreen.Equals("UpgradeItemScreen")){
-				dragStart1 = pickWorldPoint - UpgradeItemScreen.Instance.listCard1Transform.position;
+				dragOffset1 = pickWorldPoint - UpgradeItemScreen.Instance.listCard1Transform.position;
 				pos1 = UpgradeItemScreen.Instance.listCard1Transform.position;
 				
-				dragStart2 = pickWorldPoint - UpgradeItemScreen.Instance.listCard2Transform.position;
+				dragOffset2 = pickWorldPoint - UpgradeItemScreen.Instance.listCard2Transform.position;
 				pos2 = UpgradeItemScreen.Instance.listCard2Transform.position;
 				
-				dragStart3 = pickWorldPoint - UpgradeItemScreen.Instance.listCard3Transform.position;
+				dragOffset3 = pickWorldPoint - UpgradeItemScreen.Instance.listCard3Transform.position;
 				pos3 = UpgradeItemScreen.Instance.listCard3Transform.position;
 			}
 			else if(LockScene.currentScreen.Equals("EditDeckScreen")){
-				dragStart1 = pickWorldPoint - EditDeckScreen.Instance.listCard1Transform.position;
+				dragOffset1 = pickWorldPoint - EditDeckScreen.Instance.listCard1Transform.position;
 				pos1 = EditDeckScreen.Instance.listCard1Transform.position;
 				
-				dragStart2 = pickWorldPoint - EditDeckScreen.Instance.listCard2Transform.position;
+				dragOffset2 = pickWorldPoint - EditDeckScreen.Instance.listCard2Transform.position;
 				pos2 = EditDeckScreen.Instance.listCard2Transform.position;
 				
-				dragStart3 = pickWorldPoint - EditDeckScreen.Instance.listCard3Transform.position;
+				dragOffset3 = pickWorldPoint - EditDeckScreen.Instance.listCard3Transform.position;
 				pos3 = EditDeckScreen.Instance.listCard3Transform.position;
 			}
 			
-			dragStartCard = pickWorldPoint - transform.position;
+			dragOffset = pickWorldPoint - transform.position;
 			cachePos = transform.position;
 		}	
 	}
@@ -132,28 +132,28 @@ public class DragGodPage : MonoBehaviour {
 				Vector3 position1 = UpgradeItemScreen.Instance.listCard1Transform.position;
 				// Only x moves. If the touch starts 200 right of list 1, each list stays that far
 				// left of the finger.
-				position1.x = pickWorldPoint.x - dragStart1.x;
+				position1.x = pickWorldPoint.x - dragOffset1.x;
 				UpgradeItemScreen.Instance.listCard1Transform.position = position1;
 				
 				Vector3 position2 = UpgradeItemScreen.Instance.listCard2Transform.position;
-				position2.x = pickWorldPoint.x - dragStart2.x;
+				position2.x = pickWorldPoint.x - dragOffset2.x;
 				UpgradeItemScreen.Instance.listCard2Transform.position = position2;
 				
 				Vector3 position3 = UpgradeItemScreen.Instance.listCard3Transform.position;
-				position3.x = pickWorldPoint.x - dragStart3.x;
+				position3.x = pickWorldPoint.x - dragOffset3.x;
 				UpgradeItemScreen.Instance.listCard3Transform.position = position3;
 			}
 			else if(LockScene.currentScreen.Equals("EditDeckScreen")){
 				Vector3 position1 = EditDeckScreen.Instance.listCard1Transform.position;
-				position1.x = pickWorldPoint.x - dragStart1.x;
+				position1.x = pickWorldPoint.x - dragOffset1.x;
 				EditDeckScreen.Instance.listCard1Transform.position = position1;
 				
 				Vector3 position2 = EditDeckScreen.Instance.listCard2Transform.position;
-				position2.x = pickWorldPoint.x - dragStart2.x;
+				position2.x = pickWorldPoint.x - dragOffset2.x;
 				EditDeckScreen.Instance.listCard2Transform.position = position2;
 				
 				Vector3 position3 = EditDeckScreen.Instance.listCard3Transform.position;
-				position3.x = pickWorldPoint.x - dragStart3.x;
+				position3.x = pickWorldPoint.x - dragOffset3.x;
 				EditDeckScreen.Instance.listCard3Transform.position = position3;
 			}
 		}

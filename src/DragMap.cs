@@ -9,7 +9,7 @@ public class DragMap : MonoBehaviour {
 	/// Horizontal offset between the touch point and the parent at drag start, so the parent
 	/// follows the finger without jumping to it.
 	/// </summary>
-	float xx;
+	float dragOffsetX;
 
 	void OnEnable () {
 				
@@ -61,7 +61,7 @@ public class DragMap : MonoBehaviour {
 			// 5f is the depth used to project the touch; drag start and drag must use the same
 			// value or the offset is wrong.
 			Vector3 pt = gesture.GetTouchToWordlPoint(5f);
-			xx = pt.x - transform.parent.position.x;
+			dragOffsetX = pt.x - transform.parent.position.x;
 		}
 		
 	}
@@ -82,7 +82,7 @@ public class DragMap : MonoBehaviour {
 			Vector3 pt = gesture.GetTouchToWordlPoint(5f);
 
 			Vector3 pos = transform.parent.position;
-			pos.x = pt.x - xx;
+			pos.x = pt.x - dragOffsetX;
 
 			transform.parent.position = pos;
 
