@@ -90,8 +90,6 @@ public class FbShareCard : MonoBehaviour
 		}
 		Rect rect = new Rect(0f, 0f, 0f, 0f);
 		Vector2 pivotUnits = new Vector2(0f, 0f);
-		float num = 0f;
-		float num2 = 0f;
 		if (!this.isGod)
 		{
 			CardData cardData = TempData.getCard(this.baseCardId);
@@ -100,12 +98,12 @@ public class FbShareCard : MonoBehaviour
 			this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + this.baseCardId, typeof(Texture2D)) as Texture2D);
 			// Card rect values are scaled by 3.33 across and 4.8 up to reach texture pixels; a
 			// width of 30 gives 99.9.
-			float num3 = cardData.rectX * 3.33f;
-			float num4 = cardData.rectY * 4.8f;
-			num = cardData.rectWidth * 3.33f;
-			num2 = cardData.rectHeight * 4.8f;
-			rect = new Rect(num3, num4, num, num2);
-			pivotUnits = new Vector2(num * 0.5f, num2 * 0.5f);
+			float rectX = cardData.rectX * 3.33f;
+			float rectY = cardData.rectY * 4.8f;
+			float rectWidth = cardData.rectWidth * 3.33f;
+			float rectHeight = cardData.rectHeight * 4.8f;
+			rect = new Rect(rectX, rectY, rectWidth, rectHeight);
+			pivotUnits = new Vector2(rectWidth * 0.5f, rectHeight * 0.5f);
 			this.fbDes1.text = LanguageManager.GetText("shareFbDes1") + " " + LanguageManager.GetText("bai") + " ^CFF0000FF" + TempData.getCard(this.baseCardId).getName();
 		}
 		else
@@ -120,11 +118,11 @@ public class FbShareCard : MonoBehaviour
 			pivotUnits = new Vector2(rect.width * 0.5f, rect.height * 0.5f);
 			this.fbDes1.text = LanguageManager.GetText("shareFbDes1") + " " + LanguageManager.GetText("baithan") + " ^CFF0000FF" + TempData.getGodCard(this.baseCardId).name;
 		}
-		tk2dSpriteCollectionSize tk2dSpriteCollectionSize = tk2dSpriteCollectionSize.ForTk2dCamera();
+		tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
 		// At one pixel per unit the rect is in pixels, so the scale below maps it straight to
 		// width by height.
-		tk2dSpriteCollectionSize.pixelsPerMeter = 1f;
-		this.newCol = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(this.texture2d, tk2dSpriteCollectionSize, rect, pivotUnits);
+		size.pixelsPerMeter = 1f;
+		this.newCol = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(this.texture2d, size, rect, pivotUnits);
 		this.card.SetSprite(this.newCol, 0);
 		this.newCol.transform.parent = base.transform;
 		// For a 99.9-pixel wide crop with width 95 the x scale is about 0.95.
@@ -154,17 +152,15 @@ public class FbShareCard : MonoBehaviour
 		int star = cardData.star;
 		this.updateStar(star);
 		this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + baseCardId, typeof(Texture2D)) as Texture2D);
-		float num = 0f;
-		float num2 = 0f;
-		float num3 = cardData.rectX * 3.33f;
-		float num4 = cardData.rectY * 4.8f;
-		num = cardData.rectWidth * 3.33f;
-		num2 = cardData.rectHeight * 4.8f;
-		Rect rect = new Rect(num3, num4, num, num2);
-		Vector2 pivotUnits = new Vector2(num * 0.5f, num2 * 0.5f);
-		tk2dSpriteCollectionSize tk2dSpriteCollectionSize = tk2dSpriteCollectionSize.ForTk2dCamera();
-		tk2dSpriteCollectionSize.pixelsPerMeter = 1f;
-		this.newCol = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(this.texture2d, tk2dSpriteCollectionSize, rect, pivotUnits);
+		float rectX = cardData.rectX * 3.33f;
+		float rectY = cardData.rectY * 4.8f;
+		float rectWidth = cardData.rectWidth * 3.33f;
+		float rectHeight = cardData.rectHeight * 4.8f;
+		Rect rect = new Rect(rectX, rectY, rectWidth, rectHeight);
+		Vector2 pivotUnits = new Vector2(rectWidth * 0.5f, rectHeight * 0.5f);
+		tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
+		size.pixelsPerMeter = 1f;
+		this.newCol = tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(this.texture2d, size, rect, pivotUnits);
 		this.card.SetSprite(this.newCol, 0);
 		this.newCol.transform.parent = base.transform;
 		this.card.scale = new Vector3(this.width / rect.width, this.height / rect.height, 1f);
