@@ -93,8 +93,7 @@ public class FbShareCard : MonoBehaviour
 		if (!this.isGod)
 		{
 			CardData cardData = TempData.getCard(this.baseCardId);
-			int star = cardData.star;
-			this.updateStar(star);
+			this.updateStar(cardData.star);
 			this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + this.baseCardId, typeof(Texture2D)) as Texture2D);
 			// Card rect values are scaled by 3.33 across and 4.8 up to reach texture pixels; a
 			// width of 30 gives 99.9.
@@ -109,8 +108,7 @@ public class FbShareCard : MonoBehaviour
 		else
 		{
 			GodCardData godCardData = TempData.getGodCard(this.baseCardId);
-			int star2 = godCardData.star;
-			this.updateStar(star2);
+			this.updateStar(godCardData.star);
 			this.texture2d = (LoadAssetFromAssetBundle.Instance.bundleGod.Load(string.Empty + this.baseCardId + "3", typeof(Texture2D)) as Texture2D);
 			// God cards crop the texture's middle half in width, starting 10% up; the height is
 			// 0.51 of the width, so the crop is near square.
@@ -149,8 +147,7 @@ public class FbShareCard : MonoBehaviour
 		this.isGod = false;
 		this.isShareNormal = true;
 		CardData cardData = TempData.getCard(baseCardId);
-		int star = cardData.star;
-		this.updateStar(star);
+		this.updateStar(cardData.star);
 		this.texture2d = (LoadAssetFromAssetBundle.Instance.bundle.Load(string.Empty + baseCardId, typeof(Texture2D)) as Texture2D);
 		float rectX = cardData.rectX * 3.33f;
 		float rectY = cardData.rectY * 4.8f;
