@@ -112,7 +112,7 @@ public class FbShareCard : MonoBehaviour
 			this.texture2d = (LoadAssetFromAssetBundle.Instance.bundleGod.Load(string.Empty + this.baseCardId + "3", typeof(Texture2D)) as Texture2D);
 			// God cards crop the texture's middle half in width, starting 10% up; the height is
 			// 0.51 of the width, so the crop is near square.
-			rect = new Rect((float)this.texture2d.width * 0.25f, (float)this.texture2d.height * 0.1f, (float)this.texture2d.width * 0.5f, (float)this.texture2d.width * 0.51f);
+			rect = new Rect(this.texture2d.width * 0.25f, this.texture2d.height * 0.1f, this.texture2d.width * 0.5f, this.texture2d.width * 0.51f);
 			pivotUnits = new Vector2(rect.width * 0.5f, rect.height * 0.5f);
 			this.fbDes1.text = LanguageManager.GetText("shareFbDes1") + " " + LanguageManager.GetText("baithan") + " ^CFF0000FF" + TempData.getGodCard(this.baseCardId).name;
 		}
