@@ -36,21 +36,21 @@ public class AvatarGame : MonoBehaviour {
 		}
 		else
 		{
-			ItemData ItemID = DataGameLogic.Instance.GetItemByItemID(ID);
-			if(ItemID == null)
+			ItemData item = DataGameLogic.Instance.GetItemByItemID(ID);
+			if(item == null)
 			{
-				ItemID = DataGameLogic.Instance.GetItemByItemID(24);//default man
+				item = DataGameLogic.Instance.GetItemByItemID(24);//default man
 			}
-			texture = LoadAssetFromAssetBundle.Instance.bundle.Load(""+ ItemID.itemID, typeof(Texture2D)) as Texture2D;	
+			texture = LoadAssetFromAssetBundle.Instance.bundle.Load(""+ item.itemID, typeof(Texture2D)) as Texture2D;	
 			if (texture == null)
 			{
-				ItemID = DataGameLogic.Instance.GetItemByItemID(24);//default man
-				texture = LoadAssetFromAssetBundle.Instance.bundle.Load(""+ ItemID.itemID, typeof(Texture2D)) as Texture2D;
+				item = DataGameLogic.Instance.GetItemByItemID(24);//default man
+				texture = LoadAssetFromAssetBundle.Instance.bundle.Load(""+ item.itemID, typeof(Texture2D)) as Texture2D;
 			}
-			region = new Rect(ItemID.x_axis * 3.33f,
-							ItemID.y_axis * 4.8f,
-							ItemID.textureWidth * 3.33f,
-							ItemID.textureHeight * 4.8f);
+			region = new Rect(item.x_axis * 3.33f,
+							item.y_axis * 4.8f,
+							item.textureWidth * 3.33f,
+							item.textureHeight * 4.8f);
 		}
 		
 		// Anchor at the region's centre so the sprite is placed by its middle.
