@@ -28,10 +28,7 @@ public class AvatarGame : MonoBehaviour {
 		// Negative IDs pick a default avatar from Resources, e.g. -3 loads "DefaultAvatar/3".
 		if (ID < 0)
 		{
-			int iD;			
-			iD = -ID;
-			
-			texture = Resources.Load("DefaultAvatar/"+ iD, typeof(Texture2D)) as Texture2D;	
+			texture = Resources.Load("DefaultAvatar/"+ -ID, typeof(Texture2D)) as Texture2D;	
 			region = new Rect(0, 0, 105f, 106.4f);
 		}
 		else
