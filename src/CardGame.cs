@@ -81,18 +81,18 @@ public class CardGame : MonoBehaviour {
 			if( STATUS == CardGame.CARD_ON_PRE_TABLE || STATUS == CardGame.CARD_ON_TABLE)
 			{
 				int index = 0;
-				int zz = 0;
+				int rowY = 0;
 				if (playerCard) {
 					index = WarScreen.Instance.listCardOnTablePlayer.IndexOf (this);
-					zz = -100;
+					rowY = -100;
 				} else {
 					index = WarScreen.Instance.listCardOnTableEnemy.IndexOf (this);
-					zz = 105;
+					rowY = 105;
 				}
 				transform.localRotation = Quaternion.Euler (0, 0, 0);
 				// Table slots are 140 apart starting at -380: index 0 sits at x -380, index 5 at x
 				// 320. The y of -100 is the player row and 105 the enemy row.
-				iTween.MoveTo(gameObject,iTween.Hash("x",-380f+140*index,"y",zz,"time",0.15f,"islocal",true, "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(gameObject,iTween.Hash("x",-380f+140*index,"y",rowY,"time",0.15f,"islocal",true, "easeType", iTween.EaseType.linear));
 			}
 			else if( STATUS == CARD_ON_HAND)
 			{
@@ -848,23 +848,23 @@ public class CardGame : MonoBehaviour {
 			// List indices, and with them every other card's slot x, stay unchanged. Only the
 			// GameObject is destroyed; the list entry stays.
 			GameObject emptyObject = new GameObject("Empty");
-			CardGame des = emptyObject.AddComponent<CardGame>();
+			CardGame placeholder = emptyObject.AddComponent<CardGame>();
 			
-			des.STATUS = CARD_ON_GRAVE;
-			des.transform.parent = WarScreen.Instance.transform;
+			placeholder.STATUS = CARD_ON_GRAVE;
+			placeholder.transform.parent = WarScreen.Instance.transform;
 			
 			if(playerCard)
 			{
-				WarScreen.Instance.listCardOnTablePlayer[WarScreen.Instance.listCardOnTablePlayer.IndexOf(this)] = des;
-				Destroy(des.gameObject);
+				WarScreen.Instance.listCardOnTablePlayer[WarScreen.Instance.listCardOnTablePlayer.IndexOf(this)] = placeholder;
+				Destroy(placeholder.gameObject);
 				// Each discarded card is placed 1 unit nearer in z than the previous one (200 -
 				// count), so the newest lies on top of the pile.
 				iTween.MoveTo(		gameObject,	iTween.Hash("x",-557.5f,"y",-70,"z",200f-WarScreen.Instance.listCardDiePlayer.Count,"delay",0.25f,"time",0.25f, "easeType", iTween.EaseType.linear));
 			}
 			else
 			{
-				WarScreen.Instance.listCardOnTableEnemy[WarScreen.Instance.listCardOnTableEnemy.IndexOf(this)] = des;
-				Destroy(des.gameObject);
+				WarScreen.Instance.listCardOnTableEnemy[WarScreen.Instance.listCardOnTableEnemy.IndexOf(this)] = placeholder;
+				Destroy(placeholder.gameObject);
 				
 				iTween.MoveTo(		gameObject,	iTween.Hash("x",-557.5f,"y",74,"z",200f-WarScreen.Instance.listCardDieEnemy.Count,"delay",0.25f,"time",0.25f, "easeType", iTween.EaseType.linear));
 			}
@@ -1942,7 +1942,7 @@ public class CardGame : MonoBehaviour {
 			skillGameShow.transform.parent = WarScreen.Instance.tableListCard;
 			
 			float timer = Time.time;
-			Vector3 temp = transform.localPosition;
+			Vector3 startPosition = transform.localPosition;
 			Vector3 value = transform.localPosition;
 			
 			int add = 1;
@@ -1953,14 +1953,14 @@ public class CardGame : MonoBehaviour {
 				// For 0.2 s, x jitters randomly by -1, 0 or +1 times the amplitude and y
 				// alternates sign every frame. The amplitude grows with sin of the elapsed time,
 				// up to about 12 units.
-				value.x = temp.x + Mathf.Sin(Time.time - timer)*60 * Random.Range(-1,2);
-				value.y = temp.y + Mathf.Sin(Time.time - timer)*60 * add;
+				value.x = startPosition.x + Mathf.Sin(Time.time - timer)*60 * Random.Range(-1,2);
+				value.y = startPosition.y + Mathf.Sin(Time.time - timer)*60 * add;
 				transform.localPosition = value;
 				yield return null;
 			}
 			
 			// The exact start position is restored so repeated shakes do not drift.
-			transform.localPosition = temp;
+			transform.localPosition = startPosition;
 			skillGameShow.transform.parent = transform;
 		}
 	
