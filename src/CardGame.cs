@@ -441,8 +441,7 @@ public class CardGame : MonoBehaviour {
 				Vector3 v  = new Vector3(-380 + tempList.Count*140,105,0);
 				// The enemy card leaves the hand list here and goes to the table list. The player
 				// path keeps the hand card listed until later.
-				int index = WarScreen.Instance.listCardOnHandEnemy.IndexOf(this);
-				bool b = WarScreen.Instance.listCardOnHandEnemy.Remove(this);
+				WarScreen.Instance.listCardOnHandEnemy.Remove(this);
 				tempList.Add(this);
 				iTween.MoveTo(gameObject,iTween.Hash("position",v,"time",0.1f, "islocal", true,"easeType", iTween.EaseType.linear));
 			}
@@ -478,8 +477,7 @@ public class CardGame : MonoBehaviour {
 			ShowBig();
 			
 			Vector3 v  = new Vector3(-380f + tempList.Count*140,-100,0);
-			int index = WarScreen.Instance.listCardOnHandPlayer.IndexOf(this);
-			bool b = WarScreen.Instance.listCardOnHandPlayer.Remove(this);
+			WarScreen.Instance.listCardOnHandPlayer.Remove(this);
 			WarScreen.Instance.listCardOnTablePlayer.Add(this);
 			iTween.MoveTo(gameObject,iTween.Hash("position",v,"time",0.1f, "islocal", true,"easeType", iTween.EaseType.linear));
 
@@ -1021,11 +1019,11 @@ public class CardGame : MonoBehaviour {
 			
 			if(playerCard)
 			{
-				bool c = WarScreen.Instance.listCardDiePlayer.Remove(this);
+				WarScreen.Instance.listCardDiePlayer.Remove(this);
 			}
 			else
 			{
-				bool c = WarScreen.Instance.listCardDieEnemy.Remove(this);
+				WarScreen.Instance.listCardDieEnemy.Remove(this);
 			}
 			
 			if(playerCard)
@@ -1052,19 +1050,19 @@ public class CardGame : MonoBehaviour {
 				// the last frame.
 				if(race == 1 || race == 0)
 				{
-					bool b = khung.SetSprite("nhan1");
+					khung.SetSprite("nhan1");
 				}
 				else if(race == 2)
 				{
-					bool b = khung.SetSprite("yeu1");
+					khung.SetSprite("yeu1");
 				}
 				else if(race == 3)
 				{
-					bool b = khung.SetSprite("huyet1");
+					khung.SetSprite("huyet1");
 				}
 				else if(race >= 4)
 				{
-					bool b = khung.SetSprite("ner1");
+					khung.SetSprite("ner1");
 				}
 				
 				levelLabel.gameObject.SetActive(true);
@@ -1123,19 +1121,19 @@ public class CardGame : MonoBehaviour {
 				
 				if(race == 1 || race == 0)
 				{
-					bool b = khung.SetSprite("nhan1");
+					khung.SetSprite("nhan1");
 				}
 				else if(race == 2)
 				{
-					bool b = khung.SetSprite("yeu1");
+					khung.SetSprite("yeu1");
 				}
 				else if(race == 3)
 				{
-					bool b = khung.SetSprite("huyet1");
+					khung.SetSprite("huyet1");
 				}
 				else if(race >= 4)
 				{
-					bool b = khung.SetSprite("ner1");
+					khung.SetSprite("ner1");
 				}
 				
 				levelLabel.gameObject.SetActive(true);
@@ -1279,9 +1277,7 @@ public class CardGame : MonoBehaviour {
 				A.cb skillObj = A.k.imm(skillId);
 				string value2 = string.Empty; 
 				if(skillObj != null){value2 = skillObj.eag();}
-				float time;
-				
-				time = skillGame.SetSkillGame(skillId, true, value2, isGodEffect);
+				float time = skillGame.SetSkillGame(skillId, true, value2, isGodEffect);
 				yield return new WaitForSeconds(time);
 				
 				yield return new WaitForSeconds(0.2f);
@@ -1296,7 +1292,7 @@ public class CardGame : MonoBehaviour {
 			SkillGame skillGame = effectList.Find(s => s.ID == value);
 			if(skillGame != null)
 			{
-				bool b = effectList.Remove(skillGame);
+				effectList.Remove(skillGame);
 				Destroy(skillGame.gameObject);
 			}
 		}
@@ -1380,7 +1376,7 @@ public class CardGame : MonoBehaviour {
 				// ResetListCardOnTable* closes up from, the removed slot.
 				yield return StartCoroutine(MoveToShow(index));
 				
-				bool b = WarScreen.Instance.listCardOnTablePlayer.Remove(preCard);
+				WarScreen.Instance.listCardOnTablePlayer.Remove(preCard);
 				
 				Vector3 myPos = preCard.transform.position;
 				// The copy is pushed to z 100 so it passes behind hand cards while sliding back.
@@ -1398,7 +1394,7 @@ public class CardGame : MonoBehaviour {
 				int index = WarScreen.Instance.listCardOnTableEnemy.IndexOf(preCard);
 				yield return StartCoroutine(MoveToShow(index));
 				
-				bool c = WarScreen.Instance.listCardOnTableEnemy.Remove(preCard);
+				WarScreen.Instance.listCardOnTableEnemy.Remove(preCard);
 				
 				Vector3 myPos = preCard.transform.position;
 				myPos.z = 100;
@@ -1586,19 +1582,19 @@ public class CardGame : MonoBehaviour {
 		{
 			if(race == 1 || race == 0)
 			{
-				bool a = khung.SetSprite("nhan1");
+				khung.SetSprite("nhan1");
 			}
 			else if(race == 2)
 			{
-				bool a = khung.SetSprite("yeu1");
+				khung.SetSprite("yeu1");
 			}
 			else if(race == 3)
 			{
-				bool a = khung.SetSprite("huyet1");
+				khung.SetSprite("huyet1");
 			}
 			else if(race >= 4)
 			{
-				bool a = khung.SetSprite("ner1");
+				khung.SetSprite("ner1");
 			}
 			
 			sandClock.SetActive(false);
@@ -1646,19 +1642,19 @@ public class CardGame : MonoBehaviour {
 		khung.scale = new Vector3(0.86f, 0.86f, 1);
 		if(race == 1 || race == 0)
 		{
-			bool a = khung.SetSprite("nhan2");
+			khung.SetSprite("nhan2");
 		}
 		else if(race == 2)
 		{
-			bool a = khung.SetSprite("yeu2");
+			khung.SetSprite("yeu2");
 		}
 		else if(race == 3)
 		{
-			bool a = khung.SetSprite("huyet2");
+			khung.SetSprite("huyet2");
 		}
 		else if(race >= 4)
 		{
-			bool a = khung.SetSprite("ner2");
+			khung.SetSprite("ner2");
 		}
 		
 		sandClock.SetActive(false);
@@ -1716,19 +1712,19 @@ public class CardGame : MonoBehaviour {
 		{
 			if(race == 1 || race == 0)
 			{
-				bool a = khung.SetSprite("race1");
+				khung.SetSprite("race1");
 			}
 			else if(race == 2)
 			{
-				bool a = khung.SetSprite("race2");
+				khung.SetSprite("race2");
 			}
 			else if(race == 3)
 			{
-				bool a = khung.SetSprite("race3");
+				khung.SetSprite("race3");
 			}
 			else if(race >= 4)
 			{
-				bool a = khung.SetSprite("race4");
+				khung.SetSprite("race4");
 			}
 			
 			sandClock.SetActive(true);
@@ -1773,7 +1769,7 @@ public class CardGame : MonoBehaviour {
 	
 		public void SetColorGray()
 	{
-		bool x = khung.SetSprite("dis");
+		khung.SetSprite("dis");
 
 		open.material = grayMaterial;
 		isGray = true;
@@ -1790,19 +1786,19 @@ public class CardGame : MonoBehaviour {
 			{	
 				if(race == 1 || race == 0)
 				{
-					bool a = khung.SetSprite("nhan2");
+					khung.SetSprite("nhan2");
 				}
 				else if(race == 2)
 				{
-					bool a = khung.SetSprite("yeu2");
+					khung.SetSprite("yeu2");
 				}
 				else if(race == 3)
 				{
-					bool a = khung.SetSprite("huyet2");
+					khung.SetSprite("huyet2");
 				}
 				else if(race >= 4)
 				{
-					bool a = khung.SetSprite("ner2");
+					khung.SetSprite("ner2");
 				}
 			}
 			
