@@ -68,7 +68,7 @@ public class CampaignGame : MonoBehaviour
 		
 		for (int i = 0 ; i < campaign.NumberOfStars ; i++)
 		{
-			bool b = stars[i].SetSprite("sao");
+			stars[i].SetSprite("sao");
 		}
 		
 		nameLabel.text = campaign.VietnameseName + "." + campaign.NameInChapter; 
@@ -104,7 +104,7 @@ public class CampaignGame : MonoBehaviour
 		
 		for (int i = 0 ; i < campaignRua.NumberOfStars ; i++)
 		{
-			bool b = stars[i].SetSprite("sao");
+			stars[i].SetSprite("sao");
 		}
 		
 		nameLabel.text = campaignRua.Name;

@@ -121,7 +121,7 @@ public class GodGame : MonoBehaviour
         // Icon layout shrinks the frame and art and sets a 65 by 65 collider to match the slot
         // size.
         khung.transform.localPosition = new Vector3(0, 0, 0.5f);
-        bool x = khung.SetSprite("god slot");
+        khung.SetSprite("god slot");
         khung.transform.localScale = new Vector3(0.88f, 0.88f, 1);
         spriteBg1 = LoadAssetFromAssetBundle.Instance.bundleGod.Load(deckGod.godId + "1", typeof(Texture2D)) as Texture2D;
         open.sprite = Sprite.Create(spriteBg1, new Rect(0, 0, spriteBg1.width, spriteBg1.height), new Vector2(0.5f, 0.5f), 1f);
@@ -140,7 +140,7 @@ public class GodGame : MonoBehaviour
         }
         else
         {
-            bool x = khung.SetSprite("god0 dis");
+            khung.SetSprite("god0 dis");
         }
     }
 
@@ -149,7 +149,7 @@ public class GodGame : MonoBehaviour
         // Uses the material saved in SetDeckGod; icons set through SetDeckGodIcon never save one.
         open.GetComponent<Renderer>().material = originMaterial;
         isGray = false;
-        bool y = khung.SetSprite("god0");
+        khung.SetSprite("god0");
     }
     public void ShowGod()
     {

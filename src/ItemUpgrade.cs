@@ -37,7 +37,7 @@ public class ItemUpgrade : MonoBehaviour {
         icon.sprite = Sprite.Create(spriteIcon, new Rect(0, 0, spriteIcon.width, spriteIcon.height), new Vector2(0.5f, 0.5f), 1f);
         levelLabel.text = "Lv." + item.level;
         MainMaterial mainMaterial = ItemDatabase.GetMainMaterialById(item.main_material_item_id);
-        bool x = khung.SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
+        khung.SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
         // Saved so SetColorNormal can restore it after grey-out.
         originMaterial = icon.GetComponent<Renderer>().material;
     }
@@ -144,7 +144,7 @@ public class ItemUpgrade : MonoBehaviour {
                 // A drag more than 100 units left moves all lists one page width of 541 left.
                 if (UpgradeItemScreen.Instance.listItem1Transform.position.x - startList1Position.x < -100)
                 {
-                    Coroutine a = StartCoroutine(UpgradeItemScreen.Instance.NextPage(
+                    StartCoroutine(UpgradeItemScreen.Instance.NextPage(
                         startList1Position.x - 541f
                         , startList2Position.x - 541f
                         , startList3Position.x - 541f));
@@ -158,7 +158,7 @@ public class ItemUpgrade : MonoBehaviour {
                 if (UpgradeItemScreen.Instance.listItem1Transform.position.x - startList1Position.x > 100)
                 {
 
-                    Coroutine a = StartCoroutine(UpgradeItemScreen.Instance.PrePage(
+                    StartCoroutine(UpgradeItemScreen.Instance.PrePage(
                         startList1Position.x + 541f
                         , startList2Position.x + 541f
                         , startList3Position.x + 541f));
@@ -168,7 +168,7 @@ public class ItemUpgrade : MonoBehaviour {
             }
 
             // Short drags snap the lists back to where they started.
-            Coroutine x = StartCoroutine(UpgradeItemScreen.Instance.HoldPage(startList1Position.x, startList2Position.x, startList3Position.x));
+            StartCoroutine(UpgradeItemScreen.Instance.HoldPage(startList1Position.x, startList2Position.x, startList3Position.x));
         }
     }
 
@@ -193,7 +193,7 @@ public class ItemUpgrade : MonoBehaviour {
     public void SetColorGray()
     {
         icon.GetComponent<Renderer>().material = grayMaterial;
-        bool x = GetComponentInChildren<tk2dSprite>().SetSprite("k-xam");
+        GetComponentInChildren<tk2dSprite>().SetSprite("k-xam");
         isUndo = true;
     }
 
@@ -201,7 +201,7 @@ public class ItemUpgrade : MonoBehaviour {
     {
         icon.GetComponent<Renderer>().material = originMaterial;
         MainMaterial mainMaterial = ItemDatabase.GetMainMaterialById(item.main_material_item_id);
-        bool x = GetComponentInChildren<tk2dSprite>().SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
+        GetComponentInChildren<tk2dSprite>().SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
         isUndo = false;
     }
 
