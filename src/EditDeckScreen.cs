@@ -793,8 +793,8 @@ public class EditDeckScreen : MonoBehaviour
                     cg.SetColorGray();
                 }
             }
-            DragGodPage dragCardPage = godGO.AddComponent<DragGodPage>();
-            dragCardPage.AddRadioButton(radio, isDestroying);
+            DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
+            dragGodPage.AddRadioButton(radio, isDestroying);
 
             if (i < 5)
                 godGO.transform.parent = listCard1Transform;
@@ -913,7 +913,7 @@ public class EditDeckScreen : MonoBehaviour
     private bool CheckEditCard()
     {
         bool result = false;
-        bool bcard = false;
+        bool found = false;
         int count = 0;
         for (int l = 0; l < listCardGameInCurrentDeckPart2.Length; l++)
         {
@@ -938,23 +938,23 @@ public class EditDeckScreen : MonoBehaviour
                         // unlocked slots without a match, so the card counts as missing.
                         if (listCardGameInCurrentDeckPart2[l] == null){
                             if(l == deckLimit - 1){
-                                bcard = false;
+                                found = false;
                                 break;
                             }
                             continue;
                         }
                         if (listCardGameInCurrentDeckPart2[l].card.id == Game.listDecks[i].listCard[j].id)
                         {
-                            bcard = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!bcard)
+                    if (!found)
                     {
                         result = true;
                         break;
                     }
-                    bcard = false;
+                    found = false;
                 }
 
             }
@@ -985,7 +985,7 @@ public class EditDeckScreen : MonoBehaviour
                     break;
                 }
 
-                bool bcard = false;
+                bool found = false;
                 for (int j = 0; j < Game.listDecks[i].listGod.Count; j++)
                 {
                     for (int l = 0; l < listGodGameInCurrentDeckPart1.Length; l++)
@@ -994,23 +994,23 @@ public class EditDeckScreen : MonoBehaviour
                         {
                             if (l == godLimit - 1)
                             {
-                                bcard = false;
+                                found = false;
                                 break;
                             }
                             continue;
                         }
                         if (listGodGameInCurrentDeckPart1[l].deckGod.id == Game.listDecks[i].listGod[j].id)
                         {
-                            bcard = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!bcard)
+                    if (!found)
                     {
                         result = true;
                         break;
                     }
-                    bcard = false;
+                    found = false;
                 }
 
             }
@@ -1649,8 +1649,8 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
         // Only cards still in listCard are placed. If the lookup fails, slot i stays empty.
-        CardSever cr = listCard.Find(c => c.id == newCard.card.id);
-        if (cr != null)
+        CardSever inventoryCard = listCard.Find(c => c.id == newCard.card.id);
+        if (inventoryCard != null)
         {
 
             GameObject card = Instantiate(cardPrefab) as GameObject;
@@ -1658,7 +1658,7 @@ public class EditDeckScreen : MonoBehaviour
             card.transform.localPosition = pos;
 
             CardGame cardGame = card.GetComponent<CardGame>();
-            cardGame.SetCardGameShowInEditScene2(cr, Game.ICards[cr.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
+            cardGame.SetCardGameShowInEditScene2(inventoryCard, Game.ICards[inventoryCard.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
             cardGame.SetStarInEditDeck();
 
             DragDisCard dragDisCard = card.gameObject.AddComponent<DragDisCard>();
@@ -2744,7 +2744,7 @@ public class EditDeckScreen : MonoBehaviour
 
         if (editCard == 1)
         {
-            bool bol = false;
+            bool hasRare = false;
             Dictionary<int, CardBase> listCardBase = Game.ICards;
             for (int i = 0; i < listCard.Count; i++)
             {
@@ -2754,13 +2754,13 @@ public class EditDeckScreen : MonoBehaviour
                     {
                         if (listCard[i].star > 4 || listCardBase[listCard[i].baseId].star > 3)
                         {
-                            bol = true;
+                            hasRare = true;
                             break;
                         }
                     }
                 }
             }
-            if (bol)
+            if (hasRare)
             {
 
                 ThongBao.Instance.ShowInfo(LanguageManager.GetText("EditDeckScreenLabel63"),
@@ -2772,23 +2772,23 @@ public class EditDeckScreen : MonoBehaviour
             }
         }else
         {
-            bool bol = false;
-            Dictionary<int, GodBase> listCardBase = Game.IGods;
+            bool hasRare = false;
+            Dictionary<int, GodBase> listGodBase = Game.IGods;
             for (int i = 0; i < listGod.Count; i++)
             {
                 for (int j = 0; j < listCardCanDestroy.Count; j++)
                 {
                     if (listGod[i].id == listCardCanDestroy[j])
                     {
-                        if (listGod[i].star > 4 || listCardBase[listGod[i].baseId].lv > 3)
+                        if (listGod[i].star > 4 || listGodBase[listGod[i].baseId].lv > 3)
                         {
-                            bol = true;
+                            hasRare = true;
                             break;
                         }
                     }
                 }
             }
-            if (bol)
+            if (hasRare)
             {
 
                 ThongBao.Instance.ShowInfo(LanguageManager.GetText("EditDeckScreenLabel63"),
@@ -3218,22 +3218,22 @@ public class EditDeckScreen : MonoBehaviour
     public void UpdateHero()
     {
         ThreadControl.QueueOnMainThread(() => {
-            int atkAdd = 0;
-            int hpAdd = 0;
+            int totalAtt = 0;
+            int totalHp = 0;
 
             DeckSever d = Game.listDecks.Find(x => x.id == deckId);
             for (int j = 0; j < d.listCard.Count; j++)
             {
                 CardSever c = d.listCard[j];
-                atkAdd += c.att;
-                hpAdd += c.hpMax;
+                totalAtt += c.att;
+                totalHp += c.hpMax;
 
             }
             infoLabel.text = LanguageManager.GetText("EditDeckScreenLabel1") + ": " + Game.currentHero.level + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel21") + ": " + LanguageManager.GetText("EditDeckScreenLabel" + (14 + Game.currentHero.att)) + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel49") + ": " + (Game.currentHero.hp + hpHeroAdd) + "\n" +
-                LanguageManager.GetText("EditDeckScreenLabel58") + ": " + atkAdd + "\n" +
-                LanguageManager.GetText("EditDeckScreenLabel57") + ": " + hpAdd + "\n" +
+                LanguageManager.GetText("EditDeckScreenLabel58") + ": " + totalAtt + "\n" +
+                LanguageManager.GetText("EditDeckScreenLabel57") + ": " + totalHp + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel51") + ": " + limitCost;
 
             currentCostLabel.text = currentCost + "/" + limitCost;
