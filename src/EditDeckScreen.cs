@@ -782,15 +782,15 @@ public class EditDeckScreen : MonoBehaviour
             if (i % 5 == 0) pos = new Vector3(-190, -164, 0);
             GameObject godGO = GameObject.Instantiate(godPrefab) as GameObject;
             godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
-            GodGame cg = godGO.GetComponent<GodGame>();
-            cg.SetDeckGod(god);
+            GodGame godGame = godGO.GetComponent<GodGame>();
+            godGame.SetDeckGod(god);
             godGO.name = god.id + "";
             for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
             {
                 GodGame current = listGodGameInCurrentDeckPart1[j];
-                if (current != null && cg.deckGod.id == current.deckGod.id)
+                if (current != null && godGame.deckGod.id == current.deckGod.id)
                 {
-                    cg.SetColorGray();
+                    godGame.SetColorGray();
                 }
             }
             DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
@@ -2083,15 +2083,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2161,15 +2161,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2237,15 +2237,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2438,15 +2438,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2506,15 +2506,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2574,15 +2574,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
