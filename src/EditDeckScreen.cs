@@ -332,7 +332,7 @@ public class EditDeckScreen : MonoBehaviour
             godGO.transform.localPosition = posGods[count];
 
             GodGame godGame = godGO.GetComponent<GodGame>();
-            DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+            godGO.AddComponent<DragDisGod>();
             godGame.SetDeckGodIcon(deck.listGod[i]);
 
             listGodGameInCurrentDeckPart1[count] = godGame;
@@ -467,7 +467,7 @@ public class EditDeckScreen : MonoBehaviour
                     cardClone.SetCardGameShowInEditScene2(card, Game.ICards[card.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
                     cardClone.SetStarInEditDeck();
 
-                    DragDisCard dragDisCard = cardCloneGO.gameObject.AddComponent<DragDisCard>();
+                    cardCloneGO.gameObject.AddComponent<DragDisCard>();
                     // Fills slots in deck order, so slot i holds the i-th card of the server list.
                     listCardGameInCurrentDeckPart2[count] = cardClone;
 
@@ -617,7 +617,7 @@ public class EditDeckScreen : MonoBehaviour
                     cardClone.SetCardGameShowInEditScene2(card, Game.ICards[card.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
                     cardClone.SetStarInEditDeck();
 
-                    DragDisCard dragDisCard = cardCloneGO.gameObject.AddComponent<DragDisCard>();
+                    cardCloneGO.gameObject.AddComponent<DragDisCard>();
                     listCardGameInCurrentDeckPart2[count] = cardClone;
 
                     pos.x += 148;
@@ -642,7 +642,7 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localPosition = posGods[count];
 
                     GodGame godGame = godGO.GetComponent<GodGame>();
-                    DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+                    godGO.AddComponent<DragDisGod>();
 
                     godGame.SetDeckGodIcon(Game.listDecks[i].listGod[j]);
 
@@ -741,7 +741,7 @@ public class EditDeckScreen : MonoBehaviour
 		listCard3Transform.gameObject.SetActive (false);
 		LockScene.Instance.gameObject.SetActive(false);
 		// Frees textures from the destroyed items.
-		AsyncOperation unload = Resources.UnloadUnusedAssets();
+		Resources.UnloadUnusedAssets();
 
     }
 
@@ -807,7 +807,7 @@ public class EditDeckScreen : MonoBehaviour
         }
 		listCard3Transform.gameObject.SetActive (false);
         LockScene.Instance.gameObject.SetActive(false);
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
 
     }
 
@@ -862,7 +862,7 @@ public class EditDeckScreen : MonoBehaviour
     public void HideOderDeck()
     {
         GameObject.Destroy(oder.gameObject);
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
         oder = null;
     }
 
@@ -1422,7 +1422,7 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localPosition = posGods[count];
 
                     GodGame godGame = godGO.GetComponent<GodGame>();
-                    DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+                    godGO.AddComponent<DragDisGod>();
 
                     godGame.SetDeckGodIcon(deck.listGod[j]);
 
@@ -1661,7 +1661,7 @@ public class EditDeckScreen : MonoBehaviour
             cardGame.SetCardGameShowInEditScene2(inventoryCard, Game.ICards[inventoryCard.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
             cardGame.SetStarInEditDeck();
 
-            DragDisCard dragDisCard = card.gameObject.AddComponent<DragDisCard>();
+            card.gameObject.AddComponent<DragDisCard>();
 
             listCardGameInCurrentDeckPart2[i] = card.GetComponent<CardGame>();
         }
@@ -1761,7 +1761,7 @@ public class EditDeckScreen : MonoBehaviour
         GodGame godGame = god.GetComponent<GodGame>();
         godGame.SetDeckGodIcon(newGod.deckGod);
 
-        DragDisGod dragDisGod = god.gameObject.AddComponent<DragDisGod>();
+        god.gameObject.AddComponent<DragDisGod>();
 
         listGodGameInCurrentDeckPart1[i] = god.GetComponent<GodGame>();
 
@@ -1972,7 +1972,7 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
 
-        Coroutine nextPage = StartCoroutine(NextPageCard(listCard1Transform.position.x - 800, listCard2Transform.position.x - 800, listCard3Transform.position.x - 800));
+        StartCoroutine(NextPageCard(listCard1Transform.position.x - 800, listCard2Transform.position.x - 800, listCard3Transform.position.x - 800));
     }
 
     /// <summary>
@@ -2302,14 +2302,14 @@ public class EditDeckScreen : MonoBehaviour
         DragGodPage.isScroll = false;
 
 
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
     }
     private void PrePageCard()
     {
         // Nothing to do on page 0 or while a scroll is running.
         if (DragCardPage.isScroll || DragGodPage.isScroll || pageCard <= 0) return;
 
-        Coroutine prePage = StartCoroutine(PrePageCard(listCard1Transform.position.x + 800, listCard2Transform.position.x + 800, listCard3Transform.position.x + 800));
+        StartCoroutine(PrePageCard(listCard1Transform.position.x + 800, listCard2Transform.position.x + 800, listCard3Transform.position.x + 800));
     }
 
     /// <summary>
@@ -2604,7 +2604,7 @@ public class EditDeckScreen : MonoBehaviour
 
         DragCardPage.isScroll = false;
         DragGodPage.isScroll = false;
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
     }
 
     /// <summary>
@@ -2678,7 +2678,7 @@ public class EditDeckScreen : MonoBehaviour
                     for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                     {
                         CardSever c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
-                        bool result = listCardOrder.Remove(c);
+                        listCardOrder.Remove(c);
                     }
                 }
                 for (int i = listCardOrder.Count - 1; i >= 0; i--)
@@ -2696,7 +2696,7 @@ public class EditDeckScreen : MonoBehaviour
                     for (int j = 0; j < Game.listDecks[i].listGod.Count; j++)
                     {
                         GodSever c = listGodOrder.Find(x => x.id == Game.listDecks[i].listGod[j].id);
-                        bool result = listGodOrder.Remove(c);
+                        listGodOrder.Remove(c);
                     }
                 }
                 ShowAllGod();
@@ -2835,7 +2835,7 @@ public class EditDeckScreen : MonoBehaviour
             for (int i = 0; i < listCardCanDestroy.Count; i++)
             {
                 god = listGod.Find(g => g.id == listCardCanDestroy[i]);
-                bool result = listGod.Remove(god);
+                listGod.Remove(god);
                 DataDeck.instance.RemoveGod(listCardCanDestroy[i]);
 
                 listGodOrder = new List<GodSever>(listGod);
@@ -2858,7 +2858,7 @@ public class EditDeckScreen : MonoBehaviour
         }
         else
         {
-            bool resultRemove = listCardCanDestroy.Remove(cardId);
+            listCardCanDestroy.Remove(cardId);
         }
     }
 
@@ -2995,7 +2995,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                 {
                     CardSever c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
-                    bool result = listCardOrder.Remove(c);
+                    listCardOrder.Remove(c);
                 }
             }
             for (int i = listCardOrder.Count - 1; i >= 0; i--)
@@ -3280,7 +3280,7 @@ public class EditDeckScreen : MonoBehaviour
             numberProcess = 1;
 			countProcess = 0;
             Protocol.HeroDeleteCard(listId);
-            Coroutine g = StartCoroutine("WaitConnect");
+            StartCoroutine("WaitConnect");
         }
         else
         {
@@ -3321,7 +3321,7 @@ public class EditDeckScreen : MonoBehaviour
                 processSlide.ClipRect = new Rect(0, 0, numberProcess * lengthProcess / (float)listCardCanDestroy.Count, 1);
                 numberProcess++;
                 Protocol.HeroDeleteCard(listId);
-                Coroutine g = StartCoroutine("WaitConnect");
+                StartCoroutine("WaitConnect");
             }
             else
             {
@@ -3338,7 +3338,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int i = 0; i < listCardCanDestroy.Count; i++)
                 {
                     card = listCard.Find(x => x.id == listCardCanDestroy[i]);
-                    bool result = listCard.Remove(card);
+                    listCard.Remove(card);
                     listCardOrder = new List<CardSever>(listCard);
                 }
                 OderListCardByOder(OderListCard.tangGiamIndex);
