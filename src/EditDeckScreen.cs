@@ -215,10 +215,9 @@ public class EditDeckScreen : MonoBehaviour
         {
             Game.slotCard = deckLimit;
 
-            string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
             // Saves the slot count locally, so a later rise in deckLimit can be told apart and
             // animated by ShowUnlock.
-            System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+            System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
             ShowDataDeck();
             CheckTutorial();
 			LockScene.Instance.gameObject.SetActive(false);
@@ -1260,8 +1259,7 @@ public class EditDeckScreen : MonoBehaviour
                 {
                     Game.slotCard = deckLimit;
 
-                    string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
-                    System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+                    System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
                 }
 
                 for (int i = 0; i < godLimit; i++)
@@ -1448,8 +1446,7 @@ public class EditDeckScreen : MonoBehaviour
         // Stored only after the animation, so an unlock seen for the first time is animated once.
         Game.slotCard = deckLimit;
 
-        string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
-        System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+        System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
     }
 
     public void Back()
