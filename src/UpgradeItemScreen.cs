@@ -873,11 +873,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         if (godChoice2 != null) Destroy(godChoice2.gameObject);
         if (godCurrent2 != null) godCurrent2.SetColorNormal();
         
-        var gf =
+        var godGO =
             Instantiate(_godCurrent.gameObject, new Vector3(-483, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        godChoice2 = gf.GetComponent<GodGame>();
+        godGO.transform.parent = transform;
+        godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        godChoice2 = godGO.GetComponent<GodGame>();
         godChoice2.SetDeckGod(_godCurrent.deckGod);
         Destroy(godChoice2.GetComponent<DragGodPage>());
         godCurrent2 = _godCurrent;
@@ -894,11 +894,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     {
         if (godChoice3 != null) Destroy(godChoice3.gameObject);
         if (godCurrent3 != null) godCurrent3.SetColorNormal();
-        var gf =
+        var godGO =
             Instantiate(_godCurrent.gameObject, new Vector3(-101, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        godChoice3 = gf.GetComponent<GodGame>();
+        godGO.transform.parent = transform;
+        godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        godChoice3 = godGO.GetComponent<GodGame>();
         godChoice3.SetDeckGod(_godCurrent.deckGod);
         Destroy(godChoice3.GetComponent<DragGodPage>());
         godCurrent3 = _godCurrent;
@@ -916,11 +916,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         if (cardChoice2 != null) Destroy(cardChoice2.gameObject);
         if (cardCurrent2 != null) cardCurrent2.SetColorNormal();
         if (newCard != null) Destroy(newCard.gameObject);
-        var gf =
+        var cardGO =
             Instantiate(_cardCurrent.gameObject, new Vector3(-101, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        cardChoice2 = gf.GetComponent<CardGame>();
+        cardGO.transform.parent = transform;
+        cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        cardChoice2 = cardGO.GetComponent<CardGame>();
         cardChoice2.SetCardGame(_cardCurrent);
         cardChoice2.STATUS = CardGame.CARD_CREATE_2;
         Destroy(cardChoice2.GetComponent<DragCardPage>());
@@ -1043,10 +1043,10 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             ShowListAllItem();
             return;
         }
-        var gf =
+        var itemGO =
             Instantiate(_item.gameObject, new Vector3(-292, 192, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        itemChoice = gf.GetComponent<ItemUpgrade>();
+        itemGO.transform.parent = transform;
+        itemChoice = itemGO.GetComponent<ItemUpgrade>();
         // Unlike the inventory path, this copy shares the item object with the source, so level
         // changes appear in both.
         itemChoice.item = _item.item;
