@@ -842,9 +842,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         }
         listCardOrder.Sort(delegate (CardDeckInfo c1, CardDeckInfo c2)
         {
-            int compare;
-            compare = c2.level.CompareTo(c1.level);
-            return compare;
+            return c2.level.CompareTo(c1.level);
         });
         // The base card is put back at the top of the list; cardTemp is the listCard entry with
         // the chosen code.
