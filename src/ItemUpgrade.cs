@@ -16,10 +16,10 @@ public class ItemUpgrade : MonoBehaviour {
     private Vector3 startList1Position;
     private Vector3 startList2Position;
     private Vector3 startList3Position;
-    private Vector3 lastDistance;
-    private Vector3 lastDistance1;
-    private Vector3 lastDistance2;
-    private Vector3 lastDistance3;
+    private Vector3 dragOffset;
+    private Vector3 dragOffset1;
+    private Vector3 dragOffset2;
+    private Vector3 dragOffset3;
     /// <summary>
     /// Id of the tile that owns the current drag, or -1; stops other tiles acting on the same
     /// gesture.
@@ -91,13 +91,13 @@ public class ItemUpgrade : MonoBehaviour {
             Vector3 fingerPos = gesture.GetTouchToWordlPoint(5);
             // Finger offsets to each list are stored so the lists keep their spacing relative to
             // the finger.
-            lastDistance1 = fingerPos - UpgradeItemScreen.Instance.listItem1Transform.position;
+            dragOffset1 = fingerPos - UpgradeItemScreen.Instance.listItem1Transform.position;
             startList1Position = UpgradeItemScreen.Instance.listItem1Transform.position;
-            lastDistance2 = fingerPos - UpgradeItemScreen.Instance.listItem2Transform.position;
+            dragOffset2 = fingerPos - UpgradeItemScreen.Instance.listItem2Transform.position;
             startList2Position = UpgradeItemScreen.Instance.listItem2Transform.position;
-            lastDistance3 = fingerPos - UpgradeItemScreen.Instance.listItem3Transform.position;
+            dragOffset3 = fingerPos - UpgradeItemScreen.Instance.listItem3Transform.position;
             startList3Position = UpgradeItemScreen.Instance.listItem3Transform.position;
-            lastDistance = fingerPos - this.transform.position;
+            dragOffset = fingerPos - this.transform.position;
             startPosition = this.transform.position;
         }
     }
@@ -115,13 +115,13 @@ public class ItemUpgrade : MonoBehaviour {
 
             Vector3 currentList1Position = UpgradeItemScreen.Instance.listItem1Transform.position;
             // Only x follows the finger; y and z keep the list's own values.
-            currentList1Position.x = fingerPos.x - lastDistance1.x;
+            currentList1Position.x = fingerPos.x - dragOffset1.x;
             UpgradeItemScreen.Instance.listItem1Transform.position = currentList1Position;
             Vector3 currentList2Position = UpgradeItemScreen.Instance.listItem2Transform.position;
-            currentList2Position.x = fingerPos.x - lastDistance2.x;
+            currentList2Position.x = fingerPos.x - dragOffset2.x;
             UpgradeItemScreen.Instance.listItem2Transform.position = currentList2Position;            
             Vector3 currentList3Position = UpgradeItemScreen.Instance.listItem3Transform.position;
-            currentList3Position.x = fingerPos.x - lastDistance3.x;
+            currentList3Position.x = fingerPos.x - dragOffset3.x;
             UpgradeItemScreen.Instance.listItem3Transform.position = currentList3Position;
         }
     }
