@@ -146,7 +146,7 @@ public class EditDeckScreen : MonoBehaviour
     /// Ids sent in the last save request. SetResultUpdateCard rebuilds the deck from this list in
     /// this order once the server accepts.
     /// </summary>
-    List<int> listCardInDeckCurrent2;
+    List<int> savedIds;
 
     public tk2dTextMesh labelDestroy;
 
@@ -1499,11 +1499,11 @@ public class EditDeckScreen : MonoBehaviour
                         Game.listDecks[i].listCard.Clear();
                         int totalAtt = 0;
                         int totalHp = 0;
-                        for (int k = 0; k < listCardInDeckCurrent2.Count; k++)
+                        for (int k = 0; k < savedIds.Count; k++)
                         {
                             // Looks up the saved ids in listCard, so a card no longer in the
                             // inventory gives a null entry.
-                            CardSever card = listCard.Find(x => x.id == listCardInDeckCurrent2[k]);
+                            CardSever card = listCard.Find(x => x.id == savedIds[k]);
                             Game.listDecks[i].listCard.Add(card);
                             
                             if (count == 6) { pos.x = -243; pos.y = -125; }
@@ -1811,31 +1811,31 @@ public class EditDeckScreen : MonoBehaviour
 
             }
             LockScene.Instance.gameObject.SetActive(true);
-            listCardInDeckCurrent2 = new List<int>();
+            savedIds = new List<int>();
             // Only filled slots are sent, in slot order. Empty slots are left out, not sent as
             // zero.
             for (int l = 0; l < listCardGameInCurrentDeckPart2.Length; l++)
             {
                 if (listCardGameInCurrentDeckPart2[l] != null)
                 {
-                    listCardInDeckCurrent2.Add(listCardGameInCurrentDeckPart2[l].card.id);
+                    savedIds.Add(listCardGameInCurrentDeckPart2[l].card.id);
                 }
             }
-            Protocol.HeroDeckAddCard(deckId, listCardInDeckCurrent2.ToArray());
+            Protocol.HeroDeckAddCard(deckId, savedIds.ToArray());
             TutorialSaveEditCard_Success();
         }
         else
         {
             LockScene.Instance.gameObject.SetActive(true);
-            listCardInDeckCurrent2 = new List<int>();
+            savedIds = new List<int>();
             for (int l = 0; l < listGodGameInCurrentDeckPart1.Length; l++)
             {
                 if (listGodGameInCurrentDeckPart1[l] != null)
                 {
-                    listCardInDeckCurrent2.Add(listGodGameInCurrentDeckPart1[l].deckGod.id);
+                    savedIds.Add(listGodGameInCurrentDeckPart1[l].deckGod.id);
                 }
             }
-            Protocol.HeroDeckAddGod(deckId, listCardInDeckCurrent2.ToArray());
+            Protocol.HeroDeckAddGod(deckId, savedIds.ToArray());
         }
     }
 
