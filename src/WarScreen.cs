@@ -198,7 +198,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 	
 	private Texture2D textureGod;
 
-	private int oldGodTrailerId;
+	private int shownGodId;
 	
 	public tk2dSprite bgt;
 	// Use this for initialization
@@ -1640,7 +1640,7 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 		// instead of animating.
 		if (type == TRAILER)
 		{
-			oldGodTrailerId = _godId;
+			shownGodId = _godId;
 			HoiThoai_tut6();
 			StopAllCoroutines();
 
@@ -1659,22 +1659,22 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 			
 			// The god texture is reloaded only when the god changes. The previous one is released
 			// through UnloadUnusedAssets.
-			if (oldGodTrailerId != _godId)
+			if (shownGodId != _godId)
 			{
-				oldGodTrailerId = _godId;
+				shownGodId = _godId;
 				
 				if (textureGod != null)
 				{
 					Resources.UnloadUnusedAssets();
 				}
             	
-				textureGod = LoadAssetFromAssetBundle.Instance.bundleGod.Load(this.oldGodTrailerId + "2", typeof(Texture2D)) as Texture2D;
+				textureGod = LoadAssetFromAssetBundle.Instance.bundleGod.Load(this.shownGodId + "2", typeof(Texture2D)) as Texture2D;
 				god.sprite = Sprite.Create(textureGod, new Rect(0,0,textureGod.width,textureGod.height), new Vector2(0.5f, 0.5f), 1f);
 				
-				GodInfo godInfo = GameController.GetGod(oldGodTrailerId);
+				GodInfo godInfo = GameController.GetGod(shownGodId);
 				Skill skill = GameController.GetSkill(godInfo.skillId);
                 this.nameGodLabel.text = godInfo.name + " - " + skill.getTarget();
-                SetColorGodName(oldGodTrailerId);
+                SetColorGodName(shownGodId);
             }
 			// Centers the god art on a 1280-wide screen. For example, a 400-wide texture ends at
 			// x=440.
@@ -1975,11 +1975,11 @@ public partial class WarScreen : MonoBehaviour, HoiThoaiInterface
 	IEnumerator ShowGodTrailer ()
 	{
 		godAnimation.gameObject.SetActive(true);
-		textureGod = LoadAssetFromAssetBundle.Instance.bundleGod.Load(oldGodTrailerId + "2", typeof(Texture2D)) as Texture2D;
+		textureGod = LoadAssetFromAssetBundle.Instance.bundleGod.Load(shownGodId + "2", typeof(Texture2D)) as Texture2D;
 		god.sprite = Sprite.Create(textureGod, new Rect(0, 0, textureGod.width, textureGod.height), new Vector2(0.5f, 0.5f), 1f);
-		GodInfo godInfo = GameController.GetGod(oldGodTrailerId);
+		GodInfo godInfo = GameController.GetGod(shownGodId);
 		nameGodLabel.text = godInfo.name + " - " + GameController.GetSkill(godInfo.skillId).getTarget();
-		SetColorGodName(oldGodTrailerId);
+		SetColorGodName(shownGodId);
 		iTween.MoveTo(god.gameObject, iTween.Hash("x", 640f - textureGod.width/2, "time", 1.1f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(nameGod.gameObject, iTween.Hash("x", 0f, "time", 1.1f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (3);
