@@ -1792,38 +1792,38 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
 
     private void Up1()
     {
-        var temp = int.Parse(amuontBua.text);
-        temp++;
-        amuontBua.text = temp + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        amount++;
+        amuontBua.text = amount + (string.Empty);
         // The charm cost uses the shop price for item id 20 multiplied by the amount.
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Up2()
     {
-        var temp = int.Parse(amuontBua.text);
-        temp += 5;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        amount += 5;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Down1()
     {
-        var temp = int.Parse(amuontBua.text);
+        var amount = int.Parse(amuontBua.text);
         // The amount never goes below 1. Up1 and Up2 have no upper limit.
-        if (temp - 1 >= 1) temp--;
-        else temp = 1;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        if (amount - 1 >= 1) amount--;
+        else amount = 1;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Down2()
     {
-        var temp = int.Parse(amuontBua.text);
-        if (temp - 5 >= 1) temp -= 5;
-        else temp = 1;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        if (amount - 5 >= 1) amount -= 5;
+        else amount = 1;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void ClearList(params Transform[] lists)
