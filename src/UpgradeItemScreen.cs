@@ -372,13 +372,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
                     }
                 else if (itemSelect.level < 12)
                 {
-                    var temp = -4;
+                    var levelOffset = -4;
                     for (var i = 0; i < 6; i++)
                     {
-                        listLevelItemLabel[i].text = (itemSelect.level + temp + string.Empty);
-                        if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                        listLevelItemLabel[i].text = (itemSelect.level + levelOffset + string.Empty);
+                        if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                         else listLevelItemBG[i].SetSprite("1");
-                        temp++;
+                        levelOffset++;
                     }
                 }
                 else
@@ -1021,13 +1021,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
         else if (_item.item.level < 12)
         {
-            var temp = -4;
+            var levelOffset = -4;
             for (var i = 0; i < 6; i++)
             {
-                listLevelItemLabel[i].text = (_item.item.level + temp + string.Empty);
-                if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                listLevelItemLabel[i].text = (_item.item.level + levelOffset + string.Empty);
+                if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                 else listLevelItemBG[i].SetSprite("1");
-                temp++;
+                levelOffset++;
             }
         }
         else
@@ -1249,7 +1249,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
             // Levels below 6 show slots 1..6 with the first "level" slots lit. From 6 to 11 the
             // window slides: for level 8 the labels read 4..9 and the first five slots are lit,
-            // because temp runs from -4 to 1 and only temp <= 0 lights a slot.
+            // because levelOffset runs from -4 to 1 and only levelOffset <= 0 lights a slot.
             if (itemChoice.item.level < 6)
             {
                 for (var i = 0; i < 6; i++)
@@ -1268,13 +1268,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
             else if (itemChoice.item.level < 12)
             {
-                var temp = -4;
+                var levelOffset = -4;
                 for (var i = 0; i < 6; i++)
                 {
-                    listLevelItemLabel[i].text = (itemChoice.item.level + temp + string.Empty);
-                    if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                    listLevelItemLabel[i].text = (itemChoice.item.level + levelOffset + string.Empty);
+                    if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                     else listLevelItemBG[i].SetSprite("1");
-                    temp++;
+                    levelOffset++;
                 }
                 RequestHelper.instance.Upgrade_Equipment_Get_Price(itemChoice.item.inventoryId);
                 if (itemChoice.item.level < 4)
