@@ -1120,20 +1120,20 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             // Same slot repacking as after an upgrade: positive materials fill from the left and
             // each empty one greys a slot from the right. This branch leaves the label of a greyed
             // slot unchanged.
-            var temp2 = 1;
+            var greyFromEnd = 1;
             for (var i = 0; i < dicNguyenLieu.Count; i++)
             {
                 if (dicNguyenLieu[i] <= 0)
                 {
                     // dicNguyenLieu keys are taken to be 0..Count-1 and the slot arrays at least
                     // Count long.
-                    nguyenLieuBg[dicNguyenLieu.Count - temp2].SetSprite("k-xam");
-                    temp2++;
+                    nguyenLieuBg[dicNguyenLieu.Count - greyFromEnd].SetSprite("k-xam");
+                    greyFromEnd++;
                 }
                 else
                 {
-                    nguyenLieuBg[i + 1 - temp2].SetSprite("nl" + i);
-                    nguyenLieuLabel[i + 1 - temp2].text =  (string.Empty + dicNguyenLieu[i]);
+                    nguyenLieuBg[i + 1 - greyFromEnd].SetSprite("nl" + i);
+                    nguyenLieuLabel[i + 1 - greyFromEnd].text =  (string.Empty + dicNguyenLieu[i]);
                 }
             }
             if (itemChoice != null)
@@ -1205,7 +1205,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             // Charms are spent only when the toggle was on, matching the flag sent with the
             // upgrade request.
             if (useBua.IsOn) dicNguyenLieu[2] = dicNguyenLieu[2] - int.Parse(nguyenLieu1Label[2].text.Split('/')[1]);
-            var temp2 = 1;
+            var greyFromEnd = 1;
             // Repacks the material slots: materials with a positive count fill slots from the left
             // in key order, and each empty one greys a slot counted back from the right. Example
             // with counts {5, 0, 2}: slot 0 shows 5, slot 1 shows 2, slot 2 is grey.
@@ -1213,14 +1213,14 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             {
                 if (dicNguyenLieu[i] <= 0)
                 {
-                    nguyenLieuBg[dicNguyenLieu.Count - temp2].SetSprite("k-xam");
-                    nguyenLieuLabel[dicNguyenLieu.Count - temp2].text = string.Empty;
-                    temp2++;
+                    nguyenLieuBg[dicNguyenLieu.Count - greyFromEnd].SetSprite("k-xam");
+                    nguyenLieuLabel[dicNguyenLieu.Count - greyFromEnd].text = string.Empty;
+                    greyFromEnd++;
                 }
                 else
                 {
-                    nguyenLieuBg[i + 1 - temp2].SetSprite("nl" + i);
-                    nguyenLieuLabel[i + 1 - temp2].text = (string.Empty + dicNguyenLieu[i]);
+                    nguyenLieuBg[i + 1 - greyFromEnd].SetSprite("nl" + i);
+                    nguyenLieuLabel[i + 1 - greyFromEnd].text = (string.Empty + dicNguyenLieu[i]);
                 }
             }
             // A result of 1 raises the level by one and clears the miss counter, -1 lowers the
