@@ -81,18 +81,18 @@ public class CardGame : MonoBehaviour {
 			if( STATUS == CardGame.CARD_ON_PRE_TABLE || STATUS == CardGame.CARD_ON_TABLE)
 			{
 				int index = 0;
-				int zz = 0;
+				int rowY = 0;
 				if (playerCard) {
 					index = WarScreen.Instance.listCardOnTablePlayer.IndexOf (this);
-					zz = -100;
+					rowY = -100;
 				} else {
 					index = WarScreen.Instance.listCardOnTableEnemy.IndexOf (this);
-					zz = 105;
+					rowY = 105;
 				}
 				transform.localRotation = Quaternion.Euler (0, 0, 0);
 				// Table slots are 140 apart starting at -380: index 0 sits at x -380, index 5 at x
 				// 320. The y of -100 is the player row and 105 the enemy row.
-				iTween.MoveTo(gameObject,iTween.Hash("x",-380f+140*index,"y",zz,"time",0.15f,"islocal",true, "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(gameObject,iTween.Hash("x",-380f+140*index,"y",rowY,"time",0.15f,"islocal",true, "easeType", iTween.EaseType.linear));
 			}
 			else if( STATUS == CARD_ON_HAND)
 			{
@@ -441,8 +441,7 @@ public class CardGame : MonoBehaviour {
 				Vector3 v  = new Vector3(-380 + tempList.Count*140,105,0);
 				// The enemy card leaves the hand list here and goes to the table list. The player
 				// path keeps the hand card listed until later.
-				int index = WarScreen.Instance.listCardOnHandEnemy.IndexOf(this);
-				bool b = WarScreen.Instance.listCardOnHandEnemy.Remove(this);
+				WarScreen.Instance.listCardOnHandEnemy.Remove(this);
 				tempList.Add(this);
 				iTween.MoveTo(gameObject,iTween.Hash("position",v,"time",0.1f, "islocal", true,"easeType", iTween.EaseType.linear));
 			}
@@ -478,8 +477,7 @@ public class CardGame : MonoBehaviour {
 			ShowBig();
 			
 			Vector3 v  = new Vector3(-380f + tempList.Count*140,-100,0);
-			int index = WarScreen.Instance.listCardOnHandPlayer.IndexOf(this);
-			bool b = WarScreen.Instance.listCardOnHandPlayer.Remove(this);
+			WarScreen.Instance.listCardOnHandPlayer.Remove(this);
 			WarScreen.Instance.listCardOnTablePlayer.Add(this);
 			iTween.MoveTo(gameObject,iTween.Hash("position",v,"time",0.1f, "islocal", true,"easeType", iTween.EaseType.linear));
 
@@ -848,23 +846,23 @@ public class CardGame : MonoBehaviour {
 			// List indices, and with them every other card's slot x, stay unchanged. Only the
 			// GameObject is destroyed; the list entry stays.
 			GameObject emptyObject = new GameObject("Empty");
-			CardGame des = emptyObject.AddComponent<CardGame>();
+			CardGame placeholder = emptyObject.AddComponent<CardGame>();
 			
-			des.STATUS = CARD_ON_GRAVE;
-			des.transform.parent = WarScreen.Instance.transform;
+			placeholder.STATUS = CARD_ON_GRAVE;
+			placeholder.transform.parent = WarScreen.Instance.transform;
 			
 			if(playerCard)
 			{
-				WarScreen.Instance.listCardOnTablePlayer[WarScreen.Instance.listCardOnTablePlayer.IndexOf(this)] = des;
-				Destroy(des.gameObject);
+				WarScreen.Instance.listCardOnTablePlayer[WarScreen.Instance.listCardOnTablePlayer.IndexOf(this)] = placeholder;
+				Destroy(placeholder.gameObject);
 				// Each discarded card is placed 1 unit nearer in z than the previous one (200 -
 				// count), so the newest lies on top of the pile.
 				iTween.MoveTo(		gameObject,	iTween.Hash("x",-557.5f,"y",-70,"z",200f-WarScreen.Instance.listCardDiePlayer.Count,"delay",0.25f,"time",0.25f, "easeType", iTween.EaseType.linear));
 			}
 			else
 			{
-				WarScreen.Instance.listCardOnTableEnemy[WarScreen.Instance.listCardOnTableEnemy.IndexOf(this)] = des;
-				Destroy(des.gameObject);
+				WarScreen.Instance.listCardOnTableEnemy[WarScreen.Instance.listCardOnTableEnemy.IndexOf(this)] = placeholder;
+				Destroy(placeholder.gameObject);
 				
 				iTween.MoveTo(		gameObject,	iTween.Hash("x",-557.5f,"y",74,"z",200f-WarScreen.Instance.listCardDieEnemy.Count,"delay",0.25f,"time",0.25f, "easeType", iTween.EaseType.linear));
 			}
@@ -1021,11 +1019,11 @@ public class CardGame : MonoBehaviour {
 			
 			if(playerCard)
 			{
-				bool c = WarScreen.Instance.listCardDiePlayer.Remove(this);
+				WarScreen.Instance.listCardDiePlayer.Remove(this);
 			}
 			else
 			{
-				bool c = WarScreen.Instance.listCardDieEnemy.Remove(this);
+				WarScreen.Instance.listCardDieEnemy.Remove(this);
 			}
 			
 			if(playerCard)
@@ -1052,19 +1050,19 @@ public class CardGame : MonoBehaviour {
 				// the last frame.
 				if(race == 1 || race == 0)
 				{
-					bool b = khung.SetSprite("nhan1");
+					khung.SetSprite("nhan1");
 				}
 				else if(race == 2)
 				{
-					bool b = khung.SetSprite("yeu1");
+					khung.SetSprite("yeu1");
 				}
 				else if(race == 3)
 				{
-					bool b = khung.SetSprite("huyet1");
+					khung.SetSprite("huyet1");
 				}
 				else if(race >= 4)
 				{
-					bool b = khung.SetSprite("ner1");
+					khung.SetSprite("ner1");
 				}
 				
 				levelLabel.gameObject.SetActive(true);
@@ -1123,19 +1121,19 @@ public class CardGame : MonoBehaviour {
 				
 				if(race == 1 || race == 0)
 				{
-					bool b = khung.SetSprite("nhan1");
+					khung.SetSprite("nhan1");
 				}
 				else if(race == 2)
 				{
-					bool b = khung.SetSprite("yeu1");
+					khung.SetSprite("yeu1");
 				}
 				else if(race == 3)
 				{
-					bool b = khung.SetSprite("huyet1");
+					khung.SetSprite("huyet1");
 				}
 				else if(race >= 4)
 				{
-					bool b = khung.SetSprite("ner1");
+					khung.SetSprite("ner1");
 				}
 				
 				levelLabel.gameObject.SetActive(true);
@@ -1279,9 +1277,7 @@ public class CardGame : MonoBehaviour {
 				Net.SkillInfo skillObj = Net.ClientState.getSkill(skillId);
 				string value2 = string.Empty; 
 				if(skillObj != null){value2 = skillObj.getName();}
-				float time;
-				
-				time = skillGame.SetSkillGame(skillId, true, value2, isGodEffect);
+				float time = skillGame.SetSkillGame(skillId, true, value2, isGodEffect);
 				yield return new WaitForSeconds(time);
 				
 				yield return new WaitForSeconds(0.2f);
@@ -1296,7 +1292,7 @@ public class CardGame : MonoBehaviour {
 			SkillGame skillGame = effectList.Find(s => s.ID == value);
 			if(skillGame != null)
 			{
-				bool b = effectList.Remove(skillGame);
+				effectList.Remove(skillGame);
 				Destroy(skillGame.gameObject);
 			}
 		}
@@ -1380,7 +1376,7 @@ public class CardGame : MonoBehaviour {
 				// ResetListCardOnTable* closes up from, the removed slot.
 				yield return StartCoroutine(MoveToShow(index));
 				
-				bool b = WarScreen.Instance.listCardOnTablePlayer.Remove(preCard);
+				WarScreen.Instance.listCardOnTablePlayer.Remove(preCard);
 				
 				Vector3 myPos = preCard.transform.position;
 				// The copy is pushed to z 100 so it passes behind hand cards while sliding back.
@@ -1398,7 +1394,7 @@ public class CardGame : MonoBehaviour {
 				int index = WarScreen.Instance.listCardOnTableEnemy.IndexOf(preCard);
 				yield return StartCoroutine(MoveToShow(index));
 				
-				bool c = WarScreen.Instance.listCardOnTableEnemy.Remove(preCard);
+				WarScreen.Instance.listCardOnTableEnemy.Remove(preCard);
 				
 				Vector3 myPos = preCard.transform.position;
 				myPos.z = 100;
@@ -1586,19 +1582,19 @@ public class CardGame : MonoBehaviour {
 		{
 			if(race == 1 || race == 0)
 			{
-				bool a = khung.SetSprite("nhan1");
+				khung.SetSprite("nhan1");
 			}
 			else if(race == 2)
 			{
-				bool a = khung.SetSprite("yeu1");
+				khung.SetSprite("yeu1");
 			}
 			else if(race == 3)
 			{
-				bool a = khung.SetSprite("huyet1");
+				khung.SetSprite("huyet1");
 			}
 			else if(race >= 4)
 			{
-				bool a = khung.SetSprite("ner1");
+				khung.SetSprite("ner1");
 			}
 			
 			sandClock.SetActive(false);
@@ -1646,19 +1642,19 @@ public class CardGame : MonoBehaviour {
 		khung.scale = new Vector3(0.86f, 0.86f, 1);
 		if(race == 1 || race == 0)
 		{
-			bool a = khung.SetSprite("nhan2");
+			khung.SetSprite("nhan2");
 		}
 		else if(race == 2)
 		{
-			bool a = khung.SetSprite("yeu2");
+			khung.SetSprite("yeu2");
 		}
 		else if(race == 3)
 		{
-			bool a = khung.SetSprite("huyet2");
+			khung.SetSprite("huyet2");
 		}
 		else if(race >= 4)
 		{
-			bool a = khung.SetSprite("ner2");
+			khung.SetSprite("ner2");
 		}
 		
 		sandClock.SetActive(false);
@@ -1716,19 +1712,19 @@ public class CardGame : MonoBehaviour {
 		{
 			if(race == 1 || race == 0)
 			{
-				bool a = khung.SetSprite("race1");
+				khung.SetSprite("race1");
 			}
 			else if(race == 2)
 			{
-				bool a = khung.SetSprite("race2");
+				khung.SetSprite("race2");
 			}
 			else if(race == 3)
 			{
-				bool a = khung.SetSprite("race3");
+				khung.SetSprite("race3");
 			}
 			else if(race >= 4)
 			{
-				bool a = khung.SetSprite("race4");
+				khung.SetSprite("race4");
 			}
 			
 			sandClock.SetActive(true);
@@ -1773,7 +1769,7 @@ public class CardGame : MonoBehaviour {
 	
 		public void SetColorGray()
 	{
-		bool x = khung.SetSprite("dis");
+		khung.SetSprite("dis");
 
 		open.material = grayMaterial;
 		isGray = true;
@@ -1790,19 +1786,19 @@ public class CardGame : MonoBehaviour {
 			{	
 				if(race == 1 || race == 0)
 				{
-					bool a = khung.SetSprite("nhan2");
+					khung.SetSprite("nhan2");
 				}
 				else if(race == 2)
 				{
-					bool a = khung.SetSprite("yeu2");
+					khung.SetSprite("yeu2");
 				}
 				else if(race == 3)
 				{
-					bool a = khung.SetSprite("huyet2");
+					khung.SetSprite("huyet2");
 				}
 				else if(race >= 4)
 				{
-					bool a = khung.SetSprite("ner2");
+					khung.SetSprite("ner2");
 				}
 			}
 			
@@ -1942,7 +1938,7 @@ public class CardGame : MonoBehaviour {
 			skillGameShow.transform.parent = WarScreen.Instance.tableListCard;
 			
 			float timer = Time.time;
-			Vector3 temp = transform.localPosition;
+			Vector3 startPosition = transform.localPosition;
 			Vector3 value = transform.localPosition;
 			
 			int add = 1;
@@ -1953,14 +1949,14 @@ public class CardGame : MonoBehaviour {
 				// For 0.2 s, x jitters randomly by -1, 0 or +1 times the amplitude and y
 				// alternates sign every frame. The amplitude grows with sin of the elapsed time,
 				// up to about 12 units.
-				value.x = temp.x + Mathf.Sin(Time.time - timer)*60 * Random.Range(-1,2);
-				value.y = temp.y + Mathf.Sin(Time.time - timer)*60 * add;
+				value.x = startPosition.x + Mathf.Sin(Time.time - timer)*60 * Random.Range(-1,2);
+				value.y = startPosition.y + Mathf.Sin(Time.time - timer)*60 * add;
 				transform.localPosition = value;
 				yield return null;
 			}
 			
 			// The exact start position is restored so repeated shakes do not drift.
-			transform.localPosition = temp;
+			transform.localPosition = startPosition;
 			skillGameShow.transform.parent = transform;
 		}
 	

@@ -146,7 +146,7 @@ public class EditDeckScreen : MonoBehaviour
     /// Ids sent in the last save request. SetResultUpdateCard rebuilds the deck from this list in
     /// this order once the server accepts.
     /// </summary>
-    List<int> listCardInDeckCurrent2;
+    List<int> savedIds;
 
     public tk2dTextMesh labelDestroy;
 
@@ -215,10 +215,9 @@ public class EditDeckScreen : MonoBehaviour
         {
             Game.slotCard = deckLimit;
 
-            string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
             // Saves the slot count locally, so a later rise in deckLimit can be told apart and
             // animated by ShowUnlock.
-            System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+            System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
             ShowDataDeck();
             CheckTutorial();
 			LockScene.Instance.gameObject.SetActive(false);
@@ -332,7 +331,7 @@ public class EditDeckScreen : MonoBehaviour
             godGO.transform.localPosition = posGods[count];
 
             GodGame godGame = godGO.GetComponent<GodGame>();
-            DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+            godGO.AddComponent<DragDisGod>();
             godGame.SetDeckGodIcon(deck.listGod[i]);
 
             listGodGameInCurrentDeckPart1[count] = godGame;
@@ -467,7 +466,7 @@ public class EditDeckScreen : MonoBehaviour
                     cardClone.SetCardGameShowInEditScene2(card, Game.ICards[card.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
                     cardClone.SetStarInEditDeck();
 
-                    DragDisCard dragDisCard = cardCloneGO.gameObject.AddComponent<DragDisCard>();
+                    cardCloneGO.gameObject.AddComponent<DragDisCard>();
                     // Fills slots in deck order, so slot i holds the i-th card of the server list.
                     listCardGameInCurrentDeckPart2[count] = cardClone;
 
@@ -617,7 +616,7 @@ public class EditDeckScreen : MonoBehaviour
                     cardClone.SetCardGameShowInEditScene2(card, Game.ICards[card.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
                     cardClone.SetStarInEditDeck();
 
-                    DragDisCard dragDisCard = cardCloneGO.gameObject.AddComponent<DragDisCard>();
+                    cardCloneGO.gameObject.AddComponent<DragDisCard>();
                     listCardGameInCurrentDeckPart2[count] = cardClone;
 
                     pos.x += 148;
@@ -642,7 +641,7 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localPosition = posGods[count];
 
                     GodGame godGame = godGO.GetComponent<GodGame>();
-                    DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+                    godGO.AddComponent<DragDisGod>();
 
                     godGame.SetDeckGodIcon(Game.listDecks[i].listGod[j]);
 
@@ -741,7 +740,7 @@ public class EditDeckScreen : MonoBehaviour
 		listCard3Transform.gameObject.SetActive (false);
 		LockScene.Instance.gameObject.SetActive(false);
 		// Frees textures from the destroyed items.
-		AsyncOperation unload = Resources.UnloadUnusedAssets();
+		Resources.UnloadUnusedAssets();
 
     }
 
@@ -782,19 +781,19 @@ public class EditDeckScreen : MonoBehaviour
             if (i % 5 == 0) pos = new Vector3(-190, -164, 0);
             GameObject godGO = GameObject.Instantiate(godPrefab) as GameObject;
             godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
-            GodGame cg = godGO.GetComponent<GodGame>();
-            cg.SetDeckGod(god);
+            GodGame godGame = godGO.GetComponent<GodGame>();
+            godGame.SetDeckGod(god);
             godGO.name = god.id + "";
             for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
             {
                 GodGame current = listGodGameInCurrentDeckPart1[j];
-                if (current != null && cg.deckGod.id == current.deckGod.id)
+                if (current != null && godGame.deckGod.id == current.deckGod.id)
                 {
-                    cg.SetColorGray();
+                    godGame.SetColorGray();
                 }
             }
-            DragGodPage dragCardPage = godGO.AddComponent<DragGodPage>();
-            dragCardPage.AddRadioButton(radio, isDestroying);
+            DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
+            dragGodPage.AddRadioButton(radio, isDestroying);
 
             if (i < 5)
                 godGO.transform.parent = listCard1Transform;
@@ -807,7 +806,7 @@ public class EditDeckScreen : MonoBehaviour
         }
 		listCard3Transform.gameObject.SetActive (false);
         LockScene.Instance.gameObject.SetActive(false);
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
 
     }
 
@@ -862,7 +861,7 @@ public class EditDeckScreen : MonoBehaviour
     public void HideOderDeck()
     {
         GameObject.Destroy(oder.gameObject);
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
         oder = null;
     }
 
@@ -913,7 +912,7 @@ public class EditDeckScreen : MonoBehaviour
     private bool CheckEditCard()
     {
         bool result = false;
-        bool bcard = false;
+        bool found = false;
         int count = 0;
         for (int l = 0; l < listCardGameInCurrentDeckPart2.Length; l++)
         {
@@ -938,23 +937,23 @@ public class EditDeckScreen : MonoBehaviour
                         // unlocked slots without a match, so the card counts as missing.
                         if (listCardGameInCurrentDeckPart2[l] == null){
                             if(l == deckLimit - 1){
-                                bcard = false;
+                                found = false;
                                 break;
                             }
                             continue;
                         }
                         if (listCardGameInCurrentDeckPart2[l].card.id == Game.listDecks[i].listCard[j].id)
                         {
-                            bcard = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!bcard)
+                    if (!found)
                     {
                         result = true;
                         break;
                     }
-                    bcard = false;
+                    found = false;
                 }
 
             }
@@ -985,7 +984,7 @@ public class EditDeckScreen : MonoBehaviour
                     break;
                 }
 
-                bool bcard = false;
+                bool found = false;
                 for (int j = 0; j < Game.listDecks[i].listGod.Count; j++)
                 {
                     for (int l = 0; l < listGodGameInCurrentDeckPart1.Length; l++)
@@ -994,23 +993,23 @@ public class EditDeckScreen : MonoBehaviour
                         {
                             if (l == godLimit - 1)
                             {
-                                bcard = false;
+                                found = false;
                                 break;
                             }
                             continue;
                         }
                         if (listGodGameInCurrentDeckPart1[l].deckGod.id == Game.listDecks[i].listGod[j].id)
                         {
-                            bcard = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!bcard)
+                    if (!found)
                     {
                         result = true;
                         break;
                     }
-                    bcard = false;
+                    found = false;
                 }
 
             }
@@ -1260,8 +1259,7 @@ public class EditDeckScreen : MonoBehaviour
                 {
                     Game.slotCard = deckLimit;
 
-                    string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
-                    System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+                    System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
                 }
 
                 for (int i = 0; i < godLimit; i++)
@@ -1422,7 +1420,7 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localPosition = posGods[count];
 
                     GodGame godGame = godGO.GetComponent<GodGame>();
-                    DragDisGod dragDisGod = godGO.AddComponent<DragDisGod>();
+                    godGO.AddComponent<DragDisGod>();
 
                     godGame.SetDeckGodIcon(deck.listGod[j]);
 
@@ -1448,8 +1446,7 @@ public class EditDeckScreen : MonoBehaviour
         // Stored only after the animation, so an unlock seen for the first time is animated once.
         Game.slotCard = deckLimit;
 
-        string patchSlotCardSetting = FilePath.pathWriteData + "/slotCard.bytes";
-        System.IO.File.WriteAllText(patchSlotCardSetting, deckLimit + "");
+        System.IO.File.WriteAllText(FilePath.pathWriteData + "/slotCard.bytes", deckLimit + "");
     }
 
     public void Back()
@@ -1502,11 +1499,11 @@ public class EditDeckScreen : MonoBehaviour
                         Game.listDecks[i].listCard.Clear();
                         int totalAtt = 0;
                         int totalHp = 0;
-                        for (int k = 0; k < listCardInDeckCurrent2.Count; k++)
+                        for (int k = 0; k < savedIds.Count; k++)
                         {
                             // Looks up the saved ids in listCard, so a card no longer in the
                             // inventory gives a null entry.
-                            Card card = listCard.Find(x => x.id == listCardInDeckCurrent2[k]);
+                            Card card = listCard.Find(x => x.id == savedIds[k]);
                             Game.listDecks[i].listCard.Add(card);
                             
                             if (count == 6) { pos.x = -243; pos.y = -125; }
@@ -1649,8 +1646,8 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
         // Only cards still in listCard are placed. If the lookup fails, slot i stays empty.
-        Card cr = listCard.Find(c => c.id == newCard.card.id);
-        if (cr != null)
+        Card inventoryCard = listCard.Find(c => c.id == newCard.card.id);
+        if (inventoryCard != null)
         {
 
             GameObject card = Instantiate(cardPrefab) as GameObject;
@@ -1658,10 +1655,10 @@ public class EditDeckScreen : MonoBehaviour
             card.transform.localPosition = pos;
 
             CardGame cardGame = card.GetComponent<CardGame>();
-            cardGame.SetCardGameShowInEditScene2(cr, Game.ICards[cr.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
+            cardGame.SetCardGameShowInEditScene2(inventoryCard, Game.ICards[inventoryCard.baseId], atAdd, hpAdd, raceAttAdd, raceHpAdd);
             cardGame.SetStarInEditDeck();
 
-            DragDisCard dragDisCard = card.gameObject.AddComponent<DragDisCard>();
+            card.gameObject.AddComponent<DragDisCard>();
 
             listCardGameInCurrentDeckPart2[i] = card.GetComponent<CardGame>();
         }
@@ -1761,7 +1758,7 @@ public class EditDeckScreen : MonoBehaviour
         GodGame godGame = god.GetComponent<GodGame>();
         godGame.SetDeckGodIcon(newGod.deckGod);
 
-        DragDisGod dragDisGod = god.gameObject.AddComponent<DragDisGod>();
+        god.gameObject.AddComponent<DragDisGod>();
 
         listGodGameInCurrentDeckPart1[i] = god.GetComponent<GodGame>();
 
@@ -1814,31 +1811,31 @@ public class EditDeckScreen : MonoBehaviour
 
             }
             LockScene.Instance.gameObject.SetActive(true);
-            listCardInDeckCurrent2 = new List<int>();
+            savedIds = new List<int>();
             // Only filled slots are sent, in slot order. Empty slots are left out, not sent as
             // zero.
             for (int l = 0; l < listCardGameInCurrentDeckPart2.Length; l++)
             {
                 if (listCardGameInCurrentDeckPart2[l] != null)
                 {
-                    listCardInDeckCurrent2.Add(listCardGameInCurrentDeckPart2[l].card.id);
+                    savedIds.Add(listCardGameInCurrentDeckPart2[l].card.id);
                 }
             }
-            Protocol.HeroDeckAddCard(deckId, listCardInDeckCurrent2.ToArray());
+            Protocol.HeroDeckAddCard(deckId, savedIds.ToArray());
             TutorialSaveEditCard_Success();
         }
         else
         {
             LockScene.Instance.gameObject.SetActive(true);
-            listCardInDeckCurrent2 = new List<int>();
+            savedIds = new List<int>();
             for (int l = 0; l < listGodGameInCurrentDeckPart1.Length; l++)
             {
                 if (listGodGameInCurrentDeckPart1[l] != null)
                 {
-                    listCardInDeckCurrent2.Add(listGodGameInCurrentDeckPart1[l].deckGod.id);
+                    savedIds.Add(listGodGameInCurrentDeckPart1[l].deckGod.id);
                 }
             }
-            Protocol.HeroDeckAddGod(deckId, listCardInDeckCurrent2.ToArray());
+            Protocol.HeroDeckAddGod(deckId, savedIds.ToArray());
         }
     }
 
@@ -1972,7 +1969,7 @@ public class EditDeckScreen : MonoBehaviour
             }
         }
 
-        Coroutine nextPage = StartCoroutine(NextPageCard(listCard1Transform.position.x - 800, listCard2Transform.position.x - 800, listCard3Transform.position.x - 800));
+        StartCoroutine(NextPageCard(listCard1Transform.position.x - 800, listCard2Transform.position.x - 800, listCard3Transform.position.x - 800));
     }
 
     /// <summary>
@@ -2083,15 +2080,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2161,15 +2158,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2237,15 +2234,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2302,14 +2299,14 @@ public class EditDeckScreen : MonoBehaviour
         DragGodPage.isScroll = false;
 
 
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
     }
     private void PrePageCard()
     {
         // Nothing to do on page 0 or while a scroll is running.
         if (DragCardPage.isScroll || DragGodPage.isScroll || pageCard <= 0) return;
 
-        Coroutine prePage = StartCoroutine(PrePageCard(listCard1Transform.position.x + 800, listCard2Transform.position.x + 800, listCard3Transform.position.x + 800));
+        StartCoroutine(PrePageCard(listCard1Transform.position.x + 800, listCard2Transform.position.x + 800, listCard3Transform.position.x + 800));
     }
 
     /// <summary>
@@ -2438,15 +2435,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2506,15 +2503,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2574,15 +2571,15 @@ public class EditDeckScreen : MonoBehaviour
                     godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1.0f);
                     DragGodPage dragGodPage = godGO.AddComponent<DragGodPage>();
 
-                    GodGame cg = godGO.GetComponent<GodGame>();
-                    cg.SetDeckGod(god);
+                    GodGame godGame = godGO.GetComponent<GodGame>();
+                    godGame.SetDeckGod(god);
                     godGO.name = god.id + "";
                     for (int j = 0; j < listGodGameInCurrentDeckPart1.Length; j++)
                     {
                         GodGame current = listGodGameInCurrentDeckPart1[j];
-                        if (current != null && cg.deckGod.id == current.deckGod.id)
+                        if (current != null && godGame.deckGod.id == current.deckGod.id)
                         {
-                            cg.SetColorGray();
+                            godGame.SetColorGray();
                         }
                     }
                     dragGodPage.AddRadioButton(radio, isDestroying);
@@ -2604,7 +2601,7 @@ public class EditDeckScreen : MonoBehaviour
 
         DragCardPage.isScroll = false;
         DragGodPage.isScroll = false;
-        AsyncOperation unload = Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets();
     }
 
     /// <summary>
@@ -2678,7 +2675,7 @@ public class EditDeckScreen : MonoBehaviour
                     for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                     {
                         Card c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
-                        bool result = listCardOrder.Remove(c);
+                        listCardOrder.Remove(c);
                     }
                 }
                 for (int i = listCardOrder.Count - 1; i >= 0; i--)
@@ -2696,7 +2693,7 @@ public class EditDeckScreen : MonoBehaviour
                     for (int j = 0; j < Game.listDecks[i].listGod.Count; j++)
                     {
                         GodSever c = listGodOrder.Find(x => x.id == Game.listDecks[i].listGod[j].id);
-                        bool result = listGodOrder.Remove(c);
+                        listGodOrder.Remove(c);
                     }
                 }
                 ShowAllGod();
@@ -2744,7 +2741,7 @@ public class EditDeckScreen : MonoBehaviour
 
         if (editCard == 1)
         {
-            bool bol = false;
+            bool hasRare = false;
             Dictionary<int, CardBase> listCardBase = Game.ICards;
             for (int i = 0; i < listCard.Count; i++)
             {
@@ -2754,13 +2751,13 @@ public class EditDeckScreen : MonoBehaviour
                     {
                         if (listCard[i].star > 4 || listCardBase[listCard[i].baseId].star > 3)
                         {
-                            bol = true;
+                            hasRare = true;
                             break;
                         }
                     }
                 }
             }
-            if (bol)
+            if (hasRare)
             {
 
                 ThongBao.Instance.ShowInfo(LanguageManager.GetText("EditDeckScreenLabel63"),
@@ -2772,23 +2769,23 @@ public class EditDeckScreen : MonoBehaviour
             }
         }else
         {
-            bool bol = false;
-            Dictionary<int, GodBase> listCardBase = Game.IGods;
+            bool hasRare = false;
+            Dictionary<int, GodBase> listGodBase = Game.IGods;
             for (int i = 0; i < listGod.Count; i++)
             {
                 for (int j = 0; j < listCardCanDestroy.Count; j++)
                 {
                     if (listGod[i].id == listCardCanDestroy[j])
                     {
-                        if (listGod[i].star > 4 || listCardBase[listGod[i].baseId].lv > 3)
+                        if (listGod[i].star > 4 || listGodBase[listGod[i].baseId].lv > 3)
                         {
-                            bol = true;
+                            hasRare = true;
                             break;
                         }
                     }
                 }
             }
-            if (bol)
+            if (hasRare)
             {
 
                 ThongBao.Instance.ShowInfo(LanguageManager.GetText("EditDeckScreenLabel63"),
@@ -2835,7 +2832,7 @@ public class EditDeckScreen : MonoBehaviour
             for (int i = 0; i < listCardCanDestroy.Count; i++)
             {
                 god = listGod.Find(g => g.id == listCardCanDestroy[i]);
-                bool result = listGod.Remove(god);
+                listGod.Remove(god);
                 DataDeck.instance.RemoveGod(listCardCanDestroy[i]);
 
                 listGodOrder = new List<GodSever>(listGod);
@@ -2858,7 +2855,7 @@ public class EditDeckScreen : MonoBehaviour
         }
         else
         {
-            bool resultRemove = listCardCanDestroy.Remove(cardId);
+            listCardCanDestroy.Remove(cardId);
         }
     }
 
@@ -2995,7 +2992,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int j = 0; j < Game.listDecks[i].listCard.Count; j++)
                 {
                     Card c = listCardOrder.Find(x => x.id == Game.listDecks[i].listCard[j].id);
-                    bool result = listCardOrder.Remove(c);
+                    listCardOrder.Remove(c);
                 }
             }
             for (int i = listCardOrder.Count - 1; i >= 0; i--)
@@ -3218,22 +3215,22 @@ public class EditDeckScreen : MonoBehaviour
     public void UpdateHero()
     {
         ThreadControl.QueueOnMainThread(() => {
-            int atkAdd = 0;
-            int hpAdd = 0;
+            int totalAtt = 0;
+            int totalHp = 0;
 
             DeckSever d = Game.listDecks.Find(x => x.id == deckId);
             for (int j = 0; j < d.listCard.Count; j++)
             {
                 Card c = d.listCard[j];
-                atkAdd += c.att;
-                hpAdd += c.hpMax;
+                totalAtt += c.att;
+                totalHp += c.hpMax;
 
             }
             infoLabel.text = LanguageManager.GetText("EditDeckScreenLabel1") + ": " + Game.currentHero.level + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel21") + ": " + LanguageManager.GetText("EditDeckScreenLabel" + (14 + Game.currentHero.att)) + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel49") + ": " + (Game.currentHero.hp + hpHeroAdd) + "\n" +
-                LanguageManager.GetText("EditDeckScreenLabel58") + ": " + atkAdd + "\n" +
-                LanguageManager.GetText("EditDeckScreenLabel57") + ": " + hpAdd + "\n" +
+                LanguageManager.GetText("EditDeckScreenLabel58") + ": " + totalAtt + "\n" +
+                LanguageManager.GetText("EditDeckScreenLabel57") + ": " + totalHp + "\n" +
                 LanguageManager.GetText("EditDeckScreenLabel51") + ": " + limitCost;
 
             currentCostLabel.text = currentCost + "/" + limitCost;
@@ -3280,7 +3277,7 @@ public class EditDeckScreen : MonoBehaviour
             numberProcess = 1;
 			countProcess = 0;
             Protocol.HeroDeleteCard(listId);
-            Coroutine g = StartCoroutine("WaitConnect");
+            StartCoroutine("WaitConnect");
         }
         else
         {
@@ -3321,7 +3318,7 @@ public class EditDeckScreen : MonoBehaviour
                 processSlide.ClipRect = new Rect(0, 0, numberProcess * lengthProcess / (float)listCardCanDestroy.Count, 1);
                 numberProcess++;
                 Protocol.HeroDeleteCard(listId);
-                Coroutine g = StartCoroutine("WaitConnect");
+                StartCoroutine("WaitConnect");
             }
             else
             {
@@ -3338,7 +3335,7 @@ public class EditDeckScreen : MonoBehaviour
                 for (int i = 0; i < listCardCanDestroy.Count; i++)
                 {
                     card = listCard.Find(x => x.id == listCardCanDestroy[i]);
-                    bool result = listCard.Remove(card);
+                    listCard.Remove(card);
                     listCardOrder = new List<Card>(listCard);
                 }
                 OderListCardByOder(OderListCard.tangGiamIndex);

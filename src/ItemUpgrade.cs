@@ -16,10 +16,10 @@ public class ItemUpgrade : MonoBehaviour {
     private Vector3 startList1Position;
     private Vector3 startList2Position;
     private Vector3 startList3Position;
-    private Vector3 lastDistance;
-    private Vector3 lastDistance1;
-    private Vector3 lastDistance2;
-    private Vector3 lastDistance3;
+    private Vector3 dragOffset;
+    private Vector3 dragOffset1;
+    private Vector3 dragOffset2;
+    private Vector3 dragOffset3;
     /// <summary>
     /// Id of the tile that owns the current drag, or -1; stops other tiles acting on the same
     /// gesture.
@@ -37,7 +37,7 @@ public class ItemUpgrade : MonoBehaviour {
         icon.sprite = Sprite.Create(spriteIcon, new Rect(0, 0, spriteIcon.width, spriteIcon.height), new Vector2(0.5f, 0.5f), 1f);
         levelLabel.text = "Lv." + item.level;
         MainMaterial mainMaterial = ItemDatabase.GetMainMaterialById(item.main_material_item_id);
-        bool x = khung.SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
+        khung.SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
         // Saved so SetColorNormal can restore it after grey-out.
         originMaterial = icon.GetComponent<Renderer>().material;
     }
@@ -91,13 +91,13 @@ public class ItemUpgrade : MonoBehaviour {
             Vector3 fingerPos = gesture.GetTouchToWordlPoint(5);
             // Finger offsets to each list are stored so the lists keep their spacing relative to
             // the finger.
-            lastDistance1 = fingerPos - UpgradeItemScreen.Instance.listItem1Transform.position;
+            dragOffset1 = fingerPos - UpgradeItemScreen.Instance.listItem1Transform.position;
             startList1Position = UpgradeItemScreen.Instance.listItem1Transform.position;
-            lastDistance2 = fingerPos - UpgradeItemScreen.Instance.listItem2Transform.position;
+            dragOffset2 = fingerPos - UpgradeItemScreen.Instance.listItem2Transform.position;
             startList2Position = UpgradeItemScreen.Instance.listItem2Transform.position;
-            lastDistance3 = fingerPos - UpgradeItemScreen.Instance.listItem3Transform.position;
+            dragOffset3 = fingerPos - UpgradeItemScreen.Instance.listItem3Transform.position;
             startList3Position = UpgradeItemScreen.Instance.listItem3Transform.position;
-            lastDistance = fingerPos - this.transform.position;
+            dragOffset = fingerPos - this.transform.position;
             startPosition = this.transform.position;
         }
     }
@@ -115,13 +115,13 @@ public class ItemUpgrade : MonoBehaviour {
 
             Vector3 currentList1Position = UpgradeItemScreen.Instance.listItem1Transform.position;
             // Only x follows the finger; y and z keep the list's own values.
-            currentList1Position.x = fingerPos.x - lastDistance1.x;
+            currentList1Position.x = fingerPos.x - dragOffset1.x;
             UpgradeItemScreen.Instance.listItem1Transform.position = currentList1Position;
             Vector3 currentList2Position = UpgradeItemScreen.Instance.listItem2Transform.position;
-            currentList2Position.x = fingerPos.x - lastDistance2.x;
+            currentList2Position.x = fingerPos.x - dragOffset2.x;
             UpgradeItemScreen.Instance.listItem2Transform.position = currentList2Position;            
             Vector3 currentList3Position = UpgradeItemScreen.Instance.listItem3Transform.position;
-            currentList3Position.x = fingerPos.x - lastDistance3.x;
+            currentList3Position.x = fingerPos.x - dragOffset3.x;
             UpgradeItemScreen.Instance.listItem3Transform.position = currentList3Position;
         }
     }
@@ -144,7 +144,7 @@ public class ItemUpgrade : MonoBehaviour {
                 // A drag more than 100 units left moves all lists one page width of 541 left.
                 if (UpgradeItemScreen.Instance.listItem1Transform.position.x - startList1Position.x < -100)
                 {
-                    Coroutine a = StartCoroutine(UpgradeItemScreen.Instance.NextPage(
+                    StartCoroutine(UpgradeItemScreen.Instance.NextPage(
                         startList1Position.x - 541f
                         , startList2Position.x - 541f
                         , startList3Position.x - 541f));
@@ -158,7 +158,7 @@ public class ItemUpgrade : MonoBehaviour {
                 if (UpgradeItemScreen.Instance.listItem1Transform.position.x - startList1Position.x > 100)
                 {
 
-                    Coroutine a = StartCoroutine(UpgradeItemScreen.Instance.PrePage(
+                    StartCoroutine(UpgradeItemScreen.Instance.PrePage(
                         startList1Position.x + 541f
                         , startList2Position.x + 541f
                         , startList3Position.x + 541f));
@@ -168,7 +168,7 @@ public class ItemUpgrade : MonoBehaviour {
             }
 
             // Short drags snap the lists back to where they started.
-            Coroutine x = StartCoroutine(UpgradeItemScreen.Instance.HoldPage(startList1Position.x, startList2Position.x, startList3Position.x));
+            StartCoroutine(UpgradeItemScreen.Instance.HoldPage(startList1Position.x, startList2Position.x, startList3Position.x));
         }
     }
 
@@ -193,7 +193,7 @@ public class ItemUpgrade : MonoBehaviour {
     public void SetColorGray()
     {
         icon.GetComponent<Renderer>().material = grayMaterial;
-        bool x = GetComponentInChildren<tk2dSprite>().SetSprite("k-xam");
+        GetComponentInChildren<tk2dSprite>().SetSprite("k-xam");
         isUndo = true;
     }
 
@@ -201,7 +201,7 @@ public class ItemUpgrade : MonoBehaviour {
     {
         icon.GetComponent<Renderer>().material = originMaterial;
         MainMaterial mainMaterial = ItemDatabase.GetMainMaterialById(item.main_material_item_id);
-        bool x = GetComponentInChildren<tk2dSprite>().SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
+        GetComponentInChildren<tk2dSprite>().SetSprite("bg-item-level-" + (mainMaterial.main_material_type + 1));
         isUndo = false;
     }
 

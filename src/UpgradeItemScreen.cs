@@ -372,13 +372,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
                     }
                 else if (itemSelect.level < 12)
                 {
-                    var temp = -4;
+                    var levelOffset = -4;
                     for (var i = 0; i < 6; i++)
                     {
-                        listLevelItemLabel[i].text = (itemSelect.level + temp + string.Empty);
-                        if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                        listLevelItemLabel[i].text = (itemSelect.level + levelOffset + string.Empty);
+                        if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                         else listLevelItemBG[i].SetSprite("1");
-                        temp++;
+                        levelOffset++;
                     }
                 }
                 else
@@ -842,9 +842,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         }
         listCardOrder.Sort(delegate (Card c1, Card c2)
         {
-            int compare;
-            compare = c2.level.CompareTo(c1.level);
-            return compare;
+            return c2.level.CompareTo(c1.level);
         });
         // The base card is put back at the top of the list; cardTemp is the listCard entry with
         // the chosen code.
@@ -873,11 +871,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         if (godChoice2 != null) Destroy(godChoice2.gameObject);
         if (godCurrent2 != null) godCurrent2.SetColorNormal();
         
-        var gf =
+        var godGO =
             Instantiate(_godCurrent.gameObject, new Vector3(-483, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        godChoice2 = gf.GetComponent<GodGame>();
+        godGO.transform.parent = transform;
+        godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        godChoice2 = godGO.GetComponent<GodGame>();
         godChoice2.SetDeckGod(_godCurrent.deckGod);
         Destroy(godChoice2.GetComponent<DragGodPage>());
         godCurrent2 = _godCurrent;
@@ -894,11 +892,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
     {
         if (godChoice3 != null) Destroy(godChoice3.gameObject);
         if (godCurrent3 != null) godCurrent3.SetColorNormal();
-        var gf =
+        var godGO =
             Instantiate(_godCurrent.gameObject, new Vector3(-101, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        godChoice3 = gf.GetComponent<GodGame>();
+        godGO.transform.parent = transform;
+        godGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        godChoice3 = godGO.GetComponent<GodGame>();
         godChoice3.SetDeckGod(_godCurrent.deckGod);
         Destroy(godChoice3.GetComponent<DragGodPage>());
         godCurrent3 = _godCurrent;
@@ -916,11 +914,11 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
         if (cardChoice2 != null) Destroy(cardChoice2.gameObject);
         if (cardCurrent2 != null) cardCurrent2.SetColorNormal();
         if (newCard != null) Destroy(newCard.gameObject);
-        var gf =
+        var cardGO =
             Instantiate(_cardCurrent.gameObject, new Vector3(-101, -36, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        gf.transform.localScale = new Vector3(1.15f, 1.15f, 1);
-        cardChoice2 = gf.GetComponent<CardGame>();
+        cardGO.transform.parent = transform;
+        cardGO.transform.localScale = new Vector3(1.15f, 1.15f, 1);
+        cardChoice2 = cardGO.GetComponent<CardGame>();
         cardChoice2.SetCardGame(_cardCurrent);
         cardChoice2.STATUS = CardGame.CARD_CREATE_2;
         Destroy(cardChoice2.GetComponent<DragCardPage>());
@@ -1023,13 +1021,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
         else if (_item.item.level < 12)
         {
-            var temp = -4;
+            var levelOffset = -4;
             for (var i = 0; i < 6; i++)
             {
-                listLevelItemLabel[i].text = (_item.item.level + temp + string.Empty);
-                if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                listLevelItemLabel[i].text = (_item.item.level + levelOffset + string.Empty);
+                if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                 else listLevelItemBG[i].SetSprite("1");
-                temp++;
+                levelOffset++;
             }
         }
         else
@@ -1043,10 +1041,10 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             ShowListAllItem();
             return;
         }
-        var gf =
+        var itemGO =
             Instantiate(_item.gameObject, new Vector3(-292, 192, 550), Quaternion.identity) as GameObject;
-        gf.transform.parent = transform;
-        itemChoice = gf.GetComponent<ItemUpgrade>();
+        itemGO.transform.parent = transform;
+        itemChoice = itemGO.GetComponent<ItemUpgrade>();
         // Unlike the inventory path, this copy shares the item object with the source, so level
         // changes appear in both.
         itemChoice.item = _item.item;
@@ -1122,20 +1120,20 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             // Same slot repacking as after an upgrade: positive materials fill from the left and
             // each empty one greys a slot from the right. This branch leaves the label of a greyed
             // slot unchanged.
-            var temp2 = 1;
+            var greyFromEnd = 1;
             for (var i = 0; i < dicNguyenLieu.Count; i++)
             {
                 if (dicNguyenLieu[i] <= 0)
                 {
                     // dicNguyenLieu keys are taken to be 0..Count-1 and the slot arrays at least
                     // Count long.
-                    nguyenLieuBg[dicNguyenLieu.Count - temp2].SetSprite("k-xam");
-                    temp2++;
+                    nguyenLieuBg[dicNguyenLieu.Count - greyFromEnd].SetSprite("k-xam");
+                    greyFromEnd++;
                 }
                 else
                 {
-                    nguyenLieuBg[i + 1 - temp2].SetSprite("nl" + i);
-                    nguyenLieuLabel[i + 1 - temp2].text =  (string.Empty + dicNguyenLieu[i]);
+                    nguyenLieuBg[i + 1 - greyFromEnd].SetSprite("nl" + i);
+                    nguyenLieuLabel[i + 1 - greyFromEnd].text =  (string.Empty + dicNguyenLieu[i]);
                 }
             }
             if (itemChoice != null)
@@ -1207,7 +1205,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             // Charms are spent only when the toggle was on, matching the flag sent with the
             // upgrade request.
             if (useBua.IsOn) dicNguyenLieu[2] = dicNguyenLieu[2] - int.Parse(nguyenLieu1Label[2].text.Split('/')[1]);
-            var temp2 = 1;
+            var greyFromEnd = 1;
             // Repacks the material slots: materials with a positive count fill slots from the left
             // in key order, and each empty one greys a slot counted back from the right. Example
             // with counts {5, 0, 2}: slot 0 shows 5, slot 1 shows 2, slot 2 is grey.
@@ -1215,14 +1213,14 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             {
                 if (dicNguyenLieu[i] <= 0)
                 {
-                    nguyenLieuBg[dicNguyenLieu.Count - temp2].SetSprite("k-xam");
-                    nguyenLieuLabel[dicNguyenLieu.Count - temp2].text = string.Empty;
-                    temp2++;
+                    nguyenLieuBg[dicNguyenLieu.Count - greyFromEnd].SetSprite("k-xam");
+                    nguyenLieuLabel[dicNguyenLieu.Count - greyFromEnd].text = string.Empty;
+                    greyFromEnd++;
                 }
                 else
                 {
-                    nguyenLieuBg[i + 1 - temp2].SetSprite("nl" + i);
-                    nguyenLieuLabel[i + 1 - temp2].text = (string.Empty + dicNguyenLieu[i]);
+                    nguyenLieuBg[i + 1 - greyFromEnd].SetSprite("nl" + i);
+                    nguyenLieuLabel[i + 1 - greyFromEnd].text = (string.Empty + dicNguyenLieu[i]);
                 }
             }
             // A result of 1 raises the level by one and clears the miss counter, -1 lowers the
@@ -1251,7 +1249,7 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
             // Levels below 6 show slots 1..6 with the first "level" slots lit. From 6 to 11 the
             // window slides: for level 8 the labels read 4..9 and the first five slots are lit,
-            // because temp runs from -4 to 1 and only temp <= 0 lights a slot.
+            // because levelOffset runs from -4 to 1 and only levelOffset <= 0 lights a slot.
             if (itemChoice.item.level < 6)
             {
                 for (var i = 0; i < 6; i++)
@@ -1270,13 +1268,13 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
             }
             else if (itemChoice.item.level < 12)
             {
-                var temp = -4;
+                var levelOffset = -4;
                 for (var i = 0; i < 6; i++)
                 {
-                    listLevelItemLabel[i].text = (itemChoice.item.level + temp + string.Empty);
-                    if (temp <= 0) listLevelItemBG[i].SetSprite("2");
+                    listLevelItemLabel[i].text = (itemChoice.item.level + levelOffset + string.Empty);
+                    if (levelOffset <= 0) listLevelItemBG[i].SetSprite("2");
                     else listLevelItemBG[i].SetSprite("1");
-                    temp++;
+                    levelOffset++;
                 }
                 RequestHelper.instance.Upgrade_Equipment_Get_Price(itemChoice.item.inventoryId);
                 if (itemChoice.item.level < 4)
@@ -1794,38 +1792,38 @@ public partial class UpgradeItemScreen : MonoBehaviour, HoiThoaiInterface
 
     private void Up1()
     {
-        var temp = int.Parse(amuontBua.text);
-        temp++;
-        amuontBua.text = temp + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        amount++;
+        amuontBua.text = amount + (string.Empty);
         // The charm cost uses the shop price for item id 20 multiplied by the amount.
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Up2()
     {
-        var temp = int.Parse(amuontBua.text);
-        temp += 5;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        amount += 5;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Down1()
     {
-        var temp = int.Parse(amuontBua.text);
+        var amount = int.Parse(amuontBua.text);
         // The amount never goes below 1. Up1 and Up2 have no upper limit.
-        if (temp - 1 >= 1) temp--;
-        else temp = 1;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        if (amount - 1 >= 1) amount--;
+        else amount = 1;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void Down2()
     {
-        var temp = int.Parse(amuontBua.text);
-        if (temp - 5 >= 1) temp -= 5;
-        else temp = 1;
-        amuontBua.text = temp + (string.Empty);
-        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * temp) + (string.Empty);
+        var amount = int.Parse(amuontBua.text);
+        if (amount - 5 >= 1) amount -= 5;
+        else amount = 1;
+        amuontBua.text = amount + (string.Empty);
+        goldBua.text = (DataMaster.instance.GetShopItemsById(20).golds * amount) + (string.Empty);
     }
 
     private void ClearList(params Transform[] lists)
