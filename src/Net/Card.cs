@@ -1,7 +1,4 @@
 global using Card = Net.Card;
-global using CardSever = Net.Card;
-global using ShareCardData = Net.Card;
-global using CardDeckInfo = Net.Card;
 
 namespace Net {
     public class Card : IRecord {

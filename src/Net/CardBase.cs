@@ -1,6 +1,4 @@
 global using CardBase = Net.CardBase;
-global using CardSkill = Net.CardBase;
-global using CardData = Net.CardBase;
 
 namespace Net {
     public class CardBase : IRecord {

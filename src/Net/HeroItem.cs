@@ -1,6 +1,4 @@
 global using HeroItem = Net.HeroItem;
-global using HeroItemInfo = Net.HeroItem;
-global using MainMaterialItem = Net.HeroItem;
 
 namespace Net {
     public class HeroItem : IRecord {
