@@ -225,8 +225,6 @@ namespace Net {
                     break;
                 }
                 case 135: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     CampaignScreen.Instance.CampaignExplore();
                     break;
                 }
@@ -321,8 +319,6 @@ namespace Net {
                     break;
                 }
                 case 1006: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     if (LockScene.currentScreen.Equals("EditDeckScreen")) {
                         EditDeckScreen.Instance.CheckUnlockSlotCard(pack.getBody());
                     } else if (LockScene.currentScreen.Equals("LoginScreen")) {
@@ -465,8 +461,6 @@ namespace Net {
                     break;
                 }
                 case 221: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     UnityEngine.Debug.Log("OKIE OKIE ...");
                     break;
                 }
@@ -749,8 +743,6 @@ namespace Net {
                     break;
                 }
                 case 316: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     ClanScreenNew.Instance.applyClanSuccess();
                     break;
                 }
@@ -1078,8 +1070,6 @@ namespace Net {
                     break;
                 }
                 case 414: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     ThreadControl.QueueOnMainThread(delegate() {
                         ClanScreenNew.Instance.Tour32();
                     });
@@ -1629,8 +1619,6 @@ namespace Net {
                     break;
                 }
                 case 853: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     ThreadControl.QueueOnMainThread(delegate() {
                         TowerRecruitScreen.Instance.UpdateTime();
                     });
@@ -2463,8 +2451,6 @@ namespace Net {
                     break;
                 }
                 case 514: {
-                    memoryStream = new MemoryStream(pack.getBody());
-                    binaryReader = new BinaryReader(memoryStream);
                     Tuantra.Instance.getReward();
                     break;
                 }
