@@ -32,7 +32,7 @@ namespace Net {
         /// <summary>The hero in play, and its level before the last update.</summary>
         public static HeroData hero;
         public static int lastLevel;
-        /// <summary>The match to play (a new one starts its turn count yz again from 0), the card drawn before it
+        /// <summary>The match to play (a new one starts its turn count again from 0), the card drawn before it
         /// starts, and the turns played (0 while it has not started).</summary>
         public static MatchData match { get { return currentMatch; } set { currentMatch = value; turnCount = 0; } }
         static MatchData currentMatch;
